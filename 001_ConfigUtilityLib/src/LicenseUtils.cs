@@ -1,0 +1,13 @@
+namespace ConfigUtilityLib
+{
+    public class LicenseUtils
+    {
+        /// <summary>
+        /// File and folder names used by licensing code.
+        /// </summary>
+        public static string LicenseFolder = "DRAVEVEXLicensing";
+        public static string LicenseFile = "Terminals.lic";
+        public static string LicensePP = "TermLicPP";
+    }
+
+}

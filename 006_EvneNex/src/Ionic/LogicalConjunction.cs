@@ -1,0 +1,10 @@
+namespace Ionic
+{
+    enum LogicalConjunction
+    {
+        NONE,
+        AND,
+        OR,
+        XOR
+    }
+}

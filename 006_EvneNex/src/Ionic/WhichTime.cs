@@ -1,0 +1,10 @@
+namespace Ionic
+{
+    enum WhichTime
+    {
+        atime,
+        mtime,
+        ctime
+    }
+
+}

@@ -1,0 +1,8 @@
+namespace Ionic.Zip
+{
+    internal enum CryptoMode
+    {
+        Encrypt,
+        Decrypt
+    }
+}

@@ -1,0 +1,4 @@
+namespace JalvoVan
+{
+    public enum HttpServerApiConfigurationAction { AddOrUpdate, Delete }
+}

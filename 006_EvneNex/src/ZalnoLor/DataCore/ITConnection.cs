@@ -1,0 +1,110 @@
+using System;
+using System.Data;
+
+namespace ZalnoLor.DataCore
+{
+    /// <summary>
+    /// Chooses the provider from the start of the connection string. "DSN=" or "Driver={" means
+    /// ODBC, "Provider=" means OLE DB, and anything else is taken as SQL Server.
+    /// </summary>
+    public class ITConnection : IDisposable
+    {
+        private DatabaseTypes _DatabaseType;
+        private System.Data.Common.DbConnection _dbConn;
+
+        public ITConnection(string strConnection)
+        {
+            // A null connection string throws here. The culture-aware comparison depends on the
+            // current culture.
+            if (strConnection.StartsWith("DSN=", StringComparison.CurrentCultureIgnoreCase) || strConnection.StartsWith("Driver={", StringComparison.CurrentCultureIgnoreCase))
+            {
+                this._dbConn = new System.Data.Odbc.OdbcConnection(strConnection);
+                this._DatabaseType = DatabaseTypes.ODBC;
+            }
+            else if (strConnection.StartsWith("Provider=", StringComparison.CurrentCultureIgnoreCase))
+            {
+                this._dbConn = new System.Data.OleDb.OleDbConnection(strConnection);
+                this._DatabaseType = DatabaseTypes.OLEDB;
+            }
+            else
+            {
+                this._dbConn = new System.Data.SqlClient.SqlConnection(strConnection);
+                this._DatabaseType = DatabaseTypes.MSSQL;
+            }
+        }
+
+        public void Dispose()
+        {
+            this._dbConn.Dispose();
+        }
+
+        public void Open()
+        {
+            this._dbConn.Open();
+        }
+
+        public void Close()
+        {
+            this._dbConn.Close();
+        }
+
+        public ITTransaction BeginTransaction()
+        {
+            ITTransaction itTran = new ITTransaction();
+            // The connection must already be open, or the provider's BeginTransaction throws.
+            itTran._dbTransaction = this._dbConn.BeginTransaction();
+            return itTran;
+        }
+
+        public DataTable GetSchema()
+        {
+            // Without an argument, returns the "Tables" schema collection.
+            return this._dbConn.GetSchema("Tables");
+        }
+
+        public DataTable GetSchema(string CollectionName)
+        {
+            return this._dbConn.GetSchema(CollectionName);
+        }
+
+        public DataTable GetSchema(string CollectionName, string[] RestrictionValues)
+        {
+            return this._dbConn.GetSchema(CollectionName, RestrictionValues);
+        }
+
+        public virtual string ConnectionString
+        {
+            get
+            {
+                return this._dbConn.ConnectionString;
+            }
+            set
+            {
+                this._dbConn.ConnectionString = value;
+            }
+        }
+
+        public DatabaseTypes DatabaseType
+        {
+            get
+            {
+                return this._DatabaseType;
+            }
+        }
+
+        public System.Data.Common.DbConnection PrivateObject
+        {
+            get
+            {
+                return this._dbConn;
+            }
+        }
+
+        public enum DatabaseTypes
+        {
+            MSSQL = 2,
+            ODBC = 1,
+            OLEDB = 0
+        }
+    }
+}

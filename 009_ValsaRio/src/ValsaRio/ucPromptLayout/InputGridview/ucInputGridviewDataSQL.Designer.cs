@@ -1,0 +1,247 @@
+namespace ValsaRio.ucPromptLayout.InputGridview
+{
+  partial class ucInputGridviewDataSQL
+  {
+    private System.ComponentModel.IContainer components = null;
+
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing && (components != null))
+      {
+        components.Dispose();
+      }
+      base.Dispose(disposing);
+    }
+
+    #region Component Designer generated code
+
+    private void InitializeComponent()
+    {
+      this.components = new System.ComponentModel.Container();
+      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucInputGridviewDataSQL));
+      this.ilFunction = new System.Windows.Forms.ImageList(this.components);
+      this.groupControl2 = new DevExpress.XtraEditors.GroupControl();
+      this.fnItemDataField = new PropertyScriptToolTipButton();
+      this.cbItemDataField = new DevExpress.XtraEditors.ComboBoxEdit();
+      this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
+      this.fnQueryAppend = new PropertyScriptToolTipButton();
+      this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
+      this.fnQueryOverride = new PropertyScriptToolTipButton();
+      this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
+      this.ucElementQuery = new ucElementQuery();
+      this.grpOptions = new DevExpress.XtraEditors.GroupControl();
+      this.fnOverrideDisplay = new PropertyScriptToolTipButton();
+      this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
+      this.chkFillReverse = new DevExpress.XtraEditors.CheckEdit();
+      this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
+      ((System.ComponentModel.ISupportInitialize)(this.groupControl2)).BeginInit();
+      this.groupControl2.SuspendLayout();
+      ((System.ComponentModel.ISupportInitialize)(this.cbItemDataField.Properties)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this.grpOptions)).BeginInit();
+      this.grpOptions.SuspendLayout();
+      ((System.ComponentModel.ISupportInitialize)(this.chkFillReverse.Properties)).BeginInit();
+      this.SuspendLayout();
+      // 
+      // ilFunction
+      // 
+      this.ilFunction.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ilFunction.ImageStream")));
+      this.ilFunction.TransparentColor = System.Drawing.Color.Transparent;
+      this.ilFunction.Images.SetKeyName(0, "FunctionButton_16.png");
+      this.ilFunction.Images.SetKeyName(1, "FunctionChecked_16.png");
+      // 
+      // groupControl2
+      // 
+      this.groupControl2.Controls.Add(this.fnItemDataField);
+      this.groupControl2.Controls.Add(this.cbItemDataField);
+      this.groupControl2.Controls.Add(this.labelControl2);
+      this.groupControl2.Location = new System.Drawing.Point(3, 6);
+      this.groupControl2.Name = "groupControl2";
+      this.groupControl2.Size = new System.Drawing.Size(344, 66);
+      this.groupControl2.TabIndex = 43;
+      this.groupControl2.Text = "Fields";
+      // 
+      // fnItemDataField
+      // 
+      this.fnItemDataField.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.UltraFlat;
+      this.fnItemDataField.ImageIndex = 0;
+      this.fnItemDataField.ImageList = this.ilFunction;
+      this.fnItemDataField.Location = new System.Drawing.Point(306, 32);
+      this.fnItemDataField.Name = "fnItemDataField";
+      this.fnItemDataField.Size = new System.Drawing.Size(22, 20);
+      this.fnItemDataField.TabIndex = 44;
+      this.fnItemDataField.TabStop = false;
+      this.fnItemDataField.Click += new System.EventHandler(this.fnItemDataField_Click);
+      // 
+      // cbItemDataField
+      // 
+      this.cbItemDataField.Location = new System.Drawing.Point(113, 32);
+      this.cbItemDataField.Name = "cbItemDataField";
+      this.cbItemDataField.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
+      this.cbItemDataField.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+      this.cbItemDataField.Size = new System.Drawing.Size(176, 20);
+      this.cbItemDataField.TabIndex = 43;
+      this.cbItemDataField.SelectedIndexChanged += new System.EventHandler(this.cbItemDataField_SelectedIndexChanged);
+      // 
+      // labelControl2
+      // 
+      this.labelControl2.Location = new System.Drawing.Point(17, 35);
+      this.labelControl2.Name = "labelControl2";
+      this.labelControl2.Size = new System.Drawing.Size(69, 13);
+      this.labelControl2.TabIndex = 42;
+      this.labelControl2.Text = "Field for Data:";
+      // 
+      // fnQueryAppend
+      // 
+      this.fnQueryAppend.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+      this.fnQueryAppend.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.UltraFlat;
+      this.fnQueryAppend.ImageIndex = 0;
+      this.fnQueryAppend.ImageList = this.ilFunction;
+      this.fnQueryAppend.Location = new System.Drawing.Point(266, 357);
+      this.fnQueryAppend.Name = "fnQueryAppend";
+      this.fnQueryAppend.Size = new System.Drawing.Size(22, 20);
+      this.fnQueryAppend.TabIndex = 42;
+      this.fnQueryAppend.TabStop = false;
+      this.fnQueryAppend.Click += new System.EventHandler(this.fnQueryAppend_Click);
+      // 
+      // labelControl1
+      // 
+      this.labelControl1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+      this.labelControl1.Location = new System.Drawing.Point(171, 360);
+      this.labelControl1.Name = "labelControl1";
+      this.labelControl1.Size = new System.Drawing.Size(89, 13);
+      this.labelControl1.TabIndex = 41;
+      this.labelControl1.Text = "Append To Query:";
+      // 
+      // fnQueryOverride
+      // 
+      this.fnQueryOverride.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+      this.fnQueryOverride.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.UltraFlat;
+      this.fnQueryOverride.ImageIndex = 0;
+      this.fnQueryOverride.ImageList = this.ilFunction;
+      this.fnQueryOverride.Location = new System.Drawing.Point(88, 357);
+      this.fnQueryOverride.Name = "fnQueryOverride";
+      this.fnQueryOverride.Size = new System.Drawing.Size(22, 20);
+      this.fnQueryOverride.TabIndex = 40;
+      this.fnQueryOverride.TabStop = false;
+      this.fnQueryOverride.Click += new System.EventHandler(this.fnQueryOverride_Click);
+      // 
+      // labelControl6
+      // 
+      this.labelControl6.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+      this.labelControl6.Location = new System.Drawing.Point(3, 360);
+      this.labelControl6.Name = "labelControl6";
+      this.labelControl6.Size = new System.Drawing.Size(79, 13);
+      this.labelControl6.TabIndex = 39;
+      this.labelControl6.Text = "Override Query:";
+      // 
+      // ucElementQuery
+      // 
+      this.ucElementQuery.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+      this.ucElementQuery.Location = new System.Drawing.Point(0, 141);
+      this.ucElementQuery.Name = "ucElementQuery";
+      this.ucElementQuery.Size = new System.Drawing.Size(418, 210);
+      this.ucElementQuery.SQL = "";
+      this.ucElementQuery.TabIndex = 38;
+      this.ucElementQuery.ValList = ((System.Collections.Generic.List<string>)(resources.GetObject("ucElementQuery.ValList")));
+      this.ucElementQuery.SQLChanged += new ucElementQuery.SQLChangedEventHandler(this.ucElementQuery_SQLChanged);
+      this.ucElementQuery.ValListChanged += new ucElementQuery.ValListChangedEventHandler(this.ucElementQuery_ValListChanged);
+      this.ucElementQuery.FieldListChanged += new ucElementQuery.FieldListChangedEventHandler(this.ucElementQuery_FieldListChanged);
+      // 
+      // grpOptions
+      // 
+      this.grpOptions.Controls.Add(this.fnOverrideDisplay);
+      this.grpOptions.Controls.Add(this.labelControl5);
+      this.grpOptions.Controls.Add(this.chkFillReverse);
+      this.grpOptions.Controls.Add(this.labelControl4);
+      this.grpOptions.Location = new System.Drawing.Point(3, 78);
+      this.grpOptions.Name = "grpOptions";
+      this.grpOptions.Size = new System.Drawing.Size(344, 57);
+      this.grpOptions.TabIndex = 45;
+      this.grpOptions.Text = "Options";
+      // 
+      // fnOverrideDisplay
+      // 
+      this.fnOverrideDisplay.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.UltraFlat;
+      this.fnOverrideDisplay.ImageIndex = 0;
+      this.fnOverrideDisplay.ImageList = this.ilFunction;
+      this.fnOverrideDisplay.Location = new System.Drawing.Point(306, 25);
+      this.fnOverrideDisplay.Name = "fnOverrideDisplay";
+      this.fnOverrideDisplay.Size = new System.Drawing.Size(22, 20);
+      this.fnOverrideDisplay.TabIndex = 39;
+      this.fnOverrideDisplay.TabStop = false;
+      this.fnOverrideDisplay.Click += new System.EventHandler(this.fnOverrideDisplay_Click);
+      // 
+      // labelControl5
+      // 
+      this.labelControl5.Location = new System.Drawing.Point(217, 29);
+      this.labelControl5.Name = "labelControl5";
+      this.labelControl5.Size = new System.Drawing.Size(83, 13);
+      this.labelControl5.TabIndex = 4;
+      this.labelControl5.Text = "Override Display:";
+      // 
+      // chkFillReverse
+      // 
+      this.chkFillReverse.Location = new System.Drawing.Point(111, 26);
+      this.chkFillReverse.Name = "chkFillReverse";
+      this.chkFillReverse.Properties.Caption = "";
+      this.chkFillReverse.Size = new System.Drawing.Size(22, 19);
+      this.chkFillReverse.TabIndex = 3;
+      this.chkFillReverse.CheckedChanged += new System.EventHandler(this.chkFillReverse_CheckedChanged);
+      // 
+      // labelControl4
+      // 
+      this.labelControl4.Location = new System.Drawing.Point(15, 29);
+      this.labelControl4.Name = "labelControl4";
+      this.labelControl4.Size = new System.Drawing.Size(72, 13);
+      this.labelControl4.TabIndex = 2;
+      this.labelControl4.Text = "Fill In Reverse:";
+      // 
+      // ucInputGridviewDataSQL
+      // 
+      this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+      this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+      this.Controls.Add(this.grpOptions);
+      this.Controls.Add(this.groupControl2);
+      this.Controls.Add(this.fnQueryAppend);
+      this.Controls.Add(this.labelControl1);
+      this.Controls.Add(this.fnQueryOverride);
+      this.Controls.Add(this.labelControl6);
+      this.Controls.Add(this.ucElementQuery);
+      this.Name = "ucInputGridviewDataSQL";
+      this.Size = new System.Drawing.Size(418, 383);
+      this.Load += new System.EventHandler(this.ucInputGridviewDataSQL_Load);
+      ((System.ComponentModel.ISupportInitialize)(this.groupControl2)).EndInit();
+      this.groupControl2.ResumeLayout(false);
+      this.groupControl2.PerformLayout();
+      ((System.ComponentModel.ISupportInitialize)(this.cbItemDataField.Properties)).EndInit();
+      ((System.ComponentModel.ISupportInitialize)(this.grpOptions)).EndInit();
+      this.grpOptions.ResumeLayout(false);
+      this.grpOptions.PerformLayout();
+      ((System.ComponentModel.ISupportInitialize)(this.chkFillReverse.Properties)).EndInit();
+      this.ResumeLayout(false);
+      this.PerformLayout();
+
+    }
+
+    #endregion
+
+    private System.Windows.Forms.ImageList ilFunction;
+    private DevExpress.XtraEditors.GroupControl groupControl2;
+    private PropertyScriptToolTipButton fnItemDataField;
+    private DevExpress.XtraEditors.ComboBoxEdit cbItemDataField;
+    private DevExpress.XtraEditors.LabelControl labelControl2;
+    private PropertyScriptToolTipButton fnQueryAppend;
+    private DevExpress.XtraEditors.LabelControl labelControl1;
+    private PropertyScriptToolTipButton fnQueryOverride;
+    private DevExpress.XtraEditors.LabelControl labelControl6;
+    private ucElementQuery ucElementQuery;
+    private DevExpress.XtraEditors.GroupControl grpOptions;
+    private PropertyScriptToolTipButton fnOverrideDisplay;
+    private DevExpress.XtraEditors.LabelControl labelControl5;
+    private DevExpress.XtraEditors.CheckEdit chkFillReverse;
+    private DevExpress.XtraEditors.LabelControl labelControl4;
+  }
+}

@@ -1,0 +1,92 @@
+namespace ValsaRio.ucPromptLayout.StaticTextlist
+{
+    partial class ucStaticTextlistAction
+    {
+        private System.ComponentModel.IContainer components;
+        private DevExpress.XtraEditors.GroupControl groupControl3;
+        private PropertyScriptToolTipButton btnDblClickEvent;
+        private PropertyScriptToolTipButton btnClickEvent;
+        private System.Windows.Forms.ImageList ilFunction;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucStaticTextlistAction));
+            this.groupControl3 = new DevExpress.XtraEditors.GroupControl();
+            this.btnDblClickEvent = new PropertyScriptToolTipButton();
+            this.btnClickEvent = new PropertyScriptToolTipButton();
+            this.ilFunction = new System.Windows.Forms.ImageList(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.groupControl3)).BeginInit();
+            this.groupControl3.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // groupControl3
+            // 
+            this.groupControl3.Controls.Add(this.btnDblClickEvent);
+            this.groupControl3.Controls.Add(this.btnClickEvent);
+            this.groupControl3.Location = new System.Drawing.Point(3, 3);
+            this.groupControl3.Name = "groupControl3";
+            this.groupControl3.Size = new System.Drawing.Size(256, 103);
+            this.groupControl3.TabIndex = 8;
+            this.groupControl3.Text = "Events";
+            // 
+            // btnDblClickEvent
+            // 
+            this.btnDblClickEvent.Appearance.Options.UseTextOptions = true;
+            this.btnDblClickEvent.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
+            this.btnDblClickEvent.ImageIndex = 0;
+            this.btnDblClickEvent.ImageList = this.ilFunction;
+            this.btnDblClickEvent.Location = new System.Drawing.Point(12, 61);
+            this.btnDblClickEvent.Name = "btnDblClickEvent";
+            this.btnDblClickEvent.Size = new System.Drawing.Size(131, 30);
+            this.btnDblClickEvent.TabIndex = 2;
+            this.btnDblClickEvent.Text = "On Double Click";
+            this.btnDblClickEvent.Click += new System.EventHandler(this.btnDblClickEvent_Click);
+            // 
+            // btnClickEvent
+            // 
+            this.btnClickEvent.Appearance.Options.UseTextOptions = true;
+            this.btnClickEvent.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
+            this.btnClickEvent.ImageIndex = 0;
+            this.btnClickEvent.ImageList = this.ilFunction;
+            this.btnClickEvent.Location = new System.Drawing.Point(12, 25);
+            this.btnClickEvent.Name = "btnClickEvent";
+            this.btnClickEvent.Size = new System.Drawing.Size(131, 30);
+            this.btnClickEvent.TabIndex = 1;
+            this.btnClickEvent.Text = "On Click";
+            this.btnClickEvent.Click += new System.EventHandler(this.btnClickEvent_Click);
+            // 
+            // ilFunction
+            // 
+            this.ilFunction.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ilFunction.ImageStream")));
+            this.ilFunction.TransparentColor = System.Drawing.Color.Transparent;
+            this.ilFunction.Images.SetKeyName(0, "FunctionButton_16.png");
+            this.ilFunction.Images.SetKeyName(1, "FunctionChecked_16.png");
+            // 
+            // ucStaticTextlistAction
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.groupControl3);
+            this.Name = "ucStaticTextlistAction";
+            this.Size = new System.Drawing.Size(267, 173);
+            this.Load += new System.EventHandler(this.ucStaticTextlistAction_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.groupControl3)).EndInit();
+            this.groupControl3.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+    }
+}
