@@ -1,0 +1,60 @@
+using System;
+using System.CodeDom.Compiler;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Tests
+{
+    static class TestHelpers
+    {
+        public static string NewFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "t" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        // Compiles a console program from source (Mono's C# compiler through CodeDom).
+        public static void CompileExe(string source, string exePath)
+        {
+            var p = new CompilerParameters { GenerateExecutable = true, OutputAssembly = exePath };
+            CompilerResults r = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(p, source);
+            if (r.Errors.HasErrors) throw new Exception(r.Errors[0].ToString());
+        }
+
+        // Mono's WinForms keeps to the thread that first used it, so every form of the tests runs on this one STA thread.
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> UiJobs = StartUiThread();
+
+        static System.Collections.Concurrent.BlockingCollection<Action> StartUiThread()
+        {
+            var jobs = new System.Collections.Concurrent.BlockingCollection<Action>();
+            var t = new Thread(() => { foreach (Action job in jobs.GetConsumingEnumerable()) job(); }) { IsBackground = true };
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            return jobs;
+        }
+
+        // Runs the action on the UI thread and waits for it.
+        public static void OnUiThread(Action action, int timeoutMs = 60000)
+        {
+            Exception error = null;
+            var done = new ManualResetEvent(false);
+            UiJobs.Add(() => { try { action(); } catch (Exception ex) { error = ex; } finally { done.Set(); } });
+            if (!done.WaitOne(timeoutMs)) throw new TimeoutException("the UI job did not end");
+            if (error != null) throw error;
+        }
+
+        // Runs a form's message loop until the form's code exits it.
+        public static void RunForm(Func<Form> create, int timeoutMs = 60000)
+        {
+            OnUiThread(() => Application.Run(create()), timeoutMs);
+        }
+
+        public static bool WaitFor(Func<bool> cond, int timeoutMs = 20000)
+        {
+            for (int i = 0; i < timeoutMs / 100; i++) { if (cond()) return true; Thread.Sleep(100); }
+            return cond();
+        }
+    }
+}
