@@ -197,6 +197,9 @@ public enum DRAVEVEXUpdateClientUpdateClientReturnCodes {
     CommunicationsVersion,
 }
 
+namespace Service_References {
+using OmniSvr;
+
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
 public interface OmniServer {
     
@@ -259,4 +262,5 @@ public interface OmniServer {
     ITSNGPSTrackingGPSTrackingCompleteReturnCodes GPSTrackingComplete(DeviceAuthentication Authentication, ITSNGPSTrackingGPSTrackingCompleteRequest Request);
     
     DRAVEVEXOmniServerStatusOmniServerStatusReturnCodes OmniServerStatus(DeviceAuthentication Authentication, DRAVEVEXOmniServerStatusOmniServerStatusRequest Request, out DRAVEVEXOmniServerStatusOmniServerStatusResponse Response);
+}
 }

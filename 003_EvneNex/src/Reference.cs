@@ -7,8 +7,8 @@ using System.Xml.Serialization;
 
 [Serializable, DesignerCategory("code")]
 [GeneratedCode("NetCFSvcUtil", "3.5.0.0"), DebuggerStepThrough]
-[XmlTypeAttribute(TypeName="ITSNOmniServerStatus.OmniServerStatusResponse.ReponseProgram", Namespace="http://schemas.datacontract.org/2004/07/JalvoVan")]
-public class ITSNOmniServerStatusOmniServerStatusResponseReponseProgram
+[XmlTypeAttribute(TypeName="DRAVEVEXOmniServerStatus.OmniServerStatusResponse.ReponseProgram", Namespace="http://schemas.datacontract.org/2004/07/JalvoVan")]
+public class DRAVEVEXOmniServerStatusOmniServerStatusResponseReponseProgram
 {
     [XmlElementAttribute(Order = 0)]
     public DateTime dtLastConnection { get; set; }
@@ -31,11 +31,11 @@ public class ITSNOmniServerStatusOmniServerStatusResponseReponseProgram
 
 [Serializable, DesignerCategory("code")]
 [GeneratedCode("NetCFSvcUtil", "3.5.0.0"), DebuggerStepThrough]
-[XmlTypeAttribute(TypeName="ITSNOmniServerStatus.OmniServerStatusResponse", Namespace="http://schemas.datacontract.org/2004/07/JalvoVan")]
-public class ITSNOmniServerStatusOmniServerStatusResponse
+[XmlTypeAttribute(TypeName="DRAVEVEXOmniServerStatus.OmniServerStatusResponse", Namespace="http://schemas.datacontract.org/2004/07/JalvoVan")]
+public class DRAVEVEXOmniServerStatusOmniServerStatusResponse
 {
     [XmlArrayAttribute(IsNullable=true, Order=0)]
-    public ITSNOmniServerStatusOmniServerStatusResponseReponseProgram[] Programs { get; set; }
+    public DRAVEVEXOmniServerStatusOmniServerStatusResponseReponseProgram[] Programs { get; set; }
 
     [XmlElementAttribute(Order=1)]
     public int iUpTimeSeconds { get; set; }
@@ -46,8 +46,8 @@ public class ITSNOmniServerStatusOmniServerStatusResponse
 
 [Serializable, DesignerCategory("code")]
 [GeneratedCode("NetCFSvcUtil", "3.5.0.0"), DebuggerStepThrough]
-[XmlTypeAttribute(TypeName="ITSNOmniServerStatus.OmniServerStatusRequest", Namespace="http://schemas.datacontract.org/2004/07/JalvoVan")]
-public class ITSNOmniServerStatusOmniServerStatusRequest
+[XmlTypeAttribute(TypeName="DRAVEVEXOmniServerStatus.OmniServerStatusRequest", Namespace="http://schemas.datacontract.org/2004/07/JalvoVan")]
+public class DRAVEVEXOmniServerStatusOmniServerStatusRequest
 {
     [XmlElementAttribute(IsNullable=true, Order=0)]
     public string Unused { get; set; }
@@ -88,8 +88,8 @@ public class ITSNGPSTrackingGPSTrackingStartRequest
 
 [Serializable, DesignerCategory("code")]
 [GeneratedCode("NetCFSvcUtil", "3.5.0.0"), DebuggerStepThrough]
-[XmlTypeAttribute(TypeName="ITSNUpdateClient.UpdateClientCompleteResponse", Namespace="http://schemas.datacontract.org/2004/07/JalvoVan")]
-public class ITSNUpdateClientUpdateClientCompleteResponse
+[XmlTypeAttribute(TypeName="DRAVEVEXUpdateClient.UpdateClientCompleteResponse", Namespace="http://schemas.datacontract.org/2004/07/JalvoVan")]
+public class DRAVEVEXUpdateClientUpdateClientCompleteResponse
 {
     [XmlElementAttribute(IsNullable=true, Order=0)]
     public string ResponseToken { get; set; }
@@ -97,8 +97,8 @@ public class ITSNUpdateClientUpdateClientCompleteResponse
 
 [Serializable, DesignerCategory("code")]
 [GeneratedCode("NetCFSvcUtil", "3.5.0.0"), DebuggerStepThrough]
-[XmlTypeAttribute(TypeName="ITSNUpdateClient.UpdateClientCompleteRequest", Namespace="http://schemas.datacontract.org/2004/07/JalvoVan")]
-public class ITSNUpdateClientUpdateClientCompleteRequest
+[XmlTypeAttribute(TypeName="DRAVEVEXUpdateClient.UpdateClientCompleteRequest", Namespace="http://schemas.datacontract.org/2004/07/JalvoVan")]
+public class DRAVEVEXUpdateClientUpdateClientCompleteRequest
 {
     [XmlElementAttribute(IsNullable=true, Order=0)]
     public string RequestToken { get; set; }
@@ -106,8 +106,8 @@ public class ITSNUpdateClientUpdateClientCompleteRequest
 
 [Serializable, DesignerCategory("code")]
 [GeneratedCode("NetCFSvcUtil", "3.5.0.0"), DebuggerStepThrough]
-[XmlTypeAttribute(TypeName="ITSNUpdateClient.UpdateClientResponse", Namespace="http://schemas.datacontract.org/2004/07/JalvoVan")]
-public class ITSNUpdateClientUpdateClientResponse
+[XmlTypeAttribute(TypeName="DRAVEVEXUpdateClient.UpdateClientResponse", Namespace="http://schemas.datacontract.org/2004/07/JalvoVan")]
+public class DRAVEVEXUpdateClientUpdateClientResponse
 {
     [XmlElementAttribute(IsNullable=true, Order=0)]
     public string ResponseFileName { get; set; }
@@ -118,8 +118,8 @@ public class ITSNUpdateClientUpdateClientResponse
 
 [Serializable, DesignerCategory("code")]
 [GeneratedCode("NetCFSvcUtil", "3.5.0.0"), DebuggerStepThrough]
-[XmlTypeAttribute(TypeName="ITSNUpdateClient.UpdateClientRequest", Namespace="http://schemas.datacontract.org/2004/07/JalvoVan")]
-public class ITSNUpdateClientUpdateClientRequest
+[XmlTypeAttribute(TypeName="DRAVEVEXUpdateClient.UpdateClientRequest", Namespace="http://schemas.datacontract.org/2004/07/JalvoVan")]
+public class DRAVEVEXUpdateClientUpdateClientRequest
 {
     [XmlElementAttribute(Order=0)]
     public int TerminalType { get; set; }

@@ -1,3 +1,5 @@
+using OmniSvr;
+
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
 [System.Diagnostics.DebuggerStepThroughAttribute]
 [System.Xml.Serialization.XmlRootAttribute(ElementName = "CreateValidationRemoteBulkResponse", Namespace = "http://tempuri.org/")]

@@ -28,7 +28,7 @@ namespace ITSNOmniManualExport
                         int iMissingFiles = 0;
                         // The package's own folder is passed as the base directory; the
                         // missing-file count is received but not used here.
-                        ValidationFiles.CreateValidationRemote(objProgram, strValidationFile, null, null, Path.GetDirectoryName(strITBXPath), false, ref iMissingFiles);
+                        ValidationFiles.CreateValidationRemote(objProgram, strValidationFile, null, null, Path.GetDirectoryName(strITBXPath), false, out iMissingFiles);
                     }
                 }
 

@@ -53,7 +53,7 @@ namespace ITSNOmniSvr
         private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
         {
             var cfg = new ServerConfiguration();
-            LogActivity.LogEvent(new DeviceAuthentication(), cfg, LogActivity.LogEntryType.Error, ZalnoLor.LogEntryID.LogEntryIDs.SERVER_EXCEPTION,
+            LogActivity.LogEvent(new DeviceAuthentication(), cfg, LogActivity.LogEntryType.Error, ZalnoLor.LogEntryID.LogEntryIDs.GeneralUnexpectedException,
                 "Application_ThreadException: " + e.Exception.Message);
         }
 
@@ -68,7 +68,7 @@ namespace ITSNOmniSvr
             }
 
             var cfg = new ServerConfiguration();
-            LogActivity.LogEvent(new DeviceAuthentication(), cfg, LogActivity.LogEntryType.Error, ZalnoLor.LogEntryID.LogEntryIDs.SERVER_EXCEPTION,
+            LogActivity.LogEvent(new DeviceAuthentication(), cfg, LogActivity.LogEntryType.Error, ZalnoLor.LogEntryID.LogEntryIDs.GeneralUnexpectedException,
                 "CurrentDomain_UnhandledException: " + exception.Message);
         }
     }

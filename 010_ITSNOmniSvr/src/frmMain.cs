@@ -89,7 +89,7 @@ namespace ITSNOmniSvr
 
                 var cfg = new JalvoVan.ServerConfiguration();
                 JalvoVan.LogActivity.LogEvent(new JalvoVan.DeviceAuthentication(), cfg,
-                    JalvoVan.LogActivity.LogEntryType.Debug, ZalnoLor.LogEntryID.LogEntryIDs.SERVER_STARTING, "Server Starting");
+                    JalvoVan.LogActivity.LogEntryType.Debug, ZalnoLor.LogEntryID.LogEntryIDs.ServerStarting, "Server Starting");
 
                 // If this fails, no worker thread is started and the form closes for real, so the
                 // shutdown path sees null fields.
@@ -118,7 +118,7 @@ namespace ITSNOmniSvr
                 else
                 {
                     JalvoVan.LogActivity.LogEvent(new JalvoVan.DeviceAuthentication(), cfg,
-                        JalvoVan.LogActivity.LogEntryType.Error, ZalnoLor.LogEntryID.LogEntryIDs.SERVER_FATAL,
+                        JalvoVan.LogActivity.LogEntryType.Error, ZalnoLor.LogEntryID.LogEntryIDs.UnableToInitializeUploadFolder,
                         "Unable to Initialize Temp Folder!  Program cannot run!");
 
                     XtraMessageBox.Show("Unable to Initialize the Temporary Folder!  Program cannot run!");
@@ -255,7 +255,7 @@ namespace ITSNOmniSvr
                     {
                         var cfg = new JalvoVan.ServerConfiguration();
                         JalvoVan.LogActivity.LogEvent(new JalvoVan.DeviceAuthentication(), cfg,
-                            JalvoVan.LogActivity.LogEntryType.Debug, ZalnoLor.LogEntryID.LogEntryIDs.SERVER_STOPPING, "Server Stopping");
+                            JalvoVan.LogActivity.LogEntryType.Debug, ZalnoLor.LogEntryID.LogEntryIDs.ServerStopping, "Server Stopping");
 
                         _thdOmniServer.SignalShutdown();
                     }

@@ -7,7 +7,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.ServiceModel;
 namespace NorsaTec {
-    public class GlobalHelpers {
+    public static partial class GlobalHelpers {
         public static String SafeString(Object obj) {
             String strRetVal = "";
             try {
@@ -227,7 +227,7 @@ namespace NorsaTec {
             return vColor;
         }
 
-        public static Color RGBStringToColor(String strColorInt) {
+        public static Color RGBStringToColor(this String strColorInt) {
             Color vColor = Color.Black;
             try {
                 vColor = RGBIntToColor(SafeInt(strColorInt));
@@ -236,7 +236,7 @@ namespace NorsaTec {
             return vColor;
         }
 
-        public static String ColorToRGBString(Color cColor) {
+        public static String ColorToRGBString(this Color cColor) {
             String strRetVal = "";
             try {
                 strRetVal = SwapRGB(cColor.ToArgb() & 0xFFFFFF).ToString();
@@ -461,7 +461,7 @@ namespace NorsaTec {
         ///<summary>
         ///Find and replace and replace all case insensitive text in a string.        
         ///</summary>        
-        public static String ReplaceStringCaseInsensitive(string strSource, string oldValue, string newValue) {
+        public static String ReplaceStringCaseInsensitive(this string strSource, string oldValue, string newValue) {
             System.Text.StringBuilder retval = new System.Text.StringBuilder();
             try {
 

@@ -242,7 +242,7 @@ namespace MfgMotorolaNativeWCE50
 
                 // NONE means "use the list": either the enabled entries of a customized list, or
                 // the fixed default set below. Any other value enables just that one symbology.
-                if (SpecificSymbology == SymbologyHelpersBase.Symbologies.NONE)
+                if (SpecificSymbology == SymbologyHelpersBase.Symbologies.Any)
                 {
                     if (SymbologyConfigList.UseCustomizedSymbologies)
                     {
@@ -261,35 +261,35 @@ namespace MfgMotorolaNativeWCE50
                     {
                         ConfigureSymbology(
                            ref decoders,
-                           SymbologyHelpersBase.Symbologies.CODE128,
+                           SymbologyHelpersBase.Symbologies.Code128,
                            null);
                         ConfigureSymbology(
                             ref decoders,
-                            SymbologyHelpersBase.Symbologies.CODABAR,
+                            SymbologyHelpersBase.Symbologies.Codabar,
                             null);
                         ConfigureSymbology(
                             ref decoders,
-                            SymbologyHelpersBase.Symbologies.CODE39,
+                            SymbologyHelpersBase.Symbologies.Code39,
                             null);
                         ConfigureSymbology(
                             ref decoders,
-                            SymbologyHelpersBase.Symbologies.CODE93,
+                            SymbologyHelpersBase.Symbologies.Code93,
                             null);
                         ConfigureSymbology(
                             ref decoders,
-                            SymbologyHelpersBase.Symbologies.GS1_128,
+                            SymbologyHelpersBase.Symbologies.UCCEAN128,
                             null);
                         ConfigureSymbology(
                             ref decoders,
-                            SymbologyHelpersBase.Symbologies.EAN_13,
+                            SymbologyHelpersBase.Symbologies.EAN13,
                             null);
                         ConfigureSymbology(
                             ref decoders,
-                            SymbologyHelpersBase.Symbologies.EAN_8,
+                            SymbologyHelpersBase.Symbologies.EAN8,
                             null);
                         ConfigureSymbology(
                             ref decoders,
-                            SymbologyHelpersBase.Symbologies.INTERLEAVED_25,
+                            SymbologyHelpersBase.Symbologies.I25,
                             null);
                         ConfigureSymbology(
                             ref decoders,
@@ -297,19 +297,19 @@ namespace MfgMotorolaNativeWCE50
                             null);
                         ConfigureSymbology(
                             ref decoders,
-                            SymbologyHelpersBase.Symbologies.MICRO_QR,
+                            SymbologyHelpersBase.Symbologies.QR,
                             null);
                         ConfigureSymbology(
                             ref decoders,
-                            SymbologyHelpersBase.Symbologies.DATABAR_LIMITED,
+                            SymbologyHelpersBase.Symbologies.RSS,
                             null);
                         ConfigureSymbology(
                             ref decoders,
-                            SymbologyHelpersBase.Symbologies.UPC_A,
+                            SymbologyHelpersBase.Symbologies.UPCA,
                             null);
                         ConfigureSymbology(
                             ref decoders,
-                            SymbologyHelpersBase.Symbologies.UPC_E,
+                            SymbologyHelpersBase.Symbologies.UPCE,
                             null);
                     }
                 }
@@ -391,33 +391,26 @@ namespace MfgMotorolaNativeWCE50
                 // the cases after them send length or check-digit settings.
                 switch (Symbology)
                 {
-                    case SymbologyHelpersBase.Symbologies.CHINA_POST_2OF5:
-                    case SymbologyHelpersBase.Symbologies.DATABAR_COUPON:
-                    case SymbologyHelpersBase.Symbologies.DATABAR_EXPANDED:
-                    case SymbologyHelpersBase.Symbologies.DATABAR_OMNI:
-                    case SymbologyHelpersBase.Symbologies.DATAMATRIX:
-                    case SymbologyHelpersBase.Symbologies.GS1_2D:
-                    case SymbologyHelpersBase.Symbologies.GS1_COMPOSITE:
-                    case SymbologyHelpersBase.Symbologies.GS1_DATAMATRIX:
-                    case SymbologyHelpersBase.Symbologies.GS1_QRCODE:
-                    case SymbologyHelpersBase.Symbologies.HANXIN:
-                    case SymbologyHelpersBase.Symbologies.MAXICODE:
-                    case SymbologyHelpersBase.Symbologies.QRCODE:
-                    case SymbologyHelpersBase.Symbologies.SIGNATURE_CAPTURE:
-                    case SymbologyHelpersBase.Symbologies.TRIOPTIC39:
-                    case SymbologyHelpersBase.Symbologies.UPC_EAN:
-                    case SymbologyHelpersBase.Symbologies.USPS_4CB:
-                    case SymbologyHelpersBase.Symbologies.UK_POST:
-                    case SymbologyHelpersBase.Symbologies.US_PLANET_POSTNET:
+                    case SymbologyHelpersBase.Symbologies.ChinaPostal:
+                    case SymbologyHelpersBase.Symbologies.CouponCode:
+                    case SymbologyHelpersBase.Symbologies.RSS:
+                    case SymbologyHelpersBase.Symbologies.DataMatrix:
+                    case SymbologyHelpersBase.Symbologies.ECCUCC:
+                    case SymbologyHelpersBase.Symbologies.Maxicode:
+                    case SymbologyHelpersBase.Symbologies.QR:
+                    case SymbologyHelpersBase.Symbologies.Trioptic:
+                    case SymbologyHelpersBase.Symbologies.USPS4CB:
+                    case SymbologyHelpersBase.Symbologies.BritishPostal:
+                    case SymbologyHelpersBase.Symbologies.Postnet:
                         break;
-                    case SymbologyHelpersBase.Symbologies.AZTEC:
+                    case SymbologyHelpersBase.Symbologies.Aztec:
                         // Zero is passed for both the maximum and the minimum length.
                         ConfigureLengthOnly(
                             iMotoID,
                             0,
                             0);
                         break;
-                    case SymbologyHelpersBase.Symbologies.CODE128:
+                    case SymbologyHelpersBase.Symbologies.Code128:
                         // Without settings the length range is 0 to 100. With settings, IntOption6
                         // gives the maximum and IntOption7 the minimum.
                         if (ssb == null)
@@ -435,24 +428,20 @@ namespace MfgMotorolaNativeWCE50
                             iMax,
                             iMin);
                         break;
-                    case SymbologyHelpersBase.Symbologies.CODABAR:
+                    case SymbologyHelpersBase.Symbologies.Codabar:
                         ConfigureCodabar(
                             iMotoID,
                             ssb);
                         break;
-                    case SymbologyHelpersBase.Symbologies.CODE93:
-                    case SymbologyHelpersBase.Symbologies.EXTENDED_CODE39:
-                    case SymbologyHelpersBase.Symbologies.IATA_25:
-                    case SymbologyHelpersBase.Symbologies.DISCRETE_25:
-                    case SymbologyHelpersBase.Symbologies.MICRO_QR:
-                    case SymbologyHelpersBase.Symbologies.DATABAR_LIMITED:
-                    case SymbologyHelpersBase.Symbologies.GS1_128:
+                    case SymbologyHelpersBase.Symbologies.Code93:
+                    case SymbologyHelpersBase.Symbologies.IATA25:
+                    case SymbologyHelpersBase.Symbologies.Strt25:
+                    case SymbologyHelpersBase.Symbologies.UCCEAN128:
                     case SymbologyHelpersBase.Symbologies.PDF417:
-                    case SymbologyHelpersBase.Symbologies.MICRO_PDF417:
-                    case SymbologyHelpersBase.Symbologies.MATRIX_25:
-                    case SymbologyHelpersBase.Symbologies.KOREAN_3OF5:
-                    case SymbologyHelpersBase.Symbologies.WEBCODE:
-                    case SymbologyHelpersBase.Symbologies.CODABLOCK:
+                    case SymbologyHelpersBase.Symbologies.MicroPDF417:
+                    case SymbologyHelpersBase.Symbologies.Matrix25:
+                    case SymbologyHelpersBase.Symbologies.KoreaPostal:
+                    case SymbologyHelpersBase.Symbologies.Codablock:
                         // Without settings the length range is 0 to 55. With settings, IntOption0
                         // gives the maximum and IntOption1 the minimum.
                         if (ssb == null)
@@ -470,27 +459,27 @@ namespace MfgMotorolaNativeWCE50
                             iMax,
                             iMin);
                         break;
-                    case SymbologyHelpersBase.Symbologies.CODE11:
+                    case SymbologyHelpersBase.Symbologies.Code11:
                         ConfigureCode11(
                             iMotoID,
                             ssb);
                         break;
-                    case SymbologyHelpersBase.Symbologies.CODE39:
+                    case SymbologyHelpersBase.Symbologies.Code39:
                         ConfigureCode39(
                             iMotoID,
                             ssb);
                         break;
-                    case SymbologyHelpersBase.Symbologies.EAN_13:
+                    case SymbologyHelpersBase.Symbologies.EAN13:
                         ConfigureEAN13(
                             iMotoID,
                             ssb);
                         break;
-                    case SymbologyHelpersBase.Symbologies.EAN_8:
+                    case SymbologyHelpersBase.Symbologies.EAN8:
                         ConfigureEAN8(
                             iMotoID,
                             ssb);
                         break;
-                    case SymbologyHelpersBase.Symbologies.INTERLEAVED_25:
+                    case SymbologyHelpersBase.Symbologies.I25:
                         ConfigureI25(
                             iMotoID,
                             ssb);
@@ -500,12 +489,12 @@ namespace MfgMotorolaNativeWCE50
                             iMotoID,
                             ssb);
                         break;
-                    case SymbologyHelpersBase.Symbologies.UPC_A:
+                    case SymbologyHelpersBase.Symbologies.UPCA:
                         ConfigureUPCA(
                             iMotoID,
                             ssb);
                         break;
-                    case SymbologyHelpersBase.Symbologies.UPC_E:
+                    case SymbologyHelpersBase.Symbologies.UPCE:
                         ConfigureUPCE(
                             iMotoID,
                             ssb);
@@ -979,103 +968,97 @@ namespace MfgMotorolaNativeWCE50
         static private SymbologyMap[] _SymbologyMapping = new[]{
             new SymbologyMap(
                 101,
-                SymbologyHelpersBase.Symbologies.AZTEC),
+                SymbologyHelpersBase.Symbologies.Aztec),
             new SymbologyMap(
                 116,
-                SymbologyHelpersBase.Symbologies.CODE128),
-            new SymbologyMap(
-                99,
-                SymbologyHelpersBase.Symbologies.HANXIN),
+                SymbologyHelpersBase.Symbologies.Code128),
             new SymbologyMap(
                 103,
-                SymbologyHelpersBase.Symbologies.DATABAR_COUPON),
+                SymbologyHelpersBase.Symbologies.CouponCode),
             new SymbologyMap(
                 112,
-                SymbologyHelpersBase.Symbologies.DATABAR_EXPANDED),
+                SymbologyHelpersBase.Symbologies.RSS),
             new SymbologyMap(
                 54,
-                SymbologyHelpersBase.Symbologies.CODABAR),
+                SymbologyHelpersBase.Symbologies.Codabar),
             new SymbologyMap(
                 58,
-                SymbologyHelpersBase.Symbologies.CODE11),
+                SymbologyHelpersBase.Symbologies.Code11),
             new SymbologyMap(
                 60,
-                SymbologyHelpersBase.Symbologies.CODE93),
+                SymbologyHelpersBase.Symbologies.Code93),
             new SymbologyMap(
                 70,
-                SymbologyHelpersBase.Symbologies.TRIOPTIC39),
+                SymbologyHelpersBase.Symbologies.Trioptic),
             new SymbologyMap(
                 55,
-                SymbologyHelpersBase.Symbologies.CODE39),
+                SymbologyHelpersBase.Symbologies.Code39),
             new SymbologyMap(
                 59,
-                SymbologyHelpersBase.Symbologies.EXTENDED_CODE39),
+                SymbologyHelpersBase.Symbologies.Code39),
             new SymbologyMap(
                 73,
-                SymbologyHelpersBase.Symbologies.GS1_128),
+                SymbologyHelpersBase.Symbologies.UCCEAN128),
             new SymbologyMap(
                 102,
-                SymbologyHelpersBase.Symbologies.DATABAR_OMNI),
+                SymbologyHelpersBase.Symbologies.RSS),
             new SymbologyMap(
                 53,
-                SymbologyHelpersBase.Symbologies.EAN_13),
+                SymbologyHelpersBase.Symbologies.EAN13),
             new SymbologyMap(
                 52,
-                SymbologyHelpersBase.Symbologies.EAN_8),
+                SymbologyHelpersBase.Symbologies.EAN8),
             new SymbologyMap(
                 57,
-                SymbologyHelpersBase.Symbologies.INTERLEAVED_25),
+                SymbologyHelpersBase.Symbologies.I25),
             new SymbologyMap(
                 62,
-                SymbologyHelpersBase.Symbologies.IATA_25),
+                SymbologyHelpersBase.Symbologies.IATA25),
             new SymbologyMap(
                 100,
-                SymbologyHelpersBase.Symbologies.MAXICODE),
+                SymbologyHelpersBase.Symbologies.Maxicode),
             new SymbologyMap(
                 118,
-                SymbologyHelpersBase.Symbologies.KOREAN_3OF5),
-            new SymbologyMap(
-                122,
-                SymbologyHelpersBase.Symbologies.WEBCODE),
+                SymbologyHelpersBase.Symbologies.KoreaPostal),
             new SymbologyMap(
                 72,
                 SymbologyHelpersBase.Symbologies.PDF417),
             new SymbologyMap(
                 69,
-                SymbologyHelpersBase.Symbologies.MICRO_PDF417),
+                SymbologyHelpersBase.Symbologies.MicroPDF417),
             new SymbologyMap(
                 51,
                 SymbologyHelpersBase.Symbologies.MSI),
             new SymbologyMap(
                 64,
-                SymbologyHelpersBase.Symbologies.MATRIX_25),
+                SymbologyHelpersBase.Symbologies.Matrix25),
             new SymbologyMap(
                 98,
-                SymbologyHelpersBase.Symbologies.DATAMATRIX),
+                SymbologyHelpersBase.Symbologies.DataMatrix),
             new SymbologyMap(
                 97,
-                SymbologyHelpersBase.Symbologies.QRCODE),
+                SymbologyHelpersBase.Symbologies.QR),
             new SymbologyMap(
                 74,
-                SymbologyHelpersBase.Symbologies.MICRO_QR),
+                SymbologyHelpersBase.Symbologies.QR),
             new SymbologyMap(
                 76,
-                SymbologyHelpersBase.Symbologies.DATABAR_LIMITED),
+                SymbologyHelpersBase.Symbologies.RSS),
             new SymbologyMap(
                 66,
-                SymbologyHelpersBase.Symbologies.CHINA_POST_2OF5),
+                SymbologyHelpersBase.Symbologies.ChinaPostal),
             new SymbologyMap(
                 63,
-                SymbologyHelpersBase.Symbologies.GS1_COMPOSITE),
+                SymbologyHelpersBase.Symbologies.ECCUCC),
             new SymbologyMap(
                 50,
-                SymbologyHelpersBase.Symbologies.UPC_A),
+                SymbologyHelpersBase.Symbologies.UPCA),
             new SymbologyMap(
                 48,
-                SymbologyHelpersBase.Symbologies.UPC_E),
+                SymbologyHelpersBase.Symbologies.UPCE),
             new SymbologyMap(
                 121,
-                SymbologyHelpersBase.Symbologies.UK_POST)
+                SymbologyHelpersBase.Symbologies.BritishPostal)
         };
 
         /// <summary>
@@ -1107,7 +1090,7 @@ namespace MfgMotorolaNativeWCE50
             ConvertMotorolaSymbology(byte bSymbology)
         {
             SymbologyHelpersBase.Symbologies eRes =
-                SymbologyHelpersBase.Symbologies.NONE;
+                SymbologyHelpersBase.Symbologies.Any;
 
             for (int i = 0; i < _SymbologyMapping.Length; i++)
             {
@@ -1326,7 +1309,7 @@ namespace MfgMotorolaNativeWCE50
             bool bReturn = false;
 
             strMessage = "";
-            eSymbology = SymbologyHelpersBase.Symbologies.NONE;
+            eSymbology = SymbologyHelpersBase.Symbologies.Any;
             if (_ScannerHandle != IntPtr.Zero)
             {
                 IntPtr ptrBuffer = SCAN_AllocateBuffer(

@@ -22,7 +22,7 @@ namespace NordeDex
         {
             ServerConfiguration Settings;
 
-            LogActivity.LogEvent(new DeviceAuthentication(), new ServerConfiguration(), LogActivity.LogEntryType.Information, ZalnoLor.LogEntryID.LogEntryIDs.Server_Starting, "Server Starting");
+            LogActivity.LogEvent(new DeviceAuthentication(), new ServerConfiguration(), LogActivity.LogEntryType.Information, ZalnoLor.LogEntryID.LogEntryIDs.ServerStarting, "Server Starting");
 
             Settings = new ServerConfiguration();
             // When the temp upload folder cannot be prepared, no worker is created, so every field
@@ -48,7 +48,7 @@ namespace NordeDex
             }
             else
             {
-                LogActivity.LogEvent(new DeviceAuthentication(), new ServerConfiguration(), LogActivity.LogEntryType.Error, ZalnoLor.LogEntryID.LogEntryIDs.Unable_To_Initialize_Upload_Folder, "Unable to Initialize Temp Folder!  Program cannot run!");
+                LogActivity.LogEvent(new DeviceAuthentication(), new ServerConfiguration(), LogActivity.LogEntryType.Error, ZalnoLor.LogEntryID.LogEntryIDs.UnableToInitializeUploadFolder, "Unable to Initialize Temp Folder!  Program cannot run!");
             }
         }
 
@@ -58,7 +58,7 @@ namespace NordeDex
         /// </summary>
         protected override void OnStop()
         {
-            LogActivity.LogEvent(new DeviceAuthentication(), new ServerConfiguration(), LogActivity.LogEntryType.Information, ZalnoLor.LogEntryID.LogEntryIDs.Server_Stopping, "Server Stopping");
+            LogActivity.LogEvent(new DeviceAuthentication(), new ServerConfiguration(), LogActivity.LogEntryType.Information, ZalnoLor.LogEntryID.LogEntryIDs.ServerStopping, "Server Stopping");
 
             // signal the various threads to shut down
             if (_LogCleanUp != null)

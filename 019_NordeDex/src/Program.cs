@@ -62,7 +62,7 @@ namespace NordeDex
             Settings = new ServerConfiguration();
 
             // Only logs; the process still terminates after this handler returns.
-            LogActivity.LogEvent(new DeviceAuthentication(), Settings, LogActivity.LogEntryType.Error, LogEntryID.LogEntryIDs.General_Unexpected_Exception, "CurrentDomain_UnhandledException: " + ExceptionObject.Message);
+            LogActivity.LogEvent(new DeviceAuthentication(), Settings, LogActivity.LogEntryType.Error, LogEntryID.LogEntryIDs.GeneralUnexpectedException, "CurrentDomain_UnhandledException: " + ExceptionObject.Message);
         }
     }
 }

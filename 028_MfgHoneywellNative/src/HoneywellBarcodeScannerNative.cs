@@ -313,9 +313,9 @@ namespace MfgHoneywellNative
                         ConfigureSymbology(SymbologyHelpersBase.Symbologies.DataMatrix, null);
                         ConfigureSymbology(SymbologyHelpersBase.Symbologies.EAN13, null);
                         ConfigureSymbology(SymbologyHelpersBase.Symbologies.EAN8, null);
-                        ConfigureSymbology(SymbologyHelpersBase.Symbologies.Interleaved2of5, null);
-                        ConfigureSymbology(SymbologyHelpersBase.Symbologies.MaxiCode, null);
-                        ConfigureSymbology(SymbologyHelpersBase.Symbologies.QRCode, null);
+                        ConfigureSymbology(SymbologyHelpersBase.Symbologies.I25, null);
+                        ConfigureSymbology(SymbologyHelpersBase.Symbologies.Maxicode, null);
+                        ConfigureSymbology(SymbologyHelpersBase.Symbologies.QR, null);
                         ConfigureSymbology(SymbologyHelpersBase.Symbologies.RSS, null);
                         ConfigureSymbology(SymbologyHelpersBase.Symbologies.UPCA, null);
                         ConfigureSymbology(SymbologyHelpersBase.Symbologies.UPCE, null);
@@ -365,7 +365,7 @@ namespace MfgHoneywellNative
                 {
                     switch (Symbology)
                     {
-                        case SymbologyHelpersBase.Symbologies.AustralianPost:
+                        case SymbologyHelpersBase.Symbologies.AustralianPostal:
                             // The literal true matches bEnabled here, since this code is reached
                             // only when bEnabled is true.
                             ScannerWrapper.decEnableDisableSymbology(25, true);
@@ -393,13 +393,13 @@ namespace MfgHoneywellNative
                             ScannerWrapper.decWriteSymbologyConfig(0, ref stSymFlagsAztec);
                             ScannerWrapper.decEnableDisableSymbology(0, bEnabled);
                             break;
-                        case SymbologyHelpersBase.Symbologies.BritishPost:
+                        case SymbologyHelpersBase.Symbologies.BritishPostal:
                             ScannerWrapper.decEnableDisableSymbology(23, bEnabled);
                             break;
-                        case SymbologyHelpersBase.Symbologies.CanadaPost:
+                        case SymbologyHelpersBase.Symbologies.CanadianPostal:
                             ScannerWrapper.decEnableDisableSymbology(24, bEnabled);
                             break;
-                        case SymbologyHelpersBase.Symbologies.ChinaPost:
+                        case SymbologyHelpersBase.Symbologies.ChinaPostal:
                             ScannerWrapper.decEnableDisableSymbology(38, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Codabar:
@@ -551,7 +551,7 @@ namespace MfgHoneywellNative
                             ScannerWrapper.decWriteSymbologyConfig(8, ref stSymFlagsDataMatrix);
                             ScannerWrapper.decEnableDisableSymbology(8, bEnabled);
                             break;
-                        case SymbologyHelpersBase.Symbologies.DutchPost:
+                        case SymbologyHelpersBase.Symbologies.DutchPostal:
                             ScannerWrapper.decEnableDisableSymbology(30, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.EAN13:
@@ -599,7 +599,7 @@ namespace MfgHoneywellNative
                             ScannerWrapper.decWriteSymbologyConfig(9, ref stSymFlagsEAN8);
                             ScannerWrapper.decEnableDisableSymbology(9, bEnabled);
                             break;
-                        case SymbologyHelpersBase.Symbologies.Interleaved2of5:
+                        case SymbologyHelpersBase.Symbologies.I25:
                             ScannerWrapper.SymFlagsRange stSymFlagsInterleaved2of5 = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsInterleaved2of5.dwStructSize = Marshal.SizeOf(stSymFlagsInterleaved2of5);
                             stSymFlagsInterleaved2of5.dwMask = 0x7;
@@ -619,7 +619,7 @@ namespace MfgHoneywellNative
                             ScannerWrapper.decWriteSymbologyConfig(11, ref stSymFlagsInterleaved2of5);
                             ScannerWrapper.decEnableDisableSymbology(11, bEnabled);
                             break;
-                        case SymbologyHelpersBase.Symbologies.IATA2of5:
+                        case SymbologyHelpersBase.Symbologies.IATA25:
                             ScannerWrapper.SymFlagsRange stSymFlagsIATA2of5 = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsIATA2of5.dwStructSize = Marshal.SizeOf(stSymFlagsIATA2of5);
                             stSymFlagsIATA2of5.dwMask = 0x7;
@@ -632,10 +632,10 @@ namespace MfgHoneywellNative
                             ScannerWrapper.decWriteSymbologyConfig(26, ref stSymFlagsIATA2of5);
                             ScannerWrapper.decEnableDisableSymbology(26, bEnabled);
                             break;
-                        case SymbologyHelpersBase.Symbologies.JapanPost:
+                        case SymbologyHelpersBase.Symbologies.JapanesePostal:
                             ScannerWrapper.decEnableDisableSymbology(28, bEnabled);
                             break;
-                        case SymbologyHelpersBase.Symbologies.KoreaPost:
+                        case SymbologyHelpersBase.Symbologies.KoreaPostal:
                             ScannerWrapper.SymFlagsRange stSymFlagsKoreaPost = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsKoreaPost.dwStructSize = Marshal.SizeOf(stSymFlagsKoreaPost);
                             stSymFlagsKoreaPost.dwMask = 0x7;
@@ -648,7 +648,7 @@ namespace MfgHoneywellNative
                             ScannerWrapper.decWriteSymbologyConfig(39, ref stSymFlagsKoreaPost);
                             ScannerWrapper.decEnableDisableSymbology(39, bEnabled);
                             break;
-                        case SymbologyHelpersBase.Symbologies.MatrixTwoOfFive:
+                        case SymbologyHelpersBase.Symbologies.Matrix25:
                             ScannerWrapper.SymFlagsRange stSymFlagsMatrix2of5 = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsMatrix2of5.dwStructSize = Marshal.SizeOf(stSymFlagsMatrix2of5);
                             stSymFlagsMatrix2of5.dwMask = 0x7;
@@ -661,7 +661,7 @@ namespace MfgHoneywellNative
                             ScannerWrapper.decWriteSymbologyConfig(36, ref stSymFlagsMatrix2of5);
                             ScannerWrapper.decEnableDisableSymbology(36, bEnabled);
                             break;
-                        case SymbologyHelpersBase.Symbologies.MaxiCode:
+                        case SymbologyHelpersBase.Symbologies.Maxicode:
                             ScannerWrapper.SymFlagsRange stSymFlagsMaxiCode = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsMaxiCode.dwStructSize = Marshal.SizeOf(stSymFlagsMaxiCode);
                             stSymFlagsMaxiCode.dwMask = 0x7;
@@ -735,7 +735,7 @@ namespace MfgHoneywellNative
                             ScannerWrapper.decWriteSymbologyConfig(37, ref stSymFlagsPlessey);
                             ScannerWrapper.decEnableDisableSymbology(37, bEnabled);
                             break;
-                        case SymbologyHelpersBase.Symbologies.PosiCode:
+                        case SymbologyHelpersBase.Symbologies.Posicode:
                             ScannerWrapper.SymFlagsRange stSymFlagsPosiCode = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsPosiCode.dwStructSize = Marshal.SizeOf(stSymFlagsPosiCode);
                             stSymFlagsPosiCode.dwMask = 0x7;
@@ -768,7 +768,7 @@ namespace MfgHoneywellNative
                             ScannerWrapper.decWriteSymbologyConfig(16, ref stSymFlagsPostnet);
                             ScannerWrapper.decEnableDisableSymbology(16, bEnabled);
                             break;
-                        case SymbologyHelpersBase.Symbologies.QRCode:
+                        case SymbologyHelpersBase.Symbologies.QR:
                             ScannerWrapper.SymFlagsRange stSymFlagsQRCode = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsQRCode.dwStructSize = Marshal.SizeOf(stSymFlagsQRCode);
                             stSymFlagsQRCode.dwMask = 0x7;
@@ -794,7 +794,7 @@ namespace MfgHoneywellNative
                             ScannerWrapper.decWriteSymbologyConfig(18, ref stSymFlagsRSS);
                             ScannerWrapper.decEnableDisableSymbology(18, bEnabled);
                             break;
-                        case SymbologyHelpersBase.Symbologies.Straight2of5:
+                        case SymbologyHelpersBase.Symbologies.Strt25:
                             ScannerWrapper.SymFlagsRange stSymFlagsStraight2of5 = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsStraight2of5.dwStructSize = Marshal.SizeOf(stSymFlagsStraight2of5);
                             stSymFlagsStraight2of5.dwMask = 0x7;
@@ -825,10 +825,10 @@ namespace MfgHoneywellNative
                             ScannerWrapper.decWriteSymbologyConfig(40, ref stSymFlagsTelepen);
                             ScannerWrapper.decEnableDisableSymbology(40, bEnabled);
                             break;
-                        case SymbologyHelpersBase.Symbologies.TLCODE39:
+                        case SymbologyHelpersBase.Symbologies.TLCode39:
                             ScannerWrapper.decEnableDisableSymbology(32, bEnabled);
                             break;
-                        case SymbologyHelpersBase.Symbologies.TriOptic:
+                        case SymbologyHelpersBase.Symbologies.Trioptic:
                             ScannerWrapper.decEnableDisableSymbology(33, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.UCCEAN128:

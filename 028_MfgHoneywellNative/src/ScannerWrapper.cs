@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using MfgBase;
+using Sym = MfgBase.SymbologyHelpersBase.Symbologies;
 
 namespace MfgHoneywellNative
 {
@@ -31,7 +32,7 @@ namespace MfgHoneywellNative
         /// it later.
         /// </summary>
         [DllImport("decoder.dll")]
-        internal static extern int decWaitForDecode(int dwTime, [In, Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 2)] Byte[] pchMessage, ref Byte pchCodeID, ref Byte pchSymLetter, ref Byte pchSymModifier, ref Int16 pnLength, DecodeCallbackDelegate fpCallBack);
+        internal static extern int decWaitForDecode(int dwTime, [In, Out, MarshalAs(UnmanagedType.LPArray)] Byte[] pchMessage, ref Byte pchCodeID, ref Byte pchSymLetter, ref Byte pchSymModifier, ref Int16 pnLength, DecodeCallbackDelegate fpCallBack);
 
         /// <summary>
         /// A C# Boolean is marshalled by default as a 4-byte Win32 BOOL, not a single byte.
@@ -83,8 +84,8 @@ namespace MfgHoneywellNative
         #region Symbologies
         /// <summary>
         /// Each SYM_* value is both the decoder's symbology ID and, through direct casts in the
-        /// converters below, a SymbologyHelpersBase.Symbologies value. Renumbering any of them
-        /// changes what both converters produce.
+        /// converters below, a SymbologyHelpersBase.Symbologies value (mapped to the shared names by
+        /// _SymIdToSymbology). Renumbering any of them changes what both converters produce.
         /// </summary>
         internal const int SYM_AZTEC = 0;
         internal const int SYM_CODABAR = 1;
@@ -236,6 +237,17 @@ namespace MfgHoneywellNative
 
         #region Static Methods
         /// <summary>
+        /// The shared symbology for each SYM_* ID (the index); IDs it has no name for give Any.
+        /// </summary>
+        private static readonly Sym[] _SymIdToSymbology = new Sym[NUM_SYMBOLOGIES] {
+            Sym.Aztec, Sym.Codabar, Sym.Code11, Sym.Code128, Sym.Code39, Sym.Code49, Sym.Code93, Sym.ECCUCC, Sym.DataMatrix, Sym.EAN8,
+            Sym.EAN13, Sym.I25, Sym.Maxicode, Sym.MicroPDF417, Sym.OCR, Sym.PDF417, Sym.Postnet, Sym.QR, Sym.RSS, Sym.UPCA,
+            Sym.UPCE, Sym.UPCE, Sym.ISBT, Sym.BritishPostal, Sym.CanadianPostal, Sym.AustralianPostal, Sym.IATA25, Sym.Codablock, Sym.JapanesePostal, Sym.Planet,
+            Sym.DutchPostal, Sym.MSI, Sym.TLCode39, Sym.Trioptic, Sym.Code32, Sym.Strt25, Sym.Matrix25, Sym.Plessey, Sym.ChinaPostal, Sym.KoreaPostal,
+            Sym.Telepen, Sym.Code16K, Sym.Posicode, Sym.CouponCode, Sym.USPS4CB, Sym.Any, Sym.Any, Sym.UCCEAN128, Sym.Any, Sym.Any,
+            Sym.Any, Sym.Any };
+
+        /// <summary>
         /// Maps a one-byte decoder code ID to the shared symbology value. Bytes with no case return
         /// 0, which is also the value of SYM_AZTEC.
         /// </summary>
@@ -371,7 +383,8 @@ namespace MfgHoneywellNative
                     break;
             }
 
-            return eSymbology;
+            // eSymbology holds a SYM_* ID; the shared enumeration numbers its members otherwise.
+            return (eSymbology == 0) ? SymbologyHelpersBase.Symbologies.Any : _SymIdToSymbology[(int)eSymbology];
         }
 
         /// <summary>

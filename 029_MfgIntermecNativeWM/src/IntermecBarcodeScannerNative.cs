@@ -108,7 +108,7 @@ namespace MfgIntermecNativeWM
                     {
                         //read string from scanner
                         string strScanData = "";
-                        MfgBase.SymbologyHelpersBase.Symbologies Symbology = MfgBase.SymbologyHelpersBase.Symbologies.UnknownSymbol;
+                        MfgBase.SymbologyHelpersBase.Symbologies Symbology = MfgBase.SymbologyHelpersBase.Symbologies.Any;
 
                         success = _Scanner.WaitForScan(ref strScanData, ref Symbology);
 

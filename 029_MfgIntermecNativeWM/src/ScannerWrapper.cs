@@ -107,20 +107,20 @@ namespace MfgIntermecNativeWM
         /// I've just mapped over the ones with a direct correlation.
         /// </summary>
         private static SymbologyMap[] _SymbologyMapping = new SymbologyMap[]{
-            new SymbologyMap(5, SymbologyHelpersBase.Symbologies.CODABAR),
-                new SymbologyMap(10, SymbologyHelpersBase.Symbologies.CODE11),
-                new SymbologyMap(7, SymbologyHelpersBase.Symbologies.CODE128),
-                new SymbologyMap(1, SymbologyHelpersBase.Symbologies.CODE39),
-                new SymbologyMap(22, SymbologyHelpersBase.Symbologies.CODE39),
-                new SymbologyMap(2, SymbologyHelpersBase.Symbologies.CODE93),
-                new SymbologyMap(23, SymbologyHelpersBase.Symbologies.DATAMATRIX),
-                new SymbologyMap(6, SymbologyHelpersBase.Symbologies.GS1_14),
-                new SymbologyMap(4, SymbologyHelpersBase.Symbologies.INTERLEAVED2OF5),
-                new SymbologyMap(15, SymbologyHelpersBase.Symbologies.MATRIX2OF5),
-                new SymbologyMap(18, SymbologyHelpersBase.Symbologies.MAXICODE),
+            new SymbologyMap(5, SymbologyHelpersBase.Symbologies.Codabar),
+                new SymbologyMap(10, SymbologyHelpersBase.Symbologies.Code11),
+                new SymbologyMap(7, SymbologyHelpersBase.Symbologies.Code128),
+                new SymbologyMap(1, SymbologyHelpersBase.Symbologies.Code39),
+                new SymbologyMap(22, SymbologyHelpersBase.Symbologies.Code39),
+                new SymbologyMap(2, SymbologyHelpersBase.Symbologies.Code93),
+                new SymbologyMap(23, SymbologyHelpersBase.Symbologies.DataMatrix),
+                new SymbologyMap(6, SymbologyHelpersBase.Symbologies.EAN13),
+                new SymbologyMap(4, SymbologyHelpersBase.Symbologies.I25),
+                new SymbologyMap(15, SymbologyHelpersBase.Symbologies.Matrix25),
+                new SymbologyMap(18, SymbologyHelpersBase.Symbologies.Maxicode),
                 new SymbologyMap(11, SymbologyHelpersBase.Symbologies.MSI),
                 new SymbologyMap(12, SymbologyHelpersBase.Symbologies.PDF417),
-                new SymbologyMap(24, SymbologyHelpersBase.Symbologies.QRCODE),
+                new SymbologyMap(24, SymbologyHelpersBase.Symbologies.QR),
                 new SymbologyMap(25, SymbologyHelpersBase.Symbologies.RSS),        // 14    
                 new SymbologyMap(6, SymbologyHelpersBase.Symbologies.UPCA),
                 };
@@ -288,10 +288,10 @@ namespace MfgIntermecNativeWM
 
                 switch (Symbology)
                 {
-                    case SymbologyHelpersBase.Symbologies.AUSTRALIAN_POST:
+                    case SymbologyHelpersBase.Symbologies.AustralianPostal:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.AUSTRALIA_POST, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.AZTEC:
+                    case SymbologyHelpersBase.Symbologies.Aztec:
                         if (bEnabled)
                         {
                             IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, (byte)0x40, 1);
@@ -324,13 +324,13 @@ namespace MfgIntermecNativeWM
                             IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, (byte)0x40, 0);
                         }
                         break;
-                    case SymbologyHelpersBase.Symbologies.BRITISH_POST:
+                    case SymbologyHelpersBase.Symbologies.BritishPostal:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.BRITISH_POST, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.CANADIAN_POST:
+                    case SymbologyHelpersBase.Symbologies.CanadianPostal:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.CANADIAN_POST, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.CODABAR:
+                    case SymbologyHelpersBase.Symbologies.Codabar:
                         if (bEnabled)
                         {
                             IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, (byte)0x40, 0x01);
@@ -369,12 +369,12 @@ namespace MfgIntermecNativeWM
                             IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, (byte)0x40, 0x00);
                         }
                         break;
-                    case SymbologyHelpersBase.Symbologies.CODABLOCK:
+                    case SymbologyHelpersBase.Symbologies.Codablock:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABLOCK, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         // Both Codablock parameters follow the same on/off value.
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABLOCK, (byte)0x41, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.CODE11:
+                    case SymbologyHelpersBase.Symbologies.Code11:
                         if (bEnabled)
                         {
                             IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, (byte)0x40, 0x01);
@@ -396,7 +396,7 @@ namespace MfgIntermecNativeWM
                             IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, (byte)0x40, 0x00);
                         }
                         break;
-                    case SymbologyHelpersBase.Symbologies.CODE128:
+                    case SymbologyHelpersBase.Symbologies.Code128:
                         if (bEnabled)
                         {
                             IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, (byte)0x40, 0x01); 
@@ -418,10 +418,10 @@ namespace MfgIntermecNativeWM
                             IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, (byte)0x40, 0x00);
                         }
                         break;
-                    case SymbologyHelpersBase.Symbologies.CODE16K:
+                    case SymbologyHelpersBase.Symbologies.Code16K:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE16K, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.CODE39:
+                    case SymbologyHelpersBase.Symbologies.Code39:
                         if (bEnabled)
                         {
                             IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x40, 0x01);
@@ -460,19 +460,19 @@ namespace MfgIntermecNativeWM
                             IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x40, 0x00);
                         }
                         break;
-                    case SymbologyHelpersBase.Symbologies.CODE49:
+                    case SymbologyHelpersBase.Symbologies.Code49:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE49, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.CODE93:
+                    case SymbologyHelpersBase.Symbologies.Code93:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE93, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.DATAMATRIX:
+                    case SymbologyHelpersBase.Symbologies.DataMatrix:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_DATAMATRIX, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.DUTCH_POST:
+                    case SymbologyHelpersBase.Symbologies.DutchPostal:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.DUTCH_POST, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.GS1_14:
+                    case SymbologyHelpersBase.Symbologies.EAN13:
                         if (bEnabled)
                         {
                             // GS1_14, GS1_LIMITED, UPCA and UPCE all write into the UPC/EAN group.
@@ -501,7 +501,7 @@ namespace MfgIntermecNativeWM
                             IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x43, 0x00 );
                         }
                         break;
-                    case SymbologyHelpersBase.Symbologies.GS1_LIMITED:
+                    case SymbologyHelpersBase.Symbologies.EAN8:
                         if (bEnabled)
                         {
                             IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x42, 0x01);
@@ -525,7 +525,7 @@ namespace MfgIntermecNativeWM
                             IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x42, 0x00);
                         }
                         break;
-                    case SymbologyHelpersBase.Symbologies.INTERLEAVED2OF5:
+                    case SymbologyHelpersBase.Symbologies.I25:
                         if (bEnabled)
                         {
                             IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, (byte)0x40, 0x01); 
@@ -549,13 +549,13 @@ namespace MfgIntermecNativeWM
                             IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, (byte)0x40, 0x00);
                         }
                         break;
-                    case SymbologyHelpersBase.Symbologies.JAPAN_POST:
+                    case SymbologyHelpersBase.Symbologies.JapanesePostal:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.JAPAN_POST, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.MATRIX2OF5:
+                    case SymbologyHelpersBase.Symbologies.Matrix25:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_MATRIX_2OF5, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.MAXICODE:
+                    case SymbologyHelpersBase.Symbologies.Maxicode:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_MAXICODE, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.MSI:
@@ -564,28 +564,28 @@ namespace MfgIntermecNativeWM
                     case SymbologyHelpersBase.Symbologies.PDF417:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_PDF417, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.PLANET:
+                    case SymbologyHelpersBase.Symbologies.Planet:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.PLANET, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.PLESSEY:
+                    case SymbologyHelpersBase.Symbologies.Plessey:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_PLESSYCODE, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.POSTNET:
+                    case SymbologyHelpersBase.Symbologies.Postnet:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.POSTNET, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.QRCODE:
+                    case SymbologyHelpersBase.Symbologies.QR:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_QRCODE, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.RSS:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_RSS, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.TELEPEN:
+                    case SymbologyHelpersBase.Symbologies.Telepen:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_TELEPEN, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.TLC39:
+                    case SymbologyHelpersBase.Symbologies.TLCode39:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_TLC39, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
-                    case SymbologyHelpersBase.Symbologies.UCC_COMPOSITE:
+                    case SymbologyHelpersBase.Symbologies.ECCUCC:
                         IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UCCCOMPISITE, (byte)0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.UPCA:
@@ -654,7 +654,7 @@ namespace MfgIntermecNativeWM
                             IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x41, 0x00);
                         }
                         break;
-                    case SymbologyHelpersBase.Symbologies.UPCA_GS1_128:
+                    case SymbologyHelpersBase.Symbologies.UCCEAN128:
                         break;
                 }                
             }
@@ -679,7 +679,7 @@ namespace MfgIntermecNativeWM
                     // NONE means configure from the list or the default set. Any other value
                     // enables only that one symbology with default options, and everything else is
                     // turned off by the pass below.
-                    if (SpecificSymbology == SymbologyHelpersBase.Symbologies.NONE)
+                    if (SpecificSymbology == SymbologyHelpersBase.Symbologies.Any)
                     {
                         if ( SymbologyConfigList.UseCustomizedSymbologies )
                         {
@@ -700,16 +700,16 @@ namespace MfgIntermecNativeWM
                         {
                             // This default set is enabled with built-in options because Options is
                             // null. Every other symbology is turned off by the pass below.
-                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.AZTEC, null);
-                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.CODABAR, null);
-                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.CODE39, null);
-                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.CODE128, null);
-                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.DATAMATRIX, null);
-                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.GS1_14, null);
-                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.GS1_LIMITED, null);
-                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.INTERLEAVED2OF5, null);
-                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.MAXICODE, null);
-                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.QRCODE, null);
+                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.Aztec, null);
+                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.Codabar, null);
+                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.Code39, null);
+                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.Code128, null);
+                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.DataMatrix, null);
+                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.EAN13, null);
+                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.EAN8, null);
+                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.I25, null);
+                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.Maxicode, null);
+                            ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.QR, null);
                             ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.RSS, null);
                             ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.UPCA, null);
                             ConfigureSymbology(msCfg, listEnabledSymbologies, SymbologyHelpersBase.Symbologies.UPCE, null);
@@ -751,7 +751,7 @@ namespace MfgIntermecNativeWM
         /// <returns></returns>
         internal static SymbologyHelpersBase.Symbologies ConvertIntermecSymbology(byte bSymbology)
         {
-            SymbologyHelpersBase.Symbologies s = SymbologyHelpersBase.Symbologies.NONE;
+            SymbologyHelpersBase.Symbologies s = SymbologyHelpersBase.Symbologies.Any;
             
             // A linear search that returns the first entry whose IntermecID matches, or NONE when
             // none does.
@@ -820,7 +820,7 @@ namespace MfgIntermecNativeWM
             bool bRet = false;
 
             strMessage = "";
-            eSymbology = SymbologyHelpersBase.Symbologies.NONE;
+            eSymbology = SymbologyHelpersBase.Symbologies.Any;
             if (_ScannerHandle != 0)
             {
                 READ_DATA_STRUCT myReadDataStruct = new READ_DATA_STRUCT();

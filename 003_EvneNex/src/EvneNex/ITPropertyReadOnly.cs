@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using TalnoVik;
 using NorsaTec;
 using NorsaTec.ITHardwareBase;
-using NorsaTec.Scripting;
-using EvneNex.Difio;
 namespace EvneNex
 {
     public class ITPropertyReadOnly<T>:ITPropertyType<T>

@@ -40,38 +40,14 @@ namespace LandaTro
 			bool bDrawn = false;
 			try
 			{
-				// The extension test ignores case, so only ".png" files take the native path.
-				if(System.IO.Path.GetExtension(strImageFile).ToLower().CompareTo(".png") == 0)
-				{
-					IntPtr hdc = graf.GetHdc();
-					try
-					{
-						DrawPNGTransparent(hdc,
-							strImageFile,
-							rect.Left,
-							rect.Top,
-							rect.Width,
-							rect.Height,
-							iRotation,
-							bGrayScale ? 1 : 0);
-					}
-					catch(Exception x)
-					{
-						string err = x.Message;
-					}
-					// The device context is released after the native call even when that call
-					// throws, because the Graphics cannot be used again while its handle is still
-					// held.
-					graf.ReleaseHdc(hdc);       
-					bDrawn = true;
-				}
-				else
+				// GDI+ keeps a PNG's transparency itself, so every format takes the managed path; the
+				// native TransparentImageCE library exists only on CE devices.
 				{
 					using(System.Drawing.Bitmap Img = new System.Drawing.Bitmap(strImageFile))
 					{
 						System.Drawing.Bitmap bmGrayScaled = null;
 						if(bGrayScale)
-							bmGrayScaled = GrayScaleImage.ToGrayScale(Img);
+							bmGrayScaled = VeldeZo.GrayScaleImage.MakeGrayscale(Img);
 						System.Drawing.Bitmap bmp = Img;
 						if(bmGrayScaled != null)
 							bmp = bmGrayScaled;

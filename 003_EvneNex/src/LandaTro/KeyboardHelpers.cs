@@ -10,8 +10,9 @@ namespace LandaTro
         public static bool IsShiftPressed()
         {
             bool result = false;
-            // 0x10 is VK_SHIFT, covering either Shift key.
-            int state = GetAsyncKeyState(0x10);
+            // Either Shift key, read through WinForms where the CE kernel's GetAsyncKeyState(VK_SHIFT)
+            // is missing; the high bit is set while the key is down.
+            int state = (System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Shift) != 0 ? 0x8000 : 0;
             // The high bit of GetAsyncKeyState's result is set while the key is down at call time.
             if ((state & 0x8000) != 0)
             {

@@ -4,11 +4,11 @@ namespace LandaTro
 {
     class UnattendedMode
     {
-        [DllImport("coredll.dll", CharSet = CharSet.Unicode)]
-        static extern bool PowerPolicyNotify(int dwMessage, int dwData);
+        // The CE power manager's calls: a desktop has no unattended mode and no CE idle timer, so
+        // here they do nothing.
+        static bool PowerPolicyNotify(int dwMessage, int dwData) { return true; }
 
-        [DllImport("coredll.dll", SetLastError = true)]
-        public static extern void SystemIdleTimerReset();
+        public static void SystemIdleTimerReset() { }
 
         private enum PPN_Message : int
         {

@@ -158,7 +158,7 @@ namespace ReportPDF
         private iTextSharp.text.Rectangle GetPaperSize(EvneNex.Reports.PDFPaperSizes.PaperSizes ePaperSize)
         {
             // Any paper size that is not matched falls back to Letter.
-            iTextSharp.text.Rectangle retPaperSize = iTextSharp.text.PageSize.LETTER;
+            iTextSharp.text.Rectangle retPaperSize = iTextSharp.text.PageSize.Letter;
 
             switch (ePaperSize)
             {
@@ -196,19 +196,19 @@ namespace ReportPDF
                     retPaperSize = iTextSharp.text.PageSize.A10;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.ARCH_A:
-                    retPaperSize = iTextSharp.text.PageSize.ARCH_A;
+                    retPaperSize = iTextSharp.text.PageSize.ArchA;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.ARCH_B:
-                    retPaperSize = iTextSharp.text.PageSize.ARCH_B;
+                    retPaperSize = iTextSharp.text.PageSize.ArchB;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.ARCH_C:
-                    retPaperSize = iTextSharp.text.PageSize.ARCH_C;
+                    retPaperSize = iTextSharp.text.PageSize.ArchC;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.ARCH_D:
-                    retPaperSize = iTextSharp.text.PageSize.ARCH_D;
+                    retPaperSize = iTextSharp.text.PageSize.ArchD;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.ARCH_E:
-                    retPaperSize = iTextSharp.text.PageSize.ARCH_E;
+                    retPaperSize = iTextSharp.text.PageSize.ArchE;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.B0:
                     retPaperSize = iTextSharp.text.PageSize.B0;
@@ -244,76 +244,76 @@ namespace ReportPDF
                     retPaperSize = iTextSharp.text.PageSize.B10;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.CROWN_OCTAVO:
-                    retPaperSize = iTextSharp.text.PageSize.CROWN_OCTAVO;
+                    retPaperSize = iTextSharp.text.PageSize.CrownOctavo;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.CROWN_QUARTO:
-                    retPaperSize = iTextSharp.text.PageSize.CROWN_QUARTO;
+                    retPaperSize = iTextSharp.text.PageSize.CrownQuarto;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.DEMY_OCTAVO:
-                    retPaperSize = iTextSharp.text.PageSize.DEMY_OCTAVO;
+                    retPaperSize = iTextSharp.text.PageSize.DemyOctavo;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.DEMY_QUARTO:
-                    retPaperSize = iTextSharp.text.PageSize.DEMY_QUARTO;
+                    retPaperSize = iTextSharp.text.PageSize.DemyQuarto;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.EXECUTIVE:
-                    retPaperSize = iTextSharp.text.PageSize.EXECUTIVE;
+                    retPaperSize = iTextSharp.text.PageSize.Executive;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.FLSA:
-                    retPaperSize = iTextSharp.text.PageSize.FLSA;
+                    retPaperSize = iTextSharp.text.PageSize.Flsa;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.FLSE:
-                    retPaperSize = iTextSharp.text.PageSize.FLSE;
+                    retPaperSize = iTextSharp.text.PageSize.Flse;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.HALFLETTER:
-                    retPaperSize = iTextSharp.text.PageSize.HALFLETTER;
+                    retPaperSize = iTextSharp.text.PageSize.Halfletter;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.ID_1:
-                    retPaperSize = iTextSharp.text.PageSize.ID_1;
+                    retPaperSize = iTextSharp.text.PageSize.Id1;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.ID_2:
-                    retPaperSize = iTextSharp.text.PageSize.ID_2;
+                    retPaperSize = iTextSharp.text.PageSize.Id2;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.ID_3:
-                    retPaperSize = iTextSharp.text.PageSize.ID_3;
+                    retPaperSize = iTextSharp.text.PageSize.Id3;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.LARGE_CROWN_OCTAVO:
-                    retPaperSize = iTextSharp.text.PageSize.LARGE_CROWN_OCTAVO;
+                    retPaperSize = iTextSharp.text.PageSize.LargeCrownOctavo;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.LARGE_CROWN_QUARTO:
-                    retPaperSize = iTextSharp.text.PageSize.LARGE_CROWN_QUARTO;
+                    retPaperSize = iTextSharp.text.PageSize.LargeCrownQuarto;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.LEDGER:
-                    retPaperSize = iTextSharp.text.PageSize.LEDGER;
+                    retPaperSize = iTextSharp.text.PageSize.Ledger;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.LEGAL:
-                    retPaperSize = iTextSharp.text.PageSize.LEGAL;
+                    retPaperSize = iTextSharp.text.PageSize.Legal;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.LETTER:
-                    retPaperSize = iTextSharp.text.PageSize.LETTER;
+                    retPaperSize = iTextSharp.text.PageSize.Letter;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.NOTE:
-                    retPaperSize = iTextSharp.text.PageSize.NOTE;
+                    retPaperSize = iTextSharp.text.PageSize.Note;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.PENGUIN_LARGE_PAPERBACK:
-                    retPaperSize = iTextSharp.text.PageSize.PENGUIN_LARGE_PAPERBACK;
+                    retPaperSize = iTextSharp.text.PageSize.PenguinLargePaperback;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.PENGUIN_SMALL_PAPERBACK:
-                    retPaperSize = iTextSharp.text.PageSize.PENGUIN_SMALL_PAPERBACK;
+                    retPaperSize = iTextSharp.text.PageSize.PenguinSmallPaperback;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.POSTCARD:
-                    retPaperSize = iTextSharp.text.PageSize.POSTCARD;
+                    retPaperSize = iTextSharp.text.PageSize.Postcard;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.ROYAL_OCTAVO:
-                    retPaperSize = iTextSharp.text.PageSize.ROYAL_OCTAVO;
+                    retPaperSize = iTextSharp.text.PageSize.RoyalOctavo;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.ROYAL_QUARTO:
-                    retPaperSize = iTextSharp.text.PageSize.ROYAL_QUARTO;
+                    retPaperSize = iTextSharp.text.PageSize.RoyalQuarto;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.SMALL_PAPERBACK:
-                    retPaperSize = iTextSharp.text.PageSize.SMALL_PAPERBACK;
+                    retPaperSize = iTextSharp.text.PageSize.SmallPaperback;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes.TABLOID:
-                    retPaperSize = iTextSharp.text.PageSize.TABLOID;
+                    retPaperSize = iTextSharp.text.PageSize.Tabloid;
                     break;
                 case EvneNex.Reports.PDFPaperSizes.PaperSizes._11X17:
                     retPaperSize = iTextSharp.text.PageSize._11X17;

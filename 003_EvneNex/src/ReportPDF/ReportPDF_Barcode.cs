@@ -84,7 +84,12 @@ namespace ReportPDF
                         {
                             // The white colour passed with the bitmap becomes the image's
                             // transparency colour.
-                            iTextSharp.text.Image barcodeImg = iTextSharp.text.Image.GetInstance(img, iTextSharp.text.Color.WHITE);
+                            // The PDF library takes images as encoded bytes (PNG here), with white set
+                            // as the transparent colour range.
+                            System.IO.MemoryStream msPng = new System.IO.MemoryStream();
+                            img.Save(msPng, System.Drawing.Imaging.ImageFormat.Png);
+                            iTextSharp.text.Image barcodeImg = iTextSharp.text.Image.GetInstance(msPng.ToArray());
+                            barcodeImg.Transparency = new int[] { 255, 255, 255, 255, 255, 255 };
 
                             // The image is scaled to fit inside the box and keeps its aspect
                             // ratio, so it may not fill the whole box.

@@ -4,6 +4,12 @@ namespace Service_References
     using System.Diagnostics;
     using System.ServiceModel;
     using System.ServiceModel.Channels;
+    using OmniSvr;
+    using DRAVEVEXService;
+    using iTs_Win.com.nortavio.www;
+    using RemoteScriptCompleteResponse = DRAVEVEXService.RemoteScriptCompleteResponse;
+    using CreateValidationRemoteCompleteResponse = DRAVEVEXService.CreateValidationRemoteCompleteResponse;
+    using CollectedDataProcessPollReadyResponse = DRAVEVEXService.CollectedDataProcessPollReadyResponse;
 
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -32,7 +38,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNOmniLoadProgramOmniLoadProgramReturnCodes OmniLoadProgram(DeviceAuthentication Authentication, ITSNOmniLoadProgramOmniLoadProgramRequest Request, out ITSNOmniLoadProgramOmniLoadProgramResponse Response)
+        public DRAVEVEXOmniLoadProgramOmniLoadProgramReturnCodes OmniLoadProgram(DeviceAuthentication Authentication, DRAVEVEXOmniLoadProgramOmniLoadProgramRequest Request, out DRAVEVEXOmniLoadProgramOmniLoadProgramResponse Response)
         {
             OmniLoadProgramRequest request = new OmniLoadProgramRequest(Authentication, Request);
             OmniLoadProgramResponse retVal = OmniLoadProgram(request);
@@ -51,7 +57,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNOmniLoadProgramOmniLoadProgramPollReadyReturnCodes OmniLoadProgramPollReady(DeviceAuthentication Authentication, ITSNOmniLoadProgramOmniLoadProgramPollReadyRequest Request, out ITSNOmniLoadProgramOmniLoadProgramPollReadyResponse Response)
+        public DRAVEVEXOmniLoadProgramOmniLoadProgramPollReadyReturnCodes OmniLoadProgramPollReady(DeviceAuthentication Authentication, DRAVEVEXOmniLoadProgramOmniLoadProgramPollReadyRequest Request, out DRAVEVEXOmniLoadProgramOmniLoadProgramPollReadyResponse Response)
         {
             OmniLoadProgramPollReadyRequest request = new OmniLoadProgramPollReadyRequest(Authentication, Request);
             OmniLoadProgramPollReadyResponse retVal = OmniLoadProgramPollReady(request);
@@ -70,7 +76,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNOmniLoadProgramOmniLoadProgramCompleteReturnCodes OmniLoadProgramComplete(DeviceAuthentication Authentication, ITSNOmniLoadProgramOmniLoadProgramCompleteRequest Request)
+        public DRAVEVEXOmniLoadProgramOmniLoadProgramCompleteReturnCodes OmniLoadProgramComplete(DeviceAuthentication Authentication, DRAVEVEXOmniLoadProgramOmniLoadProgramCompleteRequest Request)
         {
             OmniLoadProgramCompleteRequest request = new OmniLoadProgramCompleteRequest(Authentication, Request);
             OmniLoadProgramCompleteResponse retVal = OmniLoadProgramComplete(request);
@@ -88,7 +94,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNGetProgramListGetProgramListReturnCodes GetProgramList(DeviceAuthentication Authentication, out ITSNGetProgramListGetProgramListResponse Response)
+        public DRAVEVEXGetProgramListGetProgramListReturnCodes GetProgramList(DeviceAuthentication Authentication, out DRAVEVEXGetProgramListGetProgramListResponse Response)
         {
             GetProgramListRequest request = new GetProgramListRequest(Authentication);
             GetProgramListResponse retVal = GetProgramList(request);
@@ -107,7 +113,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNGetFileBulkGetFileBulkReturnCodes GetFileBulk(DeviceAuthentication Authentication, ITSNGetFileBulkGetFileBulkRequest Request, out ITSNGetFileBulkGetFileBulkResponse Response)
+        public DRAVEVEXGetFileBulkGetFileBulkReturnCodes GetFileBulk(DeviceAuthentication Authentication, DRAVEVEXGetFileBulkGetFileBulkRequest Request, out DRAVEVEXGetFileBulkGetFileBulkResponse Response)
         {
             GetFileBulkRequest request = new GetFileBulkRequest(Authentication, Request);
             GetFileBulkResponse retVal = GetFileBulk(request);
@@ -126,7 +132,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNRemoteScriptRemoteScriptReturnCodes RemoteScript(DeviceAuthentication Authentication, ITSNRemoteScriptRemoteScriptRequest Request, out ITSNRemoteScriptRemoteScriptResponse Response)
+        public DRAVEVEXRemoteScriptRemoteScriptReturnCodes RemoteScript(DeviceAuthentication Authentication, DRAVEVEXRemoteScriptRemoteScriptRequest Request, out DRAVEVEXRemoteScriptRemoteScriptResponse Response)
         {
             RemoteScriptRequest request = new RemoteScriptRequest(Authentication, Request);
             RemoteScriptResponse retVal = RemoteScript(request);
@@ -145,7 +151,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNRemoteScriptRemoteScriptReturnCodes RemoteScriptFile(DeviceAuthentication Authentication, ITSNRemoteScriptRemoteScriptFileRequest Request, out ITSNRemoteScriptRemoteScriptResponse Response)
+        public DRAVEVEXRemoteScriptRemoteScriptReturnCodes RemoteScriptFile(DeviceAuthentication Authentication, DRAVEVEXRemoteScriptRemoteScriptFileRequest Request, out DRAVEVEXRemoteScriptRemoteScriptResponse Response)
         {
             RemoteScriptFileRequest request = new RemoteScriptFileRequest(Authentication, Request);
             RemoteScriptFileResponse retVal = RemoteScriptFile(request);
@@ -164,7 +170,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNRemoteScriptRemoteScriptReturnCodes RemoteScriptReturnFile(DeviceAuthentication Authentication, ITSNRemoteScriptRemoteScriptReturnFileRequest Request, out ITSNRemoteScriptRemoteScriptResponse Response)
+        public DRAVEVEXRemoteScriptRemoteScriptReturnCodes RemoteScriptReturnFile(DeviceAuthentication Authentication, DRAVEVEXRemoteScriptRemoteScriptReturnFileRequest Request, out DRAVEVEXRemoteScriptRemoteScriptResponse Response)
         {
             RemoteScriptReturnFileRequest request = new RemoteScriptReturnFileRequest(Authentication, Request);
             RemoteScriptReturnFileResponse retVal = RemoteScriptReturnFile(request);
@@ -183,7 +189,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNRemoteScriptRemoteScriptReturnCodes RemoteAssemblyCall(DeviceAuthentication Authentication, ITSNRemoteScriptRemoteAssemblyCallRequest Request, out ITSNRemoteScriptRemoteScriptResponse Response)
+        public DRAVEVEXRemoteScriptRemoteScriptReturnCodes RemoteAssemblyCall(DeviceAuthentication Authentication, DRAVEVEXRemoteScriptRemoteAssemblyCallRequest Request, out DRAVEVEXRemoteScriptRemoteScriptResponse Response)
         {
             RemoteAssemblyCallRequest request = new RemoteAssemblyCallRequest(Authentication, Request);
             RemoteAssemblyCallResponse retVal = RemoteAssemblyCall(request);
@@ -202,7 +208,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNRemoteScriptRemoteScriptPollReadyReturnCodes RemoteScriptPollReady(DeviceAuthentication Authentication, ITSNRemoteScriptRemoteScriptPollReadyRequest Request, out ITSNRemoteScriptRemoteScriptPollReadyResponse Response)
+        public DRAVEVEXRemoteScriptRemoteScriptPollReadyReturnCodes RemoteScriptPollReady(DeviceAuthentication Authentication, DRAVEVEXRemoteScriptRemoteScriptPollReadyRequest Request, out DRAVEVEXRemoteScriptRemoteScriptPollReadyResponse Response)
         {
             RemoteScriptPollReadyRequest request = new RemoteScriptPollReadyRequest(Authentication, Request);
             RemoteScriptPollReadyResponse retVal = RemoteScriptPollReady(request);
@@ -221,7 +227,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNRemoteScriptRemoteScriptCompleteReturnCodes RemoteScriptComplete(DeviceAuthentication Authentication, ITSNRemoteScriptRemoteScriptCompleteRequest Request)
+        public DRAVEVEXRemoteScriptRemoteScriptCompleteReturnCodes RemoteScriptComplete(DeviceAuthentication Authentication, DRAVEVEXRemoteScriptRemoteScriptCompleteRequest Request)
         {
             RemoteScriptCompleteRequest request = new RemoteScriptCompleteRequest(Authentication, Request);
             RemoteScriptCompleteResponse retVal = RemoteScriptComplete(request);
@@ -239,7 +245,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNCreateValidationRemoteCreateValidationRemoteReturnCodes CreateValidationRemote(DeviceAuthentication Authentication, ITSNCreateValidationRemoteCreateValidationRemoteRequest Request, out ITSNCreateValidationRemoteCreateValidationRemoteResponse Response)
+        public DRAVEVEXCreateValidationRemoteCreateValidationRemoteReturnCodes CreateValidationRemote(DeviceAuthentication Authentication, DRAVEVEXCreateValidationRemoteCreateValidationRemoteRequest Request, out DRAVEVEXCreateValidationRemoteCreateValidationRemoteResponse Response)
         {
             CreateValidationRemoteRequest request = new CreateValidationRemoteRequest(Authentication, Request);
             CreateValidationRemoteResponse retVal = CreateValidationRemote(request);
@@ -258,7 +264,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNCreateValidationRemoteCreateValidationRemotePollReadyReturnCodes CreateValidationRemotePollReady(DeviceAuthentication Authentication, ITSNCreateValidationRemoteCreateValidationRemotePollReadyRequest Request, out ITSNCreateValidationRemoteCreateValidationRemotePollReadyResponse Response)
+        public DRAVEVEXCreateValidationRemoteCreateValidationRemotePollReadyReturnCodes CreateValidationRemotePollReady(DeviceAuthentication Authentication, DRAVEVEXCreateValidationRemoteCreateValidationRemotePollReadyRequest Request, out DRAVEVEXCreateValidationRemoteCreateValidationRemotePollReadyResponse Response)
         {
             CreateValidationRemotePollReadyRequest request = new CreateValidationRemotePollReadyRequest(Authentication, Request);
             CreateValidationRemotePollReadyResponse retVal = CreateValidationRemotePollReady(request);
@@ -277,7 +283,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNCreateValidationRemoteCreateValidationRemoteCompleteReturnCodes CreateValidationRemoteComplete(DeviceAuthentication Authentication, ITSNCreateValidationRemoteCreateValidationRemoteCompleteRequest Request)
+        public DRAVEVEXCreateValidationRemoteCreateValidationRemoteCompleteReturnCodes CreateValidationRemoteComplete(DeviceAuthentication Authentication, DRAVEVEXCreateValidationRemoteCreateValidationRemoteCompleteRequest Request)
         {
             CreateValidationRemoteCompleteRequest request = new CreateValidationRemoteCompleteRequest(Authentication, Request);
             CreateValidationRemoteCompleteResponse retVal = CreateValidationRemoteComplete(request);
@@ -295,7 +301,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNPutFileBulkPutFileBulkReturnCodes PutFileBulk(DeviceAuthentication Authentication, ITSNPutFileBulkPutFileBulkRequest Request)
+        public DRAVEVEXPutFileBulkPutFileBulkReturnCodes PutFileBulk(DeviceAuthentication Authentication, DRAVEVEXPutFileBulkPutFileBulkRequest Request)
         {
             PutFileBulkRequest request = new PutFileBulkRequest(Authentication, Request);
             PutFileBulkResponse retVal = PutFileBulk(request);
@@ -313,7 +319,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNCollectedDataCollectedDataStartReturnCodes CollectedDataStart(DeviceAuthentication Authentication, ITSNCollectedDataCollectedDataStartRequest Request, out ITSNCollectedDataCollectedDataStartResponse Response)
+        public DRAVEVEXCollectedDataCollectedDataStartReturnCodes CollectedDataStart(DeviceAuthentication Authentication, DRAVEVEXCollectedDataCollectedDataStartRequest Request, out DRAVEVEXCollectedDataCollectedDataStartResponse Response)
         {
             CollectedDataStartRequest request = new CollectedDataStartRequest(Authentication, Request);
             CollectedDataStartResponse retVal = CollectedDataStart(request);
@@ -332,7 +338,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNCollectedDataCollectedDataCompleteReturnCodes CollectedDataComplete(DeviceAuthentication Authentication, ITSNCollectedDataCollectedDataCompleteRequest Request)
+        public DRAVEVEXCollectedDataCollectedDataCompleteReturnCodes CollectedDataComplete(DeviceAuthentication Authentication, DRAVEVEXCollectedDataCollectedDataCompleteRequest Request)
         {
             CollectedDataCompleteRequest request = new CollectedDataCompleteRequest(Authentication, Request);
             CollectedDataCompleteResponse retVal = CollectedDataComplete(request);
@@ -350,7 +356,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNCollectedDataCollectedDataProcessPollReadyReturnCodes CollectedDataProcessPollReady(DeviceAuthentication Authentication, ITSNCollectedDataCollectedDataProcessPollReadyRequest Request)
+        public DRAVEVEXCollectedDataCollectedDataProcessPollReadyReturnCodes CollectedDataProcessPollReady(DeviceAuthentication Authentication, DRAVEVEXCollectedDataCollectedDataProcessPollReadyRequest Request)
         {
             CollectedDataProcessPollReadyRequest request = new CollectedDataProcessPollReadyRequest(Authentication, Request);
             CollectedDataProcessPollReadyResponse retVal = CollectedDataProcessPollReady(request);
@@ -368,7 +374,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNCreateValidationRemoteBulkCreateValidationRemoteBulkReturnCodes CreateValidationRemoteBulk(DeviceAuthentication Authentication, ITSNCreateValidationRemoteBulkCreateValidationRemoteBulkRequest Request, out ITSNCreateValidationRemoteBulkCreateValidationRemoteBulkResponse Response)
+        public DRAVEVEXCreateValidationRemoteBulkCreateValidationRemoteBulkReturnCodes CreateValidationRemoteBulk(DeviceAuthentication Authentication, DRAVEVEXCreateValidationRemoteBulkCreateValidationRemoteBulkRequest Request, out DRAVEVEXCreateValidationRemoteBulkCreateValidationRemoteBulkResponse Response)
         {
             CreateValidationRemoteBulkRequest request = new CreateValidationRemoteBulkRequest(Authentication, Request);
             CreateValidationRemoteBulkResponse retVal = CreateValidationRemoteBulk(request);
@@ -387,7 +393,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNCreateValidationRemoteBulkCreateValidationRemoteBulkPollReadyReturnCodes CreateValidationRemoteBulkPollReady(DeviceAuthentication Authentication, ITSNCreateValidationRemoteBulkCreateValidationRemoteBulkPollReadyRequest Request, out ITSNCreateValidationRemoteBulkCreateValidationRemoteBulkPollReadyResponse Response)
+        public DRAVEVEXCreateValidationRemoteBulkCreateValidationRemoteBulkPollReadyReturnCodes CreateValidationRemoteBulkPollReady(DeviceAuthentication Authentication, DRAVEVEXCreateValidationRemoteBulkCreateValidationRemoteBulkPollReadyRequest Request, out DRAVEVEXCreateValidationRemoteBulkCreateValidationRemoteBulkPollReadyResponse Response)
         {
             CreateValidationRemoteBulkPollReadyRequest request = new CreateValidationRemoteBulkPollReadyRequest(Authentication, Request);
             CreateValidationRemoteBulkPollReadyResponse retVal = CreateValidationRemoteBulkPollReady(request);
@@ -406,7 +412,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNCreateValidationRemoteBulkCreateValidationRemoteBulkCompleteReturnCodes CreateValidationRemoteBulkComplete(DeviceAuthentication Authentication, ITSNCreateValidationRemoteBulkCreateValidationRemoteBulkCompleteRequest Request)
+        public DRAVEVEXCreateValidationRemoteBulkCreateValidationRemoteBulkCompleteReturnCodes CreateValidationRemoteBulkComplete(DeviceAuthentication Authentication, DRAVEVEXCreateValidationRemoteBulkCreateValidationRemoteBulkCompleteRequest Request)
         {
             CreateValidationRemoteBulkCompleteRequest request = new CreateValidationRemoteBulkCompleteRequest(Authentication, Request);
             CreateValidationRemoteBulkCompleteResponse retVal = CreateValidationRemoteBulkComplete(request);
@@ -424,7 +430,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNRemoteGetITBVersionRemoteGetITBVersionReturnCodes RemoteGetITBVersion(DeviceAuthentication Authentication, ITSNRemoteGetITBVersionRemoteGetITBVersionRequest Request, out ITSNRemoteGetITBVersionRemoteGetITBVersionResponse Response)
+        public DRAVEVEXRemoteGetITBVersionRemoteGetITBVersionReturnCodes RemoteGetITBVersion(DeviceAuthentication Authentication, DRAVEVEXRemoteGetITBVersionRemoteGetITBVersionRequest Request, out DRAVEVEXRemoteGetITBVersionRemoteGetITBVersionResponse Response)
         {
             RemoteGetITBVersionRequest request = new RemoteGetITBVersionRequest(Authentication, Request);
             RemoteGetITBVersionResponse retVal = RemoteGetITBVersion(request);
@@ -443,7 +449,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNRemoteGetOmniServerVersionRemoteGetOmniServerVersionReturnCodes RemoteGetOmniServerVersion(DeviceAuthentication Authentication, ITSNRemoteGetOmniServerVersionRemoteGetOmniServerVersionRequest Request, out ITSNRemoteGetOmniServerVersionRemoteGetOmniServerVersionResponse Response)
+        public DRAVEVEXRemoteGetOmniServerVersionRemoteGetOmniServerVersionReturnCodes RemoteGetOmniServerVersion(DeviceAuthentication Authentication, DRAVEVEXRemoteGetOmniServerVersionRemoteGetOmniServerVersionRequest Request, out DRAVEVEXRemoteGetOmniServerVersionRemoteGetOmniServerVersionResponse Response)
         {
             RemoteGetOmniServerVersionRequest request = new RemoteGetOmniServerVersionRequest(Authentication, Request);
             RemoteGetOmniServerVersionResponse retVal = RemoteGetOmniServerVersion(request);
@@ -462,7 +468,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNRemoteSetClockRemoteSetClockReturnCodes RemoteSetClock(DeviceAuthentication Authentication, ITSNRemoteSetClockRemoteSetClockRequest Request, out ITSNRemoteSetClockRemoteSetClockResponse Response)
+        public DRAVEVEXRemoteSetClockRemoteSetClockReturnCodes RemoteSetClock(DeviceAuthentication Authentication, DRAVEVEXRemoteSetClockRemoteSetClockRequest Request, out DRAVEVEXRemoteSetClockRemoteSetClockResponse Response)
         {
             RemoteSetClockRequest request = new RemoteSetClockRequest(Authentication, Request);
             RemoteSetClockResponse retVal = RemoteSetClock(request);
@@ -481,7 +487,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNRemoteSQLRemoteSQLReturnCodes RemoteSQL(DeviceAuthentication Authentication, ITSNRemoteSQLRemoteSQLRequest Request, out ITSNRemoteSQLRemoteSQLResponse Response)
+        public DRAVEVEXRemoteSQLRemoteSQLReturnCodes RemoteSQL(DeviceAuthentication Authentication, DRAVEVEXRemoteSQLRemoteSQLRequest Request, out DRAVEVEXRemoteSQLRemoteSQLResponse Response)
         {
             RemoteSQLRequest request = new RemoteSQLRequest(Authentication, Request);
             RemoteSQLResponse retVal = RemoteSQL(request);
@@ -500,7 +506,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNUpdateClientUpdateClientReturnCodes UpdateClient(DeviceAuthentication Authentication, ITSNUpdateClientUpdateClientRequest Request, out ITSNUpdateClientUpdateClientResponse Response)
+        public DRAVEVEXUpdateClientUpdateClientReturnCodes UpdateClient(DeviceAuthentication Authentication, DRAVEVEXUpdateClientUpdateClientRequest Request, out DRAVEVEXUpdateClientUpdateClientResponse Response)
         {
             UpdateClientRequest request = new UpdateClientRequest(Authentication, Request);
             UpdateClientResponse retVal = UpdateClient(request);
@@ -519,7 +525,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNUpdateClientUpdateClientCompleteReturnCodes UpdateClientComplete(DeviceAuthentication Authentication, ITSNUpdateClientUpdateClientCompleteRequest Request, out ITSNUpdateClientUpdateClientCompleteResponse Response)
+        public DRAVEVEXUpdateClientUpdateClientCompleteReturnCodes UpdateClientComplete(DeviceAuthentication Authentication, DRAVEVEXUpdateClientUpdateClientCompleteRequest Request, out DRAVEVEXUpdateClientUpdateClientCompleteResponse Response)
         {
             UpdateClientCompleteRequest request = new UpdateClientCompleteRequest(Authentication, Request);
             UpdateClientCompleteResponse retVal = UpdateClientComplete(request);
@@ -575,7 +581,7 @@ namespace Service_References
             return result;
         }
 
-        public ITSNOmniServerStatusOmniServerStatusReturnCodes OmniServerStatus(DeviceAuthentication Authentication, ITSNOmniServerStatusOmniServerStatusRequest Request, out ITSNOmniServerStatusOmniServerStatusResponse Response)
+        public DRAVEVEXOmniServerStatusOmniServerStatusReturnCodes OmniServerStatus(DeviceAuthentication Authentication, DRAVEVEXOmniServerStatusOmniServerStatusRequest Request, out DRAVEVEXOmniServerStatusOmniServerStatusResponse Response)
         {
             OmniServerStatusRequest request = new OmniServerStatusRequest(Authentication, Request);
             OmniServerStatusResponse retVal = OmniServerStatus(request);

@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using EvneNex.FileExplorer;
 using NorsaTec;
 using static NorsaTec.ITHardwareBase.ITHardwareBase;
 using System.IO;
 using EvneNex.PrintFiles;
+using static TalnoVik.TalnoVik;
 
 namespace TalnoVik
 {
-    class DispatchFunctions
+    partial class DispatchFunctions
     {
         /// <summary>
         /// Evaluates one argument and writes it to the hardware socket; the script gets the

@@ -2,6 +2,7 @@ using NorsaTec;
 using EvneNex;
 using System;
 using System.Collections.Generic;
+using static TalnoVik.TalnoVik;
 
 namespace TalnoVik
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using NorsaTec;
 using System.Globalization;
+using static TalnoVik.TalnoVik;
 
 namespace TalnoVik
 {

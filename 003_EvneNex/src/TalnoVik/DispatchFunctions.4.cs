@@ -5,7 +5,8 @@ using System.IO;
 using NorsaTec;
 using EvneNex;
 using EvneNex.Elements;
-using TalnoVikDebug;
+using static TalnoVik.TalnoVikDebug;
+using static TalnoVik.TalnoVik;
 
 namespace TalnoVik
 {

@@ -5,10 +5,11 @@ using EvneNex.ValidationFiles;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using static TalnoVik.TalnoVik;
 
 namespace TalnoVik
 {
-    internal class DispatchFunctions
+    internal partial class DispatchFunctions
     {
         #region Zip Functions
         public bool FunctionUnzipArchive(TalnoVik eng, string strExpression, List<string> listParams, ref object oResult)

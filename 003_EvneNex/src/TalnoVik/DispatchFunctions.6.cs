@@ -10,7 +10,7 @@ namespace TalnoVik
 	using EvneNex;
 	using EvneNex.ValidationFiles;
 	using System.Data;
-    using TalnoVik;
+    using static TalnoVik;
     using System.IO;
 	
 	/// <summary>

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using NorsaTec;
 using EvneNex;
+using static TalnoVik.TalnoVik;
 
 namespace TalnoVik
 {

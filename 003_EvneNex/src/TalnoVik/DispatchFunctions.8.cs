@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 using TalnoVik;
-using TalnoVikDebug;
+using static TalnoVik.TalnoVikDebug;
 using EvneNex;
 using EvneNex.ValidationFiles;
 using NorsaTec;
 using NorsaTec.ITHardwareBase;
 using System.Windows.Forms;
+using static TalnoVik.TalnoVik;
 
 namespace TalnoVik
 {

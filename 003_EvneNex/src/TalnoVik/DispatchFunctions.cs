@@ -10,6 +10,26 @@ namespace TalnoVik
         /// </summary>
         FunctionDictionary _listFunctions = new FunctionDictionary();
 
+        static DispatchFunctions _instance = new DispatchFunctions();
+
+        /// <summary>
+        /// This exposes the function table that the dispatcher looks up by name.
+        /// </summary>
+        public FunctionDictionary Functions
+        {
+            get
+            {
+                return _listFunctions;
+            }
+        }
+        public static DispatchFunctions Instance
+        {
+            get
+            {
+                return _instance;
+            }
+        }
+
         /// <summary>
         /// The private constructor means only code inside DispatchFunctions can create an instance,
         /// so the full function table is built wherever this class creates itself. Every built-in

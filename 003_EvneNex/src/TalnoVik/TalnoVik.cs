@@ -2536,6 +2536,27 @@ namespace TalnoVik
         }
 
         /// <summary>
+        /// Checks a script without running it (the designer's script editor): its blocks must pair
+        /// up. Fills WarnList and OutlineRanges, and the error fields when it returns false.
+        /// </summary>
+        internal bool SyntaxCheck(string strScript, ITProgramCore Program, ITPrompt Prompt, ITProperty Property)
+        {
+            Reset(strScript, new VariableList(), Program, Prompt, Property, null);
+            SyntaxCheckMode = true;
+            WarnList.Clear();
+            OutlineRanges.Clear();
+            _ScriptEnginePreChecks = true;
+            try
+            {
+                return ValidateKeywords();
+            }
+            finally
+            {
+                _ScriptEnginePreChecks = false;
+            }
+        }
+
+        /// <summary>
         /// Pre-check that pairs IF/ENDIF, FOR/NEXT and WHILE/WEND using a stack. It also records
         /// OutlineRanges of source line numbers: from the opener or the last ELSE/ELSEIF to the
         /// line before the next branch, and to the closing keyword inclusive. A closer of the wrong

@@ -22,8 +22,8 @@ namespace WCE50ClientCore
             _ProgramName = strProgramName;
 
             IntPtr hWnd = Win32Window.FindWindow(null, this.Text);
-            int style = Win32Window.GetWindowLong(hWnd, GWL.GWL_STYLE);
-            Win32Window.SetWindowLong(hWnd, GWL.GWL_STYLE, style);
+            int style = Win32Window.GetWindowLong(hWnd, GWL.STYLE);
+            Win32Window.SetWindowLong(hWnd, GWL.STYLE, style);
 
         }
         private void frmLoadProgramProgress_Load(object sender, EventArgs e)

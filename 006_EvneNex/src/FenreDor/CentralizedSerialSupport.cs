@@ -12,6 +12,7 @@ using register.prirovo.com.DRAVEVEXRegistration;
 
 namespace FenreDor
 {
+    using DeviceAuthentication = JalvoVan.DeviceAuthentication; // not the client's global DeviceAuthentication
     public class CentralizedSerialSupport
     {
         private AutoResetEvent shutdownHandle;

@@ -5,7 +5,6 @@ using NorsaTec.SqliteCore;
 using EvneNex;
 using EvneNex.Elements;
 using EvneNex.CollectedData;
-using EvneNex.StringFormatting;
 using System.Threading;
 using EvneNex.RemoteScripts;
 using ZalnoLor.ProcessCollect;

@@ -58,7 +58,7 @@ namespace JalvoVan
             try
             {
                 //Populate the existing ITBXs found in the directory into the dictionary
-                string[] Files = config.GetProgramFileList();
+                List<string> Files = config.GetProgramFileList();
 
                 foreach (string p in Files)
                 {

@@ -4,9 +4,7 @@ using System.IO;
 using System.Linq;
 using NorsaTec;
 using ZalnoLor;
-using JalvoVan.ServiceResponse;
 using EvneNex;
-using EvneNex.Groups;
 
 namespace JalvoVan
 {
@@ -14,11 +12,11 @@ namespace JalvoVan
     /// Builds the list of programs a device may load, one entry for each configured program file
     /// that loads from the cache.
     /// </summary>
-    public class ITSNGetProgramList
+    public class DRAVEVEXGetProgramList
     {
         private ServerConfiguration _ServerConfig = null;
 
-        public ITSNGetProgramList(ServerConfiguration ServerConfig)
+        public DRAVEVEXGetProgramList(ServerConfiguration ServerConfig)
         {
             this._ServerConfig = ServerConfig;
         }

@@ -5,9 +5,7 @@ using System.Linq;
 using System.Threading;
 using NorsaTec;
 using ZalnoLor;
-using JalvoVan.ServiceResponse;
 using EvneNex;
-using EvneNex.Groups;
 
 namespace JalvoVan
 {
@@ -16,12 +14,12 @@ namespace JalvoVan
     /// The device then downloads from that folder, polls until the package is ready, and calls
     /// OmniLoadProgramComplete so the folder is removed.
     /// </summary>
-    public class ITSNOmniLoadProgram
+    public class DRAVEVEXOmniLoadProgram
     {
         private ServerConfiguration _ServerConfig = null;
         private string _TokenRootDirectory = "";
 
-        public ITSNOmniLoadProgram(ServerConfiguration ServerConfig)
+        public DRAVEVEXOmniLoadProgram(ServerConfiguration ServerConfig)
         {
             this._ServerConfig = ServerConfig;
             this._TokenRootDirectory = this._ServerConfig.GetTempUploadPath();

@@ -9,7 +9,7 @@ namespace JalvoVan
     /// <summary>
     /// Class containing server status functions
     /// </summary>
-    public class ITSNOmniServerStatus
+    public class DRAVEVEXOmniServerStatus
     {
         #region classes
         /// <summary>
@@ -88,7 +88,7 @@ namespace JalvoVan
         /// Constructor
         /// </summary>
         /// <param name="ServerConfig">This server's configuration</param>
-        public ITSNOmniServerStatus(ServerConfiguration ServerConfig)
+        public DRAVEVEXOmniServerStatus(ServerConfiguration ServerConfig)
         {
             // Save the server configuration
             _ServerConfig = ServerConfig;

@@ -6,6 +6,7 @@ using System.Threading;
 using System.IO;
 using NorsaTec;
 using ZalnoLor;
+using TalnoVik;
 
 namespace JalvoVan
 {
@@ -147,6 +148,26 @@ namespace JalvoVan
             catch
             {
                 // Ignore any log errors
+            }
+        }
+
+        //***********************************************************************
+        /// <summary>
+        ///   Log a process log event, and show it in the debugger of the program the
+        ///   configuration was given (the designer's simulator)
+        /// </summary>
+        public static void LogEvent(DeviceAuthentication Authentication
+                                    , ServerConfiguration ServerConfig
+                                    , LogEntryType EntryType
+                                    , Enum EntryID
+                                    , string strMessage
+                                    , TalnoVikDebug.OutputLogLevel DebuggerLevel
+                                    )
+        {
+            LogEvent(Authentication, ServerConfig, EntryType, EntryID, strMessage);
+            if (ServerConfig != null && ServerConfig.Program != null)
+            {
+                ServerConfig.Program.ClientDebuggerMessage(strMessage, DebuggerLevel);
             }
         }
 

@@ -473,15 +473,15 @@ namespace JalvoVan
                 EndpointAddress oEndpoint = new EndpointAddress(new Uri(strURL));
 
                 // Instantiate the service object
-                register.prirovo.com.ITSNRegistration.RegisterSoapClient oRegister = 
-                    new register.prirovo.com.ITSNRegistration.RegisterSoapClient(oBinding, oEndpoint);
+                register.prirovo.com.DRAVEVEXRegistration.RegisterSoapClient oRegister = 
+                    new register.prirovo.com.DRAVEVEXRegistration.RegisterSoapClient(oBinding, oEndpoint);
 
                 // Start communications, test to send the registration data over to the web site
                 oRegister.TestConnection();
                 oRegister.TestConnection();
 
                 // Send the  registration to the web site
-                string strResult = oRegister.RegisterITSN(
+                string strResult = oRegister.RegisterDRAVEVEX(
                     Request.RegistrationSerialNumber,
                     "",
                     "",
@@ -559,7 +559,7 @@ namespace JalvoVan
                             if (bSuccess)
                             {
                                 // Check the web site
-                                register.prirovo.com.ITSNRegistration.CheckCentralizedSerialQuantityStatusResult oStatus =
+                                register.prirovo.com.DRAVEVEXRegistration.CheckCentralizedSerialQuantityStatusResult oStatus =
                                     oRegister.CheckCentralizedSerialQuantityStatus(Request.RegistrationSerialNumber);
 
                                 // If valid
@@ -637,15 +637,15 @@ namespace JalvoVan
                 EndpointAddress oEndpoint = new EndpointAddress(new Uri(strURL));
 
                 // Instantiate the service object
-                register.prirovo.com.ITSNRegistration.RegisterSoapClient oRegister =
-                    new register.prirovo.com.ITSNRegistration.RegisterSoapClient(oBinding, oEndpoint);
+                register.prirovo.com.DRAVEVEXRegistration.RegisterSoapClient oRegister =
+                    new register.prirovo.com.DRAVEVEXRegistration.RegisterSoapClient(oBinding, oEndpoint);
 
                 // Connect to the website
                 oRegister.TestConnection();
                 oRegister.TestConnection();
 
                 // Get the emailed unregister number
-                string strUnregisterNumber = oRegister.GetUnregisterNumberITSN(Request.UnregistrationSerialNumber);
+                string strUnregisterNumber = oRegister.GetUnregisterNumberDRAVEVEX(Request.UnregistrationSerialNumber);
                 if (strUnregisterNumber.Length == 0)
                 {
                     // Return the error code
@@ -661,7 +661,7 @@ namespace JalvoVan
                     string strLocalVerificationCode = CRegistration.CreateRegCodeFromRegNumber(strUnregisterNumber);
 
                     // Send the unregistration info to the server
-                    string strResult = oRegister.UnregisterITSN(Request.UnregistrationSerialNumber, strUnregisterNumber, strLocalVerificationCode);
+                    string strResult = oRegister.UnregisterDRAVEVEX(Request.UnregistrationSerialNumber, strUnregisterNumber, strLocalVerificationCode);
                     if (strResult.Length <= 0)
                     {
                         iReturn = OmniServerUnregisterSerialReturnCodes.OtherError;

@@ -295,8 +295,8 @@ namespace JalvoVan
                                                    bool bAllowAnyDevice,
                                                    string strDeviceID, 
                                                    string strAlias, 
-                                                   string strProgramName, 
-                                                   string strResponseToken)
+                                                   string strProgramName = "", 
+                                                   string strResponseToken = "")
         {
             DeviceAllowedResult result = DeviceAllowedResult.LicensesExceeded; // default
             try

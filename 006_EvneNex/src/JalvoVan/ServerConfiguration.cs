@@ -64,6 +64,8 @@ namespace JalvoVan
         public string WebsiteTheme = "MetropolisBlue";
         public string WebsiteEndpoint = "";
         public string WebsiteClientEndpoint = "";
+        // Set by the designer's simulator: LogActivity then also shows script errors in that program's debugger.
+        public EvneNex.ITProgramCore Program = null;
         private string _ConfigFileDirectory = "";
         private SortedDictionary<string, string> _ProgramDictionary = new SortedDictionary<string, string>();
 

@@ -10,6 +10,7 @@ using System.Diagnostics;
 
 namespace SelleLio
 {
+    using DeviceAuthentication = JalvoVan.DeviceAuthentication; // not the client's global DeviceAuthentication
     /// <summary>
     /// Serves a page listing client installers and the installer files themselves over its own
     /// HttpListener, apart from the WCF host.

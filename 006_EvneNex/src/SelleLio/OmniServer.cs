@@ -20,6 +20,7 @@ using System.ServiceModel;
 
 namespace SelleLio
 {
+    using DeviceAuthentication = JalvoVan.DeviceAuthentication; // not the client's global DeviceAuthentication
     /// <summary>
     /// One instance of this class serves every call, and calls may run at the same time on
     /// different threads. The class keeps no mutable fields; each operation builds its own
@@ -954,10 +955,10 @@ namespace SelleLio
         /// connection under the first file's program name only.
         /// </summary>
         [OperationContract]
-        public CreateValidationRemoteBulkReturnCodes CreateValidationRemoteBulk(DeviceAuthentication Authentication, CreateValidationRemoteBulkRequest Request, out CreateValidationRemoteBulkResponse Response)
+        public CreateValidationRemoteBulkReturnCodes CreateValidationRemoteBulk(DeviceAuthentication Authentication, CreateValidationRemoteBulkRequest Request, out DRAVEVEXCreateValidationRemoteBulk.CreateValidationRemoteBulkResponse Response)
         {
             CreateValidationRemoteBulkReturnCodes ReturnCode = CreateValidationRemoteBulkReturnCodes.UnknownError;
-            Response = new CreateValidationRemoteBulkResponse();
+            Response = new DRAVEVEXCreateValidationRemoteBulk.CreateValidationRemoteBulkResponse();
             ServerConfiguration Configuration = new ServerConfiguration();
             LogActivity.LogEvent(Authentication, Configuration, LogActivity.LogEntryType.Information, ZalnoLor.LogEntryID.LogEntryIDs.CreateValidationRemoteBulkCall, "CreateValidationRemoteBulk Called");
             try
@@ -1254,10 +1255,10 @@ namespace SelleLio
         /// Request.ProgramName, and all query handling is in DRAVEVEXRemoteSQL.
         /// </summary>
         [OperationContract]
-        public RemoteSQLReturnCodes RemoteSQL(DeviceAuthentication Authentication, RemoteSQLRequest Request, out RemoteSQLResponse Response)
+        public RemoteSQLReturnCodes RemoteSQL(DeviceAuthentication Authentication, RemoteSQLRequest Request, out DRAVEVEXRemoteSQL.RemoteSQLResponse Response)
         {
             RemoteSQLReturnCodes ReturnCode = RemoteSQLReturnCodes.UnknownError;
-            Response = new RemoteSQLResponse();
+            Response = new DRAVEVEXRemoteSQL.RemoteSQLResponse();
             ServerConfiguration Configuration = new ServerConfiguration();
             LogActivity.LogEvent(Authentication, Configuration, LogActivity.LogEntryType.Information, ZalnoLor.LogEntryID.LogEntryIDs.RemoteSQLCall, "RemoteSQL Called");
             try
@@ -1349,10 +1350,10 @@ namespace SelleLio
         /// third argument to IsDeviceAllowed; the rest of the flow matches UpdateClient.
         /// </summary>
         [OperationContract]
-        public UpdateClientCompleteReturnCodes UpdateClientComplete(DeviceAuthentication Authentication, UpdateClientCompleteRequest Request, out UpdateClientCompleteResponse Response)
+        public UpdateClientCompleteReturnCodes UpdateClientComplete(DeviceAuthentication Authentication, UpdateClientCompleteRequest Request, out DRAVEVEXUpdateClient.UpdateClientCompleteResponse Response)
         {
             UpdateClientCompleteReturnCodes ReturnCode = UpdateClientCompleteReturnCodes.UnknownError;
-            Response = new UpdateClientCompleteResponse();
+            Response = new DRAVEVEXUpdateClient.UpdateClientCompleteResponse();
             ServerConfiguration Configuration = new ServerConfiguration();
             LogActivity.LogEvent(Authentication, Configuration, LogActivity.LogEntryType.Information, ZalnoLor.LogEntryID.LogEntryIDs.UpdateClientCompleteCall, "UpdateClientComplete Called");
             try
@@ -1487,10 +1488,10 @@ namespace SelleLio
         /// logged, not even the call itself.
         /// </summary>
         [OperationContract]
-        public OmniServerStatusReturnCodes OmniServerStatus(DeviceAuthentication Authentication, OmniServerStatusRequest Request, out OmniServerStatusResponse Response)
+        public OmniServerStatusReturnCodes OmniServerStatus(DeviceAuthentication Authentication, OmniServerStatusRequest Request, out DRAVEVEXOmniServerStatus.OmniServerStatusResponse Response)
         {
             OmniServerStatusReturnCodes ReturnCode = OmniServerStatusReturnCodes.UnknownError;
-            Response = new OmniServerStatusResponse();
+            Response = new DRAVEVEXOmniServerStatus.OmniServerStatusResponse();
             ServerConfiguration Configuration = new ServerConfiguration();
             try
             {

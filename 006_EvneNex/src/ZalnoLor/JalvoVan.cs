@@ -13,6 +13,7 @@ using EvneNex.ValidationFiles;
 namespace ZalnoLor
 {
 
+#if ZALNOLOR_BUNDLED_COPIES // Debug and RemoteProxy: the fuller copies in 009_ValsaRio/src/ZalnoLor are built
 	public static class Debug
 	{
 		#region INTERNAL ENUMS
@@ -130,6 +131,7 @@ namespace ZalnoLor
 			}
 		}
 	}
+#endif
 
 
 

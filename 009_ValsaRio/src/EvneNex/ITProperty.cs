@@ -6,7 +6,6 @@ using System.Drawing;
 
 using NorsaTec;
 using NorsaTec.ITHardwareBase;
-using NorsaTec.ITHardwareBase.ITInterfaceManager;
 using EvneNex.Archiver;
 using EvneNex.Prompts;
 using EvneNex.ValidationFiles;
@@ -85,8 +84,12 @@ namespace EvneNex
             Landscape = 2
         }
 
+        /// <summary>
+        /// Unspecified is a layout's "not set": the program's mode applies.
+        /// </summary>
         public enum FullScreenMode
         {
+            Unspecified = -1,
             Normal = 0,
             DisabledBars = 1,
             CaptionOnly = 2,
@@ -124,8 +127,10 @@ namespace EvneNex
 
         public enum ScriptLanguage
         {
+            [System.ComponentModel.Description("Unknown")]
+            Unknown = -1,
             [System.ComponentModel.Description("PriroVo")]
-            ITSNScriptLanguage = 0,
+            DRAVEVEXScriptLanguage = 0,
             [System.ComponentModel.Description("VBScript")]
             VBScript = 1,
             [System.ComponentModel.Description("C#")]
@@ -357,6 +362,11 @@ namespace EvneNex
             RunningValue = tDefaultValue;
         }
 
+        public ITPropertyType(string sPropertyName, T tDefaultValue)
+            : this(sPropertyName, tDefaultValue, null)
+        {
+        }
+
         public ITPropertyType(string sPropertyName, T tDefaultValue, object Parent, GetPropertyDelegate GetProp, SetPropertyDelegate SetProp)
             : this(sPropertyName, tDefaultValue, Parent)
         {
@@ -368,6 +378,11 @@ namespace EvneNex
         /// Copy constructor. The running value is reset from the old design value rather than from
         /// the old running value, so a copy starts out in its design state.
         /// </summary>
+        public ITPropertyType(ITPropertyType<T> old)
+            : this(old, null)
+        {
+        }
+
         public ITPropertyType(ITPropertyType<T> old, object NewParent)
             : base()
         {

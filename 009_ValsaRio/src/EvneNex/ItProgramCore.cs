@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Device.Location;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -300,6 +299,11 @@ namespace EvneNex
 		public ITPropertyType<string> ProgramExitEvent = new ITPropertyType<string>("ProgramExitEvent", "", null);
 
 		public ITLicense License;
+		/// <summary>
+		/// The licence node as the designer writes it: the program licence string plus the OEM
+		/// branding. License is filled from it on load.
+		/// </summary>
+		public EvneNex.OEMLicense.ITOEMLicense oemLicense;
 		public EvneNex.ITGPSTrackingCfg.ITGPSTrackingCfg gpsTrackingCfg = new EvneNex.ITGPSTrackingCfg.ITGPSTrackingCfg();
 		public ITPromptList listPrompts = new ITPromptList();
 		public ITPromptList listSubPrompts = new ITPromptList();
@@ -358,6 +362,7 @@ namespace EvneNex
 		public ITProgramCore()
 		{
 			License = new ITLicense(this);
+			oemLicense = new EvneNex.OEMLicense.ITOEMLicense(this);
 			AddPropertiesToSaveList();
 		}
 
@@ -433,6 +438,7 @@ namespace EvneNex
 			ProgramExitEvent = new ITPropertyType<string>(old.ProgramExitEvent, null);
 
 			License = new ITLicense(this, old.License);
+			oemLicense = new EvneNex.OEMLicense.ITOEMLicense(this, old.oemLicense);
 			// gpsTrackingCfg is assigned by reference, not rebuilt as the other members are, so
 			// both programs share the same object. Sub-prompts, reports, the string table and
 			// breakpoints are not copied and keep their field initialisers.
@@ -1644,7 +1650,8 @@ namespace EvneNex
 			string returnValue = "";
 
 			TalnoVikDebug d = null;
-			if (bNewDebug)
+			// Only the designer has debugger windows to open; a client runs the script without one.
+			if (bNewDebug && GlobalCore.MainForm != null)
 			{
 				d = GlobalCore.MainForm.NewDebugger();
 			}
@@ -1693,7 +1700,7 @@ namespace EvneNex
 				SetupScriptDebugger(CurrentProperty, false, d);
 				scriptEngineTemp.ValFileReader = validationFileReaderOld;
 				BreakpointScriptEngine = saveScriptEngine;
-				if (bNewDebug)
+				if (bNewDebug && GlobalCore.MainForm != null)
 				{
 					GlobalCore.MainForm.RemoveDebugger(d);
 				}
@@ -1769,7 +1776,7 @@ namespace EvneNex
 				}
 			}
 			// Check for change to the property
-			GlobalCore.MainForm.ScriptCollectedUpdated(elements[0], elements[1], strValue);
+			if (GlobalCore.MainForm != null) GlobalCore.MainForm.ScriptCollectedUpdated(elements[0], elements[1], strValue);
 			return result;
 		}
 
@@ -1884,7 +1891,7 @@ namespace EvneNex
 				}
 			}
 			// Check for change to the property
-			GlobalCore.MainForm.ScriptCollectedUpdated(elements[0], elements[1], strValue);
+			if (GlobalCore.MainForm != null) GlobalCore.MainForm.ScriptCollectedUpdated(elements[0], elements[1], strValue);
 			return result;
 		}
 
@@ -2217,7 +2224,8 @@ namespace EvneNex
 										{
 											if (elementName == "ProgramLicense")
 											{
-												License.Load(arcNode);
+												oemLicense.Load(arcNode);
+												License.LicenseString.DesignValue = oemLicense.LicenseString.DesignValue;
 											}
 											else if (elementName == "GPSTrackingCfg")
 											{
@@ -2387,7 +2395,7 @@ namespace EvneNex
 					prop.SaveProperty(archiver, prop.PropertyName);
 				}
 
-				License.Save(archiver);
+				oemLicense.Save(archiver);
 				gpsTrackingCfg.Save(archiver);
 				listGlobalScripts.Save(archiver);
 				listValFiles.Save(archiver);

@@ -6,7 +6,7 @@ using EvneNex;
 using VeldeZo;
 using VeldeZo.ZXingScanner;
 using VeldeZo.ImageCapture;
-using VeldeZo.ucCollectData;
+using LandaTro.ucCollectData;
 
 
 namespace ValsaRio
@@ -40,7 +40,7 @@ namespace ValsaRio
             // The scanner is connected in the constructor so scripts can register for scan events
             // at once.
             HardwareScanner = new SimulatorScanner();
-            HardwareScanner.Connect();
+            HardwareScanner.Connect(null, null);
 
             ZXingScanner = new ZXingScanner();
             ZXingScanner.Connect();
@@ -120,33 +120,33 @@ namespace ValsaRio
         internal override void CollectedDataUpdated()
         {
             // Notifications are dropped while no main form reference exists.
-            if ( frmMain.frmReference != null )
+            if ( GlobalCore.MainForm != null )
             {
-                frmMain.frmReference.CollectedDataUpdated();
+                GlobalCore.MainForm.CollectedDataUpdated();
             }
         }
 
         internal override void ValidationFileUpdated( string strValFile )
         {
-            if ( frmMain.frmReference != null )
+            if ( GlobalCore.MainForm != null )
             {
-                frmMain.frmReference.ValidationFileUpdated( strValFile );
+                GlobalCore.MainForm.ValidationFileUpdated( strValFile );
             }
         }
 
         internal override void ScriptTableUpdated( string strTableName )
         {
-            if ( frmMain.frmReference != null )
+            if ( GlobalCore.MainForm != null )
             {
-                frmMain.frmReference.ScriptTableUpdated( strTableName );
+                GlobalCore.MainForm.ScriptTableUpdated( strTableName );
             }
         }
 
         internal override void ScriptListUpdated( string strListName )
         {
-            if ( frmMain.frmReference != null )
+            if ( GlobalCore.MainForm != null )
             {
-                frmMain.frmReference.ScriptListUpdated( strListName );
+                GlobalCore.MainForm.ScriptListUpdated( strListName );
             }
         }
     }

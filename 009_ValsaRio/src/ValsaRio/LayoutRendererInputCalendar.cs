@@ -5,7 +5,6 @@ using System.Resources;
 
 using VeldeZo;
 using NorsaTec;
-using DRAVEVEXPhraseCorePC;
 using EvneNex;
 using EvneNex.Elements;
 

@@ -155,7 +155,7 @@ namespace ValsaRio
                 // gradient states, before DrawButton uses them.
                 buttonDrawing.BuildOutlinePaths(ref normalPath, ref selectedPath, ref pathNormalGradient, ref pathPressedGradient, ref pathplainGradient);
 
-                ButtonSettings.ButtonType bt = cb.ButtonType.DesignValue;
+                ButtonSettings.ButtonTypes bt = cb.ButtonType.DesignValue;
 
                 Color backgroundColor = cb.BackgroundColor.DesignValue;
                 if (cb.OSDefaultStyle.DesignValue == true)
@@ -285,7 +285,7 @@ namespace ValsaRio
                 // The popup style shades the track with a half-transparent dark-to-light vertical
                 // gradient over the base fill; the size check keeps the gradient brush from being
                 // built on an empty rectangle.
-                if (cb.FlatStyle.DesignValue == ITInputCheckbox.CheckboxFlatStyles.Popup)
+                if (cb.FlatStyle.DesignValue == ITInputCheckbox.FlatStyles.Popup)
                 {
                     // Highlight background
                     if (switchArea.Width > 0 && switchArea.Height > 0)
@@ -304,7 +304,7 @@ namespace ValsaRio
                 }
 
 
-                if (cb.FlatStyle.DesignValue == ITInputCheckbox.CheckboxFlatStyles.Popup)
+                if (cb.FlatStyle.DesignValue == ITInputCheckbox.FlatStyles.Popup)
                 {
                     // Draw border
                     using (Pen p = new Pen(Color.Black, _ScaleFactor.ScaleX(1)))
@@ -319,7 +319,7 @@ namespace ValsaRio
                 int sliderOffset = 0;
                 // In popup style the slider is inset by one scaled pixel so the track border stays
                 // visible around it.
-                if (cb.FlatStyle.DesignValue == ITInputCheckbox.CheckboxFlatStyles.Popup)
+                if (cb.FlatStyle.DesignValue == ITInputCheckbox.FlatStyles.Popup)
                     sliderOffset = _ScaleFactor.ScaleX(1);
 
 
@@ -401,7 +401,7 @@ namespace ValsaRio
                     graf.FillPath(b1, path);
                 }
 
-                if (cb.FlatStyle.DesignValue == ITInputCheckbox.CheckboxFlatStyles.Popup)
+                if (cb.FlatStyle.DesignValue == ITInputCheckbox.FlatStyles.Popup)
                 {
                     // Highlight background
                     if (switchArea.Width > 0 && switchArea.Height > 0)
@@ -468,7 +468,7 @@ namespace ValsaRio
                         case ITElement.ElementAlignment.LowerLeft: xstart = 0; ystart = (rect.Height - sz.Height); break;
                         case ITElement.ElementAlignment.LowerCenter: xstart = (rect.Width - sz.Width) / 2; ystart = (rect.Height - sz.Height); break;
                         case ITElement.ElementAlignment.LowerRight: xstart = (rect.Width - sz.Width); ystart = (rect.Height - sz.Height); break;
-                        case ITElement.ElementAlignment.MiddleCenter:
+                        case ITElement.ElementAlignment.Center:
                         default: xstart = ((rect.Width - sz.Width) / 2); ystart = ((rect.Height - sz.Height) / 2); break;
                     }
 
@@ -500,7 +500,7 @@ namespace ValsaRio
                         SwitchTextBoxAreaStartX = switchArea.Left;
 
                     Rectangle switchTextBoxArea;
-                    if (cb.TextPosition.DesignValue == ITInputCheckbox.SwitchTextPositions.SwitchText)
+                    if (cb.TextPosition.DesignValue == ITInputCheckbox.TextPositions.InSlider)
                     {
                         // The free part of the track is its width less the slider width, so a 30
                         // pixel track with a 16 pixel slider leaves 14 pixels for the label.

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 
 using NorsaTec;
 using EvneNex.Elements;
-using EvneNex.Variables;
 
 namespace ValsaRio
 {

@@ -394,7 +394,7 @@ namespace ValsaRio
                     y1 = y + (h - sizeText.Height) / 2;
                     break;
                   default:
-                  case EvneNex.Elements.ITElement.ElementAlignment.MiddleCenter:
+                  case EvneNex.Elements.ITElement.ElementAlignment.Center:
                     x1 = x + (w - sizeText.Width) / 2;
                     y1 = y + (h - sizeText.Height) / 2;
                     break;
@@ -432,7 +432,7 @@ namespace ValsaRio
                       break;
                     case EvneNex.Elements.ITElement.ElementAlignment.UpperCenter:
                     default:
-                    case EvneNex.Elements.ITElement.ElementAlignment.MiddleCenter:
+                    case EvneNex.Elements.ITElement.ElementAlignment.Center:
                     case EvneNex.Elements.ITElement.ElementAlignment.LowerCenter:
                       nTxtOffsetX = (sizeText.Width - text.TextSize.Width) / 2;
                       break;

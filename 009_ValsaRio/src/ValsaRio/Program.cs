@@ -6,6 +6,7 @@ using System.Runtime.Remoting;
 using System.Windows.Forms;
 
 using EvneNex;
+using JalvoVan;
 
 namespace ValsaRio
 {

@@ -49,7 +49,7 @@ namespace ValsaRio
             {
                 bSupported = true;
             }
-            else if ( _SpecificSymbology == SymbologyHelpersBase.Symbologies.None )
+            else if ( _SpecificSymbology == SymbologyHelpersBase.Symbologies.Any )
             {
                 // With no list, or customised symbologies off, every symbology is accepted.
                 if ( _SymbologyConfig is null || !_SymbologyConfig.UseCustomizedSymbologies )

@@ -7,7 +7,7 @@ using DevExpress.XtraEditors;
 using NorsaTec;
 using EvneNex;
 using EvneNex.GlobalScripts;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 using ValsaRio.Properties;
 
 namespace ValsaRio

@@ -121,8 +121,8 @@ namespace ValsaRio
 			// The size and name are written back to the public fields only on Save. After Cancel
 			// the fields keep the values they were given before the dialog was shown.
 			szResult = new Size();
-			szResult.Height = SafeInt(tbHeight.Text);
-			szResult.Width = SafeInt(tbWidth.Text);
+			szResult.Height = NorsaTec.GlobalHelpers.SafeInt(tbHeight.Text);
+			szResult.Width = NorsaTec.GlobalHelpers.SafeInt(tbWidth.Text);
 			strLayoutDisplayName = tbLayoutName.Text;
 			// A name that is blank or only whitespace is replaced by the default built from the
 			// size. This way the saved layout always has a name.
@@ -132,7 +132,7 @@ namespace ValsaRio
 			// The mode is kept unchanged when nothing is selected in the combo.
 			if (ci != null)
 			{
-				eFullscreenMode = (ITGlobalEnums.FullScreenMode)SafeInt(ci.ItemData);
+				eFullscreenMode = (ITGlobalEnums.FullScreenMode)NorsaTec.GlobalHelpers.SafeInt(ci.ItemData);
 			}
 			DialogResult = DialogResult.OK;
 			Close();
@@ -146,8 +146,8 @@ namespace ValsaRio
 
 		private void pbScreen_Paint(object sender, PaintEventArgs e)
 		{
-			int ScreenHeight = SafeInt(tbHeight.Text);
-			int ScreenWidth = SafeInt(tbWidth.Text);
+			int ScreenHeight = NorsaTec.GlobalHelpers.SafeInt(tbHeight.Text);
+			int ScreenWidth = NorsaTec.GlobalHelpers.SafeInt(tbWidth.Text);
 			int h = 0;
 			int w = 0;
 			float zoomscale;
@@ -225,6 +225,22 @@ namespace ValsaRio
 			}
 		}
 
+		/// <summary>
+		/// Copies the screen size of the device picked in the wizard list into the width and height
+		/// boxes and closes the wizard popup.
+		/// </summary>
+		private void WizardSelection()
+		{
+			DevExpress.XtraEditors.Controls.ImageListBoxItem item = ilbDevices.SelectedItem as DevExpress.XtraEditors.Controls.ImageListBoxItem;
+			DeviceSizeEntry entry = (item != null) ? item.Value as DeviceSizeEntry : ilbDevices.SelectedItem as DeviceSizeEntry;
+			if (entry != null)
+			{
+				tbWidth.Text = entry.ScreenWidth.ToString();
+				tbHeight.Text = entry.ScreenHeight.ToString();
+			}
+			popupControlContainerWizard.HidePopup();
+		}
+
 		private void CalculateNewDefaultLayoutName()
 		{
 			string s = tbLayoutName.Text;
@@ -238,7 +254,7 @@ namespace ValsaRio
 				string strScreenHeight = s.Substring(x + 1);
 				if (IsNumeric(strScreenWidth, false, false) && IsNumeric(strScreenHeight, false, false))
 				{
-					tbLayoutName.Text = ITPromptLayout.DefaultLayoutDisplayName(SafeInt(tbWidth.Text), SafeInt(tbHeight.Text));
+					tbLayoutName.Text = ITPromptLayout.DefaultLayoutDisplayName(NorsaTec.GlobalHelpers.SafeInt(tbWidth.Text), NorsaTec.GlobalHelpers.SafeInt(tbHeight.Text));
 				}
 			}
 		}

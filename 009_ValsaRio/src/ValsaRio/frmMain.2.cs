@@ -14,7 +14,6 @@ using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using DevExpress.XtraNavBar;
-using DRAVEVEXEditor;
 using NorsaTec;
 using EvneNex;
 using EvneNex.Elements;

@@ -18,10 +18,8 @@ using DevExpress.Dialogs.Core.View;
 using EvneNex;
 using EvneNex.Prompts;
 using EvneNex.Elements;
-using EvneNex.ReportObjects;
 
 using NorsaTec;
-using EvneNex.ITScript;
 
 namespace ValsaRio {
   public partial class frmMain : DevExpress.XtraBars.Ribbon.RibbonForm {

@@ -1,10 +1,8 @@
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Ribbon;
-using DRAVEVEXShared;
 using Microsoft.Win32;
 using Veldevik.Editor;
-using Designer.CommonClasses;
 
 namespace ValsaRio
 {

@@ -1,8 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
+using DevExpress.LookAndFeel;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking2010.Views;
 using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
 using DevExpress.XtraNavBar;
 using NorsaTec;
 using EvneNex;
@@ -11,7 +16,9 @@ using EvneNex.Prompts;
 using EvneNex.RemoteScripts;
 using EvneNex.Reports;
 using EvneNex.ValidationFiles;
+using TalnoVik;
 using ValsaRio.Properties;
+using ValsaRio.Undo;
 using ValsaRio.ucDeviceTree;
 using ValsaRio.ucFlowchart;
 using ValsaRio.ucScriptTree;
@@ -20,6 +27,850 @@ namespace ValsaRio
 {
     public partial class frmMain : RibbonForm
     {
+        #region "Program State"
+
+        private Simulator _sim = null;
+        private bool _bSimulatorBroken = false;
+        private List<TalnoVikDebug> _listDebuggers = new List<TalnoVikDebug>();
+        private TalnoVikDebug _lastDebugger = null;
+        private frmScriptEditor _CurrentScriptEditor = null;
+        private frmReportEditor _CurrentReportEditor = null;
+
+        private ITDeviceConfigList _listDeviceCfg = new ITDeviceConfigList();
+        private ITDeviceConfig _selectedDevice = null;
+
+        /// <summary>
+        /// Undo records in the order they were made; _UndoRedoIndex names the record the next undo
+        /// applies, and -1 means there is nothing to undo.
+        /// </summary>
+        private List<UndoBase> _UndoList = new List<UndoBase>();
+        private int _UndoRedoIndex = -1;
+
+        /// <summary>
+        /// True while the flowchart or script tree has the focus, so cut, copy and paste work on
+        /// whole prompts instead of layout elements.
+        /// </summary>
+        private bool _bCutCopyPrompt = false;
+        private bool _bChangesMade = false;
+
+        /// <summary>
+        /// The open program file, held so no other process writes to it while it is edited.
+        /// </summary>
+        private FileStream _HoldOpenFile = null;
+
+        private MRUArrayList _MRUListFiles = new MRUArrayList("Files");
+        private MRUArrayList _MRUListFolders = new MRUArrayList("Folders");
+
+        /// <summary>
+        /// Names this session's autosave file, so designers running side by side keep apart.
+        /// </summary>
+        private Guid _AutosaveGuid = Guid.NewGuid();
+
+        /// <summary>
+        /// Set by Reset All Settings, so closing does not write the settings back.
+        /// </summary>
+        private bool _PreventSavingFormSettings = false;
+
+        /// <summary>
+        /// Stays false until Load has restored the settings, so the Move and ResizeEnd events raised
+        /// while the form is first placed do not overwrite the saved position.
+        /// </summary>
+        private bool _bFormLoaded = false;
+
+        private string[] _Args;
+
+        private const string _strMainFormTitle = "PriroVo Indago - Program Designer";
+        private const string _DockLayoutRegistryKey = @"Software\ValsaRio\DockLayout";
+
+        /// <summary>
+        /// Designer windows closed in this session, newest last; ProgramDesignerMDIForm keeps it at
+        /// 20.
+        /// </summary>
+        public List<ProgramDesignerMDIForm> listClosedForms = new List<ProgramDesignerMDIForm>();
+
+        public ITDeviceConfig SelectedDevice
+        {
+            get { return _selectedDevice; }
+        }
+
+        public ITDeviceConfigList DeviceCfgList
+        {
+            get { return _listDeviceCfg; }
+        }
+
+        /// <summary>
+        /// args[0], when given, names a program to open once the window is shown.
+        /// </summary>
+        public frmMain(string[] args)
+        {
+            _Args = args;
+
+            InitializeComponent();
+
+            GlobalCore.MainForm = this;
+        }
+
+        #endregion
+
+        #region "Form Events"
+
+        private void frmMain_Load(object sender, EventArgs e)
+        {
+            RestoreFormSettings();
+            // A missing or unreadable dock layout keeps the one built in InitializeComponent; a
+            // layout saved by an older version raises LayoutUpgrade.
+            try
+            {
+                dockManager.RestoreLayoutFromRegistry(_DockLayoutRegistryKey);
+            }
+            catch { }
+
+            GlobalCore.ErrorReportingSendToFogbugz = GlobalHelpers.SafeBool(GlobalHelpers.GetCustomFormSetting(RegSettings, RegErrorReportingSendToFogbugz, GlobalCore.ErrorReportingSendToFogbugz.ToString()));
+            GlobalCore.ErrorReportingShowPopup = GlobalHelpers.SafeBool(GlobalHelpers.GetCustomFormSetting(RegSettings, RegErrorReportingShowPopup, GlobalCore.ErrorReportingShowPopup.ToString()));
+            barCheckItemSendToBugzScout.Checked = GlobalCore.ErrorReportingSendToFogbugz;
+            barCheckItemShowErrorPopups.Checked = GlobalCore.ErrorReportingShowPopup;
+
+            DevExpress.XtraBars.Helpers.SkinHelper.InitSkinGallery(bargalleryItemSkin, true);
+            UserLookAndFeel.Default.StyleChanged += Default_StyleChanged;
+            Default_StyleChanged(this, EventArgs.Empty);
+
+            _MRUListFiles.LoadMRUList();
+            _MRUListFolders.LoadMRUList();
+            RefreshBackstage();
+
+            LoadDeviceConfig();
+            ClearUndo();
+
+            ribbonPageGroupDebug.Visible = false;
+            UpdateDebugButtons();
+            LayoutNoneSelected();
+
+            _bFormLoaded = true;
+        }
+
+        /// <summary>
+        /// A program named on the command line is opened first; without one, autosaves left by a
+        /// session that did not close are offered, and otherwise a new program is started.
+        /// </summary>
+        private void frmMain_Shown(object sender, EventArgs e)
+        {
+            bool bLoaded = false;
+
+            if (_Args != null && _Args.Length > 0 && _Args[0].Trim().Length > 0)
+                bLoaded = LoadProgram(_Args[0]);
+
+            if (!bLoaded)
+                bLoaded = CheckAutosave();
+
+            if (!bLoaded)
+                NewProgram();
+        }
+
+        /// <summary>
+        /// Unsaved changes are resolved first: Yes saves (a failed or cancelled save keeps the
+        /// designer open), No discards them and Cancel keeps the designer open.
+        /// </summary>
+        private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (!CheckChangesBeforeDiscard())
+            {
+                e.Cancel = true;
+                return;
+            }
+
+            if (_sim != null) _sim.CloseSimulator();
+
+            timerAutosave.Enabled = false;
+            RemoveAutosaveFile();
+            HoldOpenFileClose();
+
+            if (!_PreventSavingFormSettings)
+            {
+                PersistFormSettings();
+                try
+                {
+                    dockManager.SaveLayoutToRegistry(_DockLayoutRegistryKey);
+                }
+                catch { }
+            }
+        }
+
+        private void frmMain_Move(object sender, EventArgs e)
+        {
+            PersistFormSettings();
+        }
+
+        private void frmMain_ResizeEnd(object sender, EventArgs e)
+        {
+            PersistFormSettings();
+        }
+
+        /// <summary>
+        /// Only files with a program extension are accepted.
+        /// </summary>
+        private void frmMain_DragEnter(object sender, DragEventArgs e)
+        {
+            e.Effect = DragDropEffects.None;
+            string[] files = e.Data.GetData(DataFormats.FileDrop) as string[];
+            if (files != null && files.Length > 0 && IsProgramFile(files[0]))
+                e.Effect = DragDropEffects.Copy;
+        }
+
+        /// <summary>
+        /// Only the first dropped file is opened.
+        /// </summary>
+        private void frmMain_DragDrop(object sender, DragEventArgs e)
+        {
+            string[] files = e.Data.GetData(DataFormats.FileDrop) as string[];
+            if (files != null && files.Length > 0 && IsProgramFile(files[0]))
+                LoadProgramCheckChanges(files[0]);
+        }
+
+        private static bool IsProgramFile(string strFileName)
+        {
+            string strExt = Path.GetExtension(strFileName).ToLower();
+            return strExt == ".itbx" || strExt == ".itbz" || strExt == ".itbp";
+        }
+
+        /// <summary>
+        /// The bounds are kept only in the normal state, so a maximised window keeps its last
+        /// normal bounds underneath.
+        /// </summary>
+        private void PersistFormSettings()
+        {
+            if (!_bFormLoaded || _PreventSavingFormSettings)
+                return;
+
+            if (WindowState == FormWindowState.Normal)
+            {
+                GlobalHelpers.PersistCustomFormSetting(Name, "Left", Left.ToString());
+                GlobalHelpers.PersistCustomFormSetting(Name, "Top", Top.ToString());
+                GlobalHelpers.PersistCustomFormSetting(Name, "Width", Width.ToString());
+                GlobalHelpers.PersistCustomFormSetting(Name, "Height", Height.ToString());
+            }
+            // A minimised designer reopens normal.
+            if (WindowState != FormWindowState.Minimized)
+                GlobalHelpers.PersistCustomFormSetting(Name, "WindowState", ((int)WindowState).ToString());
+        }
+
+        private void RestoreFormSettings()
+        {
+            if (GlobalHelpers.GetCustomFormSetting(Name, "Width", "").Length > 0)
+            {
+                StartPosition = FormStartPosition.Manual;
+                Bounds = new Rectangle(GlobalHelpers.SafeInt(GlobalHelpers.GetCustomFormSetting(Name, "Left", "0")),
+                                       GlobalHelpers.SafeInt(GlobalHelpers.GetCustomFormSetting(Name, "Top", "0")),
+                                       GlobalHelpers.SafeInt(GlobalHelpers.GetCustomFormSetting(Name, "Width", Width.ToString())),
+                                       GlobalHelpers.SafeInt(GlobalHelpers.GetCustomFormSetting(Name, "Height", Height.ToString())));
+            }
+            if (GlobalHelpers.SafeInt(GlobalHelpers.GetCustomFormSetting(Name, "WindowState", "0")) == (int)FormWindowState.Maximized)
+                WindowState = FormWindowState.Maximized;
+        }
+
+        /// <summary>
+        /// The colour scheme chosen on the View tab tints the skin; without one the flowchart keeps
+        /// its light blue.
+        /// </summary>
+        public Color GetSkinBaseColor()
+        {
+            Color cColor = UserLookAndFeel.Default.SkinMaskColor;
+            if (cColor.IsEmpty)
+                cColor = Color.LightBlue;
+            return cColor;
+        }
+
+        #endregion
+
+        #region "Program File Functions"
+
+        /// <summary>
+        /// Asks whether to save unsaved changes. Returns false when the user cancels, or answers
+        /// Yes and the save does not happen, so the caller must keep the current program.
+        /// </summary>
+        private bool CheckChangesBeforeDiscard()
+        {
+            SaveChildChanges();
+            if (_bChangesMade)
+            {
+                DialogResult result = XtraMessageBox.Show(Resources.Main_AskSaveMessage, Resources.Main_AskSaveMessageCaption,
+                    MessageBoxButtons.YesNoCancel, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button3);
+                if (result == DialogResult.Yes)
+                    return SaveProgram(false);
+                if (result == DialogResult.Cancel)
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Closes every designer window, docked or floating, without asking, since the program they
+        /// show is being replaced.
+        /// </summary>
+        private void CloseAllChildForms()
+        {
+            foreach (Form c in MdiChildren)
+                c.Close();
+
+            for (int i = documentManager.View.FloatDocuments.Count - 1; i >= 0; i--)
+            {
+                Form form = documentManager.View.FloatDocuments[i].Form;
+                if (form != null)
+                    form.Close();
+            }
+            listClosedForms.Clear();
+        }
+
+        /// <summary>
+        /// Starts an empty program with one prompt, which has the default layout for the program's
+        /// screen size.
+        /// </summary>
+        private void NewProgram()
+        {
+            CloseAllChildForms();
+            HoldOpenFileClose();
+            RemoveAutosaveFile();
+
+            GlobalCore.Program = new ITProgramCore();
+            if (_selectedDevice != null)
+                GlobalCore.Program.DeviceType.DesignValue = _selectedDevice.DeviceType;
+
+            ITPrompt prompt = new ITMultiPrompt(GlobalCore.Program, false);
+            prompt.PromptName.DesignValue = GlobalCore.Program.listPrompts.GetNewDefaultPromptName(false);
+            prompt.NextPrompt.DesignValue = prompt.PromptName.DesignValue;
+            prompt.ExitPrompt.DesignValue = prompt.PromptName.DesignValue;
+            GlobalCore.Program.listPrompts.AppendPrompt(prompt);
+
+            ProgramLoaded();
+        }
+
+        private void NewProgramCheckChanges()
+        {
+            if (CheckChangesBeforeDiscard())
+                NewProgram();
+        }
+
+        /// <summary>
+        /// Opens a program after resolving unsaved changes in the current one.
+        /// </summary>
+        public bool LoadProgramCheckChanges(string strFileName)
+        {
+            bool bLoaded = false;
+            if (CheckChangesBeforeDiscard())
+                bLoaded = LoadProgram(strFileName);
+            return bLoaded;
+        }
+
+        public bool LoadProgram(string strFileName)
+        {
+            return LoadProgram(strFileName, "", true);
+        }
+
+        /// <summary>
+        /// Loads strFileName as the current program. When strSavedFileName is given (an autosave),
+        /// the content is read from it while the program keeps strFileName as its path; such a
+        /// program starts out changed, and bAddToMRU is false. A file that does not load leaves the
+        /// current program in place.
+        /// </summary>
+        private bool LoadProgram(string strFileName, string strSavedFileName, bool bAddToMRU)
+        {
+            bool bLoaded = false;
+            try
+            {
+                Cursor.Current = Cursors.WaitCursor;
+
+                ITProgramCore program = new ITProgramCore();
+                if (strFileName.Trim().Length > 0 && !Path.IsPathRooted(strFileName))
+                    strFileName = Path.GetFullPath(strFileName);
+
+                // The program's own code reads GlobalCore.Program while loading.
+                ITProgramCore oldProgram = GlobalCore.Program;
+                GlobalCore.Program = program;
+                bLoaded = program.Load(strFileName, strSavedFileName, false) && program.listPrompts.Count > 0;
+                GlobalCore.Program = oldProgram;
+
+                if (bLoaded)
+                {
+                    CloseAllChildForms();
+                    RemoveAutosaveFile();
+                    GlobalCore.Program = program;
+                    HoldOpenFileOpen(strFileName);
+
+                    if (bAddToMRU)
+                        AddToMRU(strFileName);
+
+                    ProgramLoaded();
+
+                    if (strSavedFileName.Length > 0)
+                        SetChangeFlag();
+                }
+                else
+                {
+                    ErrorLogging.LogException(new Exception(Resources.Main_OpenProgramError + "\r\n" + strFileName));
+                    frmErrorMessage.Show(Resources.Main_OpenProgramError, Resources.Main_OpenProgramErrorTitle, strFileName);
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogException(ex);
+            }
+            finally
+            {
+                Cursor.Current = Cursors.Default;
+            }
+            return bLoaded;
+        }
+
+        /// <summary>
+        /// Brings the whole window up to date with a program that was just created, opened or
+        /// recovered: the first prompt is selected and its layout opened.
+        /// </summary>
+        private void ProgramLoaded()
+        {
+            ClearUndo();
+            _bChangesMade = false;
+            timerAutosave.Enabled = false;
+
+            _selectedDevice = _listDeviceCfg.GetDeviceFromDeviceType(GlobalCore.Program.DeviceType.DesignValue);
+            if (_selectedDevice == null) _selectedDevice = _listDeviceCfg.GetDeviceFromDeviceType(0);
+            ucDeviceTree.SelectDevice(_selectedDevice);
+
+            RefreshLanguageList();
+            GlobalCore.Program.LoadPropertiesFromStringTable(GlobalCore.CurrentLanguage);
+
+            UpdateTitle();
+
+            GlobalCore.SelectedPrompt = null;
+            if (GlobalCore.Program.listPrompts.Count > 0)
+                GlobalCore.SelectedPrompt = GlobalCore.Program.listPrompts[0];
+
+            ucScriptTree.RefreshTree(true);
+            if (GlobalCore.SelectedPrompt != null)
+            {
+                SelectedPromptChanged();
+                AddPromptLayoutForm(GlobalCore.SelectedPrompt);
+            }
+            else
+            {
+                ucFlowchart.RefreshFlowchart();
+            }
+            UpdateDebugButtons();
+        }
+
+        /// <summary>
+        /// The language combo lists the string table's languages; the current language is kept when
+        /// the program has it, otherwise the first (default) language is chosen.
+        /// </summary>
+        public void RefreshLanguageList()
+        {
+            List<string> listLanguages = GlobalCore.Program.stringTable.GetLanguages();
+            repositoryItemComboBoxLanguage.Items.Clear();
+            foreach (string strLanguage in listLanguages)
+                repositoryItemComboBoxLanguage.Items.Add(strLanguage);
+
+            if (!listLanguages.Contains(GlobalCore.CurrentLanguage))
+                GlobalCore.CurrentLanguage = listLanguages.Count > 0 ? listLanguages[0] : "";
+            barcustomLanguage.EditValue = GlobalCore.CurrentLanguage;
+        }
+
+        private void UpdateTitle()
+        {
+            if (GlobalCore.Program.sProgramFullPath.Length > 0)
+                Text = _strMainFormTitle + " - " + Path.GetFileName(GlobalCore.Program.sProgramFullPath);
+            else
+                Text = _strMainFormTitle;
+        }
+
+        private void AddToMRU(string strFileName)
+        {
+            _MRUListFiles.AddItemToTopOfList(strFileName);
+            _MRUListFiles.SaveAndRefreshList();
+            _MRUListFolders.AddItemToTopOfList(Path.GetDirectoryName(strFileName));
+            _MRUListFolders.SaveAndRefreshList();
+            RefreshBackstage();
+        }
+
+        /// <summary>
+        /// Saves the program to its file, asking for a file name first when bSaveAs is set or the
+        /// program has never been saved. A .itbz file is written compressed. Returns true once the
+        /// program is saved.
+        /// </summary>
+        public bool SaveProgram(bool bSaveAs)
+        {
+            bool bSaved = false;
+
+            SaveChildChanges();
+
+            string strFileName = GlobalCore.Program.sProgramFullPath;
+            if (bSaveAs || strFileName.Trim().Length == 0)
+            {
+                using (XtraSaveFileDialog dlgSaveAs = new XtraSaveFileDialog())
+                {
+                    dlgSaveAs.CheckPathExists = true;
+                    dlgSaveAs.AddExtension = true;
+                    dlgSaveAs.DefaultExt = Resources.Main_ITBX_DefaultExtension;
+                    dlgSaveAs.Filter = Resources.Main_ITBX_ITBZ_ITBP_FileFilter;
+                    dlgSaveAs.OverwritePrompt = true;
+                    dlgSaveAs.FileName = GlobalCore.Program.sProgramFileName;
+                    if (strFileName.Trim().Length > 0)
+                        dlgSaveAs.InitialDirectory = Path.GetDirectoryName(strFileName);
+
+                    if (dlgSaveAs.ShowDialog(this) != DialogResult.OK)
+                        return false;
+
+                    strFileName = dlgSaveAs.FileName;
+                }
+            }
+
+            try
+            {
+                Cursor.Current = Cursors.WaitCursor;
+
+                // The held handle would keep the save itself from writing the file.
+                HoldOpenFileClose();
+
+                GlobalCore.Program.LastSavePath.DesignValue = strFileName;
+                string strErrMsg = "";
+                bool bCompress = Path.GetExtension(strFileName).ToLower() == ".itbz";
+                if (GlobalCore.Program.Save(strFileName, bCompress, out strErrMsg))
+                {
+                    bSaved = true;
+                    GlobalCore.Program.sProgramFullPath = strFileName;
+                    GlobalCore.Program.sProgramFileName = Path.GetFileNameWithoutExtension(strFileName);
+
+                    _bChangesMade = false;
+                    timerAutosave.Enabled = false;
+                    RemoveAutosaveFile();
+                    SetChildFormsUnchanged();
+
+                    AddToMRU(strFileName);
+                    UpdateTitle();
+                }
+                else
+                {
+                    ErrorLogging.LogException(new Exception(Resources.Main_SaveProgramError + "\r\n" + strFileName + "\r\n" + strErrMsg));
+                    frmErrorMessage.Show(Resources.Main_SaveProgramError, Resources.Main_SaveProgramErrorTitle, strErrMsg);
+                }
+
+                HoldOpenFileOpen(GlobalCore.Program.sProgramFullPath);
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogException(ex);
+            }
+            finally
+            {
+                Cursor.Current = Cursors.Default;
+            }
+
+            return bSaved;
+        }
+
+        private void SetChildFormsUnchanged()
+        {
+            foreach (Form c in MdiChildren)
+            {
+                ProgramDesignerMDIForm form = c as ProgramDesignerMDIForm;
+                if (form != null)
+                    form.SetChanged(false);
+            }
+
+            foreach (DevExpress.XtraBars.Docking2010.Views.BaseDocument doc in documentManager.View.FloatDocuments)
+            {
+                ProgramDesignerMDIForm form = doc.Form as ProgramDesignerMDIForm;
+                if (form != null)
+                    form.SetChanged(false);
+            }
+        }
+
+        /// <summary>
+        /// Asks for a program to open; the dialog starts in the folder of the current program.
+        /// </summary>
+        private void OpenProgram()
+        {
+            using (XtraOpenFileDialog dlgOpenFile = new XtraOpenFileDialog())
+            {
+                dlgOpenFile.DefaultViewMode = DevExpress.Dialogs.Core.View.ViewMode.Thumbnails;
+                dlgOpenFile.Filter = Resources.Main_ITBX_ITBZ_ITBP_FileFilter;
+                dlgOpenFile.AddExtension = true;
+                dlgOpenFile.CheckFileExists = true;
+                dlgOpenFile.CheckPathExists = true;
+                dlgOpenFile.DefaultExt = Resources.Main_ITBX_DefaultExtension;
+                dlgOpenFile.Multiselect = false;
+                if (GlobalCore.Program.sProgramFullPath.Trim().Length > 0)
+                    dlgOpenFile.InitialDirectory = Path.GetDirectoryName(GlobalCore.Program.sProgramFullPath);
+                if (dlgOpenFile.ShowDialog(this) == DialogResult.OK)
+                {
+                    LoadProgramCheckChanges(dlgOpenFile.FileName);
+                }
+            }
+        }
+
+        /// <summary>
+        /// True when a window of this type is open, docked or floating; that window is brought
+        /// forward, so callers open a new one only on false.
+        /// </summary>
+        public bool CheckForFormType(Type formType)
+        {
+            bool bFound = false;
+
+            foreach (Form c in MdiChildren)
+                if (c.GetType() == formType)
+                {
+                    bFound = true;
+                    c.Activate();
+                    break;
+                }
+
+            if (!bFound)
+                for (int i = 0; i < documentManager.View.FloatDocuments.Count; i++)
+                {
+                    Form form = documentManager.View.FloatDocuments[i].Form;
+                    if (form != null && form.GetType() == formType)
+                    {
+                        bFound = true;
+                        form.Activate();
+                        break;
+                    }
+                }
+
+            return bFound;
+        }
+
+        private void barbtnNew_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            NewProgramCheckChanges();
+        }
+
+        private void barbtnOpen_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            OpenProgram();
+        }
+
+        private void barbtnSave_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            SaveProgram(false);
+        }
+
+        private void barbtnSaveAs_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            SaveProgram(true);
+        }
+
+        private void barbtnExit_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            Close();
+        }
+
+        // The backstage view is closed before each command, so its dialogs appear over the main
+        // window.
+        private void backstageNew_ItemClick(object sender, BackstageViewItemEventArgs e)
+        {
+            ribbonMain.HideApplicationButtonContentControl();
+            NewProgramCheckChanges();
+        }
+
+        private void backstageOpen_ItemClick(object sender, BackstageViewItemEventArgs e)
+        {
+            ribbonMain.HideApplicationButtonContentControl();
+            OpenProgram();
+        }
+
+        private void backstageSave_ItemClick(object sender, BackstageViewItemEventArgs e)
+        {
+            ribbonMain.HideApplicationButtonContentControl();
+            SaveProgram(false);
+        }
+
+        private void backstageSaveAs_ItemClick(object sender, BackstageViewItemEventArgs e)
+        {
+            ribbonMain.HideApplicationButtonContentControl();
+            SaveProgram(true);
+        }
+
+        private void backstageExit_ItemClick(object sender, BackstageViewItemEventArgs e)
+        {
+            ribbonMain.HideApplicationButtonContentControl();
+            Close();
+        }
+
+        #endregion
+
+        #region "Clipboard Functions"
+
+        public void EnableCutCopy(bool bEnable)
+        {
+            barbtnClipboardCut.Enabled = bEnable;
+            barbtnClipboardCopy.Enabled = bEnable;
+        }
+
+        /// <summary>
+        /// Prompts are cut while the flowchart or script tree has the focus (a copy followed by the
+        /// normal remove, with its question); otherwise the selected elements of the prompt's layout,
+        /// or the report editor's objects, are cut.
+        /// </summary>
+        public void ClipboardCut()
+        {
+            if (_bCutCopyPrompt)
+            {
+                CopyPromptsToTheClipboard();
+                RemovePrompt(true);
+                SetChangeFlag();
+            }
+            else
+            {
+                frmPromptLayout frm = FindPromptLayoutFormForPrompt(GlobalCore.SelectedPrompt);
+                if (frm != null)
+                {
+                    frm.RibbonOperation(RibbonOperations.Cut);
+                    SetChangeFlag();
+                }
+                else if (_CurrentReportEditor != null)
+                {
+                    _CurrentReportEditor.ClipboardCut();
+                    SetChangeFlag();
+                }
+            }
+        }
+
+        public void ClipboardCopy()
+        {
+            if (_bCutCopyPrompt)
+            {
+                CopyPromptsToTheClipboard();
+            }
+            else
+            {
+                frmPromptLayout frm = FindPromptLayoutFormForPrompt(GlobalCore.SelectedPrompt);
+                if (frm != null)
+                    frm.RibbonOperation(RibbonOperations.Copy);
+                else if (_CurrentReportEditor != null)
+                    _CurrentReportEditor.ClipboardCopy();
+            }
+        }
+
+        public void ClipboardPaste()
+        {
+            if (_bCutCopyPrompt)
+            {
+                PastePromptsFromTheClipboard();
+            }
+            else
+            {
+                frmPromptLayout frm = FindPromptLayoutFormForPrompt(GlobalCore.SelectedPrompt);
+                if (frm != null)
+                {
+                    frm.RibbonOperation(RibbonOperations.Paste);
+                    SetChangeFlag();
+                }
+                else if (_CurrentReportEditor != null)
+                {
+                    _CurrentReportEditor.ClipboardPaste();
+                    SetChangeFlag();
+                }
+            }
+        }
+
+        private void barButtonClipboardCut_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            ClipboardCut();
+        }
+
+        private void barButtonClipboardCopy_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            ClipboardCopy();
+        }
+
+        private void barButtonClipboardPaste_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            ClipboardPaste();
+        }
+
+        /// <summary>
+        /// The selected prompt goes to the clipboard in the prompt-list format.
+        /// </summary>
+        private void CopyPromptsToTheClipboard()
+        {
+            try
+            {
+                if (GlobalCore.SelectedPrompt != null)
+                {
+                    SaveChildChanges();
+                    using (MemoryStream stream = new MemoryStream())
+                    {
+                        List<ITPrompt> listPrompts = new List<ITPrompt>();
+                        listPrompts.Add(GlobalCore.SelectedPrompt);
+                        ITPrompt.SaveToStream(stream, strClipboardPromptList, listPrompts, true);
+                        Clipboard.SetData(strClipboardPromptList, stream.ToArray());
+                    }
+                    barbtnClipboardPaste.Enabled = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogException(ex);
+            }
+        }
+
+        /// <summary>
+        /// Pasted prompts go after the selected prompt of the same kind (or at the end of their
+        /// list). A name already in use gets a number added, and the string table receives the
+        /// pasted prompts' texts.
+        /// </summary>
+        private void PastePromptsFromTheClipboard()
+        {
+            try
+            {
+                if (Clipboard.ContainsData(strClipboardPromptList))
+                {
+                    using (MemoryStream stream = new MemoryStream(Clipboard.GetData(strClipboardPromptList) as byte[], false))
+                    {
+                        List<ITPrompt> listPasted = ITPrompt.LoadFromStream(stream, strClipboardPromptList, GlobalCore.Program);
+                        ITPrompt promptAfter = GlobalCore.SelectedPrompt;
+                        foreach (ITPrompt prompt in listPasted)
+                        {
+                            ITPromptList promptList = GlobalCore.Program.listPrompts;
+                            if (prompt.SubPrompt.DesignValue) promptList = GlobalCore.Program.listSubPrompts;
+
+                            if (GlobalCore.Program.listPrompts.DoesPromptNameExist(prompt.PromptName.DesignValue) ||
+                                GlobalCore.Program.listSubPrompts.DoesPromptNameExist(prompt.PromptName.DesignValue))
+                            {
+                                string strName = promptList.GetNewPromptNameBasedOnOldName(prompt.PromptName.DesignValue);
+                                while (GlobalCore.Program.listPrompts.DoesPromptNameExist(strName) ||
+                                       GlobalCore.Program.listSubPrompts.DoesPromptNameExist(strName))
+                                    strName = promptList.GetNewPromptNameBasedOnOldName(strName);
+                                prompt.PromptName.DesignValue = strName;
+                            }
+
+                            int idx = (promptAfter != null) ? promptList.IndexOf(promptAfter) : -1;
+                            if (idx >= 0 && idx < promptList.Count - 1)
+                                promptList.InsertPromptAt(idx + 1, prompt);
+                            else
+                                promptList.AppendPrompt(prompt);
+
+                            prompt.PopulateStringTable();
+                            promptAfter = prompt;
+                        }
+
+                        if (listPasted.Count > 0)
+                        {
+                            FixUpNextPrompts();
+                            GlobalCore.SelectedPrompt = listPasted[listPasted.Count - 1];
+                            SelectedPromptChanged();
+                            UpdateChildStatus();
+                            ucScriptTree.SelectNode(GlobalCore.SelectedPrompt);
+                            SetChangeFlag();
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogException(ex);
+            }
+        }
+
+        #endregion
+
         #region "Windows Funcs"
 
         /// <summary>
@@ -393,7 +1244,7 @@ namespace ValsaRio
         /// Returns the editor shown to the user, either reused or newly created. When an editor is
         /// reused, the language argument is ignored.
         /// </summary>
-        public frmScriptEditor AddScriptEditorForm(ITProperty prop, ITGlobalEnums.ScriptLanguage lang)
+        public frmScriptEditor AddScriptEditorForm(ITProperty prop, ITGlobalEnums.ScriptLanguage lang = ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage)
         {
             frmScriptEditor ret = FindScriptEditorFormForProperty(prop);
 

@@ -8,7 +8,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using NorsaTec;
 using EvneNex;
-using EvneNex.GlobalHelpers;
 using ValsaRio.Properties;
 
 namespace ValsaRio

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using NorsaTec;
 using EvneNex;
 using EvneNex.Reports;
-using EvneNex.Scripting;
 using ValsaRio.ucReportEditor;
 
 

@@ -48,7 +48,7 @@ namespace ValsaRio
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             this.imageComboBoxEdit1 = new DevExpress.XtraEditors.ImageComboBoxEdit();
             this.grpSimulator = new System.Windows.Forms.Panel();
-            this.ucCollect = new VeldeZo.ucCollectData.ucCollectData();
+            this.ucCollect = new LandaTro.ucCollectData.ucCollectData();
             this.simpleButton2 = new DevExpress.XtraEditors.SimpleButton();
             this.lbPromptName = new DevExpress.XtraEditors.LabelControl();
             ((System.ComponentModel.ISupportInitialize)(this.groupControl1)).BeginInit();
@@ -491,7 +491,7 @@ namespace ValsaRio
         private DevExpress.XtraEditors.ComboBoxEdit cbLayout;
         private DevExpress.XtraEditors.LabelControl labelControl1;
         private System.Windows.Forms.Panel grpSimulator;
-        private VeldeZo.ucCollectData.ucCollectData ucCollect;
+        private LandaTro.ucCollectData.ucCollectData ucCollect;
         private DevExpress.XtraEditors.SpinEdit spinBattery;
         private DevExpress.XtraEditors.LabelControl labelControl2;
         private DevExpress.XtraEditors.CheckEdit chkCradled;

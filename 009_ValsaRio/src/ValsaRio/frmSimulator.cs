@@ -11,7 +11,7 @@ using EvneNex.ValidationFiles;
 using EvneNex.PromptLayout;
 using NorsaTec;
 using EvneNex.Elements;
-using VeldeZo.ucCollectData;
+using LandaTro.ucCollectData;
 using EvneNex.Prompts;
 using NorsaTec.ITHardwareBase;
 

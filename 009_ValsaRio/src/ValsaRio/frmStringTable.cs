@@ -103,6 +103,8 @@ namespace ValsaRio
                     dt.Columns.Add(newColumnName);
                     gvStrings.PopulateColumns();
                     SetChanged(true);
+                    if (GlobalCore.MainForm != null)
+                        GlobalCore.MainForm.RefreshLanguageList();
                 }
                 // The popup closes only on success or when no table is bound. A duplicate name
                 // returns early and leaves it open for correction.
@@ -186,6 +188,8 @@ namespace ValsaRio
                     }
                     gvStrings.PopulateColumns();
                     SetChanged(true);
+                    if (GlobalCore.MainForm != null)
+                        GlobalCore.MainForm.RefreshLanguageList();
                 }
                 popupRenameLanguage.HidePopup();
             }
@@ -248,6 +252,8 @@ namespace ValsaRio
                         // DataTable. Without it, the grid keeps stale or missing columns.
                         gvStrings.PopulateColumns();
                         SetChanged(true);
+                        if (GlobalCore.MainForm != null)
+                            GlobalCore.MainForm.RefreshLanguageList();
                     }
                 }
                 popupDeleteLanguage.HidePopup();

@@ -95,11 +95,11 @@ namespace ValsaRio
             // Clears the main form's active script and report editors while this window has focus.
             if (GlobalCore.MainForm != null)
             {
-                ((MainForm)GlobalCore.MainForm).SetActiveScriptEditor(null);
+                GlobalCore.MainForm.SetActiveScriptEditor(null);
             }
             if (GlobalCore.MainForm != null)
             {
-                ((MainForm)GlobalCore.MainForm).SetActiveReportEditor(null);
+                GlobalCore.MainForm.SetActiveReportEditor(null);
             }
         }
 

@@ -311,10 +311,10 @@ namespace ValsaRio
             if (val!=null)
             {
                 lbDelimiters.Text = "Field Delimiter: " + val.FieldDelimiter.DesignValue.ToString();
-                if (val.FieldDelimiter.DesignValue == ITValidationFile.FieldDelimiters.Other)
+                if (val.FieldDelimiter.DesignValue == EvneNex.ITGlobalEnums.FieldDelimiters.Other)
                     lbDelimiters.Text = lbDelimiters.Text + " (" + val.FieldDelimiterOther.DesignValue + ")";
                 lbDelimiters.Text = lbDelimiters.Text + ", Text Qualifier: " + val.TextQualifier.DesignValue.ToString();
-                if (val.TextQualifier.DesignValue == ITValidationFile.TextQualifiers.Other)
+                if (val.TextQualifier.DesignValue == EvneNex.ITGlobalEnums.TextQualifiers.Other)
                     lbDelimiters.Text = lbDelimiters.Text + " (" + val.TextQualifierOther.DesignValue + ")";
                 if (val.FirstLineIsHeader.DesignValue)
                     lbDelimiters.Text = lbDelimiters.Text + ", First Line is Header";
@@ -460,7 +460,7 @@ namespace ValsaRio
                     }
 
                     // Start and length columns only apply to fixed-width Text files.
-                    if ((ITValidationFile.ValFileTypes)cbFileFormat.EditValue == ITValidationFile.ValFileTypes.Text)
+                    if ((ITValidationFile.ValFileTypes)cbFileFormat.EditValue == ITValidationFile.ValFileTypes.FixedWidth)
                     {
                         dgvFields.Columns["colFieldStart"].Visible = true;
                         dgvFields.Columns["colFieldLength"].Visible = true;
@@ -511,12 +511,12 @@ namespace ValsaRio
             try
             {
                 meSampleData.Text = "";
-                if (val.FileType.DesignValue == ITValidationFile.ValFileTypes.Delimited || val.FileType.DesignValue == ITValidationFile.ValFileTypes.Text)
+                if (val.FileType.DesignValue == ITValidationFile.ValFileTypes.Delimited || val.FileType.DesignValue == ITValidationFile.ValFileTypes.FixedWidth)
                 {
                     StringBuilder sb = new StringBuilder();
 
                     //no need for a character count if delimited
-                    if (val.FileType.DesignValue == ITValidationFile.ValFileTypes.Text)
+                    if (val.FileType.DesignValue == ITValidationFile.ValFileTypes.FixedWidth)
                     {
                         for (int i = 1; i < 10; i++)
                         {

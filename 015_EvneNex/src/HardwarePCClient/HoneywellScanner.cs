@@ -1,4 +1,3 @@
-using NorsaTec.ITScanner;
 using NorsaTec;
 using System.Windows.Forms;
 

@@ -597,7 +597,7 @@ namespace ReportImage
 							iTextTop = rect.Top + (rect.Height - TextSize.Height) / 2;
 							break;
 						default:
-						case EvneNex.Elements.ITElement.ElementAlignment.MiddleCenter:
+						case EvneNex.Elements.ITElement.ElementAlignment.Center:
 							iTextLeft = rect.Left + (rect.Width - TextSize.Width) / 2;
 							iTextTop = rect.Top + (rect.Height - TextSize.Height) / 2;
 							break;
@@ -630,7 +630,7 @@ namespace ReportImage
 								iOffsetX = 0;
 								break;
 							default:
-							case EvneNex.Elements.ITElement.ElementAlignment.MiddleCenter:
+							case EvneNex.Elements.ITElement.ElementAlignment.Center:
 							case EvneNex.Elements.ITElement.ElementAlignment.UpperCenter:
 							case EvneNex.Elements.ITElement.ElementAlignment.LowerCenter:
 								// Centres each line within the widest line. For example, a block

@@ -67,7 +67,7 @@ namespace ReportPDF
                 // Draw the box or line
                 if (box.BorderWidth.RunningValue > 0)
                 {
-                    cb.SetColorStroke(new iTextSharp.text.Color(box.BorderColor.RunningValue));
+                    cb.SetColorStroke(new iTextSharp.text.BaseColor(box.BorderColor.RunningValue));
                     cb.SetLineWidth(box.BorderWidth.RunningValue);
                     // Lines are drawn through the middle of the box, so a line's thickness in the
                     // design does not shift its position.

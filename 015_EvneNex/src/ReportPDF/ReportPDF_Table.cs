@@ -108,7 +108,7 @@ namespace ReportPDF
                 // At run time a table with no border width gets no outline.
                 if (iBorderWidth > 0)
                 {
-                    cb.SetColorStroke(new iTextSharp.text.Color(table.BorderColor.RunningValue));
+                    cb.SetColorStroke(new iTextSharp.text.BaseColor(table.BorderColor.RunningValue));
                     cb.SetLineWidth(iBorderWidth);
                     cb.MoveTo(rectTableBox.Left, rectTableBox.Top);
                     cb.LineTo(rectTableBox.Left, rectTableBox.Bottom);

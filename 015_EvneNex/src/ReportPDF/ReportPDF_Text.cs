@@ -41,7 +41,7 @@ namespace ReportPDF
                         {
                             System.Collections.Generic.Dictionary<string, string> dic = new System.Collections.Generic.Dictionary<string, string>();
                             dic["TableRow"] = iRowNum.ToString();
-                            strCurValue = Program.ClientExecutePropertyScript(text.FixedText, null, null, dic);
+                            strCurValue = Program.ClientExecutePropertyScript(text.FixedText, null, null, dic, null);
                         }
                         else
                             strCurValue = text.FixedText.RunningValue;
@@ -146,8 +146,8 @@ namespace ReportPDF
                 // Background color, if any
                 if (text.BackgroundColor.RunningValue.A != 0)
                 {
-                    cb.SetColorStroke(new iTextSharp.text.Color(text.BackgroundColor.RunningValue));
-                    cb.SetColorFill(new iTextSharp.text.Color(text.BackgroundColor.RunningValue));
+                    cb.SetColorStroke(new iTextSharp.text.BaseColor(text.BackgroundColor.RunningValue));
+                    cb.SetColorFill(new iTextSharp.text.BaseColor(text.BackgroundColor.RunningValue));
                     cb.MoveTo(rectText.Left, rectText.Top);
                     cb.LineTo(rectText.Left, rectText.Bottom);
                     cb.LineTo(rectText.Right, rectText.Bottom);
@@ -161,7 +161,7 @@ namespace ReportPDF
                 int iBorderWidth = text.BorderWidth.RunningValue;
                 if (iBorderWidth > 0)
                 {
-                    cb.SetColorStroke(new iTextSharp.text.Color(text.BorderColor.RunningValue));
+                    cb.SetColorStroke(new iTextSharp.text.BaseColor(text.BorderColor.RunningValue));
                     cb.SetLineWidth(iBorderWidth);
                     cb.MoveTo(rectText.Left, rectText.Top);
                     cb.LineTo(rectText.Left, rectText.Bottom);
@@ -208,7 +208,7 @@ namespace ReportPDF
                         iStartY = iBottom;
                         break;
                     case ITElement.ElementAlignment.MiddleLeft:
-                    case ITElement.ElementAlignment.MiddleCenter:
+                    case ITElement.ElementAlignment.Center:
                     case ITElement.ElementAlignment.MiddleRight:
                         // Middle alignment starts half of the unused height below the top.
                         iStartY = iBottom - (iHeight - sizeTotalText.Height) / 2;
@@ -231,7 +231,7 @@ namespace ReportPDF
                         iFormatFlags = Element.ALIGN_LEFT;
                         break;
                     case ITElement.ElementAlignment.UpperCenter:
-                    case ITElement.ElementAlignment.MiddleCenter:
+                    case ITElement.ElementAlignment.Center:
                     case ITElement.ElementAlignment.LowerCenter:
                         iFormatFlags = Element.ALIGN_CENTER;
                         break;
@@ -254,7 +254,7 @@ namespace ReportPDF
                     iDecoration |= Font.UNDERLINE;
 
                 // For each line...
-                iTextSharp.text.Color tclr = new iTextSharp.text.Color(text.TextColor.RunningValue);
+                iTextSharp.text.BaseColor tclr = new iTextSharp.text.BaseColor(text.TextColor.RunningValue);
                 // Only base fonts are used (Helvetica, Times, Courier), chosen by name through
                 // FontFactory.
                 Font fTheFont = FontFactory.GetFont(strFontName, (float)dPixelSize, iDecoration, tclr);

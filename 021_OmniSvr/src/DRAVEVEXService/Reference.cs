@@ -2,6 +2,7 @@ namespace DRAVEVEXService {
     using System.Diagnostics;
     using System.Xml.Serialization;
     using System.ServiceModel;
+    using OmniSvr;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Xml.Serialization.XmlRootAttribute(ElementName="RemoteScriptCompleteResponse", Namespace="http://tempuri.org/")]

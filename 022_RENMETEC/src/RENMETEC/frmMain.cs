@@ -236,7 +236,7 @@ namespace RENMETEC
         {
             // Relies on the context menu having been opened over an item, so that SelectedIndex
             // names one.
-            LandaTro.GridView.GridViewItem item = this.ucSelectProgram.ItemAt(this.ucSelectProgram.SelectedIndex);
+            VeldeZo.GridView.GridViewItem item = this.ucSelectProgram.ItemAt(this.ucSelectProgram.SelectedIndex);
 
             EvneNex.ITProgramCore ProgramCore = new EvneNex.ITProgramCore();
             ProgramCore.Load(item.ItemData, true);

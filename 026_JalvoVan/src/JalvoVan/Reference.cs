@@ -1,3 +1,4 @@
+#if JALVOVAN_CLIENT_COPIES // client copies of the server's own message classes, which the proxy uses
 namespace JalvoVan {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "3.0.0.0")]
@@ -353,6 +354,7 @@ namespace JalvoVan {
         }
     }
 }
+#endif
 
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
@@ -377,123 +379,123 @@ public class OmniServerClient : System.ServiceModel.ClientBase<OmniServer>, Omni
             base(binding, remoteAddress) {
     }
     
-    public JalvoVan.DRAVEVEXOmniLoadProgramOmniLoadProgramReturnCodes OmniLoadProgram(out JalvoVan.DRAVEVEXOmniLoadProgramOmniLoadProgramResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXOmniLoadProgramOmniLoadProgramRequest Request) {
+    public JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramReturnCodes OmniLoadProgram(out JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramRequest Request) {
         return base.Channel.OmniLoadProgram(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXOmniLoadProgramOmniLoadProgramPollReadyReturnCodes OmniLoadProgramPollReady(out JalvoVan.DRAVEVEXOmniLoadProgramOmniLoadProgramPollReadyResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXOmniLoadProgramOmniLoadProgramPollReadyRequest Request) {
+    public JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramPollReadyReturnCodes OmniLoadProgramPollReady(out JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramPollReadyResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramPollReadyRequest Request) {
         return base.Channel.OmniLoadProgramPollReady(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXOmniLoadProgramOmniLoadProgramCompleteReturnCodes OmniLoadProgramComplete(JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXOmniLoadProgramOmniLoadProgramCompleteRequest Request) {
+    public JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramCompleteReturnCodes OmniLoadProgramComplete(JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramCompleteRequest Request) {
         return base.Channel.OmniLoadProgramComplete(Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXGetProgramListGetProgramListReturnCodes GetProgramList(out JalvoVan.DRAVEVEXGetProgramListGetProgramListResponse Response, JalvoVan.DeviceAuthentication Authentication) {
+    public JalvoVan.DRAVEVEXGetProgramList.GetProgramListReturnCodes GetProgramList(out JalvoVan.DRAVEVEXGetProgramList.GetProgramListResponse Response, JalvoVan.DeviceAuthentication Authentication) {
         return base.Channel.GetProgramList(out Response, Authentication);
     }
     
-    public JalvoVan.DRAVEVEXGetFileBulkGetFileBulkReturnCodes GetFileBulk(out JalvoVan.DRAVEVEXGetFileBulkGetFileBulkResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXGetFileBulkGetFileBulkRequest Request) {
+    public JalvoVan.DRAVEVEXGetFileBulk.GetFileBulkReturnCodes GetFileBulk(out JalvoVan.DRAVEVEXGetFileBulk.GetFileBulkResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXGetFileBulk.GetFileBulkRequest Request) {
         return base.Channel.GetFileBulk(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXRemoteScriptRemoteScriptReturnCodes RemoteScript(out JalvoVan.DRAVEVEXRemoteScriptRemoteScriptResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteScriptRemoteScriptRequest Request) {
+    public JalvoVan.DRAVEVEXRemoteScript.RemoteScriptReturnCodes RemoteScript(out JalvoVan.DRAVEVEXRemoteScript.RemoteScriptResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteScript.RemoteScriptRequest Request) {
         return base.Channel.RemoteScript(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXRemoteScriptRemoteScriptReturnCodes RemoteScriptFile(out JalvoVan.DRAVEVEXRemoteScriptRemoteScriptResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteScriptRemoteScriptFileRequest Request) {
+    public JalvoVan.DRAVEVEXRemoteScript.RemoteScriptReturnCodes RemoteScriptFile(out JalvoVan.DRAVEVEXRemoteScript.RemoteScriptResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteScript.RemoteScriptFileRequest Request) {
         return base.Channel.RemoteScriptFile(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXRemoteScriptRemoteScriptReturnCodes RemoteScriptReturnFile(out JalvoVan.DRAVEVEXRemoteScriptRemoteScriptResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteScriptRemoteScriptReturnFileRequest Request) {
+    public JalvoVan.DRAVEVEXRemoteScript.RemoteScriptReturnCodes RemoteScriptReturnFile(out JalvoVan.DRAVEVEXRemoteScript.RemoteScriptResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteScript.RemoteScriptReturnFileRequest Request) {
         return base.Channel.RemoteScriptReturnFile(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXRemoteScriptRemoteScriptReturnCodes RemoteAssemblyCall(out JalvoVan.DRAVEVEXRemoteScriptRemoteScriptResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteScriptRemoteAssemblyCallRequest Request) {
+    public JalvoVan.DRAVEVEXRemoteScript.RemoteScriptReturnCodes RemoteAssemblyCall(out JalvoVan.DRAVEVEXRemoteScript.RemoteScriptResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteScript.RemoteAssemblyCallRequest Request) {
         return base.Channel.RemoteAssemblyCall(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXRemoteScriptRemoteScriptPollReadyReturnCodes RemoteScriptPollReady(out JalvoVan.DRAVEVEXRemoteScriptRemoteScriptPollReadyResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteScriptRemoteScriptPollReadyRequest Request) {
+    public JalvoVan.DRAVEVEXRemoteScript.RemoteScriptPollReadyReturnCodes RemoteScriptPollReady(out JalvoVan.DRAVEVEXRemoteScript.RemoteScriptPollReadyResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteScript.RemoteScriptPollReadyRequest Request) {
         return base.Channel.RemoteScriptPollReady(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXRemoteScriptRemoteScriptCompleteReturnCodes RemoteScriptComplete(JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteScriptRemoteScriptCompleteRequest Request) {
+    public JalvoVan.DRAVEVEXRemoteScript.RemoteScriptCompleteReturnCodes RemoteScriptComplete(JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteScript.RemoteScriptCompleteRequest Request) {
         return base.Channel.RemoteScriptComplete(Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXCreateValidationRemoteCreateValidationRemoteReturnCodes CreateValidationRemote(out JalvoVan.DRAVEVEXCreateValidationRemoteCreateValidationRemoteResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCreateValidationRemoteCreateValidationRemoteRequest Request) {
+    public JalvoVan.DRAVEVEXCreateValidationRemote.CreateValidationRemoteReturnCodes CreateValidationRemote(out JalvoVan.DRAVEVEXCreateValidationRemote.CreateValidationRemoteResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCreateValidationRemote.CreateValidationRemoteRequest Request) {
         return base.Channel.CreateValidationRemote(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXCreateValidationRemoteCreateValidationRemotePollReadyReturnCodes CreateValidationRemotePollReady(out JalvoVan.DRAVEVEXCreateValidationRemoteCreateValidationRemotePollReadyResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCreateValidationRemoteCreateValidationRemotePollReadyRequest Request) {
+    public JalvoVan.DRAVEVEXCreateValidationRemote.CreateValidationRemotePollReadyReturnCodes CreateValidationRemotePollReady(out JalvoVan.DRAVEVEXCreateValidationRemote.CreateValidationRemotePollReadyResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCreateValidationRemote.CreateValidationRemotePollReadyRequest Request) {
         return base.Channel.CreateValidationRemotePollReady(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXCreateValidationRemoteCreateValidationRemoteCompleteReturnCodes CreateValidationRemoteComplete(JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCreateValidationRemoteCreateValidationRemoteCompleteRequest Request) {
+    public JalvoVan.DRAVEVEXCreateValidationRemote.CreateValidationRemoteCompleteReturnCodes CreateValidationRemoteComplete(JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCreateValidationRemote.CreateValidationRemoteCompleteRequest Request) {
         return base.Channel.CreateValidationRemoteComplete(Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXPutFileBulkPutFileBulkReturnCodes PutFileBulk(JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXPutFileBulkPutFileBulkRequest Request) {
+    public JalvoVan.DRAVEVEXPutFileBulk.PutFileBulkReturnCodes PutFileBulk(JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXPutFileBulk.PutFileBulkRequest Request) {
         return base.Channel.PutFileBulk(Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXCollectedDataCollectedDataStartReturnCodes CollectedDataStart(out JalvoVan.DRAVEVEXCollectedDataCollectedDataStartResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCollectedDataCollectedDataStartRequest Request) {
+    public JalvoVan.DRAVEVEXCollectedData.CollectedDataStartReturnCodes CollectedDataStart(out JalvoVan.DRAVEVEXCollectedData.CollectedDataStartResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCollectedData.CollectedDataStartRequest Request) {
         return base.Channel.CollectedDataStart(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXCollectedDataCollectedDataCompleteReturnCodes CollectedDataComplete(JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCollectedDataCollectedDataCompleteRequest Request) {
+    public JalvoVan.DRAVEVEXCollectedData.CollectedDataCompleteReturnCodes CollectedDataComplete(JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCollectedData.CollectedDataCompleteRequest Request) {
         return base.Channel.CollectedDataComplete(Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXCollectedDataCollectedDataProcessPollReadyReturnCodes CollectedDataProcessPollReady(JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCollectedDataCollectedDataProcessPollReadyRequest Request) {
+    public JalvoVan.DRAVEVEXCollectedData.CollectedDataProcessPollReadyReturnCodes CollectedDataProcessPollReady(JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCollectedData.CollectedDataProcessPollReadyRequest Request) {
         return base.Channel.CollectedDataProcessPollReady(Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXCreateValidationRemoteBulkCreateValidationRemoteBulkReturnCodes CreateValidationRemoteBulk(out JalvoVan.DRAVEVEXCreateValidationRemoteBulkCreateValidationRemoteBulkResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCreateValidationRemoteBulkCreateValidationRemoteBulkRequest Request) {
+    public JalvoVan.DRAVEVEXCreateValidationRemoteBulk.CreateValidationRemoteBulkReturnCodes CreateValidationRemoteBulk(out JalvoVan.DRAVEVEXCreateValidationRemoteBulk.CreateValidationRemoteBulkResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCreateValidationRemoteBulk.CreateValidationRemoteBulkRequest Request) {
         return base.Channel.CreateValidationRemoteBulk(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXCreateValidationRemoteBulkCreateValidationRemoteBulkPollReadyReturnCodes CreateValidationRemoteBulkPollReady(out JalvoVan.DRAVEVEXCreateValidationRemoteBulkCreateValidationRemoteBulkPollReadyResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCreateValidationRemoteBulkCreateValidationRemoteBulkPollReadyRequest Request) {
+    public JalvoVan.DRAVEVEXCreateValidationRemoteBulk.CreateValidationRemoteBulkPollReadyReturnCodes CreateValidationRemoteBulkPollReady(out JalvoVan.DRAVEVEXCreateValidationRemoteBulk.CreateValidationRemoteBulkPollReadyResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCreateValidationRemoteBulk.CreateValidationRemoteBulkPollReadyRequest Request) {
         return base.Channel.CreateValidationRemoteBulkPollReady(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXCreateValidationRemoteBulkCreateValidationRemoteBulkCompleteReturnCodes CreateValidationRemoteBulkComplete(JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCreateValidationRemoteBulkCreateValidationRemoteBulkCompleteRequest Request) {
+    public JalvoVan.DRAVEVEXCreateValidationRemoteBulk.CreateValidationRemoteBulkCompleteReturnCodes CreateValidationRemoteBulkComplete(JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXCreateValidationRemoteBulk.CreateValidationRemoteBulkCompleteRequest Request) {
         return base.Channel.CreateValidationRemoteBulkComplete(Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXRemoteGetITBVersionRemoteGetITBVersionReturnCodes RemoteGetITBVersion(out JalvoVan.DRAVEVEXRemoteGetITBVersionRemoteGetITBVersionResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteGetITBVersionRemoteGetITBVersionRequest Request) {
+    public JalvoVan.DRAVEVEXRemoteGetITBVersion.RemoteGetITBVersionReturnCodes RemoteGetITBVersion(out JalvoVan.DRAVEVEXRemoteGetITBVersion.RemoteGetITBVersionResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteGetITBVersion.RemoteGetITBVersionRequest Request) {
         return base.Channel.RemoteGetITBVersion(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXRemoteGetOmniServerVersionRemoteGetOmniServerVersionReturnCodes RemoteGetOmniServerVersion(out JalvoVan.DRAVEVEXRemoteGetOmniServerVersionRemoteGetOmniServerVersionResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteGetOmniServerVersionRemoteGetOmniServerVersionRequest Request) {
+    public JalvoVan.DRAVEVEXRemoteGetOmniServerVersion.RemoteGetOmniServerVersionReturnCodes RemoteGetOmniServerVersion(out JalvoVan.DRAVEVEXRemoteGetOmniServerVersion.RemoteGetOmniServerVersionResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteGetOmniServerVersion.RemoteGetOmniServerVersionRequest Request) {
         return base.Channel.RemoteGetOmniServerVersion(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXRemoteSetClockRemoteSetClockReturnCodes RemoteSetClock(out JalvoVan.DRAVEVEXRemoteSetClockRemoteSetClockResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteSetClockRemoteSetClockRequest Request) {
+    public JalvoVan.DRAVEVEXRemoteSetClock.RemoteSetClockReturnCodes RemoteSetClock(out JalvoVan.DRAVEVEXRemoteSetClock.RemoteSetClockResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteSetClock.RemoteSetClockRequest Request) {
         return base.Channel.RemoteSetClock(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXRemoteSQLRemoteSQLReturnCodes RemoteSQL(out JalvoVan.DRAVEVEXRemoteSQLRemoteSQLResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteSQLRemoteSQLRequest Request) {
+    public JalvoVan.DRAVEVEXRemoteSQL.RemoteSQLReturnCodes RemoteSQL(out JalvoVan.DRAVEVEXRemoteSQL.RemoteSQLResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXRemoteSQL.RemoteSQLRequest Request) {
         return base.Channel.RemoteSQL(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXUpdateClientUpdateClientReturnCodes UpdateClient(out JalvoVan.DRAVEVEXUpdateClientUpdateClientResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXUpdateClientUpdateClientRequest Request) {
+    public JalvoVan.DRAVEVEXUpdateClient.UpdateClientReturnCodes UpdateClient(out JalvoVan.DRAVEVEXUpdateClient.UpdateClientResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXUpdateClient.UpdateClientRequest Request) {
         return base.Channel.UpdateClient(out Response, Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXUpdateClientUpdateClientCompleteReturnCodes UpdateClientComplete(out JalvoVan.DRAVEVEXUpdateClientUpdateClientCompleteResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXUpdateClientUpdateClientCompleteRequest Request) {
+    public JalvoVan.DRAVEVEXUpdateClient.UpdateClientCompleteReturnCodes UpdateClientComplete(out JalvoVan.DRAVEVEXUpdateClient.UpdateClientCompleteResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXUpdateClient.UpdateClientCompleteRequest Request) {
         return base.Channel.UpdateClientComplete(out Response, Authentication, Request);
     }
     
-    public JalvoVan.ITSNGPSTrackingGPSTrackingStartReturnCodes GPSTrackingStart(out JalvoVan.ITSNGPSTrackingGPSTrackingStartResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.ITSNGPSTrackingGPSTrackingStartRequest Request) {
+    public JalvoVan.ITSNGPSTracking.GPSTrackingStartReturnCodes GPSTrackingStart(out JalvoVan.ITSNGPSTracking.GPSTrackingStartResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.ITSNGPSTracking.GPSTrackingStartRequest Request) {
         return base.Channel.GPSTrackingStart(out Response, Authentication, Request);
     }
     
-    public JalvoVan.ITSNGPSTrackingGPSTrackingCompleteReturnCodes GPSTrackingComplete(JalvoVan.DeviceAuthentication Authentication, JalvoVan.ITSNGPSTrackingGPSTrackingCompleteRequest Request) {
+    public JalvoVan.ITSNGPSTracking.GPSTrackingCompleteReturnCodes GPSTrackingComplete(JalvoVan.DeviceAuthentication Authentication, JalvoVan.ITSNGPSTracking.GPSTrackingCompleteRequest Request) {
         return base.Channel.GPSTrackingComplete(Authentication, Request);
     }
     
-    public JalvoVan.DRAVEVEXOmniServerStatusOmniServerStatusReturnCodes OmniServerStatus(out JalvoVan.DRAVEVEXOmniServerStatusOmniServerStatusResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXOmniServerStatusOmniServerStatusRequest Request) {
+    public JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusReturnCodes OmniServerStatus(out JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusRequest Request) {
         return base.Channel.OmniServerStatus(out Response, Authentication, Request);
     }
 }

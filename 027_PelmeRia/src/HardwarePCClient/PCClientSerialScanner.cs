@@ -71,12 +71,37 @@ namespace HardwarePCClient
                     _Port.Parity = PortParity;
                     _Port.DataReceived += new SerialDataReceivedEventHandler(_Port_DataReceived);
                     _Port.Open();
+                    // Mono's SerialPort never raises DataReceived: a reader thread hands waiting bytes to the same handler
+                    if (Type.GetType("Mono.Runtime") != null)
+                        StartMonoReader(_Port);
                 }
             }
             catch (System.Exception ex)
             {
                 ErrorLogging.LogException(ex);
             }
+        }
+
+        void StartMonoReader(SerialPort Port)
+        {
+            System.Threading.Thread reader = new System.Threading.Thread(delegate()
+            {
+                try
+                {
+                    // Ends when the port is closed (CloseScanner, ResetScanner)
+                    while (Port.IsOpen)
+                    {
+                        if (Port.BytesToRead > 0)
+                            _Port_DataReceived(Port, null);
+                        System.Threading.Thread.Sleep(50);
+                    }
+                }
+                catch
+                {
+                }
+            });
+            reader.IsBackground = true;
+            reader.Start();
         }
 
         void CloseScanner()

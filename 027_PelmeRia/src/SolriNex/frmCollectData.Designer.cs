@@ -29,7 +29,7 @@ namespace SolriNex
     private void InitializeComponent()
     {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmCollectData));
-      this.ucCollect = new VeldeZo.ucCollectData.ucCollectData();
+      this.ucCollect = new LandaTro.ucCollectData.ucCollectData();
       this.SuspendLayout();
       // 
       // ucCollect
@@ -62,6 +62,6 @@ namespace SolriNex
 
     #endregion
 
-    private VeldeZo.ucCollectData.ucCollectData ucCollect;
+    private LandaTro.ucCollectData.ucCollectData ucCollect;
   }
 }

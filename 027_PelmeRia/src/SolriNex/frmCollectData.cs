@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using NorsaTec.ITHardwareBase;
 using EvneNex;
 using System.Reflection;
-using VeldeZo.ucCollectData;
+using LandaTro.ucCollectData;
 
 namespace SolriNex
 {
@@ -85,11 +85,18 @@ namespace SolriNex
 
       // With false, this returns the window's own system menu for editing. Reading Handle forces
       // the window handle to exist.
-      IntPtr SysMenuHandle = GetSystemMenu(this.Handle, false);
-      //Append a separator and menu items for configuring and displaying about form.
-      InsertMenu(SysMenuHandle, 5, MF_BYPOSITION | MF_SEPARATOR, 0, string.Empty);
-      InsertMenu(SysMenuHandle, 6, MF_BYPOSITION, IDM_CONFIGURE, "Configure...");
-      InsertMenu(SysMenuHandle, 7, MF_BYPOSITION, IDM_ABOUT, "About...");
+      try
+      {
+        IntPtr SysMenuHandle = GetSystemMenu(this.Handle, false);
+        //Append a separator and menu items for configuring and displaying about form.
+        InsertMenu(SysMenuHandle, 5, MF_BYPOSITION | MF_SEPARATOR, 0, string.Empty);
+        InsertMenu(SysMenuHandle, 6, MF_BYPOSITION, IDM_CONFIGURE, "Configure...");
+        InsertMenu(SysMenuHandle, 7, MF_BYPOSITION, IDM_ABOUT, "About...");
+      }
+      catch
+      {
+        //No user32 (Mono): Ctrl+Shift+C and Ctrl+Shift+A give the same commands (ProcessCmdKey)
+      }
 
       // Fullscreen applies only when Maximized is also set. The border is set to None after the
       // normal border rules so that it wins.
@@ -127,6 +134,7 @@ namespace SolriNex
       //Get a platform specific version of the hardware for the platform
       ITHardwareBase.GlobalHardware = new HardwarePCClient.ITHardwarePCClient(System.IO.Path.GetDirectoryName(strProgramFile));
       ITHardwareBase.GlobalHardware.ClientLanguage = (LanguageFile.Language)Program.Settings.ClientLanguage;
+      ITHardwareBase.GlobalHardware.DeviceAlias = ITHardwareBase.GlobalHardware.DeviceAlias_Config = Program.Settings.Alias;
       
       //Set the screen dimensions
       ITHardwareBase.GlobalHardware.ScreenHeight = clientSizeOverride.Height;
@@ -158,6 +166,20 @@ namespace SolriNex
       //Now ready to BEGIN data collection in which all
       //events will drive user interaction.
       ucCollect.CollectData();
+    }
+
+    /// <summary>
+    /// Ctrl+Shift+C (Configure...) and Ctrl+Shift+A (About...) send the system menu's commands,
+    /// for where the system menu can't be extended.
+    /// </summary>
+    protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+    {
+      int iCommand = keyData == (Keys.Control | Keys.Shift | Keys.C) ? IDM_CONFIGURE : keyData == (Keys.Control | Keys.Shift | Keys.A) ? IDM_ABOUT : 0;
+      if (iCommand == 0)
+        return base.ProcessCmdKey(ref msg, keyData);
+      Message m = Message.Create(this.Handle, WM_SYSCOMMAND, (IntPtr)iCommand, IntPtr.Zero);
+      WndProc(ref m);
+      return true;
     }
 
     protected override void WndProc(ref Message m)

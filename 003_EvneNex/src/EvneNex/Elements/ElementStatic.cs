@@ -6,7 +6,7 @@ using System.Drawing;
 using EvneNex.Archiver;
 using EvneNex.Prompts;
 using EvneNex.ValidationFiles;
-using TalnoVik.TalnoVik;
+using static TalnoVik.TalnoVik;
 using NorsaTec;
 using PelmeRia.Elements;
 
@@ -31,6 +31,11 @@ namespace EvneNex.Elements
         }
 
         #endregion
+
+        /// <summary>
+        /// Left empty so a static element never registers to accept focus.
+        /// </summary>
+        protected override void SetAcceptFocus() { }
     }
 
     //********************************************************************
@@ -626,6 +631,39 @@ namespace EvneNex.Elements
         }
         #endregion
 
+
+        // Designer members, as the designer's own copy of this class has them.
+        public override void DrawElementInDesigner(Graphics graf, SizeF szScale, Rectangle ClientDimensions, string strLayoutName)
+        {
+            ElementRenderer = new ValsaRio.LayoutRendererStaticImage();
+            ElementRenderer.DrawElement(graf, this, szScale, ClientDimensions, strLayoutName);
+        }
+
+        protected override void DefaultElementSize(ITElementLayout layout)
+        {
+            layout.Left.DesignValue = 5;
+            layout.Top.DesignValue = 5;
+            layout.Height.DesignValue = 64;
+            layout.Width.DesignValue = 64;
+        }
+
+        internal override void CopyStyleFrom(ITElement elSource)
+        {
+            try
+            {
+                base.CopyStyleFrom(elSource);
+                ITStaticImage elSrc = elSource as ITStaticImage;
+                if (elSrc != null)
+                {
+                    ImageRotation.DesignValue = elSrc.ImageRotation.DesignValue;
+                    ScaleMode.DesignValue = elSrc.ScaleMode.DesignValue;
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogException(ex);
+            }
+        }
     }
 
 
@@ -876,6 +914,48 @@ namespace EvneNex.Elements
         #endregion
 
 
+
+        // Designer members, as the designer's own copy of this class has them.
+        internal override void SaveStart(ArchiverSave save)
+        {
+            base.SaveStart(save);
+            MasterChildLayoutList.Save(save);
+        }
+
+        public override void PopulateStringTable()
+        {
+            Parent.Program.stringTable.CreateStringTableEntry("Default", this.BuildTextPropertyName(""), ElementValue.DesignValue);
+        }
+
+        public override void RemoveElementFromStringTable()
+        {
+            Parent.Program.stringTable.RemoveStringTableEntry(this.BuildTextPropertyName(""));
+        }
+
+        public override void UpdateStringTableElement(string strOldElement, string strNewElement)
+        {
+            Parent.Program.stringTable.RenameStringTableKey(this.BuildTextPropertyName(strOldElement), this.BuildTextPropertyName(strNewElement));
+        }
+
+        public override void UpdateElementPropertyFromStringTable(string strPropertyName, string strValue)
+        {
+            string[] strPieces = strPropertyName.Split(new char[] { '.' });
+            if (strPieces.Length >= 3 && string.Compare(strPieces[2], _TextPropertyName, true) == 0)
+                Caption.DesignValue = strValue;
+        }
+
+        public override void LoadPropertiesFromStringTable(string strLanguage)
+        {
+            string strValue = Parent.Program.stringTable.GetStringTableEntry(strLanguage, this.BuildTextPropertyName(""));
+            if (strValue != null)
+                Caption.DesignValue = strValue;
+        }
+
+        public override void ReplaceChildLayoutName(string strOldLayoutName, string strNewLayoutName)
+        {
+            ITStaticSubpromptLayout mc = MasterChildLayoutList.GetMasterChild(strOldLayoutName);
+            MasterChildLayoutList.SetMasterChild(strNewLayoutName, mc);
+        }
     }
 
     //********************************************************************
@@ -1493,5 +1573,47 @@ namespace EvneNex.Elements
         }
 
         #endregion
+
+        // Designer members, as the designer's own copy of this class has them.
+        public override void DrawElementInDesigner(Graphics graf, SizeF szScale, Rectangle ClientDimensions, string strLayoutName)
+        {
+            ElementRenderer = new ValsaRio.LayoutRendererStaticShape();
+            ElementRenderer.DrawElement(graf, this, szScale, ClientDimensions, strLayoutName);
+        }
+
+        protected override void DefaultElementSize(ITElementLayout layout)
+        {
+            layout.Left.DesignValue = 5;
+            layout.Top.DesignValue = 5;
+            layout.Height.DesignValue = 32;
+            layout.Width.DesignValue = 64;
+        }
+
+        internal override void CopyStyleFrom(ITElement elSource)
+        {
+            try
+            {
+                base.CopyStyleFrom(elSource);
+                ITStaticShape elSrc = elSource as ITStaticShape;
+                if (elSrc != null)
+                {
+                    BorderWidth.DesignValue = elSrc.BorderWidth.DesignValue;
+                    BorderColor.DesignValue = elSrc.BorderColor.DesignValue;
+                    BorderTop.DesignValue = elSrc.BorderTop.DesignValue;
+                    BorderLeft.DesignValue = elSrc.BorderLeft.DesignValue;
+                    BorderBottom.DesignValue = elSrc.BorderBottom.DesignValue;
+                    BorderRight.DesignValue = elSrc.BorderRight.DesignValue;
+                    ColorMode.DesignValue = elSrc.ColorMode.DesignValue;
+                    ShapeType.DesignValue = elSrc.ShapeType.DesignValue;
+                    CornerRadius.DesignValue = elSrc.CornerRadius.DesignValue;
+                    DropShadowDistance.DesignValue = elSrc.DropShadowDistance.DesignValue;
+                    DropShadowColor.DesignValue = elSrc.DropShadowColor.DesignValue;
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogException(ex);
+            }
+        }
     }
 }

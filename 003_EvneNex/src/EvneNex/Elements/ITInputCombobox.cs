@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using EvneNex.Archiver;
-using EvneNex.VelvaDexClient_Base;
-using EvneNex.Languages;
 using EvneNex.Symbology;
 using EvneNex.Prompts;
 using EvneNex.ValidationFiles;

@@ -65,7 +65,7 @@ namespace EvneNex.Elements
             DoNotFillUntilRefresh = new ITPropertyType<bool>("DoNotFillUntilRefresh", false, this);
             InputSource = new ITPropertyType<ITInput.InputSources>("InputSource", ITInput.InputSources.EitherKeyboardOrScanner, this);
             BarcodeScanner = new ITPropertyType<ITInput.BarcodeScanners>("BarcodeScanner", ITInput.BarcodeScanners.HardwareScanner, this);
-            Symbology = new ITPropertyType<SymbologyHelpersBase.Symbologies>("Symbology", SymbologyHelpersBase.Symbologies.Unknown, this);
+            Symbology = new ITPropertyType<SymbologyHelpersBase.Symbologies>("Symbology", SymbologyHelpersBase.Symbologies.Any, this);
             DoNotAllowFirstItem = new ITPropertyType<bool>("DoNotAllowFirstItem", false, this);
             ValidationFile = new ITPropertyType<String>("ValidationFile", "", this);
             ItemDataField = new ITPropertyType<String>("ItemDataField", "", this);

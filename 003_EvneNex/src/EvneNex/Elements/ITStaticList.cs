@@ -92,6 +92,21 @@ namespace EvneNex.Elements
         }
 
         /// <summary>
+        /// Fields are written as Field0, Field1 and so on, in list order. Load relies on that order
+        /// rather than on the names.
+        /// </summary>
+        internal void Save(ArchiverSave save)
+        {
+            save.StartObject(sItemNode);
+            save.WriteValue("ItemData", ItemData, "_x_", "", "");
+            for (int i = 0; i < _Fields.Count; i++)
+            {
+                save.WriteValue("Field" + i.ToString(), _Fields[i], "_x_", "", "");
+            }
+            save.EndObject();
+        }
+
+        /// <summary>
         /// Reads child elements until GetNextElement returns "". An "ItemData" element sets
         /// ItemData, and every other element is appended as a field in file order, whatever its
         /// name. Errors are logged and give false; fields read before the error are kept.
@@ -198,6 +213,24 @@ namespace EvneNex.Elements
         }
 
         /// <summary>
+        /// Writes what Load reads: the header item inside the fields node, then the items.
+        /// </summary>
+        internal void Save(ArchiverSave save)
+        {
+            save.StartObject(ListNode);
+            save.StartObject(_FieldListNode);
+            _ListFields.Save(save);
+            save.EndObject();
+            save.StartObject(_ItemListNode);
+            foreach (StaticListItem sli in _ListItems)
+            {
+                sli.Save(save);
+            }
+            save.EndObject();
+            save.EndObject();
+        }
+
+        /// <summary>
         /// Appends to the existing header and items rather than replacing them, so calling it twice
         /// on one list duplicates entries.
         /// </summary>
@@ -278,6 +311,21 @@ namespace EvneNex.Elements
             {
                 Add(str);
             }
+        }
+
+        /// <summary>
+        /// Each string is one Item object holding its value, as Load reads it.
+        /// </summary>
+        internal void Save(ArchiverSave save)
+        {
+            save.StartObject(sListNode);
+            foreach (string str in this)
+            {
+                save.StartObject(_ItemNode);
+                save.WriteValue("Value", str, "_x_", "", "");
+                save.EndObject();
+            }
+            save.EndObject();
         }
 
         internal bool Load(ArchiverLoad load)

@@ -7,7 +7,6 @@ using EvneNex;
 using EvneNex.Archiver;
 using EvneNex.Layout;
 using NorsaTec;
-using EvneNex.Themes;
 
 namespace EvneNex.PromptLayout {
     /// <summary>

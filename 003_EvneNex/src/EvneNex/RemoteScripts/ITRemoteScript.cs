@@ -85,6 +85,39 @@ namespace EvneNex.RemoteScripts
 
 
 		/// <summary>
+		/// The kind of script a program or validation-file script property holds, by the
+		/// property's name; any other name is a remote script.
+		/// </summary>
+		public static RemoteScriptTypes GetTypeFromName(string strPropertyName)
+		{
+			switch (strPropertyName)
+			{
+				case "PreUploadScript": return RemoteScriptTypes.BeforeUploadScript;
+				case "PostUploadScript": return RemoteScriptTypes.AfterUploadScript;
+				case "PreDownloadScript": return RemoteScriptTypes.BeforeDownloadScript;
+				case "DataProcessingScript": return RemoteScriptTypes.DataProcessingScript;
+				case "FileNameOverrideScript": return RemoteScriptTypes.ValFileNameOverrideScript;
+				default: return RemoteScriptTypes.RemoteScript;
+			}
+		}
+
+		/// <summary>
+		/// The name shown for such a script: the words of its kind, e.g. "Before Upload Script".
+		/// </summary>
+		public static string GetTitleFromName(string strPropertyName)
+		{
+			RemoteScriptTypes eType = GetTypeFromName(strPropertyName);
+			return eType == RemoteScriptTypes.RemoteScript ? strPropertyName : NorsaTec.GlobalHelpers.AddSpacesToSentence(eType.ToString(), true);
+		}
+
+		internal void Save(ArchiverSave save)
+		{
+			save.StartObject(sRemoteScriptNode);
+			this.RemoteScript.SaveProperty(save, "RemoteScripts." + this.CachedScriptName);
+			save.EndObject();
+		}
+
+		/// <summary>
 		/// Reads child elements until GetNextElement returns an empty string; each non-empty
 		/// element reloads the language and script and reparses the cached name, so with several
 		/// elements the last one wins. Returns false only when an exception was logged.

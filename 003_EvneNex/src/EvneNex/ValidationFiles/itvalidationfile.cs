@@ -137,6 +137,21 @@ namespace EvneNex.ValidationFiles
 
         #region Validation File Properties
 
+        /// <summary>
+        /// Writes what Load reads: the properties, then the field and index lists.
+        /// </summary>
+        internal void Save(ArchiverSave save)
+        {
+            save.StartObject(sValidationFileNode);
+            foreach (ITProperty prop in listSaveLoadProperties)
+            {
+                prop.SaveProperty(save);
+            }
+            listFields.Save(save);
+            listIndexes.Save(save);
+            save.EndObject();
+        }
+
         #region Load File Functionality
         /// <summary>
         /// Load configuration from argument

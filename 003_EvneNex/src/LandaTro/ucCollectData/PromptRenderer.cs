@@ -105,10 +105,10 @@ namespace LandaTro.ucCollectData
                         // now that the background is rendered, tell our prompt to render itself
                         if (_Prompt != null)
                         {
-                            // Elements receive the clip rectangle so they can skip drawing outside
-                            // the dirty area.
-                            GraphicsClipWrapper gWrapper = new GraphicsClipWrapper(TempGrafImage, ClipBounds);
-                            _Prompt.DirectPaint(gWrapper);
+                            // Elements receive the Graphics clipped to the dirty area, so they can
+                            // skip drawing outside it (the PC element controls read ClipBounds).
+                            TempGrafImage.SetClip(ClipBounds);
+                            _Prompt.DirectPaint(TempGrafImage);
                         }
                     }
                     // Source and destination are the same rectangle, so the dirty area is copied

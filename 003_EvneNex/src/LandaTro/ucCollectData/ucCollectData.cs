@@ -10,7 +10,6 @@ using OpenNETCF;
 using EvneNex;
 using EvneNex.Elements;
 
-using WCE50ClientCore;
 using NorsaTec.ITHardwareBase;
 using EvneNex.Prompts;
 using EvneNex.PromptLayout;
@@ -48,6 +47,20 @@ namespace LandaTro.ucCollectData
         #endregion
 
         #region Public Variables
+        /// <summary>
+        /// The server address from the client's settings. It becomes the hardware layer's configured
+        /// and current address, which the server client connects to.
+        /// </summary>
+        public string OMNIServerAddress
+        {
+            get { return ITHardwareBase.GlobalHardware != null ? ITHardwareBase.GlobalHardware.OMNIServerAddress_Config : ""; }
+            set
+            {
+                if (ITHardwareBase.GlobalHardware != null)
+                    ITHardwareBase.GlobalHardware.OMNIServerAddress = ITHardwareBase.GlobalHardware.OMNIServerAddress_Config = value;
+            }
+        }
+
         /// <summary>
         /// When true, Initialize loads the program but skips fonts, the dock poll, the program
         /// timer and the idle-reset timer, so those are set up once by the top-level instance.
@@ -109,7 +122,7 @@ namespace LandaTro.ucCollectData
         #endregion
 
         #region Data Collection
-        private Microsoft.WindowsCE.Forms.ScreenOrientation _OriginalOrientation;
+        private ScreenOrientation _OriginalOrientation;
         private ucNotificationControl _NotificationControl = null;
         #endregion
 
@@ -354,9 +367,10 @@ namespace LandaTro.ucCollectData
 
         /// <summary>
         /// Stops the timers before ClientEndProgram, so no cradle or program-timer script runs
-        /// while the program is ending. Setting _Program to null makes a second call do nothing.
+        /// while the program is ending. Setting _Program to null makes a second call do nothing. The
+        /// flags are those of ShutdownDataCollectionDelgate; the owner acts on them, not this control.
         /// </summary>
-        public void ShutdownDataCollection()
+        public void ShutdownDataCollection(bool bUsePassword = false, bool bRestart = false)
         {
             if (_Program != null)
             {
@@ -417,7 +431,7 @@ namespace LandaTro.ucCollectData
 
             if (_CollectActivePrompt != null)
             {
-                if (_CollectActivePrompt.ForceScreenOrientation.RunningValue != NorsaTec.ITHardwareBase.ScreenOrientation.Unknown)
+                if (_CollectActivePrompt.ForceScreenOrientation.RunningValue != ITGlobalEnums.ForceScreenOrientations.Default)
                 {
                     timerForceRotation.Enabled = true;
                 }
@@ -497,7 +511,7 @@ namespace LandaTro.ucCollectData
 
             if (_CollectActivePrompt != null)
             {
-                if (_CollectActivePrompt.ForceScreenOrientation.RunningValue != NorsaTec.ITHardwareBase.ScreenOrientation.Unknown)
+                if (_CollectActivePrompt.ForceScreenOrientation.RunningValue != ITGlobalEnums.ForceScreenOrientations.Default)
                 {
                     ITHardwareBase.GlobalHardware.ForceScreenOrientation(_CollectActivePrompt.ForceScreenOrientation.RunningValue);
                 }

@@ -49,7 +49,7 @@ namespace LandaTro.ucCollectData
             int iFontHeight = (int)(13 * fScaleFactor);
             float fontSize = 15;
             Size szText = new Size(base.Parent.ClientSize.Width - (2 * iFontHeight), 2 * iFontHeight);
-            using (TextRenderCE txtUpper = new TextRenderCE("Tahoma", iFontHeight, 0, false, false, false, false))
+            using (VeldeZo.TextRenderPC txtUpper = new VeldeZo.TextRenderPC("Tahoma", iFontHeight, 0, false, false, false, false))
             {
                 using (Graphics g = base.Parent.CreateGraphics())
                 {

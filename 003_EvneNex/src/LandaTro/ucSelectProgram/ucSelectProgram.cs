@@ -172,7 +172,7 @@ namespace LandaTro.ucSelectProgram
     /// A list of programs built on the grid view with one column of full-width cells. Selecting an
     /// entry raises OnItemSelected with its name and file.
     /// </summary>
-    class ucSelectProgram : LandaTro.GridView.GridView
+    class ucSelectProgram : VeldeZo.GridView.GridView
     {
         #region Events
         public delegate void ItemSelected(object sender, SelectProgramEventArgs e);
@@ -231,7 +231,7 @@ namespace LandaTro.ucSelectProgram
         /// square. The name goes in the top half and the description in the bottom half. The
         /// divider line always uses the normal text colour, even on the selected row.
         /// </summary>
-        public override void OnDrawItem(Graphics graf, Rectangle rectItem, LandaTro.GridView.GridViewItem Item, int ItemIndex)
+        public override void OnDrawItem(Graphics graf, Rectangle rectItem, VeldeZo.GridView.GridViewItem Item, int ItemIndex)
         {
             if (ItemIndex<GetCount())
             {
@@ -290,7 +290,7 @@ namespace LandaTro.ucSelectProgram
         /// and loads each one in full to read its details. The wait cursor is reset on every path,
         /// including after an error.
         /// </summary>
-        public void LoadProgramListFromFileSystem()
+        public void LoadProgramListFromFileSystem(string strSearchPath = "")
         {
             try
             {
@@ -302,7 +302,8 @@ namespace LandaTro.ucSelectProgram
                 RemoveAll();
 
                 string executableFilePath= System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.FullyQualifiedName;
-                string appPath= System.IO.Path.GetDirectoryName(executableFilePath);
+                // The PC client names its program folder (an empty path keeps the executable's)
+                string appPath= strSearchPath.Length > 0 ? strSearchPath : System.IO.Path.GetDirectoryName(executableFilePath);
                 // Process the list of files found in the directory.
                 string[] fileEntries = System.IO.Directory.GetFiles(appPath, "*.itb?");
 
@@ -311,7 +312,7 @@ namespace LandaTro.ucSelectProgram
                 foreach (string strProgram in fileEntries)
                 {
                     ProgramListItem NewItem = new ProgramListItem(strProgram);
-                    LandaTro.GridView.GridViewItem Itm = new LandaTro.GridView.GridViewItem(strProgram, new string[] { strProgram });
+                    VeldeZo.GridView.GridViewItem Itm = new VeldeZo.GridView.GridViewItem(strProgram, new string[] { strProgram });
                     Itm.Tag = NewItem;
                     AddItem(Itm);
                 }
@@ -361,7 +362,7 @@ namespace LandaTro.ucSelectProgram
                         if (iCount > 0)
                         {
                             ProgramListItem NewItem = new ProgramListItem(strProgram);
-                            LandaTro.GridView.GridViewItem Itm = new LandaTro.GridView.GridViewItem(strProgram, new string[] { strProgram });
+                            VeldeZo.GridView.GridViewItem Itm = new VeldeZo.GridView.GridViewItem(strProgram, new string[] { strProgram });
                             Itm.Tag = NewItem;
                             AddItem(Itm);
                         }
@@ -398,7 +399,7 @@ namespace LandaTro.ucSelectProgram
                 foreach (NorsaTec.DRAVEVEXOmniClient.DRAVEVEXOmniClient.GetProgramEntry GetProg in ProgramList)
                 {
                     ProgramListItem NewItem = new ProgramListItem(GetProg.strProgramFile, GetProg.strProgramName, GetProg.strProgramDescr, GetProg.baProgramIcon);
-                    LandaTro.GridView.GridViewItem Itm = new LandaTro.GridView.GridViewItem(GetProg.strProgramFile, new string[] { GetProg.strProgramFile });
+                    VeldeZo.GridView.GridViewItem Itm = new VeldeZo.GridView.GridViewItem(GetProg.strProgramFile, new string[] { GetProg.strProgramFile });
                     Itm.Tag = NewItem;
                     AddItem(Itm);
                 }
@@ -433,7 +434,7 @@ namespace LandaTro.ucSelectProgram
         {
             if (SelectedIndex >= 0)
             {
-                LandaTro.GridView.GridViewItem Itm = ItemAt(SelectedIndex);
+                VeldeZo.GridView.GridViewItem Itm = ItemAt(SelectedIndex);
 
                 if (Itm != null)
                 {

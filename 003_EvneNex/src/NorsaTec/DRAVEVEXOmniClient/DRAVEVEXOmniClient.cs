@@ -15,10 +15,12 @@ using EvneNex.ValidationFiles;
 using EvneNex.CollectedData;
 using EvneNex;
 using NorsaTec.ITHardwareBase;
-using NorsaTec.WindowsCE;
 
 namespace NorsaTec.DRAVEVEXOmniClient
 {
+	using OmniSvr;
+	using Service_References;
+
 	public class DRAVEVEXOmniClient
 	{
 		private const string _CommunicationsVersion = "B";

@@ -10,6 +10,9 @@ using NorsaTec.ITHardwareBase;
 
 namespace NorsaTec.DRAVEVEXOmniClient
 {
+    using OmniSvr;
+    using Service_References;
+
     /// <summary>
     /// This class implements the service calls by wrapping each request and its authentication in
     /// an envelope and relaying it through the docked PC. Each method returns the result code from

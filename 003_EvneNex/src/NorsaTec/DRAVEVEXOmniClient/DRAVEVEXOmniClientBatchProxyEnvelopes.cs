@@ -9,6 +9,8 @@ using System.Reflection;
 
 namespace NorsaTec.DRAVEVEXOmniClient
 {
+    using OmniSvr;
+
     /// <summary>
     /// Container that groups the envelope classes under one outer name; it holds no state of its
     /// own, and every envelope is a nested class.
@@ -538,7 +540,7 @@ namespace NorsaTec.DRAVEVEXOmniClient
                 {
                     // The error is logged and not rethrown. Deserialize goes on from wherever the
                     // reader stopped.
-                    Utils.ErrorLogging.LogException(ex);
+                    ErrorLogging.LogException(ex);
                 }
 
             }
@@ -639,7 +641,7 @@ namespace NorsaTec.DRAVEVEXOmniClient
                 }
                 catch (Exception ex)
                 {
-                    Utils.ErrorLogging.LogException(ex);
+                    ErrorLogging.LogException(ex);
                 }
 
                 return strDocType;

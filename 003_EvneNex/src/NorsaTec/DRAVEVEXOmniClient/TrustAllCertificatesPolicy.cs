@@ -1,5 +1,4 @@
 using System.ServiceModel;
-using NorsaTec.Security;
 using System.Windows.Forms;
 using NorsaTec.DRAVEVEXOmniClient;
 using System.Net;

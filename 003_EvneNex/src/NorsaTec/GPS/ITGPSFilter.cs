@@ -5,7 +5,6 @@ using EvneNex;
 using EvneNex.ITGPSTrackingCfg;
 using NorsaTec.GPS;
 using NorsaTec.ITHardwareBase;
-using NorsaTec.MobileInput;
 
 namespace NorsaTec.GPS
 {

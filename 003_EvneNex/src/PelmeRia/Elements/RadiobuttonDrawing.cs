@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 
 using NorsaTec;
@@ -207,7 +208,7 @@ namespace PelmeRia.Elements
                     // of the inner circle. This is the only mark drawn when the button is
                     // unchecked.
                     pMain.AddArc(rectActualCircle, 225f, 180f);
-                    graf.DrawLines(penGray, pMain.GetPoints());
+                    graf.DrawLines(penGray, pMain.PathPoints);
                 }
             }
 
@@ -215,7 +216,7 @@ namespace PelmeRia.Elements
             // border. A null prompt would throw here.
             if (strPromptText.Length > 0)
             {
-                using (TextRenderCE textObject = new TextRenderCE(FontName, _Scale.ScaleY(FontHeight), _Scale.ScaleX(FontWidth), FontBold, FontItalic, FontUnderline, FontStrikeout))
+                using (VeldeZo.TextRenderPC textObject = new VeldeZo.TextRenderPC(FontName, _Scale.ScaleY(FontHeight), _Scale.ScaleX(FontWidth), FontBold, FontItalic, FontUnderline, FontStrikeout))
                 {
                     Rectangle rectText;
 
@@ -439,7 +440,7 @@ namespace PelmeRia.Elements
                                 }
                             }
 
-                            using (TextRenderCE textObject = new TextRenderCE(FontName, _Scale.ScaleY(FontHeight), _Scale.ScaleX(FontWidth), FontBold, FontItalic, FontUnderline, FontStrikeout))
+                            using (VeldeZo.TextRenderPC textObject = new VeldeZo.TextRenderPC(FontName, _Scale.ScaleY(FontHeight), _Scale.ScaleX(FontWidth), FontBold, FontItalic, FontUnderline, FontStrikeout))
                             {
                                 Size sz = textObject.GetTextSize(graf, strPromptText);
                                 if (eStyle == ITInputRadiobutton.RadiobuttonStyles.LeftCheck)
@@ -499,7 +500,7 @@ namespace PelmeRia.Elements
                             DrawFrameControl(hdc, ref rectButton, DFC_BUTTON, nState);
                             graf.ReleaseHdc(hdc);
 
-                            using (TextRenderCE textObject = new TextRenderCE(FontName, _Scale.ScaleY(FontHeight), _Scale.ScaleX(FontWidth), FontBold, FontItalic, FontUnderline, FontStrikeout))
+                            using (VeldeZo.TextRenderPC textObject = new VeldeZo.TextRenderPC(FontName, _Scale.ScaleY(FontHeight), _Scale.ScaleX(FontWidth), FontBold, FontItalic, FontUnderline, FontStrikeout))
                             {
                                 Size sz = textObject.GetTextSize(graf, strPromptText);
                                 int nTextLeft = (rectButton.Width - sz.Width) / 2;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using EvneNex.Archiver;
 using NorsaTec;
-using EvneNex.Languages;
 using System.IO;
 
 namespace EvneNex.GlobalScripts
@@ -52,6 +51,11 @@ namespace EvneNex.GlobalScripts
             // parameters.
             _propGlobalScript = new ITPropertyType<string>(GetGlobalScriptName(strScriptNameParams), "", null);
             _propGlobalScript.DesignValue = strScriptNameParams;
+        }
+
+        internal void Save(ArchiverSave save)
+        {
+            _propGlobalScript.SaveProperty(save, ITGlobalScriptList.Property_GlobalScripts + "." + _propGlobalScript.PropertyName);
         }
 
         internal void Load(ArchiverLoad load)
@@ -140,6 +144,16 @@ namespace EvneNex.GlobalScripts
             }
         }
 
+        internal void Save(ArchiverSave save)
+        {
+            save.StartObject(Property_GlobalScripts);
+            foreach (ITGlobalScript EScript in this)
+            {
+                EScript.Save(save);
+            }
+            save.EndObject();
+        }
+
         /// <summary>
         /// 
         /// </summary>
@@ -199,6 +213,33 @@ namespace EvneNex.GlobalScripts
                 ErrorLogging.LogException(e);
             }
             return foundScript;
+        }
+
+        /// <summary>
+        /// Writes the scripts in the form LoadFromExternalFile reads.
+        /// </summary>
+        internal bool SaveToExternalFile(string strExternalFileName, out string strErrorMessage)
+        {
+            bool success = false;
+            strErrorMessage = "";
+            try
+            {
+                using (StreamWriter file = new StreamWriter(strExternalFileName))
+                {
+                    foreach (ITGlobalScript EScript in this)
+                    {
+                        file.WriteLine("FUNCTION " + EScript.Property.DesignValue);
+                        file.WriteLine(EScript.Property.PropertyScript);
+                        file.WriteLine("END FUNCTION");
+                    }
+                    success = true;
+                }
+            }
+            catch (Exception e)
+            {
+                strErrorMessage = e.Message;
+            }
+            return (success);
         }
 
         internal bool LoadFromExternalFile(string strExternalFileName,out string strErrorMessage)

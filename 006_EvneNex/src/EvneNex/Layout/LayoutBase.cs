@@ -64,6 +64,34 @@ namespace EvneNex.Layout
             listSaveLoadProperties.Add(LayoutName);
         }
 
+        internal virtual void RunLayoutScripts(ITProgramCore Program, ITPrompt Prompt)
+        {
+        }
+
+        protected void SearchScriptsForText(ITProperty Property, List<ITProgramCore.FindProperty> listMatches, string strSearchTextUppercase)
+        {
+            int[] iaScriptLocations;
+            if (Property.DoesScriptContainText(strSearchTextUppercase, out iaScriptLocations))
+            {
+                foreach (int iLocation in iaScriptLocations)
+                {
+                    listMatches.Add(new ITProgramCore.FindProperty(LayoutName.DesignValue, Property, iLocation));
+                }
+            }
+        }
+
+        public virtual void ResetPropertiesForSimulator()
+        {
+            foreach (ITProperty prop in listSaveLoadProperties)
+            {
+                prop.SetRunningValueToDesignValue();
+            }
+        }
+
+        internal virtual void RunLayoutScripts(ITProgramCore Program, ITPrompt Prompt, EvneNex.ValidationFiles.ITValidationFileReader ValFileRdr)
+        {
+        }
+
         internal virtual bool Load(ArchiverLoad load)
         {
             bool bSuccess = false;
@@ -194,7 +222,15 @@ namespace EvneNex.Layout
 
         internal virtual void Save(ArchiverSave save, string sSubLayout)
         {
-
+            // Load reads this back: one sLayoutNode object per layout inside sLayoutListNode.
+            save.StartObject(sLayoutListNode);
+            foreach (ITLayoutBase layout in this)
+            {
+                save.StartObject(sLayoutNode);
+                layout.Save(save, sSubLayout);
+                save.EndObject();
+            }
+            save.EndObject();
         }
 
         internal virtual bool Load(ArchiverLoad load, Object Parent)

@@ -32,6 +32,16 @@ namespace EvneNex.RemoteScripts
 
         #region Archive Functions
 
+        internal void Save(ArchiverSave save)
+        {
+            save.StartObject(sRemoteScriptListNode);
+            foreach (ITRemoteScript ThisScript in this)
+            {
+                ThisScript.Save(save);
+            }
+            save.EndObject();
+        }
+
         internal bool Load(ArchiverLoad load)
         {
             bool bRV = false;

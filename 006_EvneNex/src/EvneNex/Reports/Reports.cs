@@ -173,6 +173,45 @@ namespace EvneNex.Reports
 			return bRet;
 		}
 
+		/////////////////////////////////
+		internal void Save( ArchiverSave save )
+		/////////////////////////////////
+		{
+			// Written in the form Load reads: the properties, then the object list.
+			save.StartObject( sReportNode );
+			foreach (ITProperty prop in listSaveLoadProperties)
+				prop.SaveProperty( save );
+			listReportObjects.Save( save );
+			save.EndObject();
+		}
+
+		/////////////////////////////////
+		public void EvaluateProperties( ITProgramCore Program, bool bEvaluate )
+		/////////////////////////////////
+		{
+			// bEvaluate false is design mode: the running values are the design values.
+			if (bEvaluate)
+			{
+				ReportWidth.EvaluateProperty( Program, null );
+				ReportHeight.EvaluateProperty( Program, null );
+				BackgroundColor.EvaluateProperty( Program, null );
+			}
+			else
+			{
+				ReportWidth.RunningValue = ReportWidth.DesignValue;
+				ReportHeight.RunningValue = ReportHeight.DesignValue;
+				BackgroundColor.RunningValue = BackgroundColor.DesignValue;
+			}
+		}
+
+		/////////////////////////////////
+		public void SearchReportForText( List<ITProgramCore.FindProperty> listMatches, string strSearchTextUppercase )
+		/////////////////////////////////
+		{
+			for (int iObj = 0; iObj < listReportObjects.Count; iObj++)
+				listReportObjects.GetObjectAt( iObj ).SearchScriptsForText( ReportName.DesignValue, listMatches, strSearchTextUppercase );
+		}
+
 		////////////////////////////////////
 		// Class virtuals
 		////////////////////////////////////
@@ -256,6 +295,16 @@ namespace EvneNex.Reports
 		}
 
 		//////////////////////////////
+		internal void Save( ArchiverSave save )
+		//////////////////////////////
+		{
+			save.StartObject( sReportListNode );
+			foreach (ITReport report in this)
+				report.Save( save );
+			save.EndObject();
+		}
+
+		//////////////////////////////
 		public ITReport GetReportByName( string strName )
 		//////////////////////////////
 		{
@@ -330,6 +379,9 @@ namespace EvneNex.Reports
 
 		internal string						sReportObjectNode = "ReportObject";
 
+		/// <summary> Position and size when a move or resize in the report editor began </summary>
+		public double						TempLeft, TempTop, TempWidth, TempHeight;
+
 		protected ITPropertySaveLoadList	listSaveLoadProperties = new ITPropertySaveLoadList();
 
 
@@ -382,7 +434,7 @@ namespace EvneNex.Reports
 			// are already set.
 			if (ObjectName == null)
 			{
-				ObjectName				= new ITPropertyReadOnly<string>( "ObjectName", "" );
+				ObjectName				= new ITPropertyReadOnly<string>( "ObjectName", "", this );
 				ObjectHidden		 	= new ITPropertyType<bool>( "ObjectHidden", false );
 				Left		 			= new ITPropertyType<double>( "Left", (0) );
 				Top				 		= new ITPropertyType<double>( "Top", (0) );
@@ -444,6 +496,80 @@ namespace EvneNex.Reports
 			}
 
 			return bRet;
+		}
+
+		/////////////////////////////////
+		internal void Save( ArchiverSave save )
+		/////////////////////////////////
+		{
+			// The node name is the object type, which ClassFactory reads back.
+			save.StartObject( sReportObjectNode );
+			foreach (ITProperty prop in listSaveLoadProperties)
+				prop.SaveProperty( save );
+			SaveSpecialObject( save );
+			save.EndObject();
+		}
+
+		//////////////////////////
+		internal virtual bool SaveSpecialObject( ArchiverSave save )
+		//////////////////////////
+		{
+			// The base class writes no special elements.
+			return false;
+		}
+
+		//////////////////////////
+		public virtual void EvaluateProperties( ITProgramCore Program, bool bEvaluate )
+		//////////////////////////
+		{
+			// bEvaluate false is design mode: the running values are the design values.
+			if (bEvaluate)
+			{
+				ObjectHidden.EvaluateProperty( Program, null );
+				Left.EvaluateProperty( Program, null );
+				Top.EvaluateProperty( Program, null );
+				Width.EvaluateProperty( Program, null );
+				Height.EvaluateProperty( Program, null );
+			}
+			else
+			{
+				ObjectHidden.RunningValue = ObjectHidden.DesignValue;
+				Left.RunningValue = Left.DesignValue;
+				Top.RunningValue = Top.DesignValue;
+				Width.RunningValue = Width.DesignValue;
+				Height.RunningValue = Height.DesignValue;
+			}
+		}
+
+		//////////////////////////
+		public virtual void SearchScriptsForText( string strReportName, List<ITProgramCore.FindProperty> listMatches, string strSearchTextUppercase )
+		//////////////////////////
+		{
+			foreach (ITProperty prop in listSaveLoadProperties)
+			{
+				int[] arrTextPositions = null;
+				if (prop.DoesScriptContainText( strSearchTextUppercase, out arrTextPositions ))
+					foreach (int i in arrTextPositions)
+						listMatches.Add( new ITProgramCore.FindProperty( strReportName, prop, i ) );
+			}
+		}
+
+		//////////////////////////
+		// Objects that hold other objects (table cells) answer these for the report editor; the
+		// base class holds none.
+		//////////////////////////
+		internal virtual ITReportObject HitTestObjectContained( Point ptMouse, ITReport Report, Rectangle ClientDimensions )
+		{
+			return null;
+		}
+
+		internal virtual ITReportObject CheckObjectContainedResize( Point ptMouse, ITReport Report, Rectangle ClientDimensions )
+		{
+			return null;
+		}
+
+		internal virtual void ObjectContainedResize( ITReportObject Obj, SizeF szResize )
+		{
 		}
 
 		//////////////////////////
@@ -655,6 +781,16 @@ namespace EvneNex.Reports
 		}
 
 		//////////////////////////////
+		internal void Save( ArchiverSave save )
+		//////////////////////////////
+		{
+			save.StartObject( sReportObjectListNode );
+			for (int iObj=0; iObj<_Objects.Count; iObj++)
+				GetObjectAt( iObj ).Save( save );
+			save.EndObject();
+		}
+
+		//////////////////////////////
 		public ITReportObjectList() {}
 		//////////////////////////////
 
@@ -847,6 +983,54 @@ namespace EvneNex.Reports
 			BarWidth				= new ITPropertyType<int>( "BarWidth", 2 );
 			Ratio					= new ITPropertyType<WideNarrowRatio>( "Ratio", WideNarrowRatio.TwoToOne );
 		}
+
+		//////////////////////////////
+		public override void EvaluateProperties( ITProgramCore Program, bool bEvaluate )
+		//////////////////////////////
+		{
+			base.EvaluateProperties( Program, bEvaluate );
+			if (bEvaluate)
+			{
+				Symbology.EvaluateProperty( Program, null );
+				UseFixedText.EvaluateProperty( Program, null );
+				FixedText.EvaluateProperty( Program, null );
+				VariableField.EvaluateProperty( Program, null );
+				BarWidth.EvaluateProperty( Program, null );
+				Ratio.EvaluateProperty( Program, null );
+			}
+			else
+			{
+				Symbology.RunningValue = Symbology.DesignValue;
+				UseFixedText.RunningValue = UseFixedText.DesignValue;
+				FixedText.RunningValue = FixedText.DesignValue;
+				VariableField.RunningValue = VariableField.DesignValue;
+				BarWidth.RunningValue = BarWidth.DesignValue;
+				Ratio.RunningValue = Ratio.DesignValue;
+			}
+		}
+
+		//////////////////////////////
+		public ZXing.BarcodeFormat ConvertFormatToZXing()
+		//////////////////////////////
+		{
+			// The renderers draw the running symbology with ZXing's writer for the same format.
+			switch (Symbology.RunningValue)
+			{
+				case Symbologies.UPCA:			return ZXing.BarcodeFormat.UPC_A;
+				case Symbologies.EAN8:			return ZXing.BarcodeFormat.EAN_8;
+				case Symbologies.EAN13:			return ZXing.BarcodeFormat.EAN_13;
+				case Symbologies.Code128:		return ZXing.BarcodeFormat.CODE_128;
+				case Symbologies.I25:			return ZXing.BarcodeFormat.ITF;
+				case Symbologies.Codabar:		return ZXing.BarcodeFormat.CODABAR;
+				case Symbologies.Plessey:		return ZXing.BarcodeFormat.PLESSEY;
+				case Symbologies.MSI:			return ZXing.BarcodeFormat.MSI;
+				case Symbologies.QRCode:		return ZXing.BarcodeFormat.QR_CODE;
+				case Symbologies.PDF417:		return ZXing.BarcodeFormat.PDF_417;
+				case Symbologies.Aztec:			return ZXing.BarcodeFormat.AZTEC;
+				case Symbologies.DataMatrix:	return ZXing.BarcodeFormat.DATA_MATRIX;
+				default:						return ZXing.BarcodeFormat.CODE_39;
+			}
+		}
 	}
 
 	
@@ -926,6 +1110,25 @@ namespace EvneNex.Reports
 			BorderColor				= new ITPropertyType<Color>( "BorderColor", Color.Black );
 			BorderWidth				= new ITPropertyType<int>( "BorderWidth", 1 );
 		}
+
+		//////////////////////////////
+		public override void EvaluateProperties( ITProgramCore Program, bool bEvaluate )
+		//////////////////////////////
+		{
+			base.EvaluateProperties( Program, bEvaluate );
+			if (bEvaluate)
+			{
+				BoxType.EvaluateProperty( Program, null );
+				BorderColor.EvaluateProperty( Program, null );
+				BorderWidth.EvaluateProperty( Program, null );
+			}
+			else
+			{
+				BoxType.RunningValue = BoxType.DesignValue;
+				BorderColor.RunningValue = BorderColor.DesignValue;
+				BorderWidth.RunningValue = BorderWidth.DesignValue;
+			}
+		}
 	}
 
 	
@@ -978,6 +1181,21 @@ namespace EvneNex.Reports
 
 			ImageFile				= new ITPropertyType<string>( "ImageFile", "" );
 		}
+
+		//////////////////////////////
+		public override void EvaluateProperties( ITProgramCore Program, bool bEvaluate )
+		//////////////////////////////
+		{
+			base.EvaluateProperties( Program, bEvaluate );
+			if (bEvaluate)
+			{
+				ImageFile.EvaluateProperty( Program, null );
+			}
+			else
+			{
+				ImageFile.RunningValue = ImageFile.DesignValue;
+			}
+		}
 	}
 
 
@@ -1029,9 +1247,25 @@ namespace EvneNex.Reports
 
 			ReportName				= new ITPropertyType<string>( "ReportName", "", null );
 		}
+
+		//////////////////////////////
+		public override void EvaluateProperties( ITProgramCore Program, bool bEvaluate )
+		//////////////////////////////
+		{
+			base.EvaluateProperties( Program, bEvaluate );
+			if (bEvaluate)
+			{
+				ReportName.EvaluateProperty( Program, null );
+			}
+			else
+			{
+				ReportName.RunningValue = ReportName.DesignValue;
+			}
+		}
 	}
 
 
+#if REPORTS_TABLE_COPY // ITReportObject_Table and _TableCell: 009's fuller copies (with the designer members) are built
 	//////////////////////////////
 	class ITReportObject_Table : ITReportObject
 	//////////////////////////////
@@ -1139,4 +1373,5 @@ namespace EvneNex.Reports
 			sReportObjectNode = sReportObjectTypeNode;
 		}
 	}
+#endif
 }

@@ -45,6 +45,11 @@ namespace EvneNex.StringTable
 		}
 
 		//////////////////////////////
+		public DataTable GetDataTable()
+		{
+			return _StringTable;
+		}
+
 		public List<string> GetLanguages()
 		//////////////////////////////
 		{
@@ -293,6 +298,28 @@ namespace EvneNex.StringTable
 				}
 			}
 			catch {}
+		}
+
+		/// <summary>
+		/// Writes the table as Load reads it: a StaticList whose fields are the language columns
+		/// and whose items hold the key as item data.
+		/// </summary>
+		internal void Save( ArchiverSave save )
+		{
+			StaticList	list = new StaticList();
+			for (int iCol=1; iCol<_StringTable.Columns.Count; iCol++)
+				list.AddField( _StringTable.Columns[ iCol ].ColumnName );
+			foreach (DataRow row in _StringTable.Rows)
+			{
+				StaticListItem	item = new StaticListItem();
+				item.ItemData = row[0].ToString();
+				for (int iCol=1; iCol<_StringTable.Columns.Count; iCol++)
+					item.AddField( row[iCol].ToString() );
+				list.AddListItem( item );
+			}
+			save.StartObject( sStringTableNode );
+			list.Save( save );
+			save.EndObject();
 		}
 
 		/////////////////////////////////

@@ -32,6 +32,16 @@ namespace EvneNex.SupportFiles
 
         #region Archive Functions
 
+        internal void Save(ArchiverSave save)
+        {
+            save.StartObject(sSupportFileListNode);
+            foreach (ITSupportFile ThisFile in this)
+            {
+                ThisFile.Save(save);
+            }
+            save.EndObject();
+        }
+
         internal bool Load(ArchiverLoad load)
         {
             bool bRV = false;
@@ -170,6 +180,14 @@ namespace EvneNex.SupportFiles
         #endregion
 
         #region Archive Functions
+
+        internal void Save(ArchiverSave save)
+        {
+            save.StartObject(sSupportFileNode);
+            FileName.SaveProperty(save);
+            AlwaysUpload.SaveProperty(save);
+            save.EndObject();
+        }
 
         internal bool Load(ArchiverLoad load)
         {

@@ -104,7 +104,8 @@ namespace ZalnoLor.DataCore
         {
             MSSQL = 2,
             ODBC = 1,
-            OLEDB = 0
+            OLEDB = 0,
+            SQLite = 3
         }
     }
 }

@@ -8,6 +8,7 @@ using System.Threading;
 
 namespace ZalnoLor.ProcessCollect
 {
+    using DeviceAuthentication = JalvoVan.DeviceAuthentication; // not the client's global DeviceAuthentication
     /// <summary>
     /// Base interface class that is used to save collected program data.
     /// </summary>
@@ -40,7 +41,7 @@ namespace ZalnoLor.ProcessCollect
             ProcessCollectBase objProcessCollect = null;
             switch (eDownloadType)
             {
-                case ITGlobalEnums.DownloadType.Text:
+                case ITGlobalEnums.DownloadType.TextFile:
                     objProcessCollect = new ProcessCollectText();
                     break;
                 case ITGlobalEnums.DownloadType.Database:

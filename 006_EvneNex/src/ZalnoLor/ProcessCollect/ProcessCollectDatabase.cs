@@ -3,7 +3,7 @@ using JalvoVan;
 using NorsaTec;
 using EvneNex;
 using EvneNex.Elements;
-using EvneNex.Elements.ITInput;
+using static EvneNex.Elements.ITInput;
 using System;
 using System.Data;
 using System.IO;
@@ -11,6 +11,7 @@ using System.Text;
 
 namespace ZalnoLor.ProcessCollect
 {
+    using DeviceAuthentication = JalvoVan.DeviceAuthentication; // not the client's global DeviceAuthentication
     /// <summary>
     /// Writes each collected record as one parameterised INSERT into the configured download table.
     /// The statement text is built once in InitializeCollect and reused for every record.

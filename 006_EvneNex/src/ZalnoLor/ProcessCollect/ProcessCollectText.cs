@@ -1,10 +1,11 @@
 namespace ZalnoLor.ProcessCollect
 {
+    using DeviceAuthentication = JalvoVan.DeviceAuthentication; // not the client's global DeviceAuthentication
     using NorsaTec;
     using JalvoVan;
     using EvneNex;
     using EvneNex.Elements;
-    using EvneNex.Elements.ITInput;
+    using static EvneNex.Elements.ITInput;
     using System;
     using System.IO;
     using System.Web.Hosting;

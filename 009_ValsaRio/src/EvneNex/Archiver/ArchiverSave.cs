@@ -260,6 +260,10 @@ namespace EvneNex.Archiver
             }
         }
 
+        internal void WriteValue(String strValueName, String strValue)
+        {
+            this.WriteValue(strValueName, strValue, null, strValue, null);
+        }
         internal void WriteValue(String strValueName, String strValue, String strDefaultValue, String strRunningValue, String strScript)
         {
             this.WriteValue(strValueName, strValue, strDefaultValue, strRunningValue, strScript, "");
@@ -300,6 +304,10 @@ namespace EvneNex.Archiver
             }
         }
 
+        internal void WriteValue(String strValueName, Int32 iValue)
+        {
+            this.WriteValue(strValueName, iValue.ToString());
+        }
         internal void WriteValue(String strValueName, Int32 iValue, Int32 iDefaultValue, Int32 iRunningValue, String strScript)
         {
             this.WriteValue(strValueName, iValue, iDefaultValue, iRunningValue, strScript, "");

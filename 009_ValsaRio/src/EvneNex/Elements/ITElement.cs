@@ -1,5 +1,5 @@
 using DevExpress.Skins;
-using ITProgramCore;
+using static EvneNex.ITProgramCore;
 using NorsaTec;
 using EvneNex.Archiver;
 using EvneNex.PromptLayout;
@@ -1719,7 +1719,7 @@ namespace EvneNex.Elements
         {
             try
             {
-                foreach (var layout in this.Parent.listPromptLayouts)
+                foreach (ITPromptLayout layout in this.Parent.listPromptLayouts)
                 {
                     ITElementLayout lyTarget = listElementLayouts.GetLayoutByName(layout.LayoutName.DesignValue) as ITElementLayout;
                     if(lyTarget == null)
@@ -1737,7 +1737,7 @@ namespace EvneNex.Elements
                         }
                         else
                         {
-                            foreach (var playout in elSource.Parent.listPromptLayouts)
+                            foreach (ITPromptLayout playout in elSource.Parent.listPromptLayouts)
                             {
                                 if( (playout.LayoutSize.DesignValue.Width == layout.LayoutSize.DesignValue.Width) &&
                                     (playout.LayoutSize.DesignValue.Height == layout.LayoutSize.DesignValue.Height) )

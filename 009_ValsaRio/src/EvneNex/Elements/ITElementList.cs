@@ -6,7 +6,6 @@ using EvneNex.CollectedData;
 using EvneNex.Prompts;
 using EvneNex.Archiver;
 using NorsaTec;
-using EvneNex.Exchange;
 using DevExpress.XtraRichEdit.Model;
 
 namespace EvneNex.Elements

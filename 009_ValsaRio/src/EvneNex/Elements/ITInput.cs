@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using NorsaTec;
 using EvneNex.Prompts;
-using EvneNex.ClientMethods;
-using System.Device.Location;
-using InTheHand.Net.Bluetooth;
 using EvneNex.ValidationFiles;
 using System.Drawing.Drawing2D;
 using DevExpress.XtraEditors;
@@ -158,6 +155,86 @@ namespace EvneNex.Elements
         }
 
         /// <summary>
+        /// Adds every property field that tDeclaring declares to the save list, in declaration order.
+        /// </summary>
+        protected void AddDeclaredProperties(System.Type tDeclaring)
+        {
+            foreach (System.Reflection.FieldInfo fi in tDeclaring.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly))
+            {
+                if (fi.GetValue(this) is ITProperty)
+                {
+                    listSaveLoadProperties.Add((ITProperty)fi.GetValue(this));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds every property field that tDeclaring declares from old's, through the copy
+        /// constructor, so each copy has this element as its parent; the save list is then rebuilt.
+        /// </summary>
+        protected void CopyDeclaredProperties(ITElement old, System.Type tDeclaring)
+        {
+            foreach (System.Reflection.FieldInfo fi in tDeclaring.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly))
+            {
+                if (fi.GetValue(old) is ITProperty)
+                {
+                    fi.SetValue(this, System.Activator.CreateInstance(fi.FieldType, fi.GetValue(old), this));
+                }
+            }
+            AddPropertiesToSaveList();
+        }
+
+        /// <summary>
+        /// Evaluates the script of every property field that tDeclaring declares, as Activate does
+        /// one by one in the other inputs.
+        /// </summary>
+        protected void EvaluateDeclaredProperties(System.Type tDeclaring)
+        {
+            foreach (System.Reflection.FieldInfo fi in tDeclaring.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly))
+            {
+                if (fi.GetValue(this) is ITProperty)
+                {
+                    fi.FieldType.GetMethod("EvaluateProperty", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new System.Type[] { typeof(ITProgramCore), typeof(ITPrompt) }, null)
+                        .Invoke(fi.GetValue(this), new object[] { _Parent.Program, _Parent });
+                }
+            }
+        }
+
+        /// <summary>
+        /// Registers the script properties that every input shares, for the inputs that list no
+        /// others of their own.
+        /// </summary>
+        protected void AddInputPropertyDispatch()
+        {
+            AddPropertyDispatch("Hidden", SetHiddenProperty, GetHiddenProperty);
+            AddPropertyDispatch("Enabled", SetEnabledProperty, GetEnabledProperty);
+            AddPropertyDispatch("Value", SetValueProperty, GetValueProperty);
+            AddPropertyDispatch("Left", SetLeftProperty, GetLeftProperty);
+            AddPropertyDispatch("Top", SetTopProperty, GetTopProperty);
+            AddPropertyDispatch("Height", SetHeightProperty, GetHeightProperty);
+            AddPropertyDispatch("Width", SetWidthProperty, GetWidthProperty);
+            AddPropertyDispatch("BackgroundColor", SetBackgroundColorProperty, GetBackgroundColorProperty);
+            AddPropertyDispatch("DisabledBackgroundColor", SetDisabledBackgroundColorProperty, GetDisabledBackgroundColorProperty);
+            AddPropertyDispatch("ForegroundColor", SetForegroundColorProperty, GetForegroundColorProperty);
+            AddPropertyDispatch("DisabledForegroundColor", SetDisabledForegroundColorProperty, GetDisabledForegroundColorProperty);
+            AddPropertyDispatch("FontName", SetFontNameProperty, GetFontNameProperty);
+            AddPropertyDispatch("FontHeight", SetFontHeightProperty, GetFontHeightProperty);
+            AddPropertyDispatch("FontWidth", SetFontWidthProperty, GetFontWidthProperty);
+            AddPropertyDispatch("FontBold", SetFontBoldProperty, GetFontBoldProperty);
+            AddPropertyDispatch("FontItalic", SetFontItalicProperty, GetFontItalicProperty);
+            AddPropertyDispatch("FontUnderline", SetFontUnderlineProperty, GetFontUnderlineProperty);
+            AddPropertyDispatch("FontStrikeout", SetFontStrikeoutProperty, GetFontStrikeoutProperty);
+            AddPropertyDispatch("AllowBlank", SetAllowBlankProperty, GetAllowBlankProperty);
+        }
+
+        private void AddPropertyDispatch(string strName, SetPropertyDelegate delSet, GetPropertyDelegate delGet)
+        {
+            _dicSetProperty.Add(strName.ToLower(), delSet);
+            _dicGetProperty.Add(strName.ToLower(), delGet);
+            _listProperties.Add(strName);
+        }
+
+        /// <summary>
         /// Some inputs have a limit for number of characters in collected data
         /// </summary>
         /// <returns>-1 for no limit</returns>
@@ -187,7 +264,7 @@ namespace EvneNex.Elements
             _Parent.Program.ClientExecutePropertyScript(ValueChangedEvent, _Parent);
             string strElementValue = "";
             GetResponse(new string[0], ref strElementValue);
-            ValsaRio.GlobalCore.MainForm.ScriptCollectedUpdated(this.Parent.PromptName.DesignValue, this.ElementName.DesignValue, strElementValue);
+            if (ValsaRio.GlobalCore.MainForm != null) ValsaRio.GlobalCore.MainForm.ScriptCollectedUpdated(this.Parent.PromptName.DesignValue, this.ElementName.DesignValue, strElementValue);
         }
 
         internal virtual void ElementValidateEvent()

@@ -12,10 +12,9 @@ using PelmeRia.Elements;
 using MfgBase;
 using NorsaTec;
 using NorsaTec.ITHardwareBase;
-using ITProgramCore;
+using static EvneNex.ITProgramCore;
 using System.Drawing;
 using ValsaRio;
-using DRAVEVEXImageLibrary;
 
 namespace EvneNex.Elements
 {
@@ -882,7 +881,7 @@ namespace EvneNex.Elements
             _CurrentBarcodeScanner.ActivateScanner();
         }
 
-        private void BarcodeScanEvent(ScanEventArgs e)
+        private void BarcodeScanEvent(BarcodeScannerBase.ScanEventArgs e)
         {
             ITInputGridview_Control ctlGridview = Control as ITInputGridview_Control;
             if (ctlGridview != null)

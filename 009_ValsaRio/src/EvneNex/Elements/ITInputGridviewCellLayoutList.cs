@@ -1,4 +1,4 @@
-using ITProgramCore;
+using static EvneNex.ITProgramCore;
 using NorsaTec;
 using EvneNex.Archiver;
 using EvneNex.Layout;

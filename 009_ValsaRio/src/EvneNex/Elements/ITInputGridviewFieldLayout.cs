@@ -1,4 +1,4 @@
-using ITProgramCore;
+using static EvneNex.ITProgramCore;
 using EvneNex.Archiver;
 using EvneNex.Layout;
 using EvneNex.Prompts;

@@ -2,7 +2,7 @@ using NorsaTec;
 using EvneNex.Archiver;
 using EvneNex.Prompts;
 using EvneNex.ValidationFiles;
-using ITProgramCore;
+using static EvneNex.ITProgramCore;
 using System.Collections.Generic;
 
 namespace EvneNex.Elements

@@ -3,7 +3,6 @@ using NorsaTec;
 using NorsaTec.ITHardwareBase;
 using EvneNex.Archiver;
 using EvneNex.Layout;
-using EvneNex.LayoutSupport;
 using EvneNex.Prompts;
 using EvneNex.PromptLayout;
 using EvneNex.Symbology;
@@ -57,7 +56,7 @@ namespace EvneNex.Elements
     protected override void InitializeMembers()
     {
       base.InitializeMembers();
-      this.listFields = new ITInputListviewFieldList((ITElement) this);
+      this.listFields = new ITInputListviewFieldList(this);
       this.ResponseLen = new ITPropertyType<int>("ResponseLength", 3, (object) this);
       this.DoNotFillUntilRefresh = new ITPropertyType<bool>("DoNotFillUntilRefresh", false, (object) this);
       this.InputSource = new ITPropertyType<ITInput.InputSources>("InputSource", ITInput.InputSources.EitherKeyboardOrScanner, (object) this);
@@ -139,7 +138,7 @@ namespace EvneNex.Elements
       if (strNode == this.listRowLayouts.sLayoutListNode)
         flag = this.listRowLayouts.Load(load, (ITElement) this);
       else if (strNode == "FieldList")
-        flag = this.listFields.Load(load, (ITElement) this);
+        flag = this.listFields.Load(load, this);
       else if (strNode == "ValidationFileFilterList")
         flag = this.FilterList.Load(load);
       else if (strNode == "StaticList")
@@ -154,7 +153,7 @@ namespace EvneNex.Elements
     public override void DrawElementInDesigner(Graphics graf, SizeF szScale, Rectangle ClientDimensions, string strLayoutName)
     {
       // A fresh renderer is created on each designer draw.
-      this.ElementRenderer = (ValsaRio.LayoutRenderer) new ValsaRio.LayoutRendererInputListview();
+      this.ElementRenderer = new ValsaRio.LayoutRendererInputListview();
       this.ElementRenderer.DrawElement(graf, (ITElement) this, szScale, ClientDimensions, strLayoutName);
     }
 
@@ -816,7 +815,7 @@ namespace EvneNex.Elements
         if (!(this.Control is ITInputListview_Control control))
           return;
         control.ChangeLayout(this._CurrentLayout, this._CurrentScaleFactor);
-        control.SetPosition(this._CurrentScaleFactor.ScaleX((double) this._CurrentLayout.Left.RunningValue), this._CurrentScaleFactor.ScaleY((double) this._CurrentLayout.Top.RunningValue), this._CurrentScaleFactor.ScaleX((double) this._CurrentLayout.Width.RunningValue), this._CurrentScaleFactor.ScaleY((double) this._CurrentLayout.Height.RunningValue));
+        control.SetPosition(this._CurrentScaleFactor.ScaleX(this._CurrentLayout.Left.RunningValue), this._CurrentScaleFactor.ScaleY(this._CurrentLayout.Top.RunningValue), this._CurrentScaleFactor.ScaleX(this._CurrentLayout.Width.RunningValue), this._CurrentScaleFactor.ScaleY(this._CurrentLayout.Height.RunningValue));
         this.ForceRepaint();
       }
       catch (Exception ex)

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ITProgramCore;
+using static EvneNex.ITProgramCore;
 using EvneNex.Archiver;
 using EvneNex.Layout;
 using EvneNex.Prompts;
@@ -131,7 +131,7 @@ namespace EvneNex.Elements
         /// Runs the property scripts for the current prompt and validation file reader, then the
         /// scripts of every layout.
         /// </summary>
-        internal void Activate(ITProgramCore.ITProgramCore Program, ITPrompt Prompt, ITValidationFileReader ValFileRdr)
+        internal void Activate(ITProgramCore Program, ITPrompt Prompt, ITValidationFileReader ValFileRdr)
         {
             FieldName.EvaluateProperty(Program, Prompt, ValFileRdr);
             FieldImage.EvaluateProperty(Program, Prompt, ValFileRdr);

@@ -43,7 +43,7 @@ namespace EvneNex.Elements
         /// <summary>
         /// Every entry must be an ITInputListviewFieldLayout, or the cast throws.
         /// </summary>
-        internal void Activate(ITProgramCore.ITProgramCore Program, ITPrompt Prompt, ITValidationFileReader ValFileRdr)
+        internal void Activate(ITProgramCore Program, ITPrompt Prompt, ITValidationFileReader ValFileRdr)
         {
             foreach (ITLayoutBase Layout in this)
             {

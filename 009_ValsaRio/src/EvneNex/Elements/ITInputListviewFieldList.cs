@@ -75,7 +75,7 @@ namespace EvneNex.Elements
         #endregion
 
         #region Program Runtime Methods
-        internal void Activate(ITProgramCore.ITProgramCore Program, Prompts.ITPrompt Prompt, ValidationFiles.ITValidationFileReader ValFileRdr)
+        internal void Activate(ITProgramCore Program, Prompts.ITPrompt Prompt, ValidationFiles.ITValidationFileReader ValFileRdr)
         {
             foreach (ITInputListviewField field in this)
             {

@@ -42,7 +42,7 @@ namespace EvneNex.Elements
         /// <summary>
         /// Every entry must be an ITInputListviewRowLayout, or the cast throws.
         /// </summary>
-        internal void Activate(ITProgramCore.ITProgramCore Program, ITPrompt Prompt)
+        internal void Activate(ITProgramCore Program, ITPrompt Prompt)
         {
             foreach (ITLayoutBase Layout in this)
             {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using PelmeRia.Elements;
-using PelmeRia.Prompts;
 using NorsaTec;
 using EvneNex.Archiver;
 using EvneNex.Prompts;

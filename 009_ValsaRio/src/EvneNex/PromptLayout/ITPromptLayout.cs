@@ -4,7 +4,6 @@ using System.Drawing;
 
 
 using NorsaTec;
-using NorsaTec.ITDialogs;
 using EvneNex;
 using EvneNex.Archiver;
 using EvneNex.Layout;

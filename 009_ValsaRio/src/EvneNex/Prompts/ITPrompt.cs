@@ -709,7 +709,7 @@ namespace EvneNex.Prompts
 			ITGlobalEnums.FullScreenMode eFullScreenMode = _CurrentLayout.FullScreenMode.DesignValue;
 
 			// If the value is default get the value from Program
-			if ( eFullScreenMode == ITGlobalEnums.FullScreenMode.Default )
+			if ( eFullScreenMode == ITGlobalEnums.FullScreenMode.Unspecified )
 			{
 				eFullScreenMode = Program.FullScreenMode.DesignValue;
 			}

@@ -25,7 +25,7 @@ namespace NorsaTec.DRAVEVEXOmniClient
 
             ZalnoLor.RemoteScriptHandler ScriptLibrary = null;
 
-            DeviceAuthentication ingenAuth = new DeviceAuthentication();
+            JalvoVan.DeviceAuthentication ingenAuth = new JalvoVan.DeviceAuthentication();
             ServerConfiguration ingenConfig = new ServerConfiguration();
             ingenAuth.Alias = ITHardwareBase.ITHardwareBase.GlobalHardware.DeviceAlias;
             ingenAuth.DeviceID = System.Environment.MachineName;

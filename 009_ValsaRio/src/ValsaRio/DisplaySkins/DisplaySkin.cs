@@ -4,9 +4,7 @@ using System.Drawing.Drawing2D;
 
 using NorsaTec;
 using EvneNex;
-using DRAVEVEXDatabaseCore.Database;
 using System.Windows.Forms;
-using EvneNex.DebugObjects;
 using EvneNex.PromptLayout;
 using DevExpress.Printing;
 namespace ValsaRio.DisplaySkins

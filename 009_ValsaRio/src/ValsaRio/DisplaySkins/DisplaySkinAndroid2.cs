@@ -4,10 +4,7 @@ using System.Drawing.Drawing2D;
 using NorsaTec;
 using EvneNex;
 using System.Windows.Forms;
-using EvneNex.DebugObjects;
-using DRAVEVEXDatabaseCore.Database;
 using EvneNex.PromptLayout;
-using EvneNex.GlobalObjects;
 namespace ValsaRio.DisplaySkins
 {
     /// <summary>

@@ -4,8 +4,6 @@ using System.Drawing.Drawing2D;
 using NorsaTec;
 using EvneNex;
 using System.Windows.Forms;
-using EvneNex.DebugObjects;
-using DRAVEVEXDatabaseCore.Database;
 using EvneNex.PromptLayout;
 namespace ValsaRio.DisplaySkins
 {

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using ValsaRio.Properties;
 using EvneNex.PromptLayout;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 
 namespace ValsaRio.DisplaySkins
 {
@@ -26,7 +26,7 @@ namespace ValsaRio.DisplaySkins
             // The layout's own mode wins; only FullscreenNotSet falls back to the app-wide value.
             // If the app-wide value is also FullscreenNotSet, XFSMode stays FullscreenNotSet and
             // both bars are drawn below.
-            if(XFSMode == FullScreenMode.FullscreenNotSet)      // If set to "notset"...
+            if(XFSMode == FullScreenMode.Unspecified)      // If set to "notset"...
                 XFSMode = GlobalCore.Program.FullScreenMode.DesignValue;    // use App-Wide dispay mode setting
 
             // Draw TITLE BAR here
@@ -119,7 +119,7 @@ namespace ValsaRio.DisplaySkins
             }
 
             // Draw TASK BAR here; or not, depending on path or fullscreen mode
-            if (XFSMode == FullScreenMode.FullscreenNotSet || XFSMode == FullScreenMode.DisabledBars)           // if fullscreen mode not set (meaning no setting has been loaded and it's current layout is in app mode), or the disabled bars mode is selected...     
+            if (XFSMode == FullScreenMode.Unspecified || XFSMode == FullScreenMode.DisabledBars)           // if fullscreen mode not set (meaning no setting has been loaded and it's current layout is in app mode), or the disabled bars mode is selected...     
             {
                 // This reduction uses the task bar height, while the rectangle below is sized from
                 // the caption height.
@@ -209,6 +209,100 @@ namespace ValsaRio.DisplaySkins
         }
     }
 
+    /// <summary>
+    /// Windows Mobile 6 skin: a dark glossy title bar with the flag and the prompt name, and a dark
+    /// soft-key bar at the bottom, drawn in the same modes as the Windows Mobile 5 skin.
+    /// </summary>
+    class DisplaySkinWM6 : DisplaySkin
+    {
+        public DisplaySkinWM6(ITPromptLayout Layout, bool DrawFrame) : base(Layout, DrawFrame) { }
+
+        public override void RenderSkin(Graphics graf)
+        {
+            Color cMain = Color.FromArgb(24, 48, 96);
+
+            base.RenderSkin(graf);
+            RenderOutline(graf);
+
+            SmoothingMode SaveSmoothingMode = graf.SmoothingMode;
+            graf.SmoothingMode = SmoothingMode.AntiAlias;
+
+            FullScreenMode XFSMode;
+            XFSMode = _layout.FullScreenMode.DesignValue;       // Local variable to local layout display mode
+            if (XFSMode == FullScreenMode.Unspecified)     // If set to "notset"...
+                XFSMode = GlobalCore.Program.FullScreenMode.DesignValue;    // use App-Wide dispay mode setting
+
+            int iCaptionHeight = GlobalCore.MainForm.SelectedDevice.DeviceCaptionHeight;
+            int iTaskbarHeight = GlobalCore.MainForm.SelectedDevice.DeviceTaskbarHeight;
+
+            // Draw TITLE BAR here
+            if (XFSMode != FullScreenMode.Fullscreen)
+            {
+                _layout.LayoutUsableSize.DesignValue.Height -= iCaptionHeight;
+
+                Rectangle rectTitleBar = new Rectangle(ScreenDimensions.Left, ScreenDimensions.Top, ScreenDimensions.Width, _ScaleFactor.ScaleY(iCaptionHeight));
+                RenderGlossyBar(graf, rectTitleBar, cMain);
+
+                int x = ScreenDimensions.Left + _ScaleFactor.ScaleX(3);
+                int y = ScreenDimensions.Top + _ScaleFactor.ScaleY(2);
+                int flW = _ScaleFactor.ScaleY(iCaptionHeight) - _ScaleFactor.ScaleY(4);
+                int flH = _ScaleFactor.ScaleY(iCaptionHeight) - _ScaleFactor.ScaleY(4);
+
+                graf.DrawImage(Resources.Windows_Mobile_Flag, x, y, flH, flW);
+
+                // Write PromptName
+                using (Font fontText = new Font("Tahoma", _ScaleFactor.ScaleY(10), FontStyle.Bold))
+                {
+                    Point pt = new Point(x + flH + _ScaleFactor.ScaleX(6), ScreenDimensions.Top + _ScaleFactor.ScaleY(4));
+                    using (Brush solidBrush = new SolidBrush(Color.White))
+                    {
+                        graf.DrawString(PromptName, fontText, solidBrush, pt);
+                    }
+                }
+            }
+
+            // Draw SOFT-KEY BAR here
+            if (XFSMode == FullScreenMode.Unspecified || XFSMode == FullScreenMode.DisabledBars)
+            {
+                _layout.LayoutUsableSize.DesignValue.Height -= iTaskbarHeight;
+
+                Rectangle rectTaskBar = new Rectangle(ScreenDimensions.Left, ScreenDimensions.Bottom - _ScaleFactor.ScaleY(iTaskbarHeight), ScreenDimensions.Width, _ScaleFactor.ScaleY(iTaskbarHeight));
+                RenderGlossyBar(graf, rectTaskBar, cMain);
+
+                // The two soft keys are split by a thin light line in the middle of the bar.
+                using (Pen penLine = new Pen(ControlPaint.Light(cMain), _ScaleFactor.ScaleX(1)))
+                {
+                    int xMid = rectTaskBar.Left + rectTaskBar.Width / 2;
+                    graf.DrawLine(penLine, xMid, rectTaskBar.Top + _ScaleFactor.ScaleY(3), xMid, rectTaskBar.Bottom - _ScaleFactor.ScaleY(3));
+                }
+            }
+
+            graf.SmoothingMode = SaveSmoothingMode;
+        }
+
+        /// <summary>
+        /// The upper half fades from a light tint of the colour into it, the lower half is the plain
+        /// colour, which gives the glossy look of the version 6 bars.
+        /// </summary>
+        private void RenderGlossyBar(Graphics graf, Rectangle rectBar, Color cMain)
+        {
+            if (rectBar.Width <= 0 || rectBar.Height <= 1)
+                return;
+
+            Rectangle rectTop = new Rectangle(rectBar.Left, rectBar.Top, rectBar.Width, rectBar.Height / 2);
+            Rectangle rectBottom = new Rectangle(rectBar.Left, rectTop.Bottom, rectBar.Width, rectBar.Height - rectTop.Height);
+
+            using (LinearGradientBrush linearGradientBrush = new LinearGradientBrush(rectTop, ControlPaint.Light(cMain), cMain, 90.0F))
+            {
+                graf.FillRectangle(linearGradientBrush, rectTop);
+            }
+            using (SolidBrush solidBrush = new SolidBrush(ControlPaint.Dark(cMain)))
+            {
+                graf.FillRectangle(solidBrush, rectBottom);
+            }
+        }
+    }
+
     class DisplaySkinWEH : DisplaySkin
     {
         public DisplaySkinWEH(ITPromptLayout Layout, bool DrawFrame) : base(Layout, DrawFrame) { }
@@ -224,7 +318,7 @@ namespace ValsaRio.DisplaySkins
 
             FullScreenMode XFSMode;
             XFSMode = _layout.FullScreenMode.DesignValue;       // Local variable to local layout display mode
-            if(XFSMode == FullScreenMode.FullscreenNotSet)      // If set to "notset"...
+            if(XFSMode == FullScreenMode.Unspecified)      // If set to "notset"...
                 XFSMode = GlobalCore.Program.FullScreenMode.DesignValue;    // use App-Wide dispay mode setting
 
             // Draw TITLE BAR here
@@ -256,7 +350,7 @@ namespace ValsaRio.DisplaySkins
             }
 
             // Draw TASK BAR here
-            if(XFSMode == FullScreenMode.FullscreenNotSet || XFSMode == FullScreenMode.DisabledBars)
+            if(XFSMode == FullScreenMode.Unspecified || XFSMode == FullScreenMode.DisabledBars)
             {
                 if (XFSMode != FullScreenMode.Fullscreen)
                     _layout.LayoutUsableSize.DesignValue.Height -= GlobalCore.MainForm.SelectedDevice.DeviceTaskbarHeight;
@@ -384,7 +478,7 @@ namespace ValsaRio.DisplaySkins
 
             FullScreenMode XFSMode;
             XFSMode = _layout.FullScreenMode.DesignValue;       // Local variable to local layout display mode
-            if (XFSMode == FullScreenMode.FullscreenNotSet)     // If set to "notset"...
+            if (XFSMode == FullScreenMode.Unspecified)     // If set to "notset"...
                 XFSMode = GlobalCore.Program.FullScreenMode.DesignValue;    // use App-Wide dispay mode setting
 
             if (XFSMode != FullScreenMode.Fullscreen)
@@ -421,7 +515,7 @@ namespace ValsaRio.DisplaySkins
             }
 
             // Draw Taskbar
-            if(XFSMode == FullScreenMode.FullscreenNotSet || XFSMode == FullScreenMode.DisabledBars)
+            if(XFSMode == FullScreenMode.Unspecified || XFSMode == FullScreenMode.DisabledBars)
             {
                 if (XFSMode != FullScreenMode.Fullscreen)
                     _layout.LayoutUsableSize.DesignValue.Height -= GlobalCore.MainForm.SelectedDevice.DeviceTaskbarHeight;

@@ -12,10 +12,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 
 using NorsaTec;
-using NorsaTec.SpecialData;
 
 using EvneNex;
-using EvneNex.Validation;
 using EvneNex.ValidationFiles;
 
 namespace ValsaRio.ucDebugData

@@ -1276,7 +1276,7 @@ namespace ValsaRio.ucPromptLayout
 									while (el.GetNextContainedElement (ref iElement, ref elementContained)) {
 										foreach (ITElementLayout eLayout in elementContained.listElementLayouts) {
 											//-- test to see if this element layout is accounted for in the prompt layout
-											ITPromptLayout pLayout = _Prompt.listPromptLayouts.GetLayoutByName (eLayout.LayoutName.DesignValue);
+											ITPromptLayout pLayout = _Prompt.listPromptLayouts.GetLayoutByName (eLayout.LayoutName.DesignValue) as ITPromptLayout;
 											// A layout name unknown in this prompt is mapped in
 											// order: to a layout of the same size as the source
 											// layout, else to this prompt's first layout; if the
@@ -2344,8 +2344,8 @@ namespace ValsaRio.ucPromptLayout
 				ITElement element = _ParentForm.listSelectedElements [0];
 				if (element != null) {
 					List<ITPrompt> listPrompts = new List<ITPrompt> ();
-					listPrompts.AddRange (GlobalCore.Program.listPrompts.ToList ());
-					listPrompts.AddRange (GlobalCore.Program.listSubPrompts.ToList ());
+					foreach (ITPrompt p in GlobalCore.Program.listPrompts) listPrompts.Add (p);
+					foreach (ITPrompt p in GlobalCore.Program.listSubPrompts) listPrompts.Add (p);
 					foreach (ITPrompt prompt in listPrompts) {
 						ITMultiPrompt multiPrompt = prompt as ITMultiPrompt;
 						if (multiPrompt != null) {
@@ -2396,8 +2396,8 @@ namespace ValsaRio.ucPromptLayout
 				ITElement elementDest = null;
 				string sLink = NorsaTec.GlobalHelpers.SafeString (e.Item.Tag);
 				List<ITPrompt> listPrompts = new List<ITPrompt> ();
-				listPrompts.AddRange (GlobalCore.Program.listPrompts.ToList ());
-				listPrompts.AddRange (GlobalCore.Program.listSubPrompts.ToList ());
+				foreach (ITPrompt p in GlobalCore.Program.listPrompts) listPrompts.Add (p);
+				foreach (ITPrompt p in GlobalCore.Program.listSubPrompts) listPrompts.Add (p);
 				foreach (ITPrompt prompt in listPrompts) {
 					ITMultiPrompt multiPrompt = prompt as ITMultiPrompt;
 					if (multiPrompt != null) {

@@ -90,7 +90,7 @@ namespace ValsaRio.ucPromptLayout
         /// string on cancel. If an exception occurs after a file was picked, it is logged and the
         /// path reached so far is returned.
         /// </summary>
-        public string ImageFileBrowse(bool bAllowGIF)
+        public string ImageFileBrowse(bool bAllowGIF = false)
         {
             string strResult = "";
 

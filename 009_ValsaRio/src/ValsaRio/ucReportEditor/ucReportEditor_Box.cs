@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using EvneNex;
 using EvneNex.Elements;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 using EvneNex.Reports;
 using ValsaRio.ucPromptLayout;
 using static NorsaTec.ErrorLogging;

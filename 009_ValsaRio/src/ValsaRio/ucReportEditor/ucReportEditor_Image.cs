@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using EvneNex.Reports;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 
 using ValsaRio.ucPromptLayout;
 

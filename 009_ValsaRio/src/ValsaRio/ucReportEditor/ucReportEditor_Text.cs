@@ -6,10 +6,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using NorsaTec;
 using EvneNex.Elements;
-using EvneNex.Enums;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 using EvneNex.Reports;
-using ValsaRio.UserEdit;
 
 namespace ValsaRio.ucReportEditor
 {

@@ -11,7 +11,6 @@ using NorsaTec;
 using NorsaTec.ITHardwareBase;
 using NorsaTec.SqliteCore;
 using TalnoVik;
-using FlatBufferSpace;
 using System.Windows.Forms;
 using EvneNex.CollectedData;
 

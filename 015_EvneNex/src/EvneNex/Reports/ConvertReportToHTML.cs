@@ -837,9 +837,9 @@ namespace EvneNex.Reports
 					int iRows = Program.ScriptTables.TableRowCount(Table.RelativeTo.DesignValue);
 					if (iRows > 1)
 					{
-						int iHeight = UnitsToPixels(TableObj.Height.RunningValue, iDPU);
-						iHeight = iHeight * (iRows - 1);
-						iYOrigin += iHeight;
+						int iRowsHeight = UnitsToPixels(TableObj.Height.RunningValue, iDPU);
+						iRowsHeight = iRowsHeight * (iRows - 1);
+						iYOrigin += iRowsHeight;
 					}
 				}
 			}

@@ -422,7 +422,7 @@ namespace EvneNex.Reports
                     iStartX = iLeft;
                     iStartY = iTop + ((iHeight - szActual.Height) / 2);
                     break;
-                case Elements.ITElement.ElementAlignment.MiddleCenter:
+                case Elements.ITElement.ElementAlignment.Center:
                 // Any alignment not listed falls back to middle-center placement.
                 default:
                     iStartX = iLeft + ((iWidth - szActual.Width) / 2);
@@ -466,7 +466,7 @@ namespace EvneNex.Reports
                     // line.
                     default:
                     case Elements.ITElement.ElementAlignment.UpperCenter:
-                    case Elements.ITElement.ElementAlignment.MiddleCenter:
+                    case Elements.ITElement.ElementAlignment.Center:
                     case Elements.ITElement.ElementAlignment.LowerCenter:
                         // Each line is centered inside the measured text block, not the box. The
                         // block itself was already positioned inside the box above.
@@ -929,7 +929,7 @@ namespace EvneNex.Reports
                             iStartX = iLeft;
                             iStartY = iTop + ((iHeightBox - szActual.Height) / 2);
                             break;
-                        case Elements.ITElement.ElementAlignment.MiddleCenter:
+                        case Elements.ITElement.ElementAlignment.Center:
                         default:
                             iStartX = iLeft + ((iWidthBox - szActual.Width) / 2);
                             iStartY = iTop + ((iHeightBox - szActual.Height) / 2);
@@ -968,7 +968,7 @@ namespace EvneNex.Reports
                                 break;
                             default:
                             case Elements.ITElement.ElementAlignment.UpperCenter:
-                            case Elements.ITElement.ElementAlignment.MiddleCenter:
+                            case Elements.ITElement.ElementAlignment.Center:
                             case Elements.ITElement.ElementAlignment.LowerCenter:
                                 iInputX = (szActual.Width - iWidthOfLine) / 2;
                                 break;

@@ -8,26 +8,12 @@ using EvneNex;
 using EvneNex.Elements;
 using EvneNex.Prompts;
 using EvneNex.ValidationFiles;
-using EvneNex.Scripting;
 
 using TalnoVik;
 
-using DRAVEVEXRfidCore;
 
 using NorsaTec;
-using NorsaTec.Connections;
-using NorsaTec.Connections.SerialPort;
 
-using NorsaTec.Devices;
-using NorsaTec.Devices.ITHomeBase;
-using NorsaTec.Devices.ITWedge;
-using NorsaTec.Devices.PrintHead;
-using NorsaTec.Devices.Scanner.Broadcom;
-using NorsaTec.Devices.Scanner.Honeywell;
-using NorsaTec.Devices.Scanner.Motorola;
-using NorsaTec.Devices.Scanner.Netum;
-using NorsaTec.Devices.Scanner.PointMobile;
-using NorsaTec.Devices.Scanner.Zebra;
 
 namespace EvneNex.Reports
 {
@@ -443,7 +429,7 @@ namespace EvneNex.Reports
                     iOffsetX = iCurrentX;
                     iOffsetY = iCurrentY + (iHeight - szTextSize.Height) / 2;
                     break;
-                case ITElement.ElementAlignment.MiddleCenter:
+                case ITElement.ElementAlignment.Center:
                 default:
                     iOffsetX = iCurrentX + (iWidth - szTextSize.Width) / 2;
                     iOffsetY = iCurrentY + (iHeight - szTextSize.Height) / 2;
@@ -482,7 +468,7 @@ namespace EvneNex.Reports
                         iLineDeltaX = 0;
                         break;
                     case ITElement.ElementAlignment.UpperCenter:
-                    case ITElement.ElementAlignment.MiddleCenter:
+                    case ITElement.ElementAlignment.Center:
                     case ITElement.ElementAlignment.LowerCenter:
                     default:
                         iLineDeltaX = ((szTextSize.Width - iLineWidth) / 2);
@@ -950,7 +936,7 @@ namespace EvneNex.Reports
                             // set to the 1-based row number.
                             Dictionary<string, string> TempDictionaryVariables = new Dictionary<string, string>();
                             TempDictionaryVariables["TableRow"] = (iRow + 1).ToString();
-                            sPrintData = Program.ClientExecutePropertyScript(vCell.FixedText, null, null, TempDictionaryVariables);
+                            sPrintData = Program.ClientExecutePropertyScript(vCell.FixedText, null, null, TempDictionaryVariables, null);
                         }
                         else
                         {
@@ -1037,7 +1023,7 @@ namespace EvneNex.Reports
                             iOffsetX = TLeft;
                             iOffsetY = iHeight + (THeight - szTextSize.Height) / 2;
                             break;
-                        case ITElement.ElementAlignment.MiddleCenter:
+                        case ITElement.ElementAlignment.Center:
                         default:
                             iOffsetX = TLeft + (TWidth - szTextSize.Width) / 2;
                             iOffsetY = iHeight + (THeight - szTextSize.Height) / 2;
@@ -1074,7 +1060,7 @@ namespace EvneNex.Reports
                                 iLineDeltaX = 0;
                                 break;
                             case ITElement.ElementAlignment.UpperCenter:
-                            case ITElement.ElementAlignment.MiddleCenter:
+                            case ITElement.ElementAlignment.Center:
                             case ITElement.ElementAlignment.LowerCenter:
                             default:
                                 iLineDeltaX = ((szTextSize.Width - iLineWidth) / 2);

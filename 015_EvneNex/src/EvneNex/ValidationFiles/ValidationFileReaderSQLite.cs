@@ -27,14 +27,36 @@ namespace EvneNex.ValidationFiles
         /// Connection and reader stay open between OpenFile and CloseFile so that ReadNextRecord
         /// and GetFieldValue can walk the filtered rows one at a time.
         /// </summary>
-        private SLConnection _slConn;
-        private SLDataReader _slDR;
+        protected SLConnection _slConn;
+        protected SLDataReader _slDR;
 
         #endregion
 
         public ValidationFileReaderSQLite(ITValidationFile ValFile, ITValidationFileFilterList FilterList) : 
             base(ValFile, FilterList)
         {
+        }
+
+        /// <summary>
+        /// The lookups of ITValidationFile use no filters.
+        /// </summary>
+        public ValidationFileReaderSQLite(ITValidationFile ValFile) :
+            this(ValFile, new ITValidationFileFilterList())
+        {
+        }
+
+        /// <summary>
+        /// The database and the table that OpenFile reads; ValidationFileReaderCollect reads the
+        /// program's collected data through the same OpenFile.
+        /// </summary>
+        protected virtual string GetDatabaseFileName(string FileName)
+        {
+            return FileName + ".dbval";
+        }
+
+        protected virtual string GetTableName(string FileName)
+        {
+            return GlobalHelpers.RemovePath(_ValFile.FileName.DesignValue);
         }
 
         #region Overridden Methods
@@ -52,7 +74,7 @@ namespace EvneNex.ValidationFiles
             {    
                 // Unlike the lookup methods, this path is used as given and is not run through
                 // ConvertPathToITBPath.
-                _slConn = new SLConnection(SLConnection.CreateDBConnectionString(FileName + ".dbval"));
+                _slConn = new SLConnection(SLConnection.CreateDBConnectionString(GetDatabaseFileName(FileName)));
                 _slConn.Open();
 
                 using(SLCommand cmd = new SLCommand())
@@ -63,7 +85,7 @@ namespace EvneNex.ValidationFiles
                     // Table and column names can't be passed as parameters, so they are bracketed
                     // into the text. Filter values always go in as parameters.
                     sqlBuilder.Append("SELECT * FROM [");
-                    sqlBuilder.Append(GlobalHelpers.RemovePath(_ValFile.FileName.DesignValue));
+                    sqlBuilder.Append(GetTableName(FileName));
                     sqlBuilder.Append("] ");
 
                     // Add Filter List

@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel.Design;
 using System.Threading;
-using System.Speech.Synthesis;
-using System.Speech.Recognition;
-using System.Speech.Recognition.SrgsGrammar;
 using System.Resources;
 using System.Windows.Forms;
 using System.Collections.Generic;

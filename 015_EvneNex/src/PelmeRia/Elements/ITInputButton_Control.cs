@@ -8,7 +8,7 @@ using NorsaTec;
 using EvneNex;
 using EvneNex.Elements;
 using EvneNex.Prompts;
-using VeldeZo.ucCollectData;
+using LandaTro.ucCollectData;
 
 namespace PelmeRia.Elements
 {

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using VeldeZo.ucCollectData;
+using LandaTro.ucCollectData;
 
 using NorsaTec;
 using EvneNex.Elements;

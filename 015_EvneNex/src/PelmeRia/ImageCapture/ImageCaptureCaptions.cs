@@ -1,11 +1,8 @@
 using System;
 using System.Drawing;
-using PelmeRia.Data;
 using System.Windows.Forms;
 using VeldeZo;
 using EvneNex.Elements;
-using PelmeRia.Controller;
-using PelmeRia.Terminals;
 
 namespace PelmeRia.ImageCapture
 {

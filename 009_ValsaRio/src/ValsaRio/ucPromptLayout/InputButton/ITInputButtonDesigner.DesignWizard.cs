@@ -1,6 +1,5 @@
 using EvneNex;
 using EvneNex.Elements;
-using EvneNex.Managers;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;

@@ -1096,6 +1096,41 @@ namespace ValsaRio.ucPromptLayout.InputButton
 			WizardSelection();
 		}
 		/// <summary>
+		/// Applies the style picked in the wizard list to the button through InputButtonWizard and
+		/// closes the popup. The wizard writes many properties at once, so no single undo step is
+		/// recorded for it.
+		/// </summary>
+		private void WizardSelection()
+		{
+			var ButtonElement = _Element as ITInputButton;
+			var item = ButtonTypes.SelectedItem as DevExpress.XtraEditors.Controls.ImageListBoxItem;
+			var style = (item != null) ? item.Value as ButtonStyle : null;
+
+			if (ButtonElement != null && style != null)
+			{
+				switch (style.style)
+				{
+					case ButtonStyle.ButtonStyleID.WMFlatButton: InputButtonWizard.SetWMFlatButton(ButtonElement); break;
+					case ButtonStyle.ButtonStyleID.WCEPushbutton: InputButtonWizard.SetWCEPushButton(ButtonElement); break;
+					case ButtonStyle.ButtonStyleID.Transparent: InputButtonWizard.SetTransparent(ButtonElement); break;
+					case ButtonStyle.ButtonStyleID.iOSStyle: InputButtonWizard.SetIOSStyle(ButtonElement); break;
+					case ButtonStyle.ButtonStyleID.iOSArrowStyle: InputButtonWizard.SetIOSArrowStyle(ButtonElement); break;
+					case ButtonStyle.ButtonStyleID.AndroidStyle: InputButtonWizard.SetAndroidStyle(ButtonElement); break;
+					case ButtonStyle.ButtonStyleID.iOS9Style: InputButtonWizard.SetiOS9Style(ButtonElement); break;
+					case ButtonStyle.ButtonStyleID.MaterialDesignStyle: InputButtonWizard.SetMaterialDesignStyle(ButtonElement); break;
+				}
+
+				if (GlobalCore.MainForm != null)
+				{
+					GlobalCore.MainForm.SetChangeFlag();
+				}
+				_ParentForm.UpdateStatus();
+			}
+
+			popupControlContainerWizard.HidePopup();
+		}
+
+		/// <summary>
 		/// Enter in the wizard list acts the same as a double-click.
 		/// </summary>
 		private void ButtonTypes_KeyPress(object sender, KeyPressEventArgs e)

@@ -7,7 +7,6 @@ using EvneNex;
 
 using EvneNex.Elements;
 
-using ValsaRio.LayoutActions;
 
 namespace ValsaRio.ucPromptLayout.InputButton
 {
@@ -216,7 +215,7 @@ namespace ValsaRio.ucPromptLayout.InputButton
                 // The button text is also written to the program's string table under the current
                 // language, keyed by the name the element builds for its text property. Other
                 // languages keep their own entries, and undo records only DesignValue.
-                IB.Parent.Program.stringTable.SetStringTableEntry(GlobalCore.CurrentLanguage, IB.BuildTextPropertyName(), tbButtonText.Text);
+                IB.Parent.Program.stringTable.SetStringTableEntry(GlobalCore.CurrentLanguage, IB.BuildTextPropertyName(""), tbButtonText.Text);
 
                 if (GlobalCore.MainForm != null)
                     GlobalCore.MainForm.SetChangeFlag();

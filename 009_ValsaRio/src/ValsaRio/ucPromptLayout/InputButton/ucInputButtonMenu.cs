@@ -5,13 +5,12 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using EvneNex;
 using EvneNex.Elements;
-using EvneNex.Scripting;
 using NorsaTec;
 using System.Drawing;
 using Veldevik.Syntax;
-using EvneNex.FormExpert;
 using System.Drawing.Drawing2D;
 using DevExpress.XtraDialogs;
+using DevExpress.XtraEditors;
 using Veldevik.Editor;
 using DevExpress.Utils;
 
@@ -222,7 +221,7 @@ namespace ValsaRio.ucPromptLayout.InputButton
                             }
                             else if (e.ColumnIndex == (int) (ColumnEnums.Visible))
                             {
-                                pmi.MenuVisible.DesignValue = r.Cells[(int) (ColumnEnums.Visible)].Value.SafeBool();
+                                pmi.MenuVisible.DesignValue = GlobalHelpers.SafeBool(r.Cells[(int) (ColumnEnums.Visible)].Value);
                             }
                         }
                     }

@@ -9,7 +9,7 @@ namespace ValsaRio.ucPromptLayout.InputButton
     public partial class ucInputButtonProperties : ucPromptPropertiesBase
     {
         #region Constructor/Destructor
-        public ucInputButtonProperties(EvneNex.Elements.ITElement Element, EvneNex.Prompts.ITPrompt Prompt, ucPromptLayout.frmPromptLayout ParentForm)
+        public ucInputButtonProperties(EvneNex.Elements.ITElement Element, EvneNex.Prompts.ITPrompt Prompt, ValsaRio.frmPromptLayout ParentForm)
             : base(Element, Prompt, ParentForm)
         {
             InitializeComponent();

@@ -9,7 +9,6 @@ using NorsaTec;
 using ZalnoLor;
 using ZalnoLor.DataCore;
 using EvneNex;
-using EvneNex.Actions;
 using EvneNex.Elements;
 using EvneNex.Prompts;
 
@@ -105,7 +104,7 @@ namespace ValsaRio.ucPromptLayout.InputCalendar
 
                         this.cbFieldHeader.Text = calendarElement.DBField.DesignValue;
                     }
-                    else if (GlobalCore.Program.DownloadType.DesignValue == ITGlobalEnums.DownloadType.Text)
+                    else if (GlobalCore.Program.DownloadType.DesignValue == ITGlobalEnums.DownloadType.TextFile)
                     {
                         // Show "Field Header" for comma-delimited with header...
                         if (GlobalCore.Program.TextFileFormat.DesignValue == ITGlobalEnums.TextFileFormat.CommaDelimitedWithHeader)

@@ -7,6 +7,7 @@ using DevExpress.Utils;
 
 // DRAVEVEXSupport Common Reference Assembly files
 using EvneNex;
+using Elements = EvneNex.Elements;
 
 // DevExpress Libraries
 using DevExpress.XtraEditors;

@@ -9,7 +9,6 @@ using DevExpress.XtraEditors.Controls;
 
 #region["IT namespaces"]
 using NorsaTec;
-using DRAVEVEXInterfaces;
 using static EvneNex.Elements.ITElement;
 #endregion["End IT namespaces"]
 
@@ -486,35 +485,35 @@ namespace ValsaRio.ucPromptLayout.InputCheckbox
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
-            this.fnImageHeight = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnImageHeight = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.ilFunction = new System.Windows.Forms.ImageList(this.components);
             this.spinImageHeight = new DevExpress.XtraEditors.SpinEdit();
-            this.fnImageWidth = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnImageWidth = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.spinImageWidth = new DevExpress.XtraEditors.SpinEdit();
             this.tbImageFileSelected = new DevExpress.XtraEditors.ButtonEdit();
-            this.fnImageFileSelected = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnImageFileSelected = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl14 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl13 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl12 = new DevExpress.XtraEditors.LabelControl();
-            this.fnImageVertMargin = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnImageVertMargin = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.spinImageVertMargin = new DevExpress.XtraEditors.SpinEdit();
             this.tbImageFile = new DevExpress.XtraEditors.ButtonEdit();
-            this.fnImageHorzMargin = new ValsaRio.PropertyScriptToolTipButton();
-            this.fnImageAlignment = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnImageHorzMargin = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
+            this.fnImageAlignment = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.spinImageHorzMargin = new DevExpress.XtraEditors.SpinEdit();
             this.labelControl8 = new DevExpress.XtraEditors.LabelControl();
             this.cbImageAlignment = new DevExpress.XtraEditors.ImageComboBoxEdit();
             this.ilAlignment = new System.Windows.Forms.ImageList(this.components);
             this.labelControl9 = new DevExpress.XtraEditors.LabelControl();
-            this.fnImageFile = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnImageFile = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl10 = new DevExpress.XtraEditors.LabelControl();
             this.grpButtonText = new DevExpress.XtraEditors.GroupControl();
             this.labelControl11 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
-            this.fnTextVertMargin = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnTextVertMargin = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.spinTextVertMargin = new DevExpress.XtraEditors.SpinEdit();
-            this.fnTextHorzMargin = new ValsaRio.PropertyScriptToolTipButton();
-            this.fnTextAlignment = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnTextHorzMargin = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
+            this.fnTextAlignment = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.spinTextHorzMargin = new DevExpress.XtraEditors.SpinEdit();
             this.labelControl7 = new DevExpress.XtraEditors.LabelControl();
             this.cbTextAlignment = new DevExpress.XtraEditors.ImageComboBoxEdit();

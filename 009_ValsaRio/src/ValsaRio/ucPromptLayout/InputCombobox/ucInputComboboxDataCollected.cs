@@ -4,10 +4,9 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using NorsaTec;
-using DRAVEVEXProgramBuilder;
 using EvneNex;
 using EvneNex.Elements;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 
 namespace ValsaRio.ucPromptLayout.InputCombobox
 {

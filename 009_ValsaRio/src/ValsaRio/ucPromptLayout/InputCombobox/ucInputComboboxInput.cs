@@ -5,9 +5,7 @@ using DevExpress.XtraEditors;
 
 using EvneNex;
 using EvneNex.Elements;
-using EvneNex.Elements.DependencyScript;
-using EvneNex.ITGlobalEnums;
-using EvneNex.ITProgram.Interface;
+using static EvneNex.ITGlobalEnums;
 using MfgBase;
 
 namespace ValsaRio.ucPromptLayout.InputCombobox

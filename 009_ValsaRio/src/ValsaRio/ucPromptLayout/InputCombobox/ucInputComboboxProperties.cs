@@ -13,7 +13,6 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraTab;
 
 using NorsaTec;
-using NorsaTec.DataHandling;
 
 using ZalnoLor;
 
@@ -22,7 +21,6 @@ using EvneNex.Elements;
 using EvneNex.Prompts;
 
 using ValsaRio.Properties;
-using ValsaRio.ucPromptLayout.BCM9000;
 
 namespace ValsaRio.ucPromptLayout.InputCombobox
 {
@@ -139,7 +137,7 @@ namespace ValsaRio.ucPromptLayout.InputCombobox
           // The Filters tab is hidden when there is no data source or the data comes from an SQL
           // query. It is shown for every other source.
           bool bShowFiltersTab = true;
-          if (ctrl.DataSource.DesignValue == ITInput.DataSources.NoAvailableData || ctrl.DataSource.DesignValue == ITInput.DataSources.SQLQuery)
+          if (ctrl.DataSource.DesignValue == ITInput.DataSources.Static || ctrl.DataSource.DesignValue == ITInput.DataSources.SQLQuery)
             bShowFiltersTab = false;
           this.xtraTabPageFilters.PageVisible = bShowFiltersTab;
 
@@ -425,7 +423,7 @@ namespace ValsaRio.ucPromptLayout.InputCombobox
           connectionString = ValidationFiles.DecryptDecodeConnectionString(GlobalCore.Program, connectionString);
 
           if (connectionString.Length > 0) {
-            using (DataCore.ITConnection ADOConnection = new DataCore.ITConnection(connectionString)) {
+            using (ZalnoLor.DataCore.ITConnection ADOConnection = new ZalnoLor.DataCore.ITConnection(connectionString)) {
               ADOConnection.Open();
 
               // Try to find the fields for the table.

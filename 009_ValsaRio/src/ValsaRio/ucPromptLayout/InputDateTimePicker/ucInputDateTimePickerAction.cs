@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using EvneNex;
 using EvneNex.Elements;
 using ValsaRio;
-using ValsaRio.Forms;
 using static ValsaRio.GlobalCore;
 
 namespace ValsaRio.ucPromptLayout.InputDateTimePicker

@@ -36,7 +36,7 @@ namespace ValsaRio.ucPromptLayout.InputDateTimePicker
             this.groupControl2 = new DevExpress.XtraEditors.GroupControl();
             this.cbDateTimeFormat = new DevExpress.XtraEditors.ImageComboBoxEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
-            this.fnTabstop = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnTabstop = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl20 = new DevExpress.XtraEditors.LabelControl();
             this.chkTabstop = new DevExpress.XtraEditors.CheckEdit();
             this.btnRefreshFields = new DevExpress.XtraEditors.SimpleButton();
@@ -45,10 +45,10 @@ namespace ValsaRio.ucPromptLayout.InputDateTimePicker
             this.lbFieldHeader = new DevExpress.XtraEditors.LabelControl();
             this.labelControl7 = new DevExpress.XtraEditors.LabelControl();
             this.chkDoNotStore = new DevExpress.XtraEditors.CheckEdit();
-            this.fnDisabled = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnDisabled = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
             this.chkDisabled = new DevExpress.XtraEditors.CheckEdit();
-            this.fnHidden = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnHidden = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
             this.chkHidden = new DevExpress.XtraEditors.CheckEdit();
             this.groupControl1 = new DevExpress.XtraEditors.GroupControl();
@@ -474,9 +474,9 @@ namespace ValsaRio.ucPromptLayout.InputDateTimePicker
         private DevExpress.XtraTab.XtraTabControl xtraTabControl;
         private DevExpress.XtraTab.XtraTabPage xtraTabBasic;
         private DevExpress.XtraTab.XtraTabPage xtraTabPosition;
-        private ucPromptLayout.ucElementPosition ucElementPosition;
+        private ValsaRio.ucPromptLayout.ucElementPosition ucElementPosition;
         private DevExpress.XtraTab.XtraTabPage xtraTabFont;
-        private ucPromptLayout.ucElementFont ucElementFont;
+        private ValsaRio.ucPromptLayout.ucElementFont ucElementFont;
         private DevExpress.XtraTab.XtraTabPage xtraTabAppearance;
         private DevExpress.XtraTab.XtraTabPage xtraTabAction;
         private DevExpress.XtraEditors.GroupControl groupControl2;

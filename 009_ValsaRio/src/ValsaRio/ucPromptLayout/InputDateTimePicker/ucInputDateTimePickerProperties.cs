@@ -16,7 +16,7 @@ using DevExpress.XtraTab;
 using NorsaTec;
 using EvneNex;
 using EvneNex.Elements;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 using EvneNex.Prompts;
 
 using ValsaRio.Properties;
@@ -105,7 +105,7 @@ namespace ValsaRio.ucPromptLayout.InputDateTimePicker
                     }
                     else
                     {
-                        if (GlobalCore.Program.DownloadType.DesignValue == ITGlobalEnums.DownloadType.File)
+                        if (GlobalCore.Program.DownloadType.DesignValue == ITGlobalEnums.DownloadType.TextFile)
                         {
                             if (GlobalCore.Program.TextFileFormat.DesignValue == ITGlobalEnums.TextFileFormat.CommaDelimitedWithHeader)
                             {

@@ -2,7 +2,7 @@ using DevExpress.XtraEditors;
 using NorsaTec;
 using EvneNex;
 using EvneNex.Elements;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 using System;
 using System.ComponentModel;
 using System.Data;

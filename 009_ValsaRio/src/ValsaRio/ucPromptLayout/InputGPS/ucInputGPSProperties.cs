@@ -88,7 +88,7 @@ namespace ValsaRio.ucPromptLayout.InputGPS
                     cbFieldHeaderAltitude.Text = element.AltitudeField.DesignValue;
                     cbFieldHeaderNumSatellites.Text = element.NumSatellitesField.DesignValue;
                 }
-                else if (GlobalCore.Program.DownloadType.DesignValue == ITGlobalEnums.DownloadType.Text)
+                else if (GlobalCore.Program.DownloadType.DesignValue == ITGlobalEnums.DownloadType.TextFile)
                 {
                     // Only a comma-delimited file with a header row has named columns, so this is
                     // the only text format that shows header editors.

@@ -6,7 +6,6 @@ using DevExpress.XtraEditors.Controls;
 using NorsaTec;
 using EvneNex;
 using EvneNex.Elements;
-using EvneNex.Elements.DBs;
 
 namespace ValsaRio.ucPromptLayout.InputGridview
 {

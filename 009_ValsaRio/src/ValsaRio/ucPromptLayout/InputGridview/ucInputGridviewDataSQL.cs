@@ -4,8 +4,6 @@ using DevExpress.XtraEditors;
 using NorsaTec;
 using EvneNex.Elements;
 using System.Windows.Forms;
-using NorsaTec.QueryHelper;
-using EvneNex.DatabaseCore;
 using EvneNex;
 
 namespace ValsaRio.ucPromptLayout.InputGridview

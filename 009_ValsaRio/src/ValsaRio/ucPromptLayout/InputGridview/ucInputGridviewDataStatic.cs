@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using NorsaTec;
-using NorsaTec.Enums;
 using EvneNex.Elements;
 
 namespace ValsaRio.ucPromptLayout.InputGridview

@@ -10,7 +10,7 @@ using NorsaTec;
 using EvneNex;
 using EvneNex.Elements;
 using EvneNex.ValidationFiles;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 
 namespace ValsaRio.ucPromptLayout.InputGridview
 {
@@ -24,15 +24,15 @@ namespace ValsaRio.ucPromptLayout.InputGridview
         private IContainer components = null;
         private System.Windows.Forms.ImageList ilFunction;
         private DevExpress.XtraEditors.GroupControl grpValidationFile;
-        private ValsaRio.PropertyScriptToolTipButton fnValidationFile;
+        private ValsaRio.ucPromptLayout.PropertyScriptToolTipButton fnValidationFile;
         private DevExpress.XtraEditors.ComboBoxEdit cbValidationFile;
         private DevExpress.XtraEditors.LabelControl labelControl1;
-        private ValsaRio.PropertyScriptToolTipButton fnItemDataField;
+        private ValsaRio.ucPromptLayout.PropertyScriptToolTipButton fnItemDataField;
         private DevExpress.XtraEditors.ComboBoxEdit cbItemDataField;
         private DevExpress.XtraEditors.LabelControl labelControl2;
         private DevExpress.XtraEditors.GroupControl grpOptions;
-        private ValsaRio.PropertyScriptToolTipButton fnUnique;
-        private ValsaRio.PropertyScriptToolTipButton fnOverrideDisplay;
+        private ValsaRio.ucPromptLayout.PropertyScriptToolTipButton fnUnique;
+        private ValsaRio.ucPromptLayout.PropertyScriptToolTipButton fnOverrideDisplay;
         private DevExpress.XtraEditors.LabelControl labelControl5;
         private DevExpress.XtraEditors.CheckEdit chkFillReverse;
         private DevExpress.XtraEditors.LabelControl labelControl4;
@@ -328,15 +328,15 @@ namespace ValsaRio.ucPromptLayout.InputGridview
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucInputGridviewDataValidation));
             this.ilFunction = new System.Windows.Forms.ImageList(this.components);
             this.grpValidationFile = new DevExpress.XtraEditors.GroupControl();
-            this.fnItemDataField = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnItemDataField = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.cbItemDataField = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
-            this.fnValidationFile = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnValidationFile = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.cbValidationFile = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.grpOptions = new DevExpress.XtraEditors.GroupControl();
-            this.fnUnique = new ValsaRio.PropertyScriptToolTipButton();
-            this.fnOverrideDisplay = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnUnique = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
+            this.fnOverrideDisplay = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
             this.chkFillReverse = new DevExpress.XtraEditors.CheckEdit();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();

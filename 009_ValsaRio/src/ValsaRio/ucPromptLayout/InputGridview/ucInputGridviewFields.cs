@@ -5,20 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using NorsaTec;
-using EvneNex.Actions;
-using EvneNex.Currency;
-using EvneNex.DocumentFlow;
 using EvneNex.Elements;
-using EvneNex.ErrorHandling;
 using EvneNex.Layout;
 using EvneNex.PromptLayout;
-using EvneNex.SQLQueries;
-using EvneNex.TemporaryValues;
-using EvneNex.Transaction;
-using EvneNex.UserAccess;
-using EvneNex.UserInput;
 using EvneNex.ValidationFiles;
-using EvneNex.WebServiceApi;
 
 namespace ValsaRio.ucPromptLayout.InputGridview
 {

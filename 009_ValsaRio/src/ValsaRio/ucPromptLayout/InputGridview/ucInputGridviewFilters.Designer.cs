@@ -34,14 +34,14 @@ namespace ValsaRio.ucPromptLayout.InputGridview
             this.grpFilterDetails = new DevExpress.XtraEditors.GroupControl();
             this.btnCancelFilter = new DevExpress.XtraEditors.SimpleButton();
             this.btnSaveFilter = new DevExpress.XtraEditors.SimpleButton();
-            this.fnFilterValue = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnFilterValue = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.ilFunction = new System.Windows.Forms.ImageList(this.components);
-            this.fnFilterField = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnFilterField = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.cbFilterType = new DevExpress.XtraEditors.ImageComboBoxEdit();
             this.txtFilterValue = new DevExpress.XtraEditors.TextEdit();
             this.cbFilterField = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
-            this.fnFilterType = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnFilterType = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.btnAddFilter = new DevExpress.XtraEditors.SimpleButton();

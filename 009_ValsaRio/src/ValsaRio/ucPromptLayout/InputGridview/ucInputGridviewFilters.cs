@@ -6,10 +6,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using NorsaTec;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 using EvneNex.Elements;
 using EvneNex.ValidationFiles;
-using EvneNex.XMLFileParser;
 
 namespace ValsaRio.ucPromptLayout.InputGridview
 {

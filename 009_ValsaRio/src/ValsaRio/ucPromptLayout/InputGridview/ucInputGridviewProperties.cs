@@ -11,7 +11,6 @@ using NorsaTec;
 using ZalnoLor;
 using ZalnoLor.DataCore;
 using EvneNex;
-using EvneNex.ApplicationObjects;
 using EvneNex.Elements;
 using EvneNex.Prompts;
 using ValsaRio.ucPromptLayout.InputGridview;
@@ -182,7 +181,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                 bool bVisible = true;
                 // Filters do not apply when the data comes from a static list or a SQL query, so
                 // the Filters tab is hidden for those two sources.
-                if (Element.DataSource.DesignValue == ITInput.DataSources.StaticList ||
+                if (Element.DataSource.DesignValue == ITInput.DataSources.Static ||
                     Element.DataSource.DesignValue == ITInput.DataSources.SQLQuery)
                     bVisible = false;
                 xtraTabPageFilters.PageVisible = bVisible;
@@ -671,7 +670,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
             this.xtraTabControl = new DevExpress.XtraTab.XtraTabControl();
             this.xtraTabPageBasic = new DevExpress.XtraTab.XtraTabPage();
             this.groupControl2 = new DevExpress.XtraEditors.GroupControl();
-            this.fnTabstop = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnTabstop = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.ilFunction = new System.Windows.Forms.ImageList(this.components);
             this.labelControl20 = new DevExpress.XtraEditors.LabelControl();
             this.chkTabstop = new DevExpress.XtraEditors.CheckEdit();
@@ -683,21 +682,21 @@ namespace ValsaRio.ucPromptLayout.InputGridview
             this.chkDoNotFillUntilRefresh = new DevExpress.XtraEditors.CheckEdit();
             this.labelControl7 = new DevExpress.XtraEditors.LabelControl();
             this.chkDoNotStore = new DevExpress.XtraEditors.CheckEdit();
-            this.fnDisabled = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnDisabled = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.tooltipCtrl = new DevExpress.Utils.ToolTipController(this.components);
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
             this.chkDisabled = new DevExpress.XtraEditors.CheckEdit();
-            this.fnHidden = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnHidden = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
             this.chkHidden = new DevExpress.XtraEditors.CheckEdit();
             this.groupControl3 = new DevExpress.XtraEditors.GroupControl();
-            this.fnAllowBlank = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnAllowBlank = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.chkAllowBlank = new DevExpress.XtraEditors.CheckEdit();
             this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
             this.spinResponseLength = new DevExpress.XtraEditors.SpinEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.groupControl1 = new DevExpress.XtraEditors.GroupControl();
-            this.btnChangeElementName = new ValsaRio.PropertyScriptToolTipButton();
+            this.btnChangeElementName = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.tbElementName = new DevExpress.XtraEditors.TextEdit();
             this.xtraTabPagePosition = new DevExpress.XtraTab.XtraTabPage();

@@ -149,7 +149,7 @@ namespace ValsaRio.ucPromptLayout.InputListbox {
 
 						this.cbFieldHeader.Text = Element.DBField.DesignValue;
 					}
-					else if (GlobalCore.Program.DownloadType.DesignValue == EvneNex.ITGlobalEnums.DownloadType.File) {
+					else if (GlobalCore.Program.DownloadType.DesignValue == EvneNex.ITGlobalEnums.DownloadType.TextFile) {
 						if (GlobalCore.Program.TextFileFormat.DesignValue == EvneNex.ITGlobalEnums.TextFileFormat.CommaDelimitedWithHeader) {
 							this.lbFieldHeader.Text = Properties.Resources.ConfigureReceive_FieldHeader;
 							this.lbFieldHeader.Visible = true;
@@ -190,7 +190,7 @@ namespace ValsaRio.ucPromptLayout.InputListbox {
 					// those two, the tab page is hidden instead of removed, so its panel is still
 					// refreshed below.
 					bool showFiltersTab = true;
-					if (Element.DataSource.DesignValue == EvneNex.Elements.ITInput.DataSources.ValueList || 
+					if (Element.DataSource.DesignValue == EvneNex.Elements.ITInput.DataSources.Static || 
 						Element.DataSource.DesignValue == EvneNex.Elements.ITInput.DataSources.SQLQuery) {
 						showFiltersTab = false;
 					}

@@ -5,7 +5,7 @@ using DevExpress.XtraEditors;
 
 using EvneNex.Elements;
 using static EvneNex.Elements.ITInput;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 
 namespace ValsaRio.ucPromptLayout.InputListview
 {

@@ -6,7 +6,7 @@ using DevExpress.XtraEditors.Controls;
 using NorsaTec;
 using EvneNex;
 using EvneNex.Elements;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 
 namespace ValsaRio.ucPromptLayout.InputListview
 {

@@ -29,12 +29,12 @@ namespace ValsaRio.ucPromptLayout.InputListview
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucInputListviewDataCollected));
             this.ilFunction = new System.Windows.Forms.ImageList(this.components);
             this.grpValidationFile = new DevExpress.XtraEditors.GroupControl();
-            this.fnItemDataField = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnItemDataField = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.cbItemDataField = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.grpOptions = new DevExpress.XtraEditors.GroupControl();
-            this.fnUnique = new ValsaRio.PropertyScriptToolTipButton();
-            this.fnOverrideDisplay = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnUnique = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
+            this.fnOverrideDisplay = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
             this.chkFillReverse = new DevExpress.XtraEditors.CheckEdit();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();

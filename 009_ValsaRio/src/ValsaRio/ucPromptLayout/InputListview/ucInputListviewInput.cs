@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using EvneNex;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 using EvneNex.Elements;
 using MfgBase;
 

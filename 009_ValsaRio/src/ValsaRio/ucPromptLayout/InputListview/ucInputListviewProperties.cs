@@ -10,7 +10,7 @@ using DevExpress.XtraEditors;
 
 using NorsaTec;
 using EvneNex.Elements;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 using ZalnoLor;
 using EvneNex.Prompts;
 using ZalnoLor.DataCore;
@@ -90,10 +90,10 @@ namespace ValsaRio.ucPromptLayout.InputListview
             ITInputListview element = this._Element as ITInputListview;
             if (element != null)
             {
-                this.fnAllowBlank.SetProperty((ITProp)element.AllowBlank);
-                this.fnDisabled.SetProperty((ITProp)element.ElementDisabled);
-                this.fnHidden.SetProperty((ITProp)element.ElementHidden);
-                this.fnTabstop.SetProperty((ITProp)element.TabStop);
+                this.fnAllowBlank.SetProperty(element.AllowBlank);
+                this.fnDisabled.SetProperty(element.ElementDisabled);
+                this.fnHidden.SetProperty(element.ElementHidden);
+                this.fnTabstop.SetProperty(element.TabStop);
             }
             // Each tab's child panel gets the same element, parent form and tooltip controller, so
             // function-button tooltips are handled the same way across tabs.
@@ -125,7 +125,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
                 // How the bound field is edited depends on the download type. Database shows a
                 // column combo with a refresh button. A comma-delimited file with a header row
                 // shows a free-text header name. Any other text format hides the field controls.
-                if (this.GlobalCore.Program.DownloadType.DesignValue == DownloadType.Database)
+                if (GlobalCore.Program.DownloadType.DesignValue == DownloadType.Database)
                 {
                     this.lbFieldHeader.Text = Properties.Resources.ConfigureReceive_DatabaseField;
                     this.lbFieldHeader.Visible = true;
@@ -136,9 +136,9 @@ namespace ValsaRio.ucPromptLayout.InputListview
                     // without the user being able to type one.
                     this.cbFieldHeader.Text = itInputListview1.DBField.DesignValue;
                 }
-                else if (this.GlobalCore.Program.DownloadType.DesignValue == DownloadType.Text)
+                else if (GlobalCore.Program.DownloadType.DesignValue == DownloadType.TextFile)
                 {
-                    if (this.GlobalCore.Program.TextFileFormat.DesignValue == TextFileFormat.CommaDelimitedWithHeader)
+                    if (GlobalCore.Program.TextFileFormat.DesignValue == TextFileFormat.CommaDelimitedWithHeader)
                     {
                         this.lbFieldHeader.Text = Properties.Resources.ConfigureReceive_FieldHeader;
                         this.lbFieldHeader.Visible = true;
@@ -157,10 +157,10 @@ namespace ValsaRio.ucPromptLayout.InputListview
                 }
                 // The function-button image reflects whether a script is attached to the property.
                 // It is refreshed together with the check boxes.
-                this.fnAllowBlank.ImageIndex = this.GlobalCore.GetFunctionButtonImageIndex((ITProp)itInputListview1.AllowBlank);
-                this.fnDisabled.ImageIndex = this.GlobalCore.GetFunctionButtonImageIndex((ITProp)itInputListview1.ElementDisabled);
-                this.fnHidden.ImageIndex = this.GlobalCore.GetFunctionButtonImageIndex((ITProp)itInputListview1.ElementHidden);
-                this.fnTabstop.ImageIndex = this.GlobalCore.GetFunctionButtonImageIndex((ITProp)itInputListview1.TabStop);
+                this.fnAllowBlank.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(itInputListview1.AllowBlank);
+                this.fnDisabled.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(itInputListview1.ElementDisabled);
+                this.fnHidden.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(itInputListview1.ElementHidden);
+                this.fnTabstop.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(itInputListview1.TabStop);
                 // The spin editor accepts whole numbers from 0 to 999, as set in
                 // InitializeComponent.
                 this.spinResponseLength.Value = (Decimal)itInputListview1.ResponseLen.DesignValue;
@@ -173,7 +173,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
                 bool visible = true;
                 // The Filters tab is hidden when the data source is Data or SQLQuery, and shown
                 // for every other source.
-                if (itInputListview1.DataSource.DesignValue == ITInput.DataSources.Data || itInputListview1.DataSource.DesignValue == ITInput.DataSources.SQLQuery)
+                if (itInputListview1.DataSource.DesignValue == ITInput.DataSources.Static || itInputListview1.DataSource.DesignValue == ITInput.DataSources.SQLQuery)
                     visible = false;
                 this.xtraTabPageFilters.PageVisible = visible;
             }
@@ -288,9 +288,9 @@ namespace ValsaRio.ucPromptLayout.InputListview
             if (itInputListview == null || new frmRenameElement(itInputListview).ShowDialog() != DialogResult.OK)
                 return;
             this.tbElementName.Text = itInputListview.ElementName.DesignValue;
-            if (this.GlobalCore.MainForm == null)
+            if (GlobalCore.MainForm == null)
                 return;
-            this.GlobalCore.MainForm.SetChangeFlag();
+            GlobalCore.MainForm.SetChangeFlag();
         }
 
         private void spinResponseLength_EditValueChanged(object sender, EventArgs e)
@@ -300,14 +300,14 @@ namespace ValsaRio.ucPromptLayout.InputListview
             ITInputListview itInputListview = this._Element as ITInputListview;
             if (itInputListview == null)
                 return;
-            if (this.GlobalCore.MainForm != null)
-                this.GlobalCore.MainForm.RecordUndoProperty((ITProp)itInputListview.ResponseLen, (object)itInputListview.ResponseLen.DesignValue, (object)(int)this.spinResponseLength.Value);
+            if (GlobalCore.MainForm != null)
+                GlobalCore.MainForm.RecordUndoProperty(itInputListview.ResponseLen, (object)itInputListview.ResponseLen.DesignValue, (object)(int)this.spinResponseLength.Value);
             // The spin value is a decimal; the cast keeps the whole-number part, and the mask
             // already limits input to integers.
             itInputListview.ResponseLen.DesignValue = (int)this.spinResponseLength.Value;
-            if (this.GlobalCore.MainForm == null)
+            if (GlobalCore.MainForm == null)
                 return;
-            this.GlobalCore.MainForm.SetChangeFlag();
+            GlobalCore.MainForm.SetChangeFlag();
         }
 
         private void chkAllowBlank_CheckedChanged(object sender, EventArgs e)
@@ -317,22 +317,22 @@ namespace ValsaRio.ucPromptLayout.InputListview
             ITInputListview itInputListview = this._Element as ITInputListview;
             if (itInputListview == null)
                 return;
-            if (this.GlobalCore.MainForm != null)
-                this.GlobalCore.MainForm.RecordUndoProperty((ITProp)itInputListview.AllowBlank, (object)itInputListview.AllowBlank.DesignValue, (object)this.chkAllowBlank.Checked);
+            if (GlobalCore.MainForm != null)
+                GlobalCore.MainForm.RecordUndoProperty(itInputListview.AllowBlank, (object)itInputListview.AllowBlank.DesignValue, (object)this.chkAllowBlank.Checked);
             itInputListview.AllowBlank.DesignValue = this.chkAllowBlank.Checked;
-            if (this.GlobalCore.MainForm == null)
+            if (GlobalCore.MainForm == null)
                 return;
-            this.GlobalCore.MainForm.SetChangeFlag();
+            GlobalCore.MainForm.SetChangeFlag();
         }
 
         private void fnAllowBlank_Click(object sender, EventArgs e)
         {
             ITInputListview itInputListview = this._Element as ITInputListview;
-            if (itInputListview == null || this.GlobalCore.MainForm == null)
+            if (itInputListview == null || GlobalCore.MainForm == null)
                 return;
             // Opens a script editor bound to the property, so the value can be computed at run
             // time instead of using the check box's design value.
-            this.GlobalCore.MainForm.AddScriptEditorForm((ITProp)itInputListview.AllowBlank, ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(itInputListview.AllowBlank, ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void chkHidden_CheckedChanged(object sender, EventArgs e)
@@ -342,20 +342,20 @@ namespace ValsaRio.ucPromptLayout.InputListview
             ITInputListview itInputListview = this._Element as ITInputListview;
             if (itInputListview == null)
                 return;
-            if (this.GlobalCore.MainForm != null)
-                this.GlobalCore.MainForm.RecordUndoProperty((ITProp)itInputListview.ElementHidden, (object)itInputListview.ElementHidden.DesignValue, (object)this.chkHidden.Checked);
+            if (GlobalCore.MainForm != null)
+                GlobalCore.MainForm.RecordUndoProperty(itInputListview.ElementHidden, (object)itInputListview.ElementHidden.DesignValue, (object)this.chkHidden.Checked);
             itInputListview.ElementHidden.DesignValue = this.chkHidden.Checked;
-            if (this.GlobalCore.MainForm == null)
+            if (GlobalCore.MainForm == null)
                 return;
-            this.GlobalCore.MainForm.SetChangeFlag();
+            GlobalCore.MainForm.SetChangeFlag();
         }
 
         private void fnHidden_Click(object sender, EventArgs e)
         {
             ITInputListview itInputListview = this._Element as ITInputListview;
-            if (itInputListview == null || this.GlobalCore.MainForm == null)
+            if (itInputListview == null || GlobalCore.MainForm == null)
                 return;
-            this.GlobalCore.MainForm.AddScriptEditorForm((ITProp)itInputListview.ElementHidden, ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(itInputListview.ElementHidden, ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void chkDisabled_CheckedChanged(object sender, EventArgs e)
@@ -365,20 +365,20 @@ namespace ValsaRio.ucPromptLayout.InputListview
             ITInputListview itInputListview = this._Element as ITInputListview;
             if (itInputListview == null)
                 return;
-            if (this.GlobalCore.MainForm != null)
-                this.GlobalCore.MainForm.RecordUndoProperty((ITProp)itInputListview.ElementDisabled, (object)itInputListview.ElementDisabled.DesignValue, (object)this.chkDisabled.Checked);
+            if (GlobalCore.MainForm != null)
+                GlobalCore.MainForm.RecordUndoProperty(itInputListview.ElementDisabled, (object)itInputListview.ElementDisabled.DesignValue, (object)this.chkDisabled.Checked);
             itInputListview.ElementDisabled.DesignValue = this.chkDisabled.Checked;
-            if (this.GlobalCore.MainForm == null)
+            if (GlobalCore.MainForm == null)
                 return;
-            this.GlobalCore.MainForm.SetChangeFlag();
+            GlobalCore.MainForm.SetChangeFlag();
         }
 
         private void fnDisabled_Click(object sender, EventArgs e)
         {
             ITInputListview itInputListview = this._Element as ITInputListview;
-            if (itInputListview == null || this.GlobalCore.MainForm == null)
+            if (itInputListview == null || GlobalCore.MainForm == null)
                 return;
-            this.GlobalCore.MainForm.AddScriptEditorForm((ITProp)itInputListview.ElementDisabled, ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(itInputListview.ElementDisabled, ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void chkDoNotStore_CheckedChanged(object sender, EventArgs e)
@@ -388,12 +388,12 @@ namespace ValsaRio.ucPromptLayout.InputListview
             ITInputListview itInputListview = this._Element as ITInputListview;
             if (itInputListview == null)
                 return;
-            if (this.GlobalCore.MainForm != null)
-                this.GlobalCore.MainForm.RecordUndoProperty((ITProp)itInputListview.DoNotStore, (object)itInputListview.DoNotStore.DesignValue, (object)this.chkDoNotStore.Checked);
+            if (GlobalCore.MainForm != null)
+                GlobalCore.MainForm.RecordUndoProperty(itInputListview.DoNotStore, (object)itInputListview.DoNotStore.DesignValue, (object)this.chkDoNotStore.Checked);
             itInputListview.DoNotStore.DesignValue = this.chkDoNotStore.Checked;
-            if (this.GlobalCore.MainForm == null)
+            if (GlobalCore.MainForm == null)
                 return;
-            this.GlobalCore.MainForm.SetChangeFlag();
+            GlobalCore.MainForm.SetChangeFlag();
         }
 
         private void chkDoNotFillUntilRefresh_CheckedChanged(object sender, EventArgs e)
@@ -403,12 +403,12 @@ namespace ValsaRio.ucPromptLayout.InputListview
             ITInputListview itInputListview = this._Element as ITInputListview;
             if (itInputListview == null)
                 return;
-            if (this.GlobalCore.MainForm != null)
-                this.GlobalCore.MainForm.RecordUndoProperty((ITProp)itInputListview.DoNotFillUntilRefresh, (object)itInputListview.DoNotFillUntilRefresh.DesignValue, (object)this.chkDoNotFillUntilRefresh.Checked);
+            if (GlobalCore.MainForm != null)
+                GlobalCore.MainForm.RecordUndoProperty(itInputListview.DoNotFillUntilRefresh, (object)itInputListview.DoNotFillUntilRefresh.DesignValue, (object)this.chkDoNotFillUntilRefresh.Checked);
             itInputListview.DoNotFillUntilRefresh.DesignValue = this.chkDoNotFillUntilRefresh.Checked;
-            if (this.GlobalCore.MainForm == null)
+            if (GlobalCore.MainForm == null)
                 return;
-            this.GlobalCore.MainForm.SetChangeFlag();
+            GlobalCore.MainForm.SetChangeFlag();
         }
 
         private void FillFieldLists()
@@ -429,7 +429,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             {
                 // Column names only apply when the program downloads from a database; the
                 // text-file modes show a free-text box or nothing.
-                if (this.GlobalCore.Program.DownloadType.DesignValue != DownloadType.Database)
+                if (GlobalCore.Program.DownloadType.DesignValue != DownloadType.Database)
                     return;
                 Cursor.Current = Cursors.WaitCursor;
                 this.ClearFieldCombos();
@@ -439,11 +439,11 @@ namespace ValsaRio.ucPromptLayout.InputListview
                 // The connection string is resolved in two steps. The "MasterConnection" override
                 // falls back to the program's database name. The "Download" override then falls
                 // back to that result.
-                string connectionString = OverrideINI.GetOverrideINIParameter("Program", "MasterConnection", this.GlobalCore.Program.DatabaseName.DesignValue, this.GlobalCore.Program.sProgramFullPath);
-                string iniParameter = OverrideINI.GetOverrideINIParameter("Program", "Download", connectionString, this.GlobalCore.Program.sProgramFullPath);
+                string connectionString = OverrideINI.GetOverrideINIParameter("Program", "MasterConnection", GlobalCore.Program.DatabaseName.DesignValue, GlobalCore.Program.sProgramFullPath);
+                string iniParameter = OverrideINI.GetOverrideINIParameter("Program", "Download", connectionString, GlobalCore.Program.sProgramFullPath);
                 // The stored value is decrypted and decoded before use. An empty result skips the
                 // schema query, leaving only the blank entry.
-                string fromConnectionStr = ValidationFiles.DecryptDecodeConnectionString(this.GlobalCore.Program, iniParameter);
+                string fromConnectionStr = ValidationFiles.DecryptDecodeConnectionString(GlobalCore.Program, iniParameter);
                 if (fromConnectionStr.Length > 0)
                 {
                     using (ITConnection connection = new ITConnection(fromConnectionStr))
@@ -460,7 +460,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
                         };
                         // Slot 2 is the table name, so only columns of the program's configured
                         // table are listed.
-                        restrictions[2] = this.GlobalCore.Program.TableName.DesignValue;
+                        restrictions[2] = GlobalCore.Program.TableName.DesignValue;
                         foreach (DataRow row in connection.GetSchema("Columns", restrictions).Rows)
                             this.AddFieldCombos(GlobalHelpers.SafeString(row["column_name"]));
                     }
@@ -529,14 +529,14 @@ namespace ValsaRio.ucPromptLayout.InputListview
             ITInputListview itInputListview = this._Element as ITInputListview;
             if (itInputListview == null)
                 return;
-            if (this.GlobalCore.MainForm != null)
-                this.GlobalCore.MainForm.RecordUndoProperty((ITProp)itInputListview.DBField, itInputListview.DBField.DesignValue, (object)this.tbFieldHeader.Text);
+            if (GlobalCore.MainForm != null)
+                GlobalCore.MainForm.RecordUndoProperty(itInputListview.DBField, itInputListview.DBField.DesignValue, (object)this.tbFieldHeader.Text);
             // Text-file mode: each edit to the header name is written to the same DBField property
             // the database combo uses.
             itInputListview.DBField.DesignValue = this.tbFieldHeader.Text;
-            if (this.GlobalCore.MainForm == null)
+            if (GlobalCore.MainForm == null)
                 return;
-            this.GlobalCore.MainForm.SetChangeFlag();
+            GlobalCore.MainForm.SetChangeFlag();
         }
 
         private void cbFieldHeader_EditValueChanged(object sender, EventArgs e)
@@ -549,9 +549,9 @@ namespace ValsaRio.ucPromptLayout.InputListview
             // Database mode writes the chosen column name to DBField. The text-file mode writes
             // the same property through the text box.
             itInputListview.DBField.DesignValue = this.cbFieldHeader.Text;
-            if (this.GlobalCore.MainForm == null)
+            if (GlobalCore.MainForm == null)
                 return;
-            this.GlobalCore.MainForm.SetChangeFlag();
+            GlobalCore.MainForm.SetChangeFlag();
         }
 
         private void chkTabstop_CheckedChanged(object sender, EventArgs e)
@@ -561,12 +561,12 @@ namespace ValsaRio.ucPromptLayout.InputListview
             ITInputListview itInputListview = this._Element as ITInputListview;
             if (itInputListview == null)
                 return;
-            if (this.GlobalCore.MainForm != null)
-                this.GlobalCore.MainForm.RecordUndoProperty((ITProp)itInputListview.TabStop, (object)itInputListview.TabStop.DesignValue, (object)this.chkTabstop.Checked);
+            if (GlobalCore.MainForm != null)
+                GlobalCore.MainForm.RecordUndoProperty(itInputListview.TabStop, (object)itInputListview.TabStop.DesignValue, (object)this.chkTabstop.Checked);
             itInputListview.TabStop.DesignValue = this.chkTabstop.Checked;
-            if (this.GlobalCore.MainForm == null)
+            if (GlobalCore.MainForm == null)
                 return;
-            this.GlobalCore.MainForm.SetChangeFlag();
+            GlobalCore.MainForm.SetChangeFlag();
         }
 
         private void fnTabstop_Click(object sender, EventArgs e)
@@ -720,7 +720,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.groupControl2.Text = "Listview Properties";
             this.fnTabstop.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.HotFlat;
             this.fnTabstop.ImageIndex = 0;
-            this.fnTabstop.ImageList = (object)this.ilFunction;
+            this.fnTabstop.ImageList = this.ilFunction;
             this.fnTabstop.Location = new Point(292, 70);
             this.fnTabstop.Name = "fnTabstop";
             this.fnTabstop.Size = new Size(22, 20);
@@ -793,7 +793,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.chkDoNotStore.CheckedChanged += new EventHandler(this.chkDoNotStore_CheckedChanged);
             this.fnDisabled.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.HotFlat;
             this.fnDisabled.ImageIndex = 0;
-            this.fnDisabled.ImageList = (object)this.ilFunction;
+            this.fnDisabled.ImageList = this.ilFunction;
             this.fnDisabled.Location = new Point(292, 48);
             this.fnDisabled.Name = "fnDisabled";
             this.fnDisabled.Size = new Size(22, 20);
@@ -815,7 +815,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.chkDisabled.CheckedChanged += new EventHandler(this.chkDisabled_CheckedChanged);
             this.fnHidden.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.HotFlat;
             this.fnHidden.ImageIndex = 0;
-            this.fnHidden.ImageList = (object)this.ilFunction;
+            this.fnHidden.ImageList = this.ilFunction;
             this.fnHidden.Location = new Point(292, 23);
             this.fnHidden.Name = "fnHidden";
             this.fnHidden.Size = new Size(22, 20);
@@ -846,7 +846,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.groupControl3.Text = "Response";
             this.fnAllowBlank.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.HotFlat;
             this.fnAllowBlank.ImageIndex = 0;
-            this.fnAllowBlank.ImageList = (object)this.ilFunction;
+            this.fnAllowBlank.ImageList = this.ilFunction;
             this.fnAllowBlank.Location = new Point(291, 55);
             this.fnAllowBlank.Name = "fnAllowBlank";
             this.fnAllowBlank.Size = new Size(22, 20);

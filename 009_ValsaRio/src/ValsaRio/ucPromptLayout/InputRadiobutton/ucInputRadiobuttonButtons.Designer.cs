@@ -41,11 +41,11 @@ namespace ValsaRio.ucPromptLayout.InputRadiobutton
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.tbSelectedValue = new DevExpress.XtraEditors.TextEdit();
             this.tbElementName = new DevExpress.XtraEditors.TextEdit();
-            this.fnSelectedValue = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnSelectedValue = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.ilFunction = new System.Windows.Forms.ImageList(this.components);
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             this.tbPromptText = new DevExpress.XtraEditors.TextEdit();
-            this.fnPromptText = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnPromptText = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl8 = new DevExpress.XtraEditors.LabelControl();
             this.btnCancel = new DevExpress.XtraEditors.SimpleButton();
             this.btnSave = new DevExpress.XtraEditors.SimpleButton();

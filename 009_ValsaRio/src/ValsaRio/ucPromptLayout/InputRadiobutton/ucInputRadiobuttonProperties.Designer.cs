@@ -40,13 +40,13 @@ namespace ValsaRio.ucPromptLayout.InputRadiobutton
 			this.lbFieldHeader = new DevExpress.XtraEditors.LabelControl();
 			this.labelControl7 = new DevExpress.XtraEditors.LabelControl();
 			this.chkDoNotStore = new DevExpress.XtraEditors.CheckEdit();
-			this.fnDisabled = new ValsaRio.PropertyScriptToolTipButton();
+			this.fnDisabled = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
 			this.ilFunction = new System.Windows.Forms.ImageList(this.components);
 			this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
 			this.cbRadiobuttonType = new DevExpress.XtraEditors.ImageComboBoxEdit();
 			this.chkDisabled = new DevExpress.XtraEditors.CheckEdit();
 			this.labelControl11 = new DevExpress.XtraEditors.LabelControl();
-			this.fnHidden = new ValsaRio.PropertyScriptToolTipButton();
+			this.fnHidden = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
 			this.spinResponseLength = new DevExpress.XtraEditors.SpinEdit();
 			this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
 			this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
@@ -62,7 +62,7 @@ namespace ValsaRio.ucPromptLayout.InputRadiobutton
 			this.xtraTabPageAction = new DevExpress.XtraTab.XtraTabPage();
 			this.ucInputRadiobuttonAction = new ucInputRadiobuttonAction();
 			this.tooltipCtrl = new DevExpress.Utils.ToolTipController(this.components);
-			this.fnTabstop = new ValsaRio.PropertyScriptToolTipButton();
+			this.fnTabstop = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
 			this.labelControl20 = new DevExpress.XtraEditors.LabelControl();
 			this.chkTabstop = new DevExpress.XtraEditors.CheckEdit();
 			this.xtraScrollableControlProperties.SuspendLayout();

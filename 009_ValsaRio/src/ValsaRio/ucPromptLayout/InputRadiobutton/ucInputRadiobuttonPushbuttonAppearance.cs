@@ -384,11 +384,11 @@ namespace ValsaRio.ucPromptLayout.InputRadiobutton
             this.ilButtonTypes = new System.Windows.Forms.ImageList(this.components);
             this.ilButtonShapes = new System.Windows.Forms.ImageList(this.components);
             this.grpButtonShape = new DevExpress.XtraEditors.GroupControl();
-            this.fnButtonShape = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnButtonShape = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl15 = new DevExpress.XtraEditors.LabelControl();
             this.cbButtonShape = new DevExpress.XtraEditors.ImageComboBoxEdit();
             this.spinCornerRadius = new DevExpress.XtraEditors.SpinEdit();
-            this.fnCornerRadius = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnCornerRadius = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl12 = new DevExpress.XtraEditors.LabelControl();
             this.grpButtonSettings = new DevExpress.XtraEditors.GroupControl();
             this.cbButtonType = new DevExpress.XtraEditors.ImageComboBoxEdit();
@@ -397,7 +397,7 @@ namespace ValsaRio.ucPromptLayout.InputRadiobutton
             this.cbFocusedAction = new DevExpress.XtraEditors.ComboBoxEdit();
             this.cbPressedAction = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelControl18 = new DevExpress.XtraEditors.LabelControl();
-            this.fnOSDefaultStyle = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnOSDefaultStyle = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl14 = new DevExpress.XtraEditors.LabelControl();
             this.chkOSDefaultStyle = new DevExpress.XtraEditors.CheckEdit();
             ((System.ComponentModel.ISupportInitialize)(this.grpButtonShape)).BeginInit();

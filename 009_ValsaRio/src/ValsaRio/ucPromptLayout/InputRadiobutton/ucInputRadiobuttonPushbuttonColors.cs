@@ -1,6 +1,5 @@
 using System;
 using NorsaTec;
-using NorsaTec.Controls;
 using EvneNex;
 using EvneNex.Elements;
 

@@ -36,7 +36,7 @@ namespace ValsaRio.ucPromptLayout.InputSaveonly
             this.tbFieldHeader = new DevExpress.XtraEditors.TextEdit();
             this.cbFieldHeader = new DevExpress.XtraEditors.ComboBoxEdit();
             this.lbFieldHeader = new DevExpress.XtraEditors.LabelControl();
-            this.fnMaxLength = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnMaxLength = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.ilFunction = new System.Windows.Forms.ImageList(this.components);
             this.tooltipCtrl = new DevExpress.Utils.ToolTipController(this.components);
             this.spinMaxLength = new DevExpress.XtraEditors.SpinEdit();

@@ -9,10 +9,7 @@ using ZalnoLor;
 using ZalnoLor.DataCore;
 using EvneNex;
 using EvneNex.Elements;
-using EvneNex.Navigators;
-using EvneNex.Projects;
 using EvneNex.Prompts;
-using ValsaRio.Dialogs.Prompts;
 using ValsaRio.Properties;
 
 namespace ValsaRio.ucPromptLayout.InputSaveonly
@@ -75,7 +72,7 @@ namespace ValsaRio.ucPromptLayout.InputSaveonly
                    this.btnRefreshFields.Visible = true;
                    this.cbFieldHeader.Text = _Input.DBField.DesignValue;
                }
-               else if (GlobalCore.Program.DownloadType.DesignValue == ITGlobalEnums.DownloadType.File)
+               else if (GlobalCore.Program.DownloadType.DesignValue == ITGlobalEnums.DownloadType.TextFile)
                {
                    if (GlobalCore.Program.TextFileFormat.DesignValue == ITGlobalEnums.TextFileFormat.CommaDelimitedWithHeader)
                    {

@@ -44,7 +44,7 @@ public partial class ucInputTextData : DevExpress.XtraEditors.XtraUserControl {
     private void ucInputTextData_Load(object sender, EventArgs e) {
         // The enum items are added on Load, before UpdateStatus sets EditValue, so the stored type
         // has a matching entry.
-        _ = cbValidationType.Properties.Items.AddEnum(typeof(ValidationTypes));
+        cbValidationType.Properties.Items.AddEnum(typeof(ValidationTypes));
 
         UpdateStatus();
     }
@@ -55,7 +55,7 @@ public partial class ucInputTextData : DevExpress.XtraEditors.XtraUserControl {
     /// </summary>
     public void UpdateStatus() {
         if (_Element is ITInputText inputText) {
-            _ = cbValidationFile.Properties.Items.Clear();
+            cbValidationFile.Properties.Items.Clear();
             // The blank first entry lets the user clear the choice and have no validation file.
             _ = cbValidationFile.Properties.Items.Add("");
             foreach (ITValidationFile file in inputText.Parent.Program.listValFiles) {
@@ -103,8 +103,8 @@ public partial class ucInputTextData : DevExpress.XtraEditors.XtraUserControl {
     private void FillFieldList() {
         try {
             if (_Element is ITInputText inputText) {
-                _ = cbValidationLookupField.Properties.Items.Clear();
-                _ = cbValidationDataField.Properties.Items.Clear();
+                cbValidationLookupField.Properties.Items.Clear();
+                cbValidationDataField.Properties.Items.Clear();
                 // The blank entry in each list lets the field choice be cleared.
                 _ = cbValidationLookupField.Properties.Items.Add("");
                 _ = cbValidationDataField.Properties.Items.Add("");
@@ -122,7 +122,7 @@ public partial class ucInputTextData : DevExpress.XtraEditors.XtraUserControl {
             }
         }
         catch (Exception Ex) {
-            _ = ErrorLogging.LogException(Ex);
+            ErrorLogging.LogException(Ex);
         }
     }
 
@@ -140,7 +140,7 @@ public partial class ucInputTextData : DevExpress.XtraEditors.XtraUserControl {
             }
         }
         catch (Exception Ex) {
-            _ = ErrorLogging.LogException(Ex);
+            ErrorLogging.LogException(Ex);
         }
     }
 
@@ -161,7 +161,7 @@ public partial class ucInputTextData : DevExpress.XtraEditors.XtraUserControl {
             }
         }
         catch (Exception Ex) {
-            _ = ErrorLogging.LogException(Ex);
+            ErrorLogging.LogException(Ex);
         }
     }
 
@@ -179,7 +179,7 @@ public partial class ucInputTextData : DevExpress.XtraEditors.XtraUserControl {
             }
         }
         catch (Exception Ex) {
-            _ = ErrorLogging.LogException(Ex);
+            ErrorLogging.LogException(Ex);
         }
     }
 
@@ -197,7 +197,7 @@ public partial class ucInputTextData : DevExpress.XtraEditors.XtraUserControl {
             }
         }
         catch (Exception Ex) {
-            _ = ErrorLogging.LogException(Ex);
+            ErrorLogging.LogException(Ex);
         }
     }
 

@@ -5,7 +5,6 @@ using NorsaTec;
 using EvneNex;
 using EvneNex.Elements;
 
-using EvneNex.Configuration;
 
 using DevExpress.XtraEditors;
 using DevExpress.Utils;

@@ -31,11 +31,11 @@ namespace ValsaRio.ucPromptLayout.StaticBackground
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucStaticBackgroundProperties));
             this.groupControl1 = new DevExpress.XtraEditors.GroupControl();
-            this.btnCompletionEvent = new ValsaRio.PropertyScriptToolTipButton();
+            this.btnCompletionEvent = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.ilFunction = new System.Windows.Forms.ImageList(this.components);
             this.tooltipCtrl = new DevExpress.Utils.ToolTipController(this.components);
-            this.btnProgressEvent = new ValsaRio.PropertyScriptToolTipButton();
-            this.btnBackgroundScript = new ValsaRio.PropertyScriptToolTipButton();
+            this.btnProgressEvent = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
+            this.btnBackgroundScript = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.btnChangeElementName = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.tbElementName = new DevExpress.XtraEditors.TextEdit();

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using EvneNex.Elements;
 using EvneNex.Prompts;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 namespace ValsaRio.ucPromptLayout.StaticBackground
 {
     public partial class ucStaticBackgroundProperties : ucPromptPropertiesBase

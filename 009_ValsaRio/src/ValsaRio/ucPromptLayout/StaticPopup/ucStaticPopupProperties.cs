@@ -6,7 +6,7 @@ using DevExpress.XtraEditors;
 using NorsaTec;
 using EvneNex;
 using EvneNex.Elements;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 using EvneNex.PromptLayout;
 using EvneNex.Prompts;
 using ValsaRio;

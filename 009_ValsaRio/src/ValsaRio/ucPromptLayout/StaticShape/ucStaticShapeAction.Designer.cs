@@ -1,6 +1,6 @@
 using EvneNex;
 using EvneNex.Elements;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 using System;
 using System.Windows.Forms;
 

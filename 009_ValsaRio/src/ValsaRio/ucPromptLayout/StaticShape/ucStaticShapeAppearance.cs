@@ -137,13 +137,13 @@ namespace ValsaRio.ucPromptLayout.StaticShape
 
                 // fill details only apply to certain shapes
                 grpFill.Enabled =
-                    element.ShapeType.DesignValue == ITStaticShape.ShapeTypes.Rectangle ||
+                    element.ShapeType.DesignValue == ITStaticShape.ShapeTypes.CircleOval ||
                     element.ShapeType.DesignValue == ITStaticShape.ShapeTypes.RoundedRectangle ||
                     element.ShapeType.DesignValue == ITStaticShape.ShapeTypes.SquareRectangle;
 
                 // drop shadow details only apply to certain shapes
                 grpDropShadow.Enabled =
-                    element.ShapeType.DesignValue == ITStaticShape.ShapeTypes.Rectangle ||
+                    element.ShapeType.DesignValue == ITStaticShape.ShapeTypes.CircleOval ||
                     element.ShapeType.DesignValue == ITStaticShape.ShapeTypes.RoundedRectangle ||
                     element.ShapeType.DesignValue == ITStaticShape.ShapeTypes.SquareRectangle;
 

@@ -19,7 +19,7 @@ namespace ValsaRio.ucPromptLayout.StaticStatus
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucStaticStatusAction));
             this.ilFunction = new System.Windows.Forms.ImageList(this.components);
             this.groupControl3 = new DevExpress.XtraEditors.GroupControl();
-            this.btnValueChangedEvent = new ValsaRio.PropertyScriptToolTipButton();
+            this.btnValueChangedEvent = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             ((System.ComponentModel.ISupportInitialize)(this.groupControl3)).BeginInit();
             this.groupControl3.SuspendLayout();
             this.SuspendLayout();
@@ -68,6 +68,6 @@ namespace ValsaRio.ucPromptLayout.StaticStatus
 
         private System.Windows.Forms.ImageList ilFunction;
         private DevExpress.XtraEditors.GroupControl groupControl3;
-        private ValsaRio.PropertyScriptToolTipButton btnValueChangedEvent;
+        private ValsaRio.ucPromptLayout.PropertyScriptToolTipButton btnValueChangedEvent;
     }
 }

@@ -1,4 +1,4 @@
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -8,9 +8,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using NorsaTec;
 using EvneNex.Elements;
-using EvneNex.ITBasic;
-using ValsaRio.EditorForm;
-using ValsaRio.MDIWindow;
 
 namespace ValsaRio.ucPromptLayout.StaticStatus
 {
@@ -142,7 +139,8 @@ namespace ValsaRio.ucPromptLayout.StaticStatus
                 colorCritical.Color = ele.CriticalColor.DesignValue;
                 // The image path is only offered for the Custom display type and never for a
                 // DateTime indicator.
-                grpCustomImage.Visible = (ele.DisplayType.DesignValue == ITStaticStatus.DisplayTypes.Custom) && ele.IndicatorType.DesignValue != ITStaticStatus.IndicatorTypes.DateTime;
+                // Every indicator's style enum gives CustomImage the value 9.
+                grpCustomImage.Visible = (ele.DisplayType.DesignValue == (int)ITStaticStatus.BatteryStyles.CustomImage) && ele.IndicatorType.DesignValue != ITStaticStatus.IndicatorTypes.DateTime;
                 tbCustomImage.Text = ele.CustomImage.DesignValue;
                 bool enableWarningCritical = true;
                 // DateTime, ProgressBar, AssociationState and GSMRegistrationState indicators have
@@ -413,27 +411,27 @@ namespace ValsaRio.ucPromptLayout.StaticStatus
             this.groupControl5 = new DevExpress.XtraEditors.GroupControl();
             this.colorBorder = new ValsaRio.ZColorPickEdit();
             this.trackbarBorderWidth = new DevExpress.XtraEditors.TrackBarControl();
-            this.fnBorderWidth = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnBorderWidth = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.ilFunction = new System.Windows.Forms.ImageList(this.components);
             this.labelControl14 = new DevExpress.XtraEditors.LabelControl();
-            this.fnBorderColor = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnBorderColor = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl13 = new DevExpress.XtraEditors.LabelControl();
             this.groupControl1 = new DevExpress.XtraEditors.GroupControl();
-            this.fnCritical = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnCritical = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.lbCritical = new DevExpress.XtraEditors.LabelControl();
             this.colorCritical = new ValsaRio.ZColorPickEdit();
-            this.fnWarning = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnWarning = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.lbWarning = new DevExpress.XtraEditors.LabelControl();
             this.colorWarning = new ValsaRio.ZColorPickEdit();
-            this.fnNormal = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnNormal = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.colorNormal = new ValsaRio.ZColorPickEdit();
-            this.fnBackground = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnBackground = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
             this.colorBackground = new ValsaRio.ZColorPickEdit();
             this.grpCustomImage = new DevExpress.XtraEditors.GroupControl();
             this.tbCustomImage = new DevExpress.XtraEditors.ButtonEdit();
-            this.fnCustomImage = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnCustomImage = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             ((System.ComponentModel.ISupportInitialize)(this.groupControl5)).BeginInit();
             this.groupControl5.SuspendLayout();

@@ -158,7 +158,7 @@ namespace ValsaRio.ucPromptLayout.StaticStatus
                     {
                         // The custom format box is shown only while the selected display type is
                         // Custom.
-                        bool bCustom = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.DateTimeDisplayTypes.Custom;
+                        bool bCustom = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.DateTimeStyles.Custom;
                         lbCustom.Visible = bCustom;
                         tbCustom.Visible = bCustom;
                         fnCustom.Visible = bCustom;
@@ -170,29 +170,29 @@ namespace ValsaRio.ucPromptLayout.StaticStatus
                     {
                         // For on/off indicators, alignment is offered only when the display type
                         // is TextWithIndicator.
-                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.BooleanDisplayTypes.TextWithIndicator;
+                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.NumlockStateStyles.Icon;
                         break;
                     }
                 case ITStaticStatus.IndicatorTypes.GPS:
                     {
-                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.BooleanDisplayTypes.TextWithIndicator;
+                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.GPSStyles.Text;
                         break;
                     }
                 case ITStaticStatus.IndicatorTypes.ShiftState:
                     {
-                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.BooleanDisplayTypes.TextWithIndicator;
+                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.ShiftStateStyles.Icon;
                         break;
                     }
                 case ITStaticStatus.IndicatorTypes.AssociationState:
                     {
                         // For association and registration states, alignment is offered only when
                         // the display type is TextOnly.
-                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.PublicTextDisplayTypes.TextOnly;
+                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.AssociationStyles.YN;
                         break;
                     }
                 case ITStaticStatus.IndicatorTypes.GSMRegistrationState:
                     {
-                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.PublicTextDisplayTypes.TextOnly;
+                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.GSMRegistrationStyles.YN;
                         break;
                     }
                 case ITStaticStatus.IndicatorTypes.BatteryLife:
@@ -212,17 +212,17 @@ namespace ValsaRio.ucPromptLayout.StaticStatus
 
                         // For percent indicators, alignment is offered only when the display type
                         // is BarWithIndicator.
-                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.PercentDisplayTypes.BarWithIndicator;
+                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.BatteryStyles.Percent;
                         break;
                     }
                 case ITStaticStatus.IndicatorTypes.FreeSpace:
                     {
-                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.PercentDisplayTypes.BarWithIndicator;
+                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.FreeSpaceStyles.Percent;
                         break;
                     }
                 case ITStaticStatus.IndicatorTypes.GSMSignal:
                     {
-                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.PercentDisplayTypes.BarWithIndicator;
+                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.GSMSignalStrengthStyles.Percent;
                         break;
                     }
                 case ITStaticStatus.IndicatorTypes.WifiSignal:
@@ -235,7 +235,7 @@ namespace ValsaRio.ucPromptLayout.StaticStatus
                         spinCriticalLevel.Visible = true;
                         fnCriticalLevel.Visible = true;
 
-                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.PercentDisplayTypes.BarWithIndicator;
+                        bShowAlignment = GlobalHelpers.SafeInt(cbDisplayFormat.EditValue) == (int)ITStaticStatus.WiFiSignalStrengthStyles.Percent;
                         break;
                     }
                 case ITStaticStatus.IndicatorTypes.ProgressBar:

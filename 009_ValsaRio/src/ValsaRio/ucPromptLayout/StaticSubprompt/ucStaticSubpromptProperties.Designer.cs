@@ -34,7 +34,7 @@ namespace ValsaRio.ucPromptLayout.StaticSubprompt
             this.xtraTabControl1 = new DevExpress.XtraTab.XtraTabControl();
             this.xtraTabPageBasic = new DevExpress.XtraTab.XtraTabPage();
             this.groupControl2 = new DevExpress.XtraEditors.GroupControl();
-            this.fnScrollPosition = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnScrollPosition = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.ilFunction = new System.Windows.Forms.ImageList(this.components);
             this.tooltipCtrl = new DevExpress.Utils.ToolTipController(this.components);
             this.cbScrollPosition = new DevExpress.XtraEditors.ImageComboBoxEdit();
@@ -44,11 +44,11 @@ namespace ValsaRio.ucPromptLayout.StaticSubprompt
             this.cbSelectLayout = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.cbChildPrompt = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.fnDisabled = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnDisabled = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
             this.chkDisabled = new DevExpress.XtraEditors.CheckEdit();
             this.labelControl15 = new DevExpress.XtraEditors.LabelControl();
-            this.fnHidden = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnHidden = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
             this.chkHidden = new DevExpress.XtraEditors.CheckEdit();
             this.groupControl1 = new DevExpress.XtraEditors.GroupControl();
@@ -56,7 +56,7 @@ namespace ValsaRio.ucPromptLayout.StaticSubprompt
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.tbElementName = new DevExpress.XtraEditors.TextEdit();
             this.xtraTabPagePosition = new DevExpress.XtraTab.XtraTabPage();
-            this.ucElementPosition = new ValsaRio.ucElementPosition();
+            this.ucElementPosition = new ValsaRio.ucPromptLayout.ucElementPosition();
             this.btnGoToChild = new DevExpress.XtraEditors.SimpleButton();
             this.xtraScrollableControlSubprompt.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.xtraTabControl1)).BeginInit();

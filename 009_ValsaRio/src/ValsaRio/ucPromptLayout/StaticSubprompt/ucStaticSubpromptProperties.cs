@@ -9,7 +9,6 @@ using DevExpress.Utils;
 using static EvneNex.ITGlobalEnums;
 using EvneNex.PromptLayout;
 using NorsaTec;
-using ValsaRio.ucPromptLayout.Basic;
 
 namespace ValsaRio.ucPromptLayout.StaticSubprompt
 {

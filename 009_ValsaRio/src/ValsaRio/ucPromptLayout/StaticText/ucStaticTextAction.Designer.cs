@@ -31,8 +31,8 @@ namespace ValsaRio.ucPromptLayout.StaticText
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucStaticTextAction));
             this.groupControl3 = new DevExpress.XtraEditors.GroupControl();
-            this.btnDblClickEvent = new ValsaRio.PropertyScriptToolTipButton();
-            this.btnClickEvent = new ValsaRio.PropertyScriptToolTipButton();
+            this.btnDblClickEvent = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
+            this.btnClickEvent = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.ilFunction = new System.Windows.Forms.ImageList(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.groupControl3)).BeginInit();
             this.groupControl3.SuspendLayout();

@@ -1,5 +1,5 @@
 using DevExpress.XtraEditors;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 using System;
 using System.Windows.Forms;
 using EvneNex.Elements;

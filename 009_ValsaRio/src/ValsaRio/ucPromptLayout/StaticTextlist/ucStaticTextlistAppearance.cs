@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using EvneNex.ITGlobalEnums;
+using static EvneNex.ITGlobalEnums;
 using EvneNex.Elements;
 
 namespace ValsaRio.ucPromptLayout.StaticTextlist

@@ -33,13 +33,13 @@ namespace ValsaRio.ucPromptLayout.StaticTimer
             this.xtraScrollableControlTimerProperties = new DevExpress.XtraEditors.XtraScrollableControl();
             this.groupControl1 = new DevExpress.XtraEditors.GroupControl();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
-            this.btnTimerScript = new ValsaRio.PropertyScriptToolTipButton();
+            this.btnTimerScript = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.ilFunction = new System.Windows.Forms.ImageList(this.components);
             this.tooltipCtrl = new DevExpress.Utils.ToolTipController(this.components);
-            this.fnEnabled = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnEnabled = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
             this.chkEnabled = new DevExpress.XtraEditors.CheckEdit();
-            this.fnInterval = new ValsaRio.PropertyScriptToolTipButton();
+            this.fnInterval = new ValsaRio.ucPromptLayout.PropertyScriptToolTipButton();
             this.spinInterval = new DevExpress.XtraEditors.SpinEdit();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             this.btnChangePromptName = new DevExpress.XtraEditors.SimpleButton();

@@ -3,6 +3,7 @@ using System.Xml.Serialization;
 
 namespace iTs_Win.com.nortavio.www {
     using System.Xml.Serialization;
+    using OmniSvr;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
@@ -11,14 +12,14 @@ namespace iTs_Win.com.nortavio.www {
     public partial class GetProgramListResponse {
         
         [System.Xml.Serialization.XmlElementAttribute(Namespace="http://tempuri.org/", Order=0)]
-        public ITSNGetProgramListGetProgramListReturnCodes GetProgramListResult;
+        public DRAVEVEXGetProgramListGetProgramListReturnCodes GetProgramListResult;
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Namespace="http://tempuri.org/", Order=1)]
-        public ITSNGetProgramListGetProgramListResponse Response;
+        public DRAVEVEXGetProgramListGetProgramListResponse Response;
 
         public GetProgramListResponse() {}
         
-        public GetProgramListResponse(ITSNGetProgramListGetProgramListReturnCodes GetProgramListResult, ITSNGetProgramListGetProgramListResponse Response) {
+        public GetProgramListResponse(DRAVEVEXGetProgramListGetProgramListReturnCodes GetProgramListResult, DRAVEVEXGetProgramListGetProgramListResponse Response) {
             this.GetProgramListResult = GetProgramListResult;
             this.Response = Response;
         }
@@ -30,14 +31,14 @@ namespace iTs_Win.com.nortavio.www {
     public partial class RemoteScriptResponse {
         
         [System.Xml.Serialization.XmlElementAttribute(Namespace="http://tempuri.org/", Order=0)]
-        public ITSNRemoteScriptRemoteScriptReturnCodes RemoteScriptResult;
+        public DRAVEVEXRemoteScriptRemoteScriptReturnCodes RemoteScriptResult;
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Namespace="http://tempuri.org/", Order=1)]
-        public ITSNRemoteScriptRemoteScriptResponse Response;
+        public DRAVEVEXRemoteScriptRemoteScriptResponse Response;
 
         public RemoteScriptResponse() {}
         
-        public RemoteScriptResponse(ITSNRemoteScriptRemoteScriptReturnCodes RemoteScriptResult, ITSNRemoteScriptRemoteScriptResponse Response) {
+        public RemoteScriptResponse(DRAVEVEXRemoteScriptRemoteScriptReturnCodes RemoteScriptResult, DRAVEVEXRemoteScriptRemoteScriptResponse Response) {
             this.RemoteScriptResult = RemoteScriptResult;
             this.Response = Response;
         }
@@ -49,11 +50,11 @@ namespace iTs_Win.com.nortavio.www {
     public partial class RemoteScriptCompleteResponse {
         
         [System.Xml.Serialization.XmlElementAttribute(Namespace="http://tempuri.org/", Order=0)]
-        public ITSNRemoteScriptRemoteScriptCompleteReturnCodes RemoteScriptCompleteResult;
+        public DRAVEVEXRemoteScriptRemoteScriptCompleteReturnCodes RemoteScriptCompleteResult;
 
         public RemoteScriptCompleteResponse() {}
         
-        public RemoteScriptCompleteResponse(ITSNRemoteScriptRemoteScriptCompleteReturnCodes RemoteScriptCompleteResult) {
+        public RemoteScriptCompleteResponse(DRAVEVEXRemoteScriptRemoteScriptCompleteReturnCodes RemoteScriptCompleteResult) {
             this.RemoteScriptCompleteResult = RemoteScriptCompleteResult;
         }
     }
@@ -64,14 +65,14 @@ namespace iTs_Win.com.nortavio.www {
     public partial class CreateValidationRemoteResponse {
         
         [System.Xml.Serialization.XmlElementAttribute(Namespace="http://tempuri.org/", Order=0)]
-        public ITSNCreateValidationRemoteCreateValidationRemoteReturnCodes CreateValidationRemoteResult;
+        public DRAVEVEXCreateValidationRemoteCreateValidationRemoteReturnCodes CreateValidationRemoteResult;
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Namespace="http://tempuri.org/", Order=1)]
-        public ITSNCreateValidationRemoteCreateValidationRemoteResponse Response;
+        public DRAVEVEXCreateValidationRemoteCreateValidationRemoteResponse Response;
 
         public CreateValidationRemoteResponse() {}
         
-        public CreateValidationRemoteResponse(ITSNCreateValidationRemoteCreateValidationRemoteReturnCodes CreateValidationRemoteResult, ITSNCreateValidationRemoteCreateValidationRemoteResponse Response) {
+        public CreateValidationRemoteResponse(DRAVEVEXCreateValidationRemoteCreateValidationRemoteReturnCodes CreateValidationRemoteResult, DRAVEVEXCreateValidationRemoteCreateValidationRemoteResponse Response) {
             this.CreateValidationRemoteResult = CreateValidationRemoteResult;
             this.Response = Response;
         }
@@ -83,11 +84,11 @@ namespace iTs_Win.com.nortavio.www {
     public partial class CreateValidationRemoteCompleteResponse {
         
         [System.Xml.Serialization.XmlElementAttribute(Namespace="http://tempuri.org/", Order=0)]
-        public ITSNCreateValidationRemoteCreateValidationRemoteCompleteReturnCodes CreateValidationRemoteCompleteResult;
+        public DRAVEVEXCreateValidationRemoteCreateValidationRemoteCompleteReturnCodes CreateValidationRemoteCompleteResult;
 
         public CreateValidationRemoteCompleteResponse() {}
         
-        public CreateValidationRemoteCompleteResponse(ITSNCreateValidationRemoteCreateValidationRemoteCompleteReturnCodes CreateValidationRemoteCompleteResult) {
+        public CreateValidationRemoteCompleteResponse(DRAVEVEXCreateValidationRemoteCreateValidationRemoteCompleteReturnCodes CreateValidationRemoteCompleteResult) {
             this.CreateValidationRemoteCompleteResult = CreateValidationRemoteCompleteResult;
         }
     }
@@ -98,11 +99,11 @@ namespace iTs_Win.com.nortavio.www {
     public partial class CollectedDataProcessPollReadyResponse {
         
         [System.Xml.Serialization.XmlElementAttribute(Namespace="http://tempuri.org/", Order=0)]
-        public ITSNCollectedDataCollectedDataProcessPollReadyReturnCodes CollectedDataProcessPollReadyResult;
+        public DRAVEVEXCollectedDataCollectedDataProcessPollReadyReturnCodes CollectedDataProcessPollReadyResult;
 
         public CollectedDataProcessPollReadyResponse() {}
         
-        public CollectedDataProcessPollReadyResponse(ITSNCollectedDataCollectedDataProcessPollReadyReturnCodes CollectedDataProcessPollReadyResult) {
+        public CollectedDataProcessPollReadyResponse(DRAVEVEXCollectedDataCollectedDataProcessPollReadyReturnCodes CollectedDataProcessPollReadyResult) {
             this.CollectedDataProcessPollReadyResult = CollectedDataProcessPollReadyResult;
         }
     }

@@ -1,0 +1,15 @@
+// Stand-in for the DevExpress WinForms suite (DevExpress.XtraLayout, .Utils): the base of layout items, used by
+// the grid's card view fields. Only what the project calls.
+namespace DevExpress.XtraLayout
+{
+    public class BaseLayoutItem
+    {
+        public string Name { get; set; }
+        public string Text { get; set; }
+    }
+}
+
+namespace DevExpress.XtraLayout.Utils
+{
+    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+}

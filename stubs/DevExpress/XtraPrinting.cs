@@ -1,0 +1,202 @@
+// Stand-in for the DevExpress WinForms suite: printing, barcodes and reports (DevExpress.XtraPrinting and its
+// BarCode namespace, DevExpress.BarCodes, DevExpress.XtraReports.UI/.Parameters, DevExpress.XtraPdfViewer,
+// DevExpress.Printing). The report engine and PDF viewer are not rebuilt: barcode images are drawn by ZXing.Net,
+// and a report's PDF (its parameters as text) is written by iTextSharp. Only what the project calls.
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+namespace DevExpress.XtraPrinting
+{
+    public class HtmlExportOptions
+    {
+        public bool TableLayout { get; set; } = true;
+        public string Title { get; set; } = "";
+    }
+}
+
+namespace DevExpress.XtraPrinting.BarCode
+{
+    public enum DataMatrixSize
+    {
+        MatrixAuto, Matrix10x10, Matrix12x12, Matrix14x14, Matrix16x16, Matrix18x18, Matrix20x20, Matrix22x22, Matrix24x24,
+        Matrix26x26, Matrix32x32, Matrix36x36, Matrix40x40, Matrix44x44, Matrix48x48, Matrix52x52, Matrix64x64
+    }
+
+    public enum QRCodeCompactionMode { AlphaNumeric, Numeric, Byte, Binary = Byte }
+
+    /// <summary>The settings of one symbology, used when the image is drawn.</summary>
+    public abstract class BarCodeGeneratorBase
+    {
+        internal abstract ZXing.BarcodeFormat Format { get; }
+        internal virtual ZXing.Common.EncodingOptions CreateOptions() => new ZXing.Common.EncodingOptions();
+    }
+
+    public class DataMatrixGenerator : BarCodeGeneratorBase
+    {
+        public DataMatrixSize MatrixSize { get; set; }
+        internal override ZXing.BarcodeFormat Format => ZXing.BarcodeFormat.DATA_MATRIX;
+        internal override ZXing.Common.EncodingOptions CreateOptions()
+        {
+            var o = new ZXing.Datamatrix.DatamatrixEncodingOptions { SymbolShape = ZXing.Datamatrix.Encoder.SymbolShapeHint.FORCE_SQUARE };
+            if (MatrixSize != DataMatrixSize.MatrixAuto)
+            {
+                int n = int.Parse(MatrixSize.ToString().Substring("Matrix".Length).Split('x')[0]);
+                o.MinSize = new ZXing.Dimension(n, n);
+                o.MaxSize = new ZXing.Dimension(n, n);
+            }
+            return o;
+        }
+    }
+
+    public class QRCodeGenerator : BarCodeGeneratorBase
+    {
+        public QRCodeCompactionMode CompactionMode { get; set; } = QRCodeCompactionMode.AlphaNumeric;
+        internal override ZXing.BarcodeFormat Format => ZXing.BarcodeFormat.QR_CODE;
+        internal override ZXing.Common.EncodingOptions CreateOptions() =>
+            new ZXing.QrCode.QrCodeEncodingOptions { CharacterSet = CompactionMode == QRCodeCompactionMode.Byte ? "ISO-8859-1" : null };
+    }
+
+    public class Code128Generator : BarCodeGeneratorBase
+    {
+        internal override ZXing.BarcodeFormat Format => ZXing.BarcodeFormat.CODE_128;
+    }
+}
+
+namespace DevExpress.BarCodes
+{
+    using DevExpress.XtraPrinting.BarCode;
+
+    public enum Symbology { Code128, QRCode, DataMatrix }
+
+    public class QRCodeOptions
+    {
+        private readonly BarCode owner;
+        internal QRCodeOptions(BarCode owner) { this.owner = owner; }
+        public QRCodeCompactionMode CompactionMode
+        {
+            get { return (owner.CurrentGenerator as QRCodeGenerator)?.CompactionMode ?? QRCodeCompactionMode.AlphaNumeric; }
+            set { if (owner.CurrentGenerator is QRCodeGenerator g) g.CompactionMode = value; }
+        }
+    }
+
+    public class BarCodeOptions
+    {
+        internal BarCodeOptions(BarCode owner) { QRCode = new QRCodeOptions(owner); }
+        public QRCodeOptions QRCode { get; }
+    }
+
+    /// <summary>A barcode of the chosen symbology for CodeText (or CodeBinaryData), drawn by ZXing.Net.</summary>
+    public class BarCode : Component
+    {
+        private Symbology symbology;
+        private BarCodeGeneratorBase generator = new Code128Generator();
+
+        public BarCode() { Options = new BarCodeOptions(this); }
+
+        public Symbology Symbology
+        {
+            get { return symbology; }
+            set
+            {
+                symbology = value;
+                generator = value == Symbology.QRCode ? new QRCodeGenerator() : value == Symbology.DataMatrix ? new DataMatrixGenerator() : (BarCodeGeneratorBase)new Code128Generator();
+            }
+        }
+
+        internal BarCodeGeneratorBase CurrentGenerator => generator;
+        public string CodeText { get; set; } = "";
+        public byte[] CodeBinaryData { get; set; }
+        public BarCodeOptions Options { get; }
+        /// <summary>Pixels per barcode module.</summary>
+        public int Module { get; set; } = 4;
+
+        public Image BarCodeImage
+        {
+            get
+            {
+                var options = generator.CreateOptions();
+                options.Margin = 1;
+                options.PureBarcode = true;
+                string content = CodeBinaryData != null && generator is QRCodeGenerator q && q.CompactionMode == QRCodeCompactionMode.Byte
+                    ? Encoding.GetEncoding(28591).GetString(CodeBinaryData) : CodeText ?? "";
+                var matrix = new ZXing.MultiFormatWriter().encode(content, generator.Format, 0, generator is Code128Generator ? 40 : 0, options.Hints);
+                var bmp = new Bitmap(matrix.Width * Module, matrix.Height * Module);
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    for (int y = 0; y < matrix.Height; y++)
+                        for (int x = 0; x < matrix.Width; x++)
+                            if (matrix[x, y]) g.FillRectangle(Brushes.Black, x * Module, y * Module, Module, Module);
+                }
+                return bmp;
+            }
+        }
+    }
+}
+
+namespace DevExpress.XtraReports.Parameters
+{
+    public class Parameter
+    {
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public object Value { get; set; }
+        public Type Type { get; set; } = typeof(string);
+        public bool Visible { get; set; } = true;
+    }
+
+    public class ParameterCollection : Collection<Parameter>
+    {
+        /// <summary>The parameter of that name, or null.</summary>
+        public Parameter this[string name] => this.FirstOrDefault(p => p.Name == name);
+    }
+}
+
+namespace DevExpress.XtraReports.UI
+{
+    using DevExpress.XtraReports.Parameters;
+
+    /// <summary>A report; the layout engine is not rebuilt: its PDF lists the report's name and its parameters.</summary>
+    public class XtraReport : Component
+    {
+        public string Name { get; set; }
+        public string DisplayName { get; set; }
+        public ParameterCollection Parameters { get; } = new ParameterCollection();
+
+        public void ExportToPdf(string path)
+        {
+            using (var stream = new FileStream(path, FileMode.Create, FileAccess.Write)) ExportToPdf(stream);
+        }
+
+        public void ExportToPdf(Stream stream)
+        {
+            var doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.Letter, 36, 36, 36, 36);
+            var writer = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, stream);
+            writer.CloseStream = false;
+            doc.Open();
+            var title = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.HELVETICA_BOLD, 14);
+            var body = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.HELVETICA, 11);
+            doc.Add(new iTextSharp.text.Paragraph(DisplayName ?? Name ?? GetType().Name, title));
+            foreach (var p in Parameters)
+                doc.Add(new iTextSharp.text.Paragraph((p.Description ?? p.Name) + ": " + Convert.ToString(p.Value), body));
+            doc.Close();
+        }
+    }
+}
+
+namespace DevExpress.XtraPdfViewer
+{
+    /// <summary>A PDF viewer (kept for the namespace; no PDF is rendered).</summary>
+    public class PdfViewer : System.Windows.Forms.Control { }
+}
+
+namespace DevExpress.Printing
+{
+    /// <summary>Printing services (kept for the namespace).</summary>
+    public static class PrintingSystemInfo { }
+}
