@@ -11,8 +11,6 @@ using DevExpress.Utils.Svg;
 
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
-
     public class UserLookAndFeel : DevExpress.Skins.ISkinProvider
     {
         private static UserLookAndFeel defaultLookAndFeel;
@@ -24,20 +22,10 @@ namespace DevExpress.LookAndFeel
         public event EventHandler StyleChanged;
 
         public string SkinName { get { return skinName; } set { if (skinName != value) { skinName = value; OnStyleChanged(); } } }
-        public string ActiveSkinName => skinName;
         public Color SkinMaskColor { get { return maskColor; } set { maskColor = value; OnStyleChanged(); } }
         public Color SkinMaskColor2 { get { return maskColor2; } set { maskColor2 = value; OnStyleChanged(); } }
-        public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
-        public bool UseDefaultLookAndFeel { get; set; } = true;
-        public bool UseWindowsXPTheme { get; set; }
 
         public void SetSkinStyle(string skinName) { SkinName = skinName; }
-        public void SetSkinStyle(string skinName, string paletteName)
-        {
-            SkinName = skinName;
-            var skin = DevExpress.Skins.CommonSkins.GetSkin(this);
-            skin.SvgPalettes[DevExpress.Skins.Skin.DefaultSkinPaletteName].SetCustomPalette(skin.CustomSvgPalettes[paletteName]);
-        }
 
         internal void OnStyleChanged() { StyleChanged?.Invoke(this, EventArgs.Empty); }
     }
@@ -80,23 +68,30 @@ namespace DevExpress.Skins
         }
     }
 
-    /// <summary>The named palettes a skin offers; a name not yet known gets an empty palette of that name.</summary>
-    public class SvgPaletteDictionary : IEnumerable<KeyValuePair<string, SvgPalette>>
+    /// <summary>The name under which a skin keeps a palette.</summary>
+    public class SvgPaletteKey
     {
-        private readonly Dictionary<string, SvgPalette> palettes = new Dictionary<string, SvgPalette>();
-        public SvgPaletteDictionary(IEnumerable<string> names) { foreach (var n in names) palettes[n] = new SvgPalette(n); }
+        internal SvgPaletteKey(string name) { Name = name; }
+        public string Name { get; }
+    }
+
+    /// <summary>The named palettes a skin offers; a name not yet known gets an empty palette of that name.</summary>
+    public class SvgPaletteDictionary : IEnumerable<KeyValuePair<SvgPaletteKey, SvgPalette>>
+    {
+        private readonly Dictionary<string, KeyValuePair<SvgPaletteKey, SvgPalette>> palettes = new Dictionary<string, KeyValuePair<SvgPaletteKey, SvgPalette>>();
+        internal SvgPaletteDictionary(IEnumerable<string> names) { foreach (var n in names) Add(n); }
+        private KeyValuePair<SvgPaletteKey, SvgPalette> Add(string name) =>
+            palettes[name] = new KeyValuePair<SvgPaletteKey, SvgPalette>(new SvgPaletteKey(name), new SvgPalette(name));
         public SvgPalette this[string name]
         {
             get
             {
                 if (name == null) return null;
-                if (!palettes.TryGetValue(name, out var p)) palettes[name] = p = new SvgPalette(name);
-                return p;
+                return (palettes.TryGetValue(name, out var p) ? p : Add(name)).Value;
             }
         }
-        public IEnumerable<string> Keys => palettes.Keys;
-        public int Count => palettes.Count;
-        public IEnumerator<KeyValuePair<string, SvgPalette>> GetEnumerator() => palettes.GetEnumerator();
+        internal IEnumerable<string> Keys => palettes.Keys;
+        public IEnumerator<KeyValuePair<SvgPaletteKey, SvgPalette>> GetEnumerator() => palettes.Values.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
@@ -110,7 +105,7 @@ namespace DevExpress.Skins
                 ? new[] { "Default", "Aquarelle", "Dragonfly", "Fireball", "Mercury", "Sky", "Twenty", "Vintage" }
                 : new string[0]);
         }
-        public string Name { get; }
+        internal string Name { get; }
         public SkinSvgPaletteCollection SvgPalettes { get; } = new SkinSvgPaletteCollection();
         public SvgPaletteDictionary CustomSvgPalettes { get; }
     }
@@ -134,7 +129,6 @@ namespace DevExpress.Skins
         public static SkinManager Default => defaultManager ?? (defaultManager = new SkinManager());
         public List<SkinContainer> Skins { get; } = names.Select(n => new SkinContainer(n)).ToList();
         public static void EnableFormSkins() { }
-        public static void EnableMdiFormSkins() { }
     }
 
     public static class CommonSkins

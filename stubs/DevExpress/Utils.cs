@@ -24,7 +24,6 @@ namespace DevExpress.Utils
     public class AppearanceOptions
     {
         public bool UseFont { get; set; }
-        public bool UseForeColor { get; set; }
         public bool UseBackColor { get; set; }
         public bool UseBorderColor { get; set; }
         public bool UseTextOptions { get; set; }
@@ -57,7 +56,7 @@ namespace DevExpress.Utils
         public TextOptions TextOptions { get; }
         public AppearanceOptions Options { get; }
         public Font Font { get { return font; } set { font = value; Options.UseFont = value != null; OnChanged(); } }
-        public Color ForeColor { get { return foreColor; } set { foreColor = value; Options.UseForeColor = !value.IsEmpty; OnChanged(); } }
+        public Color ForeColor { get { return foreColor; } set { foreColor = value; OnChanged(); } }
         public Color BackColor { get { return backColor; } set { backColor = value; Options.UseBackColor = !value.IsEmpty; OnChanged(); } }
         public Color BorderColor { get { return borderColor; } set { borderColor = value; Options.UseBorderColor = !value.IsEmpty; OnChanged(); } }
         public Image Image { get { return image; } set { image = value; Options.UseImage = value != null; OnChanged(); } }
@@ -94,7 +93,6 @@ namespace DevExpress.Utils
         public static readonly KeyShortcut Empty = new KeyShortcut(Keys.None);
         public KeyShortcut(Keys key) { Key = key; }
         public Keys Key { get; }
-        public bool IsExist => Key != Keys.None;
     }
 
     public static class AssemblyHelper
@@ -141,8 +139,6 @@ namespace DevExpress.Utils
     {
         public SuperToolTip() { Items = new ToolTipItemCollection(); }
         public ToolTipItemCollection Items { get; }
-        public int MaxWidth { get; set; }
-        public bool AllowHtmlText { get; set; }
 
         /// <summary>The tooltip as plain text, one item a line.</summary>
         public override string ToString()
@@ -160,7 +156,6 @@ namespace DevExpress.Utils
     public class ToolTipControllerEventArgsBase : EventArgs
     {
         public object SelectedObject { get; set; }
-        public object SelectedControl { get; set; }
     }
 
     public class ToolTipControllerShowEventArgs : ToolTipControllerEventArgsBase
@@ -183,12 +178,8 @@ namespace DevExpress.Utils
         public ToolTipController() { }
         public ToolTipController(IContainer container) { container?.Add(this); }
 
-        public static ToolTipController DefaultController => defaultController ?? (defaultController = new ToolTipController());
+        internal static ToolTipController DefaultController => defaultController ?? (defaultController = new ToolTipController());
         public event ToolTipControllerBeforeShowEventHandler BeforeShow;
-        public bool AllowHtmlText { get; set; }
-        public ToolTipAnchor ToolTipAnchor { get; set; }
-        public int InitialDelay { get { return tip.InitialDelay; } set { tip.InitialDelay = value; } }
-        public int AutoPopDelay { get { return tip.AutoPopDelay; } set { tip.AutoPopDelay = value; } }
 
         /// <summary>Called by a control whose ToolTipController, ToolTip or SuperTip was set.</summary>
         internal void Attach(Control c)
@@ -210,7 +201,6 @@ namespace DevExpress.Utils
             var args = new ToolTipControllerShowEventArgs
             {
                 SelectedObject = c,
-                SelectedControl = c,
                 SuperTip = ToolTipHelper.GetSuperTip(c),
                 ToolTip = ToolTipHelper.GetToolTip(c)
             };
@@ -221,13 +211,6 @@ namespace DevExpress.Utils
             var pos = c.PointToClient(Cursor.Position);
             tip.Show(text, c, pos.X + 12, pos.Y + 18, 5000);
         }
-
-        public void ShowHint(string text, Control control)
-        {
-            if (control != null && !string.IsNullOrEmpty(text)) tip.Show(text, control, 0, control.Height, 5000);
-        }
-
-        public void HideHint() { foreach (var c in attached) tip.Hide(c); }
 
         protected override void Dispose(bool disposing)
         {
@@ -300,13 +283,7 @@ namespace DevExpress.Utils
             get { var s = new ImageCollectionStreamer(); foreach (Image i in list.Images) s.Images.Add(i); return s; }
             set { list.Images.Clear(); if (value != null) foreach (var i in value.Images) list.Images.Add(i); }
         }
-        public int Count => list.Images.Count;
-        public Image this[int index] => index >= 0 && index < list.Images.Count ? list.Images[index] : null;
-        public void AddImage(Image image) => list.Images.Add(image);
-        public void AddImage(Image image, string key) => list.Images.Add(key, image);
-        public void Clear() => list.Images.Clear();
-        /// <summary>The WinForms image list behind this collection.</summary>
-        public ImageList ImageList => list;
+        internal Image this[int index] => index >= 0 && index < list.Images.Count ? list.Images[index] : null;
         public void BeginInit() { }
         public void EndInit() { }
         protected override void Dispose(bool disposing) { if (disposing) list.Dispose(); base.Dispose(disposing); }
@@ -332,7 +309,6 @@ namespace DevExpress.Utils
     {
         public bool AddNewColumns { get; set; } = true;
         public bool RemoveOldColumns { get; set; } = true;
-        public bool StoreLayout { get; set; } = true;
         public bool StoreAppearance { get; set; }
         public bool StoreAllOptions { get; set; }
     }
@@ -350,7 +326,6 @@ namespace DevExpress.Utils
     {
         public LayoutUpgradeEventArgs(string previousVersion) { PreviousVersion = previousVersion ?? ""; }
         public string PreviousVersion { get; }
-        public string NewHiddenPanels { get; set; }
     }
 
     public delegate void LayoutUpgradeEventHandler(object sender, LayoutUpgradeEventArgs e);
@@ -399,28 +374,22 @@ namespace DevExpress.Utils.Svg
     /// <summary>A named set of colours for vector skins (kept, not drawn).</summary>
     public class SvgPalette
     {
-        public SvgPalette() { }
-        public SvgPalette(string name) { Name = name; }
-        public string Name { get; set; }
-        public System.Collections.Generic.Dictionary<string, System.Drawing.Color> Colors { get; } = new System.Collections.Generic.Dictionary<string, System.Drawing.Color>();
+        internal SvgPalette(string name) { Name = name; }
+        public string Name { get; }
         public override string ToString() => Name ?? "";
     }
 }
 
 namespace DevExpress.Utils.Drawing
 {
-    public enum ObjectState { Normal = 0, Hot = 1, Pressed = 2, Disabled = 4, Selected = 8 }
+    /// <summary>Kept for the namespace (no drawing helpers are used).</summary>
+    internal static class NamespaceDoc { }
 }
 
 namespace DevExpress.Utils.Extensions
 {
-    public static class ControlExtensions
-    {
-        public static void SafeInvoke(this System.Windows.Forms.Control control, System.Action action)
-        {
-            if (control.InvokeRequired) control.Invoke(action); else action();
-        }
-    }
+    /// <summary>Kept for the namespace (no extension methods are used).</summary>
+    internal static class NamespaceDoc { }
 }
 
 namespace DevExpress.Data
@@ -439,6 +408,4 @@ namespace DevExpress.Data
         public int RowHandle { get; }
         public object Row { get; }
     }
-
-    public delegate void RowDeletedEventHandler(object sender, RowDeletedEventArgs e);
 }

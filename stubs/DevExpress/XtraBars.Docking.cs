@@ -23,8 +23,6 @@ namespace DevExpress.XtraBars.Docking
         public bool ShowCloseButton { get { return showCloseButton; } set { showCloseButton = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public bool ShowAutoHideButton { get; set; } = true;
         public bool ShowMaximizeButton { get; set; } = true;
-        public bool AllowFloating { get; set; } = true;
-        public bool AllowDockFill { get; set; } = true;
     }
 
     public class DockPanelImageOptions
@@ -32,22 +30,6 @@ namespace DevExpress.XtraBars.Docking
         public int ImageIndex { get; set; } = -1;
         public Image Image { get; set; }
     }
-
-    public class DockPanelEventArgs : EventArgs
-    {
-        public DockPanelEventArgs(DockPanel panel) { Panel = panel; }
-        public DockPanel Panel { get; }
-    }
-
-    public delegate void DockPanelEventHandler(object sender, DockPanelEventArgs e);
-
-    public class DockPanelCancelEventArgs : DockPanelEventArgs
-    {
-        public DockPanelCancelEventArgs(DockPanel panel) : base(panel) { }
-        public bool Cancel { get; set; }
-    }
-
-    public delegate void DockPanelCancelEventHandler(object sender, DockPanelCancelEventArgs e);
 
     /// <summary>The client area of a dock panel.</summary>
     public class ControlContainer : Panel
@@ -87,17 +69,8 @@ namespace DevExpress.XtraBars.Docking
         public bool FloatVertical { get; set; }
         public DockingStyle SavedDock { get; set; }
         public int SavedIndex { get; set; }
-        public DockPanel SavedParent { get; set; }
-        public bool SavedTabbed { get; set; }
-        public string TabText { get; set; }
-        public DockManager DockManager => manager;
 
-        public event DockPanelCancelEventHandler ClosingPanel;
-        public event DockPanelEventHandler ClosedPanel;
-        public event DockPanelEventHandler VisibilityChanged;
-
-        public DockPanel ParentPanel => Parent as DockPanel;
-        public DockPanel RootPanel => ParentPanel?.RootPanel ?? this;
+        internal DockPanel ParentPanel => Parent as DockPanel;
         private IEnumerable<DockPanel> ChildPanels => Controls.OfType<DockPanel>();
         private bool IsContainer => ChildPanels.Any();
         public int Count => ChildPanels.Count();
@@ -118,12 +91,6 @@ namespace DevExpress.XtraBars.Docking
             set { activeChild = value; ArrangeChildren(); }
         }
 
-        public int ActiveChildIndex
-        {
-            get { return ChildPanels.ToList().IndexOf(ActiveChild); }
-            set { ActiveChild = value >= 0 && value < Count ? this[value] : null; }
-        }
-
         public DockVisibility Visibility
         {
             get { return visibility; }
@@ -132,30 +99,20 @@ namespace DevExpress.XtraBars.Docking
                 if (visibility == value) return;
                 visibility = value;
                 ApplyVisibility();
-                VisibilityChanged?.Invoke(this, new DockPanelEventArgs(this));
             }
         }
 
         public void Show()
         {
             if (visibility == DockVisibility.AutoHide && Parent is AutoHideContainer ahc) { ahc.SlideOut(this); return; }
-            Visibility = DockVisibility.Visible;
+            if (visibility == DockVisibility.Visible) ApplyVisibility(); else Visibility = DockVisibility.Visible;
             if (ParentPanel != null) { ParentPanel.Show(); ParentPanel.ActiveChild = this; }
             floatForm?.Activate();
         }
 
         public void Hide() => Visibility = DockVisibility.Hidden;
 
-        public void Close()
-        {
-            var e = new DockPanelCancelEventArgs(this);
-            ClosingPanel?.Invoke(this, e);
-            manager?.RaiseClosingPanel(e);
-            if (e.Cancel) return;
-            Hide();
-            ClosedPanel?.Invoke(this, new DockPanelEventArgs(this));
-            manager?.RaiseClosedPanel(new DockPanelEventArgs(this));
-        }
+        public void Close() => Hide();
 
         public void Register(DockManager dockManager) { manager = dockManager; dockManager?.AddPanel(this); }
 
@@ -248,7 +205,7 @@ namespace DevExpress.XtraBars.Docking
             splitter.Dock = base.Dock;
             if (splitter.Parent != parent) { splitter.Parent?.Controls.Remove(splitter); parent.Controls.Add(splitter); }
             parent.Controls.SetChildIndex(splitter, parent.Controls.GetChildIndex(this));
-            splitter.Visible = Visible;
+            splitter.Visible = visibility == DockVisibility.Visible;
         }
 
         protected override void OnParentChanged(EventArgs e)
@@ -334,7 +291,7 @@ namespace DevExpress.XtraBars.Docking
             using (var g = CreateGraphics())
                 foreach (var p in ChildPanels.Where(c => c.visibility == DockVisibility.Visible))
                 {
-                    int w = TextRenderer.MeasureText(g, p.TabText ?? p.Text, Font).Width + 12;
+                    int w = TextRenderer.MeasureText(g, p.Text, Font).Width + 12;
                     result.Add(new KeyValuePair<DockPanel, Rectangle>(p, new Rectangle(x, Height - TabHeight, w, TabHeight - 2)));
                     x += w + 2;
                 }
@@ -359,7 +316,7 @@ namespace DevExpress.XtraBars.Docking
                 {
                     e.Graphics.FillRectangle(t.Key == active ? SystemBrushes.Window : SystemBrushes.Control, t.Value);
                     e.Graphics.DrawRectangle(SystemPens.ControlDark, t.Value);
-                    TextRenderer.DrawText(e.Graphics, t.Key.TabText ?? t.Key.Text, Font, t.Value, SystemColors.ControlText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+                    TextRenderer.DrawText(e.Graphics, t.Key.Text, Font, t.Value, SystemColors.ControlText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
                 }
             }
         }
@@ -490,12 +447,6 @@ namespace DevExpress.XtraBars.Docking
         public void AddRange(AutoHideContainer[] containers) => base.AddRange(containers);
     }
 
-    public class DockingOptions
-    {
-        public bool ShowCloseButton { get; set; } = true;
-        public bool FloatOnDblClick { get; set; } = true;
-    }
-
     /// <summary>Keeps the dock panels of a form; floating panels that are visible are shown when it is initialized.</summary>
     public class DockManager : Component, ISupportInitialize
     {
@@ -513,14 +464,8 @@ namespace DevExpress.XtraBars.Docking
         public BarAndDockingController Controller { get; set; }
         public object MenuManager { get; set; }
         public string LayoutVersion { get; set; } = "";
-        public DockingOptions DockingOptions { get; } = new DockingOptions();
-        public DockPanel ActivePanel { get; set; }
 
         public event LayoutUpgradeEventHandler LayoutUpgrade;
-        public event DockPanelCancelEventHandler ClosingPanel;
-        public event DockPanelEventHandler ClosedPanel;
-        internal void RaiseClosingPanel(DockPanelCancelEventArgs e) => ClosingPanel?.Invoke(this, e);
-        internal void RaiseClosedPanel(DockPanelEventArgs e) => ClosedPanel?.Invoke(this, e);
         internal void RaiseLayoutUpgrade(LayoutUpgradeEventArgs e) => LayoutUpgrade?.Invoke(this, e);
 
         internal void AddPanel(DockPanel panel)
@@ -586,8 +531,10 @@ namespace DevExpress.XtraBars.Docking
         {
             if (initCount > 0 && --initCount > 0) return;
             foreach (var c in AutoHideContainers) foreach (var p in c.Controls.OfType<DockPanel>()) AddPanel(p);
-            foreach (var p in RootPanels.ToArray())
-                if (p.Dock == DockingStyle.Float && p.Visibility == DockVisibility.Visible) p.Show();
+            var floating = RootPanels.Where(p => p.Dock == DockingStyle.Float && p.Visibility == DockVisibility.Visible).ToList();
+            var form = Form?.FindForm();
+            if (form != null && !form.Visible) form.Shown += (s, e) => { foreach (var p in floating) if (p.Visibility == DockVisibility.Visible) p.Show(); };
+            else foreach (var p in floating) p.Show();
         }
     }
 

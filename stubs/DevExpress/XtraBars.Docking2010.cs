@@ -69,7 +69,6 @@ namespace DevExpress.XtraBars.Docking2010.Views
         public DefaultBoolean AllowClose { get; set; }
         public DefaultBoolean AllowFloat { get; set; }
         public DefaultBoolean ShowPinButton { get; set; }
-        public DefaultBoolean AllowActivate { get; set; }
     }
 
     /// <summary>A document of a view: a control (or form) with a caption.</summary>
@@ -151,7 +150,6 @@ namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
 
         public TabbedView() { }
         public TabbedView(IContainer container) : base(container) { }
-        public DocumentProperties DocumentProperties { get; } = new DocumentProperties();
 
         internal override void AttachTo(Control host)
         {
@@ -358,10 +356,9 @@ namespace DevExpress.XtraBars.Docking2010.Views.WindowsUI
         public BaseTileCollection Tiles { get; } = new BaseTileCollection();
         public DefaultBoolean AllowResetLayout { get; set; }
         public DefaultBoolean UseSplashScreen { get; set; }
-        public IContentContainer ActiveContentContainer { get; private set; }
+        private IContentContainer ActiveContentContainer { get; set; }
         public event NavigationEventHandler NavigatedTo;
         public event NavigationEventHandler NavigatedFrom;
-        public event TileClickEventHandler TileClick;
 
         private TileContainer Home => ContentContainers.OfType<TileContainer>().FirstOrDefault();
 
@@ -431,10 +428,7 @@ namespace DevExpress.XtraBars.Docking2010.Views.WindowsUI
         public void ActivateTile(BaseTile tile)
         {
             if (tile == null) return;
-            bool handled = tile.RaiseClick();
-            var e = new TileClickEventArgs(tile) { Handled = handled };
-            TileClick?.Invoke(this, e);
-            if (!e.Handled && tile.Document != null) ShowDocument(tile.Document);
+            if (!tile.RaiseClick() && tile.Document != null) ShowDocument(tile.Document);
         }
 
         private void ShowDocument(BaseDocument document)

@@ -23,7 +23,6 @@ namespace DevExpress.XtraBars.Ribbon
     {
         public RibbonControl Ribbon { get; set; }
         public RibbonStatusBar StatusBar { get; set; }
-        public DefaultBoolean AllowFormGlass { get; set; }
     }
 
     public class RibbonPageGroup : Component
@@ -38,7 +37,6 @@ namespace DevExpress.XtraBars.Ribbon
         public string Text { get { return text; } set { text = value ?? ""; Changed?.Invoke(this, EventArgs.Empty); } }
         public bool Visible { get { return visible; } set { visible = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public bool ShowCaptionButton { get; set; } = true;
-        public bool AllowTextClipping { get; set; } = true;
         public BarItemLinkCollection ItemLinks { get; }
         public RibbonPage Page { get; internal set; }
     }
@@ -98,7 +96,6 @@ namespace DevExpress.XtraBars.Ribbon
             ExpandCollapseItem.ItemClick += (s, e) => Minimized = !Minimized;
             SearchEditItem = new BarEditItem { Visibility = BarItemVisibility.Never };
             appButton.Click += (s, e) => ShowApplicationButtonContentControl();
-            tabs.SelectedIndexChanged += (s, e) => SelectedPageChanged?.Invoke(this, EventArgs.Empty);
             Controls.Add(tabs);
             Controls.Add(topStrip);
             RebuildTop();
@@ -117,26 +114,21 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonPageCategoryAlignment PageCategoryAlignment { get; set; }
         public RibbonControlStyle RibbonStyle { get; set; }
         public RibbonStatusBar StatusBar { get; set; }
-        public DefaultBoolean ShowApplicationButton { get { return appButton.Visible ? DefaultBoolean.True : DefaultBoolean.False; } set { appButton.Visible = value != DefaultBoolean.False; } }
-        public bool ShowToolbarCustomizeItem { get; set; } = true;
-        public event EventHandler SelectedPageChanged;
-        public event ItemClickEventHandler ItemClick;
-        internal void RaiseItemClick(ItemClickEventArgs e) => ItemClick?.Invoke(this, e);
 
-        public bool Minimized
+        private bool Minimized
         {
             get { return !tabs.Visible; }
             set { tabs.Visible = !value; Height = value ? topStrip.Height + 24 : 143; }
         }
 
-        public RibbonPage SelectedPage
+        private RibbonPage SelectedPage
         {
             get { return pageTabs.FirstOrDefault(p => p.Value == tabs.SelectedTab).Key; }
             set { if (value != null && pageTabs.TryGetValue(value, out var tab) && tabs.TabPages.Contains(tab)) tabs.SelectedTab = tab; }
         }
 
         /// <summary>Opens the backstage view (or popup menu) of the application button.</summary>
-        public void ShowApplicationButtonContentControl()
+        private void ShowApplicationButtonContentControl()
         {
             if (ApplicationButtonDropDownControl is BackstageViewControl backstage) backstage.ShowView(FindForm());
             else if (ApplicationButtonDropDownControl is PopupMenu menu) menu.ShowPopup(PointToScreen(new Point(0, topStrip.Height)));
@@ -184,13 +176,7 @@ namespace DevExpress.XtraBars.Ribbon
             var tab = pageTabs[page];
             foreach (Control c in tab.Controls.Cast<Control>().ToArray()) c.Dispose();
             var row = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true, Padding = Padding.Empty };
-            foreach (var group in page.Groups)
-            {
-                var g = group;
-                var box = new RibbonGroupBox(g);
-                g.Changed += (s, e) => box.Rebuild();
-                row.Controls.Add(box);
-            }
+            foreach (var group in page.Groups) row.Controls.Add(new RibbonGroupBox(group));
             tab.Controls.Add(row);
         }
 
@@ -212,6 +198,8 @@ namespace DevExpress.XtraBars.Ribbon
         private readonly ToolStrip strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, AutoSize = false, ImageScalingSize = new Size(32, 32), CanOverflow = false };
         private readonly Label caption = new Label { Dock = DockStyle.Bottom, Height = 16, TextAlign = ContentAlignment.MiddleCenter, ForeColor = SystemColors.GrayText };
 
+        private List<BarItemLink> shownLinks = new List<BarItemLink>();
+
         public RibbonGroupBox(RibbonPageGroup group)
         {
             this.group = group;
@@ -219,13 +207,26 @@ namespace DevExpress.XtraBars.Ribbon
             Height = 86;
             Controls.Add(strip);
             Controls.Add(caption);
+            group.Changed += Group_Changed;
             Rebuild();
         }
 
+        private void Group_Changed(object sender, EventArgs e) => Rebuild();
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) group.Changed -= Group_Changed;
+            base.Dispose(disposing);
+        }
+
+        /// <summary>Shows the group's caption and visibility; its items are made again only when its links changed.</summary>
         public void Rebuild()
         {
             Visible = group.Visible;
             caption.Text = group.Text;
+            var links = group.ItemLinks.Cast<BarItemLink>().ToList();
+            if (links.SequenceEqual(shownLinks) && strip.Items.Count > 0) return;
+            shownLinks = links;
             BarStrip.Fill(strip.Items, group.ItemLinks, BarPlace.Ribbon);
             int width = 8;
             foreach (ToolStripItem i in strip.Items) width += i.Available ? i.GetPreferredSize(Size.Empty).Width + i.Margin.Horizontal : 0;
@@ -306,7 +307,6 @@ namespace DevExpress.XtraBars.Ribbon
         internal event EventHandler Changed;
         public GalleryItemGroupCollection Groups { get; } = new GalleryItemGroupCollection();
         public bool ShowItemText { get; set; }
-        public bool ShowGroupCaption { get; set; } = true;
         public event GalleryItemClickEventHandler ItemClick;
         internal void RaiseItemClick(object sender, GalleryItem item) => ItemClick?.Invoke(sender, new GalleryItemClickEventArgs(this, item));
         internal void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
@@ -336,7 +336,6 @@ namespace DevExpress.XtraBars.Ribbon
             panel.Controls.Clear();
             foreach (var group in Gallery.Groups.Where(g => g.Visible))
             {
-                if (Gallery.ShowGroupCaption)
                 {
                     var l = new Label { Text = group.Caption, AutoSize = true, Font = new Font(Font, FontStyle.Bold) };
                     panel.Controls.Add(l);
@@ -416,8 +415,6 @@ namespace DevExpress.XtraBars.Ribbon
     {
         public BackstageViewClientControl ContentControl { get; set; }
         public bool Selected { get; set; }
-        public event BackstageViewItemEventHandler SelectedChanged;
-        internal void RaiseSelectedChanged() => SelectedChanged?.Invoke(this, new BackstageViewItemEventArgs(this));
     }
 
     public class BackstageViewItemSeparator : BackstageViewItemBase { }
@@ -451,9 +448,6 @@ namespace DevExpress.XtraBars.Ribbon
         public Control OwnerControl { get; set; }
         public BarAndDockingController Controller { get; set; }
         public event EventHandler Showing;
-        public event EventHandler Shown;
-        public event EventHandler Hidden;
-        public bool IsShown => Visible;
 
         public BackstageViewTabItem SelectedTab
         {
@@ -464,7 +458,7 @@ namespace DevExpress.XtraBars.Ribbon
                 foreach (var tab in Items.OfType<BackstageViewTabItem>())
                 {
                     bool sel = tab == value;
-                    if (tab.Selected != sel) { tab.Selected = sel; tab.RaiseSelectedChanged(); }
+                    tab.Selected = sel;
                     if (tab.ContentControl != null) { tab.ContentControl.Dock = DockStyle.Fill; tab.ContentControl.Visible = sel; if (sel) tab.ContentControl.BringToFront(); }
                 }
             }
@@ -486,17 +480,12 @@ namespace DevExpress.XtraBars.Ribbon
             Dock = DockStyle.Fill;
             Visible = true;
             BringToFront();
-            Shown?.Invoke(this, EventArgs.Empty);
         }
 
         internal void HideView()
         {
-            if (!Visible) return;
             Visible = false;
-            Hidden?.Invoke(this, EventArgs.Empty);
         }
-
-        public void Close() => HideView();
 
         internal void RebuildCommands()
         {
@@ -551,7 +540,6 @@ namespace DevExpress.XtraBars.Ribbon
         private bool pinChecked;
         public string Description { get; set; } = "";
         public Image Glyph { get; set; }
-        public bool ShowDescription { get; set; } = true;
         public bool PinButtonChecked
         {
             get { return pinChecked; }
@@ -653,7 +641,7 @@ namespace DevExpress.XtraBars.Ribbon
             if (pin != null)
             {
                 if (pin.Glyph != null) row.Controls.Add(new PictureBox { Image = pin.Glyph, SizeMode = PictureBoxSizeMode.Zoom, Bounds = new Rectangle(2, 2, 18, 18) });
-                if (pin.ShowDescription) row.Controls.Add(new Label { Text = pin.Description, Location = new Point(24, 20), AutoSize = true, ForeColor = SystemColors.GrayText });
+                row.Controls.Add(new Label { Text = pin.Description, Location = new Point(24, 20), AutoSize = true, ForeColor = SystemColors.GrayText });
                 var box = new CheckBox { Text = "Pin", Checked = pin.PinButtonChecked, Location = new Point(360, 8), AutoSize = true };
                 box.CheckedChanged += (s, e) => pin.PinButtonChecked = box.Checked;
                 row.Controls.Add(box);

@@ -21,8 +21,6 @@ namespace DevExpress.XtraBars
     public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
     [Flags] public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
     public enum BarItemEventFireMode { Default, Immediate, Postponed }
-    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
-    public enum BarButtonStyle { Default, DropDown, Check, CheckDropDown }
 
     /// <summary>Where an item link is shown, which decides the kind of WinForms item made for it.</summary>
     internal enum BarPlace { Menu, Toolbar, Ribbon, Status }
@@ -43,8 +41,6 @@ namespace DevExpress.XtraBars
         internal BarItemImageOptions(BarItem owner) { this.owner = owner; }
         public Image Image { get { return image; } set { image = value; owner.Refresh(); } }
         public Image LargeImage { get { return largeImage; } set { largeImage = value; owner.Refresh(); } }
-        public int ImageIndex { get; set; } = -1;
-        public int LargeImageIndex { get; set; } = -1;
     }
 
     /// <summary>A command shown wherever it has a link (bar, menu, ribbon group, status bar); clicking any of its
@@ -78,19 +74,13 @@ namespace DevExpress.XtraBars
         public Guid CategoryGuid { get; set; }
         public BarManagerCategory Category { get; set; }
         public BarManager Manager { get; internal set; }
-        public BarItemPaintStyle PaintStyle { get; set; }
-        public BarShortcut ItemShortcut { get; set; }
-        public BarItemLinkCollection Links { get; } = new BarItemLinkCollection(null);
+        internal BarItemLinkCollection Links { get; } = new BarItemLinkCollection(null);
 
         public event ItemClickEventHandler ItemClick;
-        public event ItemClickEventHandler ItemPress;
-
-        public void PerformClick() => OnClick(null);
 
         protected internal virtual void OnClick(BarItemLink link)
         {
             var e = new ItemClickEventArgs(this, link);
-            ItemPress?.Invoke(this, e);
             ItemClick?.Invoke(this, e);
             Manager?.RaiseItemClick(e);
         }
@@ -109,6 +99,7 @@ namespace DevExpress.XtraBars
         internal ToolStripItem Track(ToolStripItem item, BarItemLink link, BarPlace place)
         {
             item.Tag = new ItemInfo(link, place);
+            item.MouseEnter += (s, e) => item.ToolTipText = superTip != null ? superTip.ToString() : hint;
             shown.Add(item);
             item.Disposed += (s, e) => shown.Remove(item);
             Apply(item);
@@ -142,40 +133,20 @@ namespace DevExpress.XtraBars
                 if (large) item.ImageScaling = ToolStripItemImageScaling.None;
             }
             else if (info.Place == BarPlace.Toolbar)
-                item.DisplayStyle = item.Image != null && PaintStyle != BarItemPaintStyle.CaptionGlyph && PaintStyle != BarItemPaintStyle.Caption ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.ImageAndText;
+                item.DisplayStyle = item.Image != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text;
         }
-    }
-
-    public class BarShortcut
-    {
-        public BarShortcut(Keys key) { Key = key; }
-        public Keys Key { get; }
     }
 
     public class BarButtonItem : BarItem
     {
         public BarButtonItem() { }
         public BarButtonItem(BarManager manager, string caption) : base(manager, caption) { }
-        public BarButtonStyle ButtonStyle { get; set; }
-        public object DropDownControl { get; set; }
-        public bool ActAsDropDown { get; set; }
-        public bool AllowDrawArrow { get; set; }
-        public int GroupIndex { get; set; }
-        public bool Down { get; set; }
-
-        protected internal override void OnClick(BarItemLink link)
-        {
-            base.OnClick(link);
-            if (ActAsDropDown && DropDownControl is PopupMenu menu) menu.ShowPopup(Cursor.Position);
-        }
     }
 
     public class BarCheckItem : BarItem
     {
         private bool isChecked;
         public BarCheckItem() { }
-        public BarCheckItem(BarManager manager, string caption) : base(manager, caption) { }
-        public BarCheckItem(BarManager manager, bool isChecked) : base(manager, "") { this.isChecked = isChecked; }
 
         public event ItemClickEventHandler CheckedChanged;
         public bool Checked
@@ -204,7 +175,6 @@ namespace DevExpress.XtraBars
         public StringAlignment TextAlignment { get; set; } = StringAlignment.Near;
         public BarStaticItemSize AutoSize { get; set; } = BarStaticItemSize.Content;
         public int Width { get; set; }
-        public bool AllowHtmlText { get; set; }
 
         internal override IEnumerable<ToolStripItem> CreateItems(BarItemLink link, BarPlace place)
         {
@@ -220,15 +190,11 @@ namespace DevExpress.XtraBars
     public class BarEditItem : BarItem
     {
         private object editValue;
-        public BarEditItem() { }
-        public BarEditItem(BarManager manager, RepositoryItem edit) : base(manager, "") { Edit = edit; }
         public RepositoryItem Edit { get; set; }
         public int Width { get; set; }
         public int EditWidth { get; set; }
-        public int EditHeight { get; set; }
         public BarItemEventFireMode ItemClickFireMode { get; set; }
         public event EventHandler EditValueChanged;
-        public event EventHandler ShowingEditor;
 
         public object EditValue
         {
@@ -278,8 +244,6 @@ namespace DevExpress.XtraBars
         public BarSubItem(BarManager manager, string caption) : base(manager, caption) { ItemLinks = new BarItemLinkCollection(null); }
         public BarItemLinkCollection ItemLinks { get; }
         public LinksInfo LinksPersistInfo => new LinksInfo(ItemLinks);
-        public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
-        public void ClearLinks() => ItemLinks.Clear();
         public event EventHandler Popup;
 
         internal override IEnumerable<ToolStripItem> CreateItems(BarItemLink link, BarPlace place)
@@ -296,8 +260,6 @@ namespace DevExpress.XtraBars
     {
         public BarButtonGroup() { ItemLinks = new BarItemLinkCollection(null); }
         public BarItemLinkCollection ItemLinks { get; }
-        public LinksInfo LinksPersistInfo => new LinksInfo(ItemLinks);
-        public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
 
         internal override IEnumerable<ToolStripItem> CreateItems(BarItemLink link, BarPlace place)
         {
@@ -432,7 +394,6 @@ namespace DevExpress.XtraBars
         public bool DisableCustomization { get; set; }
         public bool DrawDragBorder { get; set; } = true;
         public bool UseWholeRow { get; set; }
-        public bool MultiLine { get; set; }
     }
 
     /// <summary>A toolbar: a ToolStrip in the manager's dock control of its side.</summary>
@@ -440,8 +401,6 @@ namespace DevExpress.XtraBars
     {
         private string text = "";
         public Bar() { ItemLinks = new BarItemLinkCollection(this); ItemLinks.Changed += (s, e) => Rebuild(); }
-        public Bar(BarManager manager) : this() { manager?.Bars.Add(this); }
-        public Bar(BarManager manager, string name) : this(manager) { BarName = name; }
 
         public string BarName { get; set; }
         public string Text { get { return text; } set { text = value ?? ""; if (Strip != null) Strip.Text = text; } }
@@ -452,9 +411,7 @@ namespace DevExpress.XtraBars
         public BarOptions OptionsBar { get; } = new BarOptions();
         public BarItemLinkCollection ItemLinks { get; }
         public LinksInfo LinksPersistInfo => new LinksInfo(ItemLinks);
-        public BarManager Manager { get; internal set; }
-        public bool Visible { get { return Strip?.Visible ?? true; } set { if (Strip != null) Strip.Visible = value; } }
-        public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
+        internal BarManager Manager { get; set; }
         internal ToolStrip Strip { get; set; }
 
         internal void Rebuild()
@@ -470,7 +427,6 @@ namespace DevExpress.XtraBars
         internal BarsCollection(BarManager owner) { this.owner = owner; }
         public new void Add(Bar bar) { base.Add(bar); bar.Manager = owner; owner.LayoutBars(); }
         public new void AddRange(IEnumerable<Bar> bars) { foreach (var b in bars) { base.Add(b); b.Manager = owner; } owner.LayoutBars(); }
-        public Bar this[string name] => this.FirstOrDefault(b => b.BarName == name);
     }
 
     public class BarManagerItems : List<BarItem>
@@ -521,9 +477,6 @@ namespace DevExpress.XtraBars
         public BarAndDockingController Controller { get; set; }
         public Bar MainMenu { get; set; }
         public Bar StatusBar { get; set; }
-        public bool AllowCustomization { get; set; } = true;
-        public bool AllowQuickCustomization { get; set; } = true;
-        public bool ShowScreenTipsInToolbars { get; set; } = true;
         public Control Form { get { return form; } set { form = value; LayoutBars(); } }
         public event ItemClickEventHandler ItemClick;
         internal void RaiseItemClick(ItemClickEventArgs e) => ItemClick?.Invoke(this, e);
@@ -586,7 +539,7 @@ namespace DevExpress.XtraBars
         {
             int extent = 0;
             foreach (Control c in Controls)
-                if (c.Visible) extent += Dock == DockStyle.Left || Dock == DockStyle.Right ? c.Width : c.Height;
+                extent += Dock == DockStyle.Left || Dock == DockStyle.Right ? c.Width : c.Height;
             if (Dock == DockStyle.Left || Dock == DockStyle.Right) Width = extent; else Height = extent;
         }
 
@@ -607,22 +560,15 @@ namespace DevExpress.XtraBars
 
         public PopupMenu() { ItemLinks = new BarItemLinkCollection(this); }
         public PopupMenu(IContainer container) : this() { container?.Add(this); }
-        public PopupMenu(BarManager manager) : this() { Manager = manager; }
 
         public BarManager Manager { get; set; }
-        public Ribbon.RibbonControl Ribbon { get; set; }
         public string Name { get; set; }
         public BarItemLinkCollection ItemLinks { get; }
         public LinksInfo LinksPersistInfo => new LinksInfo(ItemLinks);
-        public bool Visible => menu != null && menu.Visible;
 
         public event CancelEventHandler BeforePopup;
         public event EventHandler Popup;
         public event EventHandler CloseUp;
-
-        public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
-        public void AddItems(BarItem[] items) { foreach (var i in items) ItemLinks.Add(i); }
-        public void ClearLinks() => ItemLinks.Clear();
 
         public void ShowPopup(Point screenPoint)
         {
@@ -637,7 +583,6 @@ namespace DevExpress.XtraBars
             menu.Show(screenPoint);
         }
 
-        public void ShowPopup(BarManager manager, Point screenPoint) => ShowPopup(screenPoint);
         public void HidePopup() => menu?.Close();
 
         protected override void Dispose(bool disposing) { if (disposing) menu?.Dispose(); base.Dispose(disposing); }
@@ -652,14 +597,11 @@ namespace DevExpress.XtraBars
         public PopupControlContainer() { Visible = false; }
         public PopupControlContainer(IContainer container) : this() { }
         public BarManager Manager { get; set; }
-        public Ribbon.RibbonControl Ribbon { get; set; }
         public new BorderStyles BorderStyle
         {
             get { return borderStyle; }
             set { borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
         }
-        public bool ShowCloseButton { get; set; }
-        public bool ShowSizeGrip { get; set; }
         public event EventHandler Popup;
         public event EventHandler CloseUp;
 
@@ -676,7 +618,6 @@ namespace DevExpress.XtraBars
             dropDown.Show(screenPoint);
         }
 
-        public void ShowPopup(BarManager manager, Point screenPoint) => ShowPopup(screenPoint);
         public void HidePopup() => dropDown?.Close();
     }
 }
@@ -688,7 +629,6 @@ namespace DevExpress.XtraBars.Helpers
     /// <summary>Fills a gallery with the skin names; choosing one makes it the current skin.</summary>
     public static class SkinHelper
     {
-        public static void InitSkinGallery(RibbonGalleryBarItem item) => InitSkinGallery(item, false);
         public static void InitSkinGallery(RibbonGalleryBarItem item, bool useDefaultCustomization) => Fill(item.Gallery);
         public static void InitSkinGallery(GalleryControl gallery, bool useDefaultCustomization, bool showGroupCaption) => Fill(gallery.Gallery);
 
@@ -712,6 +652,6 @@ namespace DevExpress.XtraBars.Helpers
 
 namespace DevExpress.XtraBars.Customization
 {
-    /// <summary>The bars' customization form (kept for the namespace; customization is not offered).</summary>
-    public class CustomizationForm : DevExpress.XtraEditors.XtraForm { }
+    /// <summary>Kept for the namespace (bar customization is not offered).</summary>
+    internal static class NamespaceDoc { }
 }

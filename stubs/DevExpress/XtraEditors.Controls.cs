@@ -19,7 +19,6 @@ namespace DevExpress.XtraEditors.Controls
     public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
     public enum ProgressViewStyle { Solid, Broken }
-    public enum PopupCloseMode { Normal, Cancel, Immediate, ButtonClick, CloseUpKey }
 
     public class EditorButtonImageOptions
     {
@@ -44,7 +43,7 @@ namespace DevExpress.XtraEditors.Controls
             string toolTip, object tag, SuperToolTip superTip, ToolTipAnchor toolTipAnchor)
             : this(kind)
         {
-            this.caption = caption ?? ""; Width = width; this.enabled = enabled; this.visible = visible; IsLeft = isLeft;
+            this.caption = caption ?? ""; Width = width; this.enabled = enabled; this.visible = visible;
             if (imageOptions != null) { ImageOptions = imageOptions; ImageOptions.Changed += (s, e) => OnChanged(); }
             Shortcut = shortcut; ToolTip = toolTip; Tag = tag; SuperTip = superTip;
         }
@@ -53,17 +52,16 @@ namespace DevExpress.XtraEditors.Controls
             string toolTip, object tag, SuperToolTip superTip, bool enableImageTransparency)
             : this(kind)
         {
-            this.caption = caption ?? ""; Width = width; this.enabled = enabled; this.visible = visible; IsLeft = isLeft;
+            this.caption = caption ?? ""; Width = width; this.enabled = enabled; this.visible = visible;
             ImageOptions.Location = imageLocation; ImageOptions.Image = image;
             Shortcut = shortcut; ToolTip = toolTip; Tag = tag; SuperTip = superTip;
         }
 
-        public ButtonPredefines Kind { get; set; }
+        internal ButtonPredefines Kind { get; }
         public string Caption { get { return caption; } set { caption = value ?? ""; OnChanged(); } }
         public bool Enabled { get { return enabled; } set { enabled = value; OnChanged(); } }
         public bool Visible { get { return visible; } set { visible = value; OnChanged(); } }
         public int Width { get; set; } = -1;
-        public bool IsLeft { get; set; }
         public object Tag { get; set; }
         public string ToolTip { get; set; }
         public SuperToolTip SuperTip { get; set; }
@@ -85,7 +83,7 @@ namespace DevExpress.XtraEditors.Controls
                 switch (Kind)
                 {
                     case ButtonPredefines.Combo: case ButtonPredefines.DropDown: case ButtonPredefines.Down: return "\u25BE";
-                    case ButtonPredefines.Ellipsis: return "...";
+                    case ButtonPredefines.Ellipsis: return "\u2026";
                     case ButtonPredefines.Close: case ButtonPredefines.Clear: case ButtonPredefines.Delete: return "\u00D7";
                     case ButtonPredefines.Plus: return "+";
                     case ButtonPredefines.Minus: return "-";
@@ -217,12 +215,9 @@ namespace DevExpress.XtraEditors.Controls
 
     public class CloseUpEventArgs : EventArgs
     {
-        public CloseUpEventArgs(object value) : this(value, true) { }
-        public CloseUpEventArgs(object value, bool acceptValue) : this(value, acceptValue, PopupCloseMode.Normal) { }
-        public CloseUpEventArgs(object value, bool acceptValue, PopupCloseMode closeMode) { Value = value; AcceptValue = acceptValue; CloseMode = closeMode; }
+        public CloseUpEventArgs(object value, bool acceptValue) { Value = value; AcceptValue = acceptValue; }
         public object Value { get; set; }
         public bool AcceptValue { get; set; }
-        public PopupCloseMode CloseMode { get; }
     }
 
     public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);
@@ -252,13 +247,4 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     public delegate void CustomDisplayTextEventHandler(object sender, CustomDisplayTextEventArgs e);
-
-    public class ChangingEventArgs : CancelEventArgs
-    {
-        public ChangingEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
-        public object OldValue { get; }
-        public object NewValue { get; set; }
-    }
-
-    public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
 }

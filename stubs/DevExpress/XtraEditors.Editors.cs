@@ -123,7 +123,7 @@ namespace DevExpress.XtraEditors
         public void EndInit() { if (initCount > 0 && --initCount == 0) OnPropertiesChanged(); }
 
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (inner.CanFocus) inner.Focus(); }
-        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); inner.BackColor = BackColor; }
+        public override Color BackColor { get { return base.BackColor; } set { base.BackColor = value; inner.BackColor = value; } }
         public override void ResetBackColor() { base.ResetBackColor(); inner.ResetBackColor(); }
 
         /// <summary>Raises the editor's own keyboard and mouse events for what happens on an inner control.</summary>
@@ -305,7 +305,7 @@ namespace DevExpress.XtraEditors
                 var b = new Button
                 {
                     Text = eb.DisplayText, Image = eb.Image, Enabled = eb.Enabled, Tag = eb, Margin = Padding.Empty,
-                    Height = Math.Max(18, Height - 2), FlatStyle = FlatStyle.Standard, TabStop = false,
+                    Height = Math.Max(18, Height - 2), FlatStyle = FlatStyle.Standard, TabStop = false, Padding = Padding.Empty,
                     Width = eb.Width > 0 ? eb.Width : (eb.Image != null || eb.DisplayText.Length <= 3 ? 20 : TextRenderer.MeasureText(eb.DisplayText, Font).Width + 10)
                 };
                 if (fill) b.Width = Math.Max(b.Width, Width - 2);
@@ -539,7 +539,7 @@ namespace DevExpress.XtraEditors
             var p = Properties;
             p.Appearance.ApplyTo(combo);
             combo.DropDownStyle = p.TextEditStyle == TextEditStyles.Standard && !p.ReadOnly ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
-            combo.Enabled = !p.ReadOnly || !Enabled;
+            combo.Enabled = !p.ReadOnly;
             combo.AutoCompleteMode = p.AutoComplete && combo.DropDownStyle == ComboBoxStyle.DropDown ? AutoCompleteMode.Append : AutoCompleteMode.None;
             combo.AutoCompleteSource = combo.AutoCompleteMode == AutoCompleteMode.None ? AutoCompleteSource.None : AutoCompleteSource.ListItems;
             var items = p.Items.Cast<object>().ToList();
@@ -568,7 +568,7 @@ namespace DevExpress.XtraEditors
         /// <summary>The position of the chosen item in Properties.Items, or -1.</summary>
         public int SelectedIndex
         {
-            get { return combo.SelectedItem == null ? -1 : Properties.Items.IndexOf(combo.SelectedItem); }
+            get { return IndexOfValue(EditValue); }
             set
             {
                 if (value < -1 || value >= Properties.Items.Count) throw new ArgumentOutOfRangeException(nameof(value));
@@ -578,7 +578,7 @@ namespace DevExpress.XtraEditors
 
         public object SelectedItem
         {
-            get { return combo.SelectedItem; }
+            get { int i = SelectedIndex; return i < 0 ? null : Properties.Items[i]; }
             set { SelectedIndex = value == null ? -1 : Properties.Items.IndexOf(value); }
         }
 
@@ -613,7 +613,7 @@ namespace DevExpress.XtraEditors
 
         public new ImageComboBoxItem SelectedItem
         {
-            get { return combo.SelectedItem as ImageComboBoxItem; }
+            get { return base.SelectedItem as ImageComboBoxItem; }
             set { base.SelectedItem = value; }
         }
 
@@ -977,7 +977,7 @@ namespace DevExpress.XtraEditors
             Colors.Changed += (s, e) => Invalidate();
         }
         public ColorItemCollection Colors { get; }
-        public event EventHandler<ColorPickedEventArgs> ColorPicked;
+        internal event EventHandler<ColorPickedEventArgs> ColorPicked;
 
         private int Columns => Math.Max(1, ClientSize.Width / Cell);
 
@@ -1188,7 +1188,6 @@ namespace DevExpress.XtraEditors
             bar.Maximum = Math.Max(p.Minimum, p.Maximum);
             bar.SmallChange = p.SmallChange;
             bar.LargeChange = p.LargeChange;
-            bar.TickFrequency = Math.Max(1, p.TickFrequency);
             bar.Orientation = p.Orientation;
             bar.Enabled = !p.ReadOnly;
             ShowEditValue();
@@ -1252,7 +1251,7 @@ namespace DevExpress.XtraEditors
         {
             base.ApplyProperties();
             high.Minimum = bar.Minimum; high.Maximum = bar.Maximum; high.SmallChange = bar.SmallChange;
-            high.LargeChange = bar.LargeChange; high.TickFrequency = bar.TickFrequency; high.Enabled = bar.Enabled;
+            high.LargeChange = bar.LargeChange; high.Enabled = bar.Enabled;
             ShowEditValue();
         }
     }

@@ -58,7 +58,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool AutoHeight { get; set; } = true;
         public AppearanceObject Appearance { get; }
         public FormatInfo DisplayFormat { get; }
-        public FormatInfo EditFormat { get; }
         public bool ReadOnly { get { return readOnly; } set { readOnly = value; OnChanged(); } }
         public BorderStyles BorderStyle { get; set; }
         public string NullText { get; set; } = "";
@@ -307,7 +306,7 @@ namespace DevExpress.XtraEditors.Repository
             Items.CollectionChanged += (s, e) => OnChanged();
         }
         public CheckedListBoxItemCollection Items { get; }
-        public char SeparatorChar { get; set; } = ',';
+        internal char SeparatorChar => ',';
     }
 
     public class CheckedListBoxItemCollection : CollectionBase
@@ -342,7 +341,7 @@ namespace DevExpress.XtraEditors.Repository
         public void AddRange(RadioGroupItem[] items) { foreach (var i in items) List.Add(i); }
         public void Remove(RadioGroupItem item) => List.Remove(item);
         public int IndexOf(RadioGroupItem item) => List.IndexOf(item);
-        public int GetItemIndexByValue(object value)
+        internal int GetItemIndexByValue(object value)
         {
             for (int i = 0; i < List.Count; i++) if (Equals(this[i].Value, value)) return i;
             return -1;
@@ -368,13 +367,12 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemTrackBar : RepositoryItem
     {
-        private int minimum, maximum = 10, smallChange = 1, largeChange = 5, tickFrequency = 1;
+        private int minimum, maximum = 10, smallChange = 1, largeChange = 5;
         private Orientation orientation = Orientation.Horizontal;
         public int Minimum { get { return minimum; } set { minimum = value; OnChanged(); } }
         public int Maximum { get { return maximum; } set { maximum = value; OnChanged(); } }
         public int SmallChange { get { return smallChange; } set { smallChange = value; OnChanged(); } }
         public int LargeChange { get { return largeChange; } set { largeChange = value; OnChanged(); } }
-        public int TickFrequency { get { return tickFrequency; } set { tickFrequency = value; OnChanged(); } }
         public Orientation Orientation { get { return orientation; } set { orientation = value; OnChanged(); } }
         public bool ShowValueToolTip { get; set; }
     }

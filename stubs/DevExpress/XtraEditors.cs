@@ -26,7 +26,6 @@ namespace DevExpress.XtraEditors
         public FormIconOptions IconOptions { get; }
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel => DevExpress.LookAndFeel.UserLookAndFeel.Default;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool AllowFormSkin { get; set; } = true;
     }
 
     public class FormIconOptions
@@ -88,13 +87,10 @@ namespace DevExpress.XtraEditors
     {
         public GroupControl()
         {
-            AppearanceCaption = new AppearanceObject();
             Appearance = new AppearanceObject();
             Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
         }
         public AppearanceObject Appearance { get; }
-        public AppearanceObject AppearanceCaption { get; }
-        public bool ShowCaption { get; set; } = true;
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -111,7 +107,6 @@ namespace DevExpress.XtraEditors
         }
 
         public AppearanceObject Appearance { get; }
-        public bool AllowHtmlString { get; set; }
         public LabelAutoSizeMode AutoSizeMode
         {
             get { return autoSizeMode; }
@@ -211,7 +206,6 @@ namespace DevExpress.XtraEditors
                 CheckedChanged?.Invoke(this, EventArgs.Empty);
             }
         }
-        public int GroupIndex { get; set; } = -1;
         protected override void OnClick(EventArgs e) { Checked = !Checked; base.OnClick(e); }
     }
 
@@ -220,18 +214,15 @@ namespace DevExpress.XtraEditors
     {
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
         public object DropDownControl { get; set; }
-        public bool ActAsDropDown { get; set; }
-        public event EventHandler ShowDropDownControl;
 
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
-            if (DropDownControl != null && (ActAsDropDown || DropDownArrowStyle != DropDownArrowStyle.SplitButton)) ShowDropDown();
+            if (DropDownControl != null) ShowDropDown();
         }
 
-        public void ShowDropDown()
+        private void ShowDropDown()
         {
-            ShowDropDownControl?.Invoke(this, EventArgs.Empty);
             var pt = PointToScreen(new Point(0, Height));
             if (DropDownControl is DevExpress.XtraBars.PopupMenu menu) menu.ShowPopup(pt);
             else if (DropDownControl is DevExpress.XtraBars.PopupControlContainer pcc) pcc.ShowPopup(pt);
@@ -266,7 +257,6 @@ namespace DevExpress.XtraEditors
             set { pendingPosition = value; ApplyPosition(); }
         }
         public new event EventHandler SplitterMoved;
-        public event EventHandler SplitterPositionChanged;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         private void ApplyPosition()
@@ -274,7 +264,7 @@ namespace DevExpress.XtraEditors
             if (pendingPosition < 0) return;
             int extent = Orientation == Orientation.Vertical ? Width : Height;
             if (pendingPosition + SplitterWidth >= extent) return; // applied once the control is large enough
-            try { SplitterDistance = pendingPosition; pendingPosition = -1; SplitterPositionChanged?.Invoke(this, EventArgs.Empty); }
+            try { SplitterDistance = pendingPosition; pendingPosition = -1; }
             catch (ArgumentException) { }
             catch (InvalidOperationException) { }
         }
@@ -366,7 +356,6 @@ namespace DevExpress.XtraEditors
 
     public static class XtraMessageBox
     {
-        public static bool AllowHtmlText { get; set; }
         public static DialogResult Show(string text) => MessageBox.Show(text);
         public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(text, caption, buttons);
@@ -390,9 +379,7 @@ namespace DevExpress.XtraEditors
         public string FileName { get; set; } = "";
         public string[] FileNames { get; protected set; } = new string[0];
         public string Filter { get; set; } = "";
-        public int FilterIndex { get; set; } = 1;
         public string InitialDirectory { get; set; } = "";
-        public bool RestoreDirectory { get; set; }
         public string Title { get; set; } = "";
         public bool ValidateNames { get; set; } = true;
 
@@ -404,11 +391,11 @@ namespace DevExpress.XtraEditors
             using (var dlg = CreateDialog())
             {
                 dlg.AddExtension = AddExtension; dlg.CheckFileExists = CheckFileExists; dlg.CheckPathExists = CheckPathExists;
-                dlg.DefaultExt = DefaultExt; dlg.FileName = FileName; dlg.Filter = Filter; dlg.FilterIndex = FilterIndex;
-                dlg.InitialDirectory = InitialDirectory; dlg.RestoreDirectory = RestoreDirectory; dlg.Title = Title;
+                dlg.DefaultExt = DefaultExt; dlg.FileName = FileName; dlg.Filter = Filter;
+                dlg.InitialDirectory = InitialDirectory; dlg.Title = Title;
                 dlg.ValidateNames = ValidateNames;
                 var result = owner == null ? dlg.ShowDialog() : dlg.ShowDialog(owner);
-                if (result == DialogResult.OK) { FileName = dlg.FileName; FileNames = dlg.FileNames; FilterIndex = dlg.FilterIndex; }
+                if (result == DialogResult.OK) { FileName = dlg.FileName; FileNames = dlg.FileNames; }
                 return result;
             }
         }
@@ -427,9 +414,8 @@ namespace DevExpress.XtraEditors
         public XtraSaveFileDialog() { }
         public XtraSaveFileDialog(IContainer container) : this() { container?.Add(this); }
         public bool OverwritePrompt { get; set; } = true;
-        public bool CreatePrompt { get; set; }
         public bool Multiselect { get; set; }
-        protected override FileDialog CreateDialog() => new SaveFileDialog { OverwritePrompt = OverwritePrompt, CreatePrompt = CreatePrompt };
+        protected override FileDialog CreateDialog() => new SaveFileDialog { OverwritePrompt = OverwritePrompt };
     }
 
     public class XtraFolderBrowserDialog : Component
@@ -439,14 +425,12 @@ namespace DevExpress.XtraEditors
         public string SelectedPath { get; set; } = "";
         public string Description { get; set; } = "";
         public string Title { get; set; } = "";
-        public bool ShowNewFolderButton { get; set; } = true;
-        public Environment.SpecialFolder RootFolder { get; set; } = Environment.SpecialFolder.Desktop;
         public DevExpress.Dialogs.Core.View.ViewMode DefaultViewMode { get; set; }
 
         public DialogResult ShowDialog() => ShowDialog(null);
         public DialogResult ShowDialog(IWin32Window owner)
         {
-            using (var dlg = new FolderBrowserDialog { SelectedPath = SelectedPath, Description = string.IsNullOrEmpty(Description) ? Title : Description, ShowNewFolderButton = ShowNewFolderButton, RootFolder = RootFolder })
+            using (var dlg = new FolderBrowserDialog { SelectedPath = SelectedPath, Description = string.IsNullOrEmpty(Description) ? Title : Description })
             {
                 var result = owner == null ? dlg.ShowDialog() : dlg.ShowDialog(owner);
                 if (result == DialogResult.OK) SelectedPath = dlg.SelectedPath;
@@ -458,20 +442,14 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-    public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2, User3, User4, User5, User6, User7, User8, User9 }
-
-    public class DXErrorProvider : System.Windows.Forms.ErrorProvider
-    {
-        public DXErrorProvider() { }
-        public DXErrorProvider(IContainer container) : base(container) { }
-        public void SetError(Control control, string errorText, ErrorType errorType) => SetError(control, errorText);
-    }
+    /// <summary>Kept for the namespace (no error-provider type is used).</summary>
+    internal static class NamespaceDoc { }
 }
 
 namespace DevExpress.XtraEditors.Container
 {
-    /// <summary>Base of controls that host editors (kept for the namespace).</summary>
-    public class EditorContainer : Control { }
+    /// <summary>Kept for the namespace (no container type is used).</summary>
+    internal static class NamespaceDoc { }
 }
 
 namespace DevExpress.Dialogs.Core.View
@@ -481,20 +459,14 @@ namespace DevExpress.Dialogs.Core.View
 
 namespace DevExpress.Dialogs.Core.Model
 {
-    /// <summary>An entry of the file dialogs (kept for the namespace).</summary>
-    public class FileSystemItem
-    {
-        public string Path { get; set; }
-    }
+    /// <summary>Kept for the namespace (no type of it is used).</summary>
+    internal static class NamespaceDoc { }
 }
 
 namespace DevExpress.Dialogs.Core.Localization
 {
-    /// <summary>Texts of the file dialogs (kept for the namespace).</summary>
-    public static class DialogsLocalizer
-    {
-        public static string GetString(string id) => id;
-    }
+    /// <summary>Kept for the namespace (no type of it is used).</summary>
+    internal static class NamespaceDoc { }
 }
 
 namespace DevExpress.XtraDialogs

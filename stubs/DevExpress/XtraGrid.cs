@@ -56,8 +56,7 @@ namespace DevExpress.XtraGrid
     /// <summary>A DataGridView driven by its main view.</summary>
     public class GridControl : DataGridView
     {
-        public const int InvalidRowHandle = int.MinValue;
-        public const int NewItemRowHandle = int.MinValue + 1;
+        internal const int NewItemRowHandle = int.MinValue + 1;
         private BaseView mainView;
 
         public GridControl()
@@ -86,7 +85,6 @@ namespace DevExpress.XtraGrid
 
         /// <summary>Sets up the columns now rather than when first shown.</summary>
         public void ForceInitialize() => mainView?.SyncColumns();
-        public void RefreshDataSource() { (BindingContext?[base.DataSource ?? new object()] as CurrencyManager)?.Refresh(); Refresh(); }
     }
 }
 
@@ -96,8 +94,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
-        public int PrevFocusedRowHandle { get; }
+        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { FocusedRowHandle = focusedRowHandle; }
         public int FocusedRowHandle { get; }
     }
 
@@ -192,7 +189,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event Grid.InitNewRowEventHandler InitNewRow;
         public event RowObjectEventHandler RowUpdated;
         public event DevExpress.Data.RowDeletingEventHandler RowDeleting;
-        public event DevExpress.Data.RowDeletedEventHandler RowDeleted;
 
         /// <summary>The rows: the DataView when bound to a table (or view), else what the grid was given.</summary>
         public object DataSource
@@ -233,7 +229,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 RowDeleting?.Invoke(this, args);
                 e.Cancel = args.Cancel;
             };
-            grid.UserDeletedRow += (s, e) => RowDeleted?.Invoke(this, new DevExpress.Data.RowDeletedEventArgs(e.Row.Index, e.Row.DataBoundItem));
             grid.CellContentClick += (s, e) =>
             {
                 if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && grid.Columns[e.ColumnIndex].Tag is GridColumn.ButtonColumnInfo info)
@@ -281,11 +276,17 @@ namespace DevExpress.XtraGrid.Views.Base
             syncing = true;
             try
             {
-                if (Columns.Count == 0) { grid.AutoGenerateColumns = true; return; }
+                if (Columns.Count == 0)
+                {
+                    // Only the view's own columns go; columns the grid made from its data stay.
+                    foreach (var c in grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Tag != null).ToList()) grid.Columns.Remove(c);
+                    grid.AutoGenerateColumns = true;
+                    return;
+                }
                 grid.AutoGenerateColumns = false;
                 grid.Columns.Clear();
                 bool editable = OptionsBehavior.Editable && !OptionsBehavior.ReadOnly;
-                foreach (var col in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex < 0 ? int.MaxValue : c.VisibleIndex))
+                foreach (var col in Columns.Where(IsShown).OrderBy(c => c.VisibleIndex < 0 ? int.MaxValue : c.VisibleIndex))
                     foreach (var dc in col.CreateGridColumns(editable))
                     {
                         if (!OptionsCustomization.AllowSort) dc.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -296,6 +297,9 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         internal void OnColumnsChanged() => SyncColumns();
+
+        /// <summary>Whether a column is shown (a grid view shows its visible columns).</summary>
+        protected virtual bool IsShown(GridColumn column) => column.Visible;
 
         /// <summary>Raises a button column's ButtonClick on its repository item (the clicked row becomes the focused one).</summary>
         internal void OnButtonCellClick(RepositoryItemButtonEdit item, EditorButton button, int rowIndex)
@@ -340,34 +344,26 @@ namespace DevExpress.XtraGrid.Views.Base
             return rows.Length > 0 || FocusedRowHandle < 0 ? rows : new[] { FocusedRowHandle };
         }
 
-        public object GetRow(int rowHandle) => IsRow(rowHandle) ? grid.Rows[rowHandle].DataBoundItem : null;
+        private object GetRow(int rowHandle) => IsRow(rowHandle) ? grid.Rows[rowHandle].DataBoundItem : null;
         public DataRow GetDataRow(int rowHandle) => (GetRow(rowHandle) as DataRowView)?.Row;
-        public object GetFocusedRow() => GetRow(FocusedRowHandle);
         public DataRow GetFocusedDataRow() => GetDataRow(FocusedRowHandle);
         private bool IsRow(int rowHandle) => grid != null && rowHandle >= 0 && rowHandle < grid.Rows.Count && !grid.Rows[rowHandle].IsNewRow;
 
-        public object GetRowCellValue(int rowHandle, GridColumn column) => GetRowCellValue(rowHandle, column?.FieldName);
-        public object GetRowCellValue(int rowHandle, string fieldName)
+        internal object GetRowCellValue(int rowHandle, string fieldName)
         {
             var row = GetRow(rowHandle);
             if (row is DataRowView drv) return drv.Row.Table.Columns.Contains(fieldName) ? drv[fieldName] : null;
             return row == null ? null : TypeDescriptor.GetProperties(row)[fieldName]?.GetValue(row);
         }
 
-        public void SetRowCellValue(int rowHandle, GridColumn column, object value) => SetRowCellValue(rowHandle, column?.FieldName, value);
-        public void SetRowCellValue(int rowHandle, string fieldName, object value)
+        public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
+            string fieldName = column?.FieldName;
             var row = GetRow(rowHandle);
             if (row is DataRowView drv) { drv[fieldName] = value ?? DBNull.Value; drv.EndEdit(); }
             else if (row != null) TypeDescriptor.GetProperties(row)[fieldName]?.SetValue(row, value);
             grid.InvalidateRow(rowHandle);
         }
-
-        public void DeleteRow(int rowHandle) { if (IsRow(rowHandle)) grid.Rows.RemoveAt(rowHandle); }
-        public void RefreshData() => grid?.Refresh();
-        public void CloseEditor() => grid?.EndEdit();
-        public bool PostEditor() => grid?.EndEdit() ?? false;
-        public bool UpdateCurrentRow() { grid?.EndEdit(); (grid?.BindingContext?[grid.DataSource ?? new object()] as CurrencyManager)?.EndCurrentEdit(); return true; }
 
         /// <summary>Saves the columns' widths and order (and the layout version) under a registry key.</summary>
         public void SaveLayoutToRegistry(string path) => SaveLayoutToRegistry(path, new OptionsLayoutGrid());
@@ -439,7 +435,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupPanel { get; set; } = true;
         public bool ShowAutoFilterRow { get; set; }
         public bool ColumnAutoWidth { get { return columnAutoWidth; } set { columnAutoWidth = value; Changed?.Invoke(this, EventArgs.Empty); } }
-        public bool ShowIndicator { get; set; } = true;
     }
 
     public class GridOptionsMenu
@@ -614,6 +609,9 @@ namespace DevExpress.XtraGrid.Views.Layout
             base.ApplyOptions();
             if (grid != null) grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
         }
+
+        /// <summary>A card shows all its fields.</summary>
+        protected override bool IsShown(GridColumn column) => true;
     }
 }
 
@@ -651,7 +649,6 @@ namespace DevExpress.XtraGrid.Columns
         public bool Visible { get { return visible; } set { visible = value; if (value && visibleIndex < 0) visibleIndex = int.MaxValue / 2; if (!value) visibleIndex = -1; OnChanged(); } }
         public int VisibleIndex { get { return visibleIndex; } set { visibleIndex = value; visible = value >= 0; OnChanged(); } }
         public int Width { get { return width; } set { width = value; OnChanged(); } }
-        public int AbsoluteIndex => Collection?.IndexOf(this) ?? -1;
         public RepositoryItem ColumnEdit { get { return columnEdit; } set { columnEdit = value; OnChanged(); } }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
@@ -740,12 +737,7 @@ namespace DevExpress.XtraGrid.Columns
 
         public int Count => columns.Count;
         public GridColumn this[int index] => columns[index];
-        public GridColumn this[string fieldName] => ColumnByFieldName(fieldName);
-        public GridColumn ColumnByFieldName(string fieldName) => columns.FirstOrDefault(c => c.FieldName == fieldName);
-        public GridColumn ColumnByName(string name) => columns.FirstOrDefault(c => c.Name == name);
         public void Add(GridColumn column) { column.Collection = this; columns.Add(column); OnChanged(); }
-        public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName }; Add(c); return c; }
-        public GridColumn AddVisible(string fieldName) { var c = new GridColumn { FieldName = fieldName, Visible = true, VisibleIndex = columns.Count }; Add(c); return c; }
         public void AddRange(GridColumn[] newColumns) { BeginUpdate(); foreach (var c in newColumns) Add(c); EndUpdate(); }
         public void Remove(GridColumn column) { if (columns.Remove(column)) { column.Collection = null; OnChanged(); } }
         public void Clear() { foreach (var c in columns) c.Collection = null; columns.Clear(); OnChanged(); }
@@ -760,6 +752,6 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Menu
 {
-    /// <summary>The grid's column menu (kept for the namespace; the stand-in shows no column menu).</summary>
-    public class GridViewColumnMenu { }
+    /// <summary>Kept for the namespace (the stand-in shows no column menu).</summary>
+    internal static class NamespaceDoc { }
 }

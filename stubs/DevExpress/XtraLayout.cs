@@ -11,5 +11,6 @@ namespace DevExpress.XtraLayout
 
 namespace DevExpress.XtraLayout.Utils
 {
-    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+    /// <summary>Kept for the namespace (no type of it is used).</summary>
+    internal static class NamespaceDoc { }
 }

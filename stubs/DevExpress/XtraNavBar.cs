@@ -37,12 +37,7 @@ namespace DevExpress.XtraNavBar
         public NavBarItemImageOptions ImageOptions { get; } = new NavBarItemImageOptions();
         public Image SmallImage { get { return ImageOptions.SmallImage; } set { ImageOptions.SmallImage = value; } }
         public event NavBarLinkEventHandler LinkClicked;
-        public event NavBarLinkEventHandler LinkPressed;
-        internal void RaiseClicked(NavBarItemLink link)
-        {
-            LinkPressed?.Invoke(this, new NavBarLinkEventArgs(link));
-            LinkClicked?.Invoke(this, new NavBarLinkEventArgs(link));
-        }
+        internal void RaiseClicked(NavBarItemLink link) => LinkClicked?.Invoke(this, new NavBarLinkEventArgs(link));
     }
 
     public class NavBarItemLink

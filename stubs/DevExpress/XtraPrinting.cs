@@ -191,12 +191,12 @@ namespace DevExpress.XtraReports.UI
 
 namespace DevExpress.XtraPdfViewer
 {
-    /// <summary>A PDF viewer (kept for the namespace; no PDF is rendered).</summary>
-    public class PdfViewer : System.Windows.Forms.Control { }
+    /// <summary>Kept for the namespace (no PDF viewer is used).</summary>
+    internal static class NamespaceDoc { }
 }
 
 namespace DevExpress.Printing
 {
-    /// <summary>Printing services (kept for the namespace).</summary>
-    public static class PrintingSystemInfo { }
+    /// <summary>Kept for the namespace (no type of it is used).</summary>
+    internal static class NamespaceDoc { }
 }

@@ -46,12 +46,12 @@ namespace DevExpress.XtraRichEdit
 
 namespace DevExpress.XtraRichEdit.API.Native
 {
-    /// <summary>The document of a rich-edit control (kept for the namespace; the stand-in has no document model).</summary>
-    public interface Document { }
+    /// <summary>Kept for the namespace (the stand-in has no document model).</summary>
+    internal static class NamespaceDoc { }
 }
 
 namespace DevExpress.XtraRichEdit.Model
 {
-    /// <summary>The rich-edit document model (kept for the namespace).</summary>
-    public class DocumentModel { }
+    /// <summary>Kept for the namespace (the stand-in has no document model).</summary>
+    internal static class NamespaceDoc { }
 }

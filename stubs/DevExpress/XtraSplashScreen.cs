@@ -18,7 +18,7 @@ namespace DevExpress.XtraSplashScreen
         public SplashScreenManager(Form parentForm, Type waitFormType, bool useFadeIn, bool useFadeOut) { parent = parentForm; formType = waitFormType; }
         public SplashScreenManager(Control parentControl, Type waitFormType, bool useFadeIn, bool useFadeOut, ParentType parentType) { parent = parentControl; formType = waitFormType; }
 
-        public bool IsSplashFormVisible => waitForm != null && waitForm.Visible;
+        private bool IsSplashFormVisible => waitForm != null && waitForm.Visible;
 
         public void ShowWaitForm()
         {

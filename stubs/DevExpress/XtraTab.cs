@@ -24,7 +24,6 @@ namespace DevExpress.XtraTab
         public Image Image { get; set; }
         /// <summary>False hides the page's tab; the page keeps its place among the pages.</summary>
         public bool PageVisible { get { return pageVisible; } set { if (pageVisible == value) return; pageVisible = value; Owner?.SyncPages(); } }
-        public bool PageEnabled { get { return Enabled; } set { Enabled = value; } }
         public string Tooltip { get { return ToolTipText; } set { ToolTipText = value; } }
     }
 
@@ -80,14 +79,6 @@ namespace DevExpress.XtraTab
 
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
 
-    public class TabPageChangingEventArgs : TabPageChangedEventArgs
-    {
-        public TabPageChangingEventArgs(XtraTabPage prevPage, XtraTabPage page) : base(prevPage, page) { }
-        public bool Cancel { get; set; }
-    }
-
-    public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
-
     public class XtraTabControl : TabControl, ISupportInitialize
     {
         private bool syncing;
@@ -103,20 +94,12 @@ namespace DevExpress.XtraTab
         public new XtraTabPageCollection TabPages { get; }
         public new AppearanceObject Appearance { get; }
         public TabHeaderLocation HeaderLocation { get; set; }
-        public DefaultBoolean ShowTabHeader { get; set; } = DefaultBoolean.Default;
         public event TabPageChangedEventHandler SelectedPageChanged;
-        public event TabPageChangingEventHandler SelectedPageChanging;
 
         public XtraTabPage SelectedTabPage
         {
             get { return SelectedTab as XtraTabPage; }
             set { if (value != null && value.PageVisible && TabPages.Contains(value)) SelectedTab = value; }
-        }
-
-        public int SelectedTabPageIndex
-        {
-            get { return TabPages.IndexOf(SelectedTabPage); }
-            set { if (value >= 0 && value < TabPages.Count) SelectedTabPage = TabPages[value]; }
         }
 
         /// <summary>Shows the visible pages, in order, as the WinForms tab pages.</summary>
@@ -145,15 +128,6 @@ namespace DevExpress.XtraTab
             var prev = lastSelected;
             lastSelected = page;
             SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, page));
-        }
-
-        protected override void OnSelecting(TabControlCancelEventArgs e)
-        {
-            base.OnSelecting(e);
-            if (syncing || SelectedPageChanging == null) return;
-            var args = new TabPageChangingEventArgs(lastSelected, e.TabPage as XtraTabPage);
-            SelectedPageChanging(this, args);
-            e.Cancel = args.Cancel;
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)

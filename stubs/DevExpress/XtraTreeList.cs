@@ -29,15 +29,6 @@ namespace DevExpress.XtraTreeList
 
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
-    public class FocusedNodeChangedEventArgs : EventArgs
-    {
-        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) { OldNode = oldNode; Node = node; }
-        public TreeListNode OldNode { get; }
-        public TreeListNode Node { get; }
-    }
-
-    public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
-
     public class TreeListOptionsBehavior
     {
         public bool Editable { get; set; } = true;
@@ -54,9 +45,8 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsView
     {
         internal event EventHandler Changed;
-        private bool showAutoFilterRow, showColumns = true;
+        private bool showAutoFilterRow;
         public bool ShowAutoFilterRow { get { return showAutoFilterRow; } set { showAutoFilterRow = value; Changed?.Invoke(this, EventArgs.Empty); } }
-        public bool ShowColumns { get { return showColumns; } set { showColumns = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
     }
 
@@ -109,10 +99,8 @@ namespace DevExpress.XtraTreeList
         public TreeListAppearances Appearance { get; } = new TreeListAppearances();
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public ImageList StateImageList { get { return view.ImageList; } set { view.ImageList = value; } }
-        public ImageList SelectImageList { get; set; }
 
         public event CellValueChangedEventHandler CellValueChanged;
-        public event FocusedNodeChangedEventHandler FocusedNodeChanged;
         public event EventHandler ColumnFilterChanged;
 
         public TreeListNode FocusedNode
@@ -127,13 +115,7 @@ namespace DevExpress.XtraTreeList
             set { if (view.Nodes.Count > 0) view.TopNode = view.Nodes[Math.Max(0, Math.Min(value, view.Nodes.Count - 1))]; }
         }
 
-        private void SetFocused(TreeListNode node)
-        {
-            if (node == focused) return;
-            var old = focused;
-            focused = node;
-            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
-        }
+        private void SetFocused(TreeListNode node) => focused = node;
 
         /// <summary>Adds a node with one value per column (an object array) under a parent (null: at the top).</summary>
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)
@@ -144,19 +126,11 @@ namespace DevExpress.XtraTreeList
             return node;
         }
 
-        public TreeListNode AppendNode(object nodeData, int parentNodeId) => AppendNode(nodeData, FindNodeByID(parentNodeId));
-
-        public TreeListNode FindNodeByID(int id) => AllNodes(Nodes).FirstOrDefault(n => n.Id == id);
         private static IEnumerable<TreeListNode> AllNodes(TreeListNodes nodes) => nodes.SelectMany(n => new[] { n }.Concat(AllNodes(n.Nodes)));
 
         public void BeginUnboundLoad() { loadCount++; }
         public void EndUnboundLoad() { if (loadCount > 0) loadCount--; Rebuild(); }
-        public void BeginUpdate() => BeginUnboundLoad();
-        public void EndUpdate() => EndUnboundLoad();
-        public void ClearNodes() => Nodes.Clear();
-
         public void ExpandAll() { foreach (var n in AllNodes(Nodes)) n.expanded = true; view.ExpandAll(); }
-        public void CollapseAll() { foreach (var n in AllNodes(Nodes)) n.expanded = false; view.CollapseAll(); }
 
         internal void OnNodeValueChanged(TreeListNode node) { if (loadCount == 0) view.Invalidate(); }
         internal void OnNodesChanged() => Rebuild();
@@ -264,7 +238,6 @@ namespace DevExpress.XtraTreeList
         private void LayoutFilterRow()
         {
             filterRow.Visible = OptionsView.ShowAutoFilterRow;
-            header.Visible = OptionsView.ShowColumns;
             foreach (var box in filterBoxes.Values) box.Dispose();
             filterBoxes.Clear();
             if (!OptionsView.ShowAutoFilterRow) return;
@@ -357,7 +330,7 @@ namespace DevExpress.XtraTreeList.Columns
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         /// <summary>The column's position among all columns (the index of its value in a node).</summary>
-        public int AbsoluteIndex => Collection?.IndexOf(this) ?? -1;
+        internal int AbsoluteIndex => Collection?.IndexOf(this) ?? -1;
         internal bool Editable => visible && OptionsColumn.AllowEdit && !OptionsColumn.ReadOnly;
         private void Changed() => Collection?.Owner.OnColumnsChanged();
     }
@@ -369,10 +342,7 @@ namespace DevExpress.XtraTreeList.Columns
         internal TreeList Owner { get; }
         public int Count => columns.Count;
         public TreeListColumn this[int index] => columns[index];
-        public TreeListColumn this[string fieldName] => columns.FirstOrDefault(c => c.FieldName == fieldName);
-        public TreeListColumn ColumnByFieldName(string fieldName) => this[fieldName];
-        public void Add(TreeListColumn column) { column.Collection = this; columns.Add(column); Owner.OnColumnsChanged(); }
-        public TreeListColumn Add() { var c = new TreeListColumn(); Add(c); return c; }
+        internal TreeListColumn this[string fieldName] => columns.FirstOrDefault(c => c.FieldName == fieldName);
         public void AddRange(TreeListColumn[] newColumns) { foreach (var c in newColumns) { c.Collection = this; columns.Add(c); } Owner.OnColumnsChanged(); }
         public int IndexOf(TreeListColumn column) => columns.IndexOf(column);
         internal IEnumerable<TreeListColumn> VisibleColumns => columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex);
@@ -400,12 +370,11 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeList TreeList { get; }
         public int Id { get; }
         public TreeListNodes Nodes { get; }
-        public TreeListNode ParentNode { get; internal set; }
+        internal TreeListNode ParentNode { get; set; }
         internal TreeListNodes Owner { get; set; }
         internal TreeNode ViewNode { get; set; }
         public object Tag { get; set; }
         public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
-        public bool HasChildren => Nodes.Count > 0;
         public int StateImageIndex { get { return stateImageIndex; } set { stateImageIndex = value; if (ViewNode != null) { ViewNode.ImageIndex = value; ViewNode.SelectedImageIndex = value; } } }
         public int ImageIndex { get { return StateImageIndex; } set { StateImageIndex = value; } }
         public bool Checked { get; set; }
@@ -417,7 +386,6 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         public void Expand() => Expanded = true;
-        public void Collapse() => Expanded = false;
 
         public bool Selected
         {
@@ -425,12 +393,13 @@ namespace DevExpress.XtraTreeList.Nodes
             set { if (value) TreeList.FocusedNode = this; }
         }
 
-        public TreeListNode NextNode => Sibling(1);
-        public TreeListNode PrevNode => Sibling(-1);
-        private TreeListNode Sibling(int delta)
+        public TreeListNode NextNode
         {
-            int i = Owner?.IndexOf(this) ?? -1;
-            return i < 0 || i + delta < 0 || i + delta >= Owner.Count ? null : Owner[i + delta];
+            get
+            {
+                int i = Owner?.IndexOf(this) ?? -1;
+                return i < 0 || i + 1 >= Owner.Count ? null : Owner[i + 1];
+            }
         }
 
         public object GetValue(int columnIndex) => columnIndex >= 0 && columnIndex < values.Length ? values[columnIndex] : null;
@@ -460,11 +429,6 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public int Count => nodes.Count;
         public TreeListNode this[int index] => nodes[index];
-        public TreeListNode FirstNode => nodes.FirstOrDefault();
-        public TreeListNode LastNode => nodes.LastOrDefault();
-        public TreeListNode ParentNode => parent;
-        public TreeListNode Add(object[] nodeData) => owner.AppendNode(nodeData, parent);
-        public void Remove(TreeListNode node) { if (nodes.Remove(node)) { node.Owner = null; owner.OnNodesChanged(); } }
         public void Clear() { nodes.Clear(); owner.OnNodesChanged(); }
         public int IndexOf(TreeListNode node) => nodes.IndexOf(node);
         internal void Attach(TreeListNode node) { node.ParentNode = parent; node.Owner = this; nodes.Add(node); }
@@ -475,6 +439,6 @@ namespace DevExpress.XtraTreeList.Nodes
 
 namespace DevExpress.XtraTreeList.StyleFormatConditions
 {
-    /// <summary>A condition that styles a tree list's cells (kept for the namespace; none is applied).</summary>
-    public class StyleFormatCondition { }
+    /// <summary>Kept for the namespace (no format condition is used).</summary>
+    internal static class NamespaceDoc { }
 }

@@ -16,32 +16,21 @@ namespace DevExpress.XtraWizard
 
     public class BaseWizardPage : Panel
     {
-        private bool allowNext = true, allowBack = true, allowFinish = true, allowCancel = true;
+        private bool allowNext = true;
         internal event EventHandler StateChanged;
         public BaseWizardPage() { Dock = DockStyle.Fill; }
         public bool AllowNext { get { return allowNext; } set { allowNext = value; StateChanged?.Invoke(this, EventArgs.Empty); } }
-        public bool AllowBack { get { return allowBack; } set { allowBack = value; StateChanged?.Invoke(this, EventArgs.Empty); } }
-        public bool AllowFinish { get { return allowFinish; } set { allowFinish = value; StateChanged?.Invoke(this, EventArgs.Empty); } }
-        public bool AllowCancel { get { return allowCancel; } set { allowCancel = value; StateChanged?.Invoke(this, EventArgs.Empty); } }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); StateChanged?.Invoke(this, EventArgs.Empty); }
     }
 
-    public class WizardPage : BaseWizardPage
-    {
-        public string DescriptionText { get; set; } = "";
-    }
+    public class WizardPage : BaseWizardPage { }
 
     public class WelcomeWizardPage : BaseWizardPage
     {
         public string IntroductionText { get; set; } = "";
-        public string ProceedText { get; set; } = "";
     }
 
-    public class CompletionWizardPage : BaseWizardPage
-    {
-        public string FinishText { get; set; } = "";
-        public string ProceedText { get; set; } = "";
-    }
+    public class CompletionWizardPage : BaseWizardPage { }
 
     public class WizardPageChangedEventArgs : EventArgs
     {
@@ -109,17 +98,7 @@ namespace DevExpress.XtraWizard
         public event WizardPageChangedEventHandler SelectedPageChanged;
         public event WizardPageChangingEventHandler SelectedPageChanging;
         public event WizardCommandButtonClickEventHandler NextClick;
-        public event WizardCommandButtonClickEventHandler PrevClick;
         public event CancelEventHandler FinishClick;
-        public event CancelEventHandler CancelClick;
-
-        public BaseWizardPage SelectedPage
-        {
-            get { return selected; }
-            set { if (value != null && value != selected) ChangeTo(value, Pages.IndexOf(value) >= Pages.IndexOf(selected) ? Direction.Forward : Direction.Backward); }
-        }
-
-        public int SelectedPageIndex { get { return Pages.IndexOf(selected); } set { SelectedPage = value >= 0 && value < Pages.Count ? Pages[value] : null; } }
 
         internal void OnPagesChanged()
         {
@@ -140,7 +119,7 @@ namespace DevExpress.XtraWizard
         {
             if (selected == null) return;
             var click = new WizardCommandButtonClickEventArgs(selected);
-            (direction == Direction.Forward ? NextClick : PrevClick)?.Invoke(this, click);
+            if (direction == Direction.Forward) NextClick?.Invoke(this, click);
             if (click.Handled) return;
             int index = Pages.IndexOf(selected) + (direction == Direction.Forward ? 1 : -1);
             if (index < 0 || index >= Pages.Count) return;
@@ -176,24 +155,17 @@ namespace DevExpress.XtraWizard
             if (!e.Cancel) FindForm()?.Close();
         }
 
-        private void Cancel()
-        {
-            var e = new CancelEventArgs();
-            CancelClick?.Invoke(this, e);
-            if (!e.Cancel) FindForm()?.Close();
-        }
+        private void Cancel() => FindForm()?.Close();
 
         private void UpdateButtons()
         {
             int index = Pages.IndexOf(selected);
             bool last = index == Pages.Count - 1;
             title.Text = selected?.Text ?? "";
-            back.Enabled = index > 0 && (selected?.AllowBack ?? false) && !(selected is CompletionWizardPage);
+            back.Enabled = index > 0 && !(selected is CompletionWizardPage);
             next.Visible = !last;
             next.Enabled = selected?.AllowNext ?? false;
             finish.Visible = last;
-            finish.Enabled = selected?.AllowFinish ?? false;
-            cancel.Enabled = selected?.AllowCancel ?? true;
             LayoutButtons();
         }
 

@@ -6,6 +6,7 @@ using System.IO;
 using NorsaTec.ITHardwareBase;
 using LandaTro;
 using EvneNex;
+using RENMETEC;
 
 using OpenNETCF.Windows.Forms;
 

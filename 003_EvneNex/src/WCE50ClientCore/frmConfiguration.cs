@@ -64,7 +64,7 @@ namespace WCE50ClientCore
              cbClientLanguage.Items.Add(new ConfigurationComboBoxItem((int)LanguageFile.Language.English, "English"));
              cbClientLanguage.Items.Add(new ConfigurationComboBoxItem((int)LanguageFile.Language.CanadianFrench, "Canadian French"));
              cbClientLanguage.Items.Add(new ConfigurationComboBoxItem((int)LanguageFile.Language.LatinAmericanSpanish, "Latin American Spanish"));
-             cbClientLanguage.Items.Add(new ConfigurationComboBoxItem((int)LanguageFile.Language.BrazilianPortuguese, "Brazilian Portuguese"));
+             cbClientLanguage.Items.Add(new ConfigurationComboBoxItem((int)LanguageFile.Language.BrazilianPortugese, "Brazilian Portuguese"));
              // The saved language is selected by matching its enum value against ItemID. If
              // nothing matches, no item is selected.
              for (int iIndex = 0; iIndex < cbClientLanguage.Items.Count; iIndex++)

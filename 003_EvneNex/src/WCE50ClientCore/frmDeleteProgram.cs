@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
+using RENMETEC;
 
 namespace WCE50ClientCore
 {

@@ -43,7 +43,7 @@ namespace ValsaRio
             HardwareScanner.Connect(null, null);
 
             ZXingScanner = new ZXingScanner();
-            ZXingScanner.Connect();
+            ZXingScanner.Connect(null, null);
 
             CameraImageCapture = new CameraImageCapture();
         }

@@ -66,19 +66,19 @@ namespace ValsaRio
                 string strOldName = _Element.ElementName.DesignValue;
                 string strNewName = tbNewName.Text.Trim();
 
-                // The name is part of the "Prompt.Element" references used by the scripts and the
-                // string table, so it can be neither empty nor hold a dot.
-                if (strNewName.Length == 0 || strNewName.IndexOf('.') >= 0)
-                {
-                    XtraMessageBox.Show(Resources.RenameElement_InvalidName, Resources.RenameElement_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    return;
-                }
-
                 // The same name: nothing to do.
                 if (strOldName == strNewName)
                 {
                     DialogResult = DialogResult.Cancel;
                     Close();
+                    return;
+                }
+
+                // The name is part of the "Prompt.Element" references used by the scripts and the
+                // string table, so it follows the same rule as a prompt name.
+                if (!frmRenamePrompt.IsValidPromptName(strNewName))
+                {
+                    XtraMessageBox.Show(Resources.RenameElement_InvalidName, Resources.RenameElement_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
 

@@ -131,6 +131,7 @@ namespace ValsaRio
             if (iCurrentLine >= 0 && iCurrentLine != _iShownExecutionLine)
             {
                 syntaxEdit.MakeVisible(new Point(0, iCurrentLine), true);
+                syntaxEdit.Position = new Point(0, iCurrentLine);
             }
             _iShownExecutionLine = iCurrentLine;
 

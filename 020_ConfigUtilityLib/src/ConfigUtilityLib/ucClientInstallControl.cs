@@ -66,7 +66,7 @@ namespace ConfigUtilityLib
         {
             if (selectDevice.SelectedDevice != null)
             {
-                switch (selectDevice.SelectedDevice.DeviceScreenType)
+                switch ((OmniAdmin.Devices.Client.TypeOfClientDeviceScreen)selectDevice.SelectedDevice.DeviceScreenType)
                 {
                     case OmniAdmin.Devices.Client.TypeOfClientDeviceScreen.Scanner:
                     case OmniAdmin.Devices.Client.TypeOfClientDeviceScreen.GrayscaleTouchScreen:

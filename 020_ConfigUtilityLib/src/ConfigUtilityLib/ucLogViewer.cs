@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using NorsaTec;
-using ZalnoLor.LogEntryID;
+using static ZalnoLor.LogEntryID;
 using JalvoVan;
 using Microsoft.Win32;
 
@@ -200,7 +200,7 @@ namespace ConfigUtilityLib
 
         /// <summary>
         /// Fires when the folder is set by the timer or by the folder dialog. Only top-level files
-        /// matching DRAVEVEX_*.log are listed, by name only. A missing or invalid folder leaves the
+        /// matching ITSN_*.log (the server's LogActivity files) are listed, by name only. A missing or invalid folder leaves the
         /// list empty.
         /// </summary>
         private void tbLogFilesFolder_TextChanged(object sender, EventArgs e)
@@ -209,7 +209,7 @@ namespace ConfigUtilityLib
             {
                 this.lbFiles.Items.Clear();
                 lbFiles.SuspendLayout();
-                foreach (string strFile in Directory.GetFiles(this.tbLogFilesFolder.Text, "DRAVEVEX_*.log", System.IO.SearchOption.TopDirectoryOnly))
+                foreach (string strFile in Directory.GetFiles(this.tbLogFilesFolder.Text, "ITSN_*.log", System.IO.SearchOption.TopDirectoryOnly))
                 {
                     this.lbFiles.Items.Add(Path.GetFileName(strFile));
                 }

@@ -78,7 +78,7 @@ namespace LandaTro
             {
                 // Any failure here, including a hardware object of another type, leaves the list
                 // null and falls through to the default below.
-                _EnabledSymbologies = ((RENMETEC.ZXingScanner)((RENMETEC.ITHardwareWM5)ITHardware.GlobalHardware).ZXingScanner).SetupSymbologyOptions();
+                _EnabledSymbologies = ((RENMETEC.ZXingScanner)delBarcodeScanned.Target).SetupSymbologyOptions();
             }
             catch
             {
@@ -148,22 +148,22 @@ namespace LandaTro
                 }
 
                 ScreenOrientation orientation = SystemSettings.ScreenOrientation;
-                Camera.AMCameraEx.RotationType cameraOrientation = Camera.AMCameraEx.RotationType.none;
+                Camera.AMCameraEx.RotationType cameraOrientation = Camera.AMCameraEx.RotationType.rotNORMAL;
                 // Both portrait angles map to no rotation and both landscape angles to rotate90;
                 // the camera only tells 0 from 90.
                 switch (orientation)
                 {
                     case ScreenOrientation.Angle0:
-                        cameraOrientation = Camera.AMCameraEx.RotationType.none;
+                        cameraOrientation = Camera.AMCameraEx.RotationType.rotNORMAL;
                         break;
                     case ScreenOrientation.Angle90:
-                        cameraOrientation = Camera.AMCameraEx.RotationType.rotate90;
+                        cameraOrientation = Camera.AMCameraEx.RotationType.rotLANDSCAPE;
                         break;
                     case ScreenOrientation.Angle180:
-                        cameraOrientation = Camera.AMCameraEx.RotationType.none;
+                        cameraOrientation = Camera.AMCameraEx.RotationType.rotNORMAL;
                         break;
                     case ScreenOrientation.Angle270:
-                        cameraOrientation = Camera.AMCameraEx.RotationType.rotate90;
+                        cameraOrientation = Camera.AMCameraEx.RotationType.rotLANDSCAPE;
                         break;
                 }
 
@@ -173,7 +173,7 @@ namespace LandaTro
                 Camera.AMCameraEx.AMResultEx result = _cam.init(cameraOrientation, 480);
                 // On failure the form closes; Closing then calls StopPreview, which finds _cam
                 // already null.
-                if (result != Camera.AMCameraEx.AMResultEx.AM_RESULT_OK)
+                if (result != Camera.AMCameraEx.AMResultEx.AM_RESEX_OK)
                 {
                     NorsaTec.ErrorLogging.TraceMessage("Cannot init camera!\r\n Result: " + result);
                     MessageBox.Show(EvneNex.LanguageFile.GetLanguageString(EvneNex.LanguageFile.LanguageStrings.CameraError));

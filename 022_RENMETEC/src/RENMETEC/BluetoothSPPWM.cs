@@ -32,7 +32,7 @@ namespace RENMETEC
             get { return _IsConnected; }
         }
 
-        public override bool Open(string strBTName)
+        public override bool Open(string strBTName, string strCustomUUID)
         {
             bool bSuccessful = false;
             try

@@ -172,7 +172,7 @@ namespace RENMETEC
         /// </summary>
         public void PromptAccepted()
         {
-            ucCollect.CollectActivePrompt.DeactivatePrompt();
+            ucCollect.CollectActivePrompt.DeactivatePrompt(ucCollect);
             DialogResult = DialogResult.OK;
             this.Close();
         }
@@ -182,7 +182,7 @@ namespace RENMETEC
         /// </summary>
         public void PromptExited()
         {
-            ucCollect.CollectActivePrompt.DeactivatePrompt();
+            ucCollect.CollectActivePrompt.DeactivatePrompt(ucCollect);
             DialogResult = DialogResult.Cancel;
             this.Close();
         }

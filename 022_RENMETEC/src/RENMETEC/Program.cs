@@ -6,6 +6,7 @@ using Microsoft.WindowsCE.Forms;
 using NorsaTec;
 using NorsaTec.ITHardwareBase;
 using EvneNex;
+using WCE50ClientCore;
 
 namespace RENMETEC
 {

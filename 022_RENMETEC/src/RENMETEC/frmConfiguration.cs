@@ -9,6 +9,7 @@ using MfgBase;
 using NorsaTec.ITHardwareBase;
 using LandaTro;
 using EvneNex;
+using WCE50ClientCore;
 
 namespace RENMETEC
 {
@@ -217,9 +218,9 @@ namespace RENMETEC
 
 			ZXingScanner MyScanner = new ZXingScanner();
 			MyScanner.Connect(this, null);
-			MyScanner.ConfigureScanEngineSymbologies(SymbologyHelpersBase.Symbologies.eAll, new SymbologySettingsBaseList());			
+			MyScanner.ConfigureScanEngineSymbologies(SymbologyHelpersBase.Symbologies.Any, new SymbologySettingsBaseList());			
 			MyScanner.RegisterScanEvent(new BarcodeScannerBase.BarcodeScanEventDelegate(this.BarcodeScanEvent));
-			MyScanner.EnableScanner(true);
+			MyScanner.ActivateScanner();
 		}
 
 		private void BarcodeScanEvent(BarcodeScannerBase.ScanEventArgs e)
@@ -242,7 +243,7 @@ namespace RENMETEC
 			{
 				// The hardware scanner reads all symbologies only while the server field has
 				// focus.
-				ITHardwareBase.GlobalHardware.HardwareScanner.ConfigureScanEngineSymbologies(SymbologyHelpersBase.Symbologies.eAll, null);
+				ITHardwareBase.GlobalHardware.HardwareScanner.ConfigureScanEngineSymbologies(SymbologyHelpersBase.Symbologies.Any, null);
 				ITHardwareBase.GlobalHardware.HardwareScanner.EnableScanner(true);
 			}
 		}

@@ -2,12 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using OpenNETCF.Net.Mail;
 using LandaTro;
 using NorsaTec;
-using NorsaTec.ITServer;
-using NorsaTec.ITClientBase;
-using BaseClientProgramCore.ClientInterface;
+using WCE50ClientCore;
 using EvneNex;
 using NorsaTec.ITHardwareBase;
 

@@ -1452,6 +1452,24 @@ namespace ValsaRio.Properties {
             }
         }
         
+        internal static string RenameElement_InvalidName {
+            get {
+                return ResourceManager.GetString("RenameElement_InvalidName", resourceCulture);
+            }
+        }
+        
+        internal static string RenameElement_NameExists {
+            get {
+                return ResourceManager.GetString("RenameElement_NameExists", resourceCulture);
+            }
+        }
+        
+        internal static string RenameElement_Title {
+            get {
+                return ResourceManager.GetString("RenameElement_Title", resourceCulture);
+            }
+        }
+        
         internal static System.Drawing.Bitmap Report_16 {
             get {
                 object obj = ResourceManager.GetObject("Report_16", resourceCulture);
