@@ -880,7 +880,7 @@ namespace MelleLix
 			try
 			{
                 ServerConfiguration sc = new ServerConfiguration();
-                RemoteManagementOmniServerRegisterSerialRequest request = new RemoteManagementOmniServerRegisterSerialRequest();
+                RemoteManagement.OmniServerRegisterSerialRequest request = new RemoteManagement.OmniServerRegisterSerialRequest();
                 // The server password is sent only as the hash that ServerConfiguration produces,
                 // never as the plain text.
                 request.Password = sc.CreateRemoteManagementPasswordHash(this._ServerPassword);
@@ -893,43 +893,43 @@ namespace MelleLix
                 request.RegistrationCountry = _RegistrationCountry;
                 request.RegistrationReseller = _RegistrationReseller;
 
-                RemoteManagementOmniServerRegisterSerialReturnCodes returnCode = this._Client.OmniServerRegisterSerial(frmMain.BuildAuthentication(), request);
+                RemoteManagement.OmniServerRegisterSerialReturnCodes returnCode = this._Client.OmniServerRegisterSerial(frmMain.BuildAuthentication(), request);
 				switch(returnCode)
 				{
-					case RemoteManagementOmniServerRegisterSerialReturnCodes.Success:
+					case RemoteManagement.OmniServerRegisterSerialReturnCodes.Success:
 						lbMessageComplete.Text = "Congratulations!  Your software registration is complete.";
                         bSuccess = true;
 						break;
 
-					case RemoteManagementOmniServerRegisterSerialReturnCodes.AlreadyRegistered:
+					case RemoteManagement.OmniServerRegisterSerialReturnCodes.AlreadyRegistered:
 						lbMessageComplete.Text = "This serial number is already registered.";
 						break;
 
-					case RemoteManagementOmniServerRegisterSerialReturnCodes.BadSerial:
+					case RemoteManagement.OmniServerRegisterSerialReturnCodes.BadSerial:
 						lbMessageComplete.Text = "There is a problem with this serial number.";
 						break;
 
-					case RemoteManagementOmniServerRegisterSerialReturnCodes.MissingInfo:
+					case RemoteManagement.OmniServerRegisterSerialReturnCodes.MissingInfo:
 						lbMessageComplete.Text = "You must enter your Name, Company Name, State and Country.  Please try your registration again.";
 						break;
 
-					case RemoteManagementOmniServerRegisterSerialReturnCodes.OtherError:
+					case RemoteManagement.OmniServerRegisterSerialReturnCodes.OtherError:
 						lbMessageComplete.Text = "There was an error while registering this serial number.";
 						break;
 
                     // These three codes point to connection or protocol problems, so they share
                     // one generic message.
-                    case RemoteManagementOmniServerRegisterSerialReturnCodes.UnknownError:
-                    case RemoteManagementOmniServerRegisterSerialReturnCodes.DeviceNotAuthenticated:
-                    case RemoteManagementOmniServerRegisterSerialReturnCodes.CommunicationsVersion:
+                    case RemoteManagement.OmniServerRegisterSerialReturnCodes.UnknownError:
+                    case RemoteManagement.OmniServerRegisterSerialReturnCodes.DeviceNotAuthenticated:
+                    case RemoteManagement.OmniServerRegisterSerialReturnCodes.CommunicationsVersion:
 						lbMessageComplete.Text = "Error connecting to the server!";
 						break;
 
-                    case RemoteManagementOmniServerRegisterSerialReturnCodes.RemoteManagementNotEnabled:
+                    case RemoteManagement.OmniServerRegisterSerialReturnCodes.RemoteManagementNotEnabled:
                         lbMessageComplete.Text = "Remote Management is not enabled for this server!";
                         break;
 
-                    case RemoteManagementOmniServerRegisterSerialReturnCodes.RemoteManagementPasswordMismatch:
+                    case RemoteManagement.OmniServerRegisterSerialReturnCodes.RemoteManagementPasswordMismatch:
                         lbMessageComplete.Text = "The Remote Management password is incorrect!";
                         break;
 				}

@@ -554,9 +554,12 @@ namespace DevExpress.XtraBars
     public class StandaloneBarDockControl : BarDockControl { }
 
     /// <summary>A context menu of item links, built after BeforePopup each time it opens.</summary>
-    public class PopupMenu : Component
+    public class PopupMenu : Component, ISupportInitialize
     {
         private ContextMenuStrip menu;
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public PopupMenu() { ItemLinks = new BarItemLinkCollection(this); }
         public PopupMenu(IContainer container) : this() { container?.Add(this); }
@@ -589,9 +592,12 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A panel shown as a drop-down (by a DropDownButton or ShowPopup).</summary>
-    public class PopupControlContainer : Panel
+    public class PopupControlContainer : Panel, ISupportInitialize
     {
         private ToolStripDropDown dropDown;
+
+        public void BeginInit() { }
+        public void EndInit() { }
         private BorderStyles borderStyle;
 
         public PopupControlContainer() { Visible = false; }

@@ -9,10 +9,10 @@
 using System;
 using System.ServiceModel;
 using System.Threading;
-using register.prirovo.com.DRAVEVEXRegistration;
-
 namespace RegistrationService
 {
+    using register.prirovo.com.DRAVEVEXRegistration;
+
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class RegistrationService : RegisterSoap
     {

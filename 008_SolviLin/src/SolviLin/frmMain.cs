@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking2010.Views.WindowsUI;
 
-using ITSNOmniCore;
 using NorsaTec;
 using DevExpress.XtraEditors;
 using System.Diagnostics;

@@ -136,7 +136,7 @@ namespace SolviLin
         #region Thread
 
         private delegate void ConnectionErrorDelegate(string strError);
-        private delegate void UpdateGridDelegate(JalvoVan.DRAVEVEXOmniServerStatusOmniServerStatusResponse Response);
+        private delegate void UpdateGridDelegate(JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusResponse Response);
 
         #region BackgroundThread() Function
 
@@ -194,28 +194,28 @@ namespace SolviLin
                     //
                     // Setup the request
 
-                    JalvoVan.DRAVEVEXOmniServerStatusOmniServerStatusRequest request =
-                        new JalvoVan.DRAVEVEXOmniServerStatusOmniServerStatusRequest();
+                    JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusRequest request =
+                        new JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusRequest();
 
                     //
                     // Setup the response
 
-                    JalvoVan.DRAVEVEXOmniServerStatusOmniServerStatusResponse response =
-                        new JalvoVan.DRAVEVEXOmniServerStatusOmniServerStatusResponse();
+                    JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusResponse response =
+                        new JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusResponse();
 
                     //
                     // Process the API
 
                     switch (_Client.OmniServerStatus(out response, deviceAuth, request))
                     {
-                        case JalvoVan.DRAVEVEXOmniServerStatusOmniServerStatusReturnCodes.Success:
+                        case JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusReturnCodes.Success:
                             this.UpdateGrid(response);
                             break;
-                        case JalvoVan.DRAVEVEXOmniServerStatusOmniServerStatusReturnCodes.UnknownError:
+                        case JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusReturnCodes.UnknownError:
                             break;
-                        case JalvoVan.DRAVEVEXOmniServerStatusOmniServerStatusReturnCodes.DeviceNotAuthenticated:
+                        case JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusReturnCodes.DeviceNotAuthenticated:
                             break;
-                        case JalvoVan.DRAVEVEXOmniServerStatusOmniServerStatusReturnCodes.CommunicationsVersion:
+                        case JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusReturnCodes.CommunicationsVersion:
                             break;
                     }
 
@@ -234,7 +234,7 @@ namespace SolviLin
 
         #region UpdateGrid()
 
-        private void UpdateGrid(JalvoVan.DRAVEVEXOmniServerStatusOmniServerStatusResponse Response)
+        private void UpdateGrid(JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusResponse Response)
         {
             if (this.InvokeRequired)
             {
@@ -248,7 +248,7 @@ namespace SolviLin
 
                 this._Data.Rows.Clear();
 
-                foreach (JalvoVan.DRAVEVEXOmniServerStatusOmniServerStatusResponse.ReponseProgram program in Response.Programs)
+                foreach (JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusResponse.ReponseProgram program in Response.Programs)
                 {
                     DataRow curRow = this._Data.NewRow();
 

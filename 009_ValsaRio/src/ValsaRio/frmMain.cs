@@ -141,7 +141,8 @@ namespace ValsaRio
             LoadDeviceConfig();
             ClearUndo();
 
-            ribbonPageGroupDebug.Visible = false;
+            // No simulator runs at start: the same state the designer returns to when one closes.
+            SimulatorClosed();
             UpdateDebugButtons();
             LayoutNoneSelected();
 

@@ -6,6 +6,7 @@ using System.ServiceModel;
 
 using NorsaTec;
 using JalvoVan;
+using register.prirovo.com.DRAVEVEXRegistration;
 
 namespace FenreDor
 {

@@ -128,8 +128,8 @@ namespace NorviVo {
                 // Both the endpoint and the client download addresses are registered for
                 // "Everyone". An address that does not parse as a Uri throws, and the catch skips
                 // the rest, including the second registration.
-                JalvoVan.HttpServerApi.ModifyNamespaceReservation(new Uri(_ServerConfig.EndpointAddress), "Everyone", JalvoVan.HttpServerApiConfigurationAction.Register);
-                JalvoVan.HttpServerApi.ModifyNamespaceReservation(new Uri(_ServerConfig.ClientDownloadAddress), "Everyone", JalvoVan.HttpServerApiConfigurationAction.Register);
+                JalvoVan.HttpServerApi.ModifyNamespaceReservation(new Uri(_ServerConfig.EndpointAddress), "Everyone", JalvoVan.HttpServerApiConfigurationAction.AddOrUpdate);
+                JalvoVan.HttpServerApi.ModifyNamespaceReservation(new Uri(_ServerConfig.ClientDownloadAddress), "Everyone", JalvoVan.HttpServerApiConfigurationAction.AddOrUpdate);
             }
             catch (Exception)
             {

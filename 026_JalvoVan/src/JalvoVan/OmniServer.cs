@@ -94,4 +94,7 @@ public interface OmniServer {
     
     [System.ServiceModel.OperationContractAttribute()]
     JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusReturnCodes OmniServerStatus(out JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusRequest Request);
+    
+    [System.ServiceModel.OperationContractAttribute()]
+    JalvoVan.RemoteManagement.OmniServerRegisterSerialReturnCodes OmniServerRegisterSerial(JalvoVan.DeviceAuthentication Authentication, JalvoVan.RemoteManagement.OmniServerRegisterSerialRequest Request);
 }

@@ -498,4 +498,8 @@ public class OmniServerClient : System.ServiceModel.ClientBase<OmniServer>, Omni
     public JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusReturnCodes OmniServerStatus(out JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusRequest Request) {
         return base.Channel.OmniServerStatus(out Response, Authentication, Request);
     }
+    
+    public JalvoVan.RemoteManagement.OmniServerRegisterSerialReturnCodes OmniServerRegisterSerial(JalvoVan.DeviceAuthentication Authentication, JalvoVan.RemoteManagement.OmniServerRegisterSerialRequest Request) {
+        return base.Channel.OmniServerRegisterSerial(Authentication, Request);
+    }
 }

@@ -149,6 +149,25 @@ namespace EvneNex.Elements
 		}
 
 		/// <summary>
+		/// Writes the objects LoadSpecialObject reads; the query lists only when they hold entries.
+		/// </summary>
+		internal override void SaveStart(ArchiverSave save)
+		{
+			base.SaveStart(save);
+			FilterList.Save(save);
+			StaticItemList.Save(save);
+			if (SQLQueryValFiles.Count > 0)
+			{
+			    SQLQueryValFiles.Save(save);
+			}
+			if (SQLQueryFields.Count > 0)
+			{
+			    SQLQueryFields.Save(save);
+			}
+			SymbologyConfig.Save(save);
+		}
+
+		/// <summary>
 		/// Returns false for any node name this element does not own, so the caller can handle it
 		/// elsewhere.
 		/// </summary>

@@ -145,6 +145,25 @@ namespace EvneNex.Elements
         /// <summary>
         /// Returns false for any node name not listed, leaving it to other handlers.
         /// </summary>
+        /// <summary>
+        /// Writes the objects LoadSpecialObject reads; the query lists only when they hold entries.
+        /// </summary>
+        internal override void SaveStart(ArchiverSave save)
+        {
+            base.SaveStart(save);
+            FilterList.Save(save);
+            StaticItemList.Save(save);
+            if (SQLQueryValFiles.Count > 0)
+            {
+                SQLQueryValFiles.Save(save);
+            }
+            if (SQLQueryFields.Count > 0)
+            {
+                SQLQueryFields.Save(save);
+            }
+            SymbologyConfig.Save(save);
+        }
+
         internal override bool LoadSpecialObject(ArchiverLoad load, string strNode)
         {
             bool bLoaded = false;

@@ -279,7 +279,7 @@ namespace PelmeRia.Elements
                             nStartingPos = _ScaleX2;
                             nTop = (rectText.Height - szWord.Height) / 2;
                             break;
-                        case ITElement.ElementAlignment.MiddleCenter:
+                        case ITElement.ElementAlignment.Center:
                             nStartingPos = (rectText.Width - szWord.Width) / 2;
                             nTop = (rectText.Height - szWord.Height) / 2;
                             break;

@@ -863,7 +863,7 @@ namespace PelmeRia.Elements {
 								imageTop = _TopScaled + (_HeightScaled - iImageHeight) / 2;
 								break;
 							default:
-							case EvneNex.Elements.ITElement.ElementAlignment.MiddleCenter:
+							case EvneNex.Elements.ITElement.ElementAlignment.Center:
 								imageLeft = _LeftScaled + (_WidthScaled - iImageWidth) / 2;
 								imageTop = _TopScaled + (_HeightScaled - iImageHeight) / 2;
 								break;
@@ -952,7 +952,7 @@ namespace PelmeRia.Elements {
 						textTop = _TopScaled + (_HeightScaled - textSize.Height) / 2;
 						break;
 					default:
-					case EvneNex.Elements.ITElement.ElementAlignment.MiddleCenter:
+					case EvneNex.Elements.ITElement.ElementAlignment.Center:
 						textLeft = _LeftScaled + (_WidthScaled - textSize.Width) / 2;
 						textTop = _TopScaled + (_HeightScaled - textSize.Height) / 2;
 						break;

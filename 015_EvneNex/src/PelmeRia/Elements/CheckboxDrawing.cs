@@ -101,7 +101,7 @@ namespace PelmeRia.Elements
             int iSpacing = iHeight / 3;
             int iBorder = _ScaleY2;
             Rectangle rectCheckbox;
-            if (eStyle == ITInputCheckbox.CheckboxStyles.Left)
+            if (eStyle == ITInputCheckbox.CheckboxStyles.LeftCheck)
             {
                 // The box is square with a side equal to the scaled font height and is centred
                 // vertically. For a frame 40 high and a box 30 high, it starts 5 pixels down.
@@ -177,7 +177,7 @@ namespace PelmeRia.Elements
                     // alignments. The division is safe only because of the Length check above.
                     int iCharWidth = textSize.Width / strPromptText.Length;
 
-                    if (eStyle == ITInputCheckbox.CheckboxStyles.Left)
+                    if (eStyle == ITInputCheckbox.CheckboxStyles.LeftCheck)
                     {
                         iLeft = _LeftScaled + iHeight + iBorder + iSpacing;
                     }
@@ -223,7 +223,7 @@ namespace PelmeRia.Elements
                             iExtraNeg = (rectTextDefault.Height - textSize.Height) / 2;
                             break;
 
-                        case ITElement.ElementAlignment.MiddleCenter:
+                        case ITElement.ElementAlignment.Center:
                         // Unknown alignments fall back to centred both ways.
                         default:
                             iExtraPos = (rectTextDefault.Width - textSize.Width) / 2;

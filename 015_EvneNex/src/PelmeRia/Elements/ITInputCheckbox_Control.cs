@@ -590,7 +590,7 @@ namespace PelmeRia.Elements
 				{
 					graf.FillPath(lbr, pRail);
 				}
-				if (cb.FlatStyle.RunningValue == ITInputCheckbox.FlatStyleConstants.Standard)
+				if (cb.FlatStyle.RunningValue == ITInputCheckbox.FlatStyles.Standard)
 				{
 					// LinearGradientBrush throws on an empty rectangle, so the gloss is skipped
 					// when the rail has no area.
@@ -615,7 +615,7 @@ namespace PelmeRia.Elements
 				// 16 px, leaving 20 px of the 36 px rail for travel.
 				switchMargin = iSliderHeight * 4 / 3;
 				switchWidth = 0;
-				if (cb.FlatStyle.DesignValue == ITInputCheckbox.FlatStyleConstants.Standard)
+				if (cb.FlatStyle.DesignValue == ITInputCheckbox.FlatStyles.Standard)
 				{
 					switchWidth = _cb.CurrentScaleFactor.ScaleX(1);
 				}
@@ -727,7 +727,7 @@ namespace PelmeRia.Elements
 				{
 					graf.FillPath(lbr, pSlider);
 				}
-				if (cb.FlatStyle.RunningValue == ITInputCheckbox.FlatStyleConstants.Standard)
+				if (cb.FlatStyle.RunningValue == ITInputCheckbox.FlatStyles.Standard)
 				{
 					if (recRail.Width > 0 && recRail.Height > 0)
 					{
@@ -794,7 +794,7 @@ namespace PelmeRia.Elements
 						relativeTop = (recText.Height - textSize.Height) / 2;
 						relativeLeft = 0;
 						break;
-					case ITElement.ElementAlignment.MiddleCenter:
+					case ITElement.ElementAlignment.Center:
 					default:
 						relativeTop = (recText.Height - textSize.Height) / 2;
 						relativeLeft = (recText.Width - textSize.Width) / 2;
@@ -839,7 +839,7 @@ namespace PelmeRia.Elements
 				{
 					relativeLeft = recRail.Left;
 				}
-				if (cb.TextPosition.RunningValue == ITInputCheckbox.LabelTextPosition.InRail)
+				if (cb.TextPosition.RunningValue == ITInputCheckbox.TextPositions.InSlider)
 				{
 					recSwitch = new Rectangle(relativeLeft, recRail.Top,
 						recRail.Width - recSlider.Width, recRail.Height);

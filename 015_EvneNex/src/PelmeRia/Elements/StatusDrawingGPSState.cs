@@ -86,7 +86,7 @@ namespace PelmeRia.Elements
             Color colorUse = colorNormal;
             // Only NoPositionData and Fix2D change the colour; any other fix type, including
             // Fix3D, uses the normal colour.
-            if (eFixType == NorsaTec.GPS.ITGPSBase.FixType.NoPositionData)
+            if (eFixType == NorsaTec.GPS.ITGPSBase.FixType.NoFix)
             {
                 colorUse = colorCritical;
             }
@@ -182,7 +182,7 @@ namespace PelmeRia.Elements
 
             //lookup the color for the Level
             Color colorUse = colorNormal;
-            if (eFixType == NorsaTec.GPS.ITGPSBase.FixType.NoPositionData)
+            if (eFixType == NorsaTec.GPS.ITGPSBase.FixType.NoFix)
             {
                 colorUse = colorCritical;
             }

@@ -396,7 +396,7 @@ namespace Veldevik.Editor.CodeCompletion
             DrawMode = DrawMode.OwnerDrawFixed;
             IntegralHeight = false;
             BorderStyle = BorderStyle.None;
-            ItemHeight = Math.Max(16, Font.Height + 2);
+            ItemHeight = DisplayScaling.AutoScale(18);
         }
 
         public ICodeCompletionProvider Provider

@@ -190,6 +190,9 @@ namespace Veldevik.Editor.TextSource
             get { return string.Join("\r\n", Items.Select(i => i.String)); }
             set
             {
+                // As with a text box, giving the same text again changes nothing.
+                if (string.Equals(Text, value ?? string.Empty))
+                    return;
                 Items.Clear();
                 if (!string.IsNullOrEmpty(value))
                     foreach (string s in value.Replace("\r\n", "\n").Replace('\r', '\n').Split('\n'))
@@ -409,6 +412,10 @@ namespace Veldevik.Editor.TextSource
         public void SetLinesFromEdit(ISyntaxEdit edit, IList<string> newLines)
         {
             List<StringItem> items = lines.Items;
+            // The RichTextBox also reports changes of formatting only: the text itself is the same.
+            if (items.Count == newLines.Count && items.Select(i => i.String).SequenceEqual(newLines))
+                return;
+
             int prefix = 0;
             while (prefix < items.Count && prefix < newLines.Count && items[prefix].String == newLines[prefix])
                 prefix++;

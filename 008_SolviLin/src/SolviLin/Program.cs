@@ -1,0 +1,65 @@
+using System;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using ConfigUtilityLib;
+using JalvoVan;
+
+namespace SolviLin
+{
+    static class Program
+    {
+        /// <summary>
+        /// The console's settings: the skin that the configuration tools share (HKCU\SOFTWARE\ConfigUtilityLib)
+        /// and the main window's place.
+        /// </summary>
+        public static CustomFormSettings CFS = new CustomFormSettings("ConfigUtilityLib");
+
+        /// <summary>
+        /// The main entry point for the application. The argument, if any, is the page to open (frmMain's
+        /// elevation options).
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(CurrentDomain_AssemblyResolve);
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+            AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
+            Application.ThreadException += Application_ThreadException;
+
+            StartProgram(args);
+        }
+
+        private static void StartProgram(string[] args)
+        {
+            DevExpress.UserSkins.BonusSkins.Register();
+            DevExpress.Skins.SkinManager.EnableFormSkins();
+
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new frmMain(args));
+        }
+
+        static Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
+        {
+            return AssemblyResolver.AssemblyResolve(args);
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
+        {
+            NorsaTec.ErrorLogging.LogException(e.Exception);
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
+        {
+            Exception _ex = e.ExceptionObject as Exception;
+            if (_ex == null)
+                _ex = new Exception(e.ExceptionObject.ToString());
+
+            NorsaTec.ErrorLogging.LogException(_ex);
+        }
+    }
+}
