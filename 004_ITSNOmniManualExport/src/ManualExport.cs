@@ -4,7 +4,6 @@ using System.Net.Security;
 
 using NorsaTec;
 using ZalnoLor;
-using ITSNOmniCore;
 using EvneNex;
 
 namespace ITSNOmniManualExport
@@ -23,7 +22,7 @@ namespace ITSNOmniManualExport
                 {
                     ITProgramCore objProgram = new ITProgramCore();
 
-                    if (objProgram.Load(strITBXPath))
+                    if (objProgram.Load(strITBXPath, false))
                     {
                         int iMissingFiles = 0;
                         // The package's own folder is passed as the base directory; the

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 
 using NorsaTec;
-using ITSNOmniCore;
-using ITSNOmniClientCore;
 using EvneNex;
 
 namespace ITSNOmniManualExport

@@ -10,6 +10,8 @@ using ZalnoLor;
 
 namespace ITSNOmniSvr
 {
+    using DeviceAuthentication = JalvoVan.DeviceAuthentication;
+
     internal static class Program
     {
         /// <summary>

@@ -89,7 +89,7 @@ namespace ITSNOmniSvr
 
                 var cfg = new JalvoVan.ServerConfiguration();
                 JalvoVan.LogActivity.LogEvent(new JalvoVan.DeviceAuthentication(), cfg,
-                    JalvoVan.LogActivity.LogEntryType.Debug, ZalnoLor.LogEntryID.LogEntryIDs.ServerStarting, "Server Starting");
+                    JalvoVan.LogActivity.LogEntryType.Information, ZalnoLor.LogEntryID.LogEntryIDs.ServerStarting, "Server Starting");
 
                 // If this fails, no worker thread is started and the form closes for real, so the
                 // shutdown path sees null fields.
@@ -255,7 +255,7 @@ namespace ITSNOmniSvr
                     {
                         var cfg = new JalvoVan.ServerConfiguration();
                         JalvoVan.LogActivity.LogEvent(new JalvoVan.DeviceAuthentication(), cfg,
-                            JalvoVan.LogActivity.LogEntryType.Debug, ZalnoLor.LogEntryID.LogEntryIDs.ServerStopping, "Server Stopping");
+                            JalvoVan.LogActivity.LogEntryType.Information, ZalnoLor.LogEntryID.LogEntryIDs.ServerStopping, "Server Stopping");
 
                         _thdOmniServer.SignalShutdown();
                     }
@@ -296,7 +296,7 @@ namespace ITSNOmniSvr
                     string sLastConnection = "";
                     string pgm = System.IO.Path.GetFileName(file);
 
-                    JalvoVan.GlobalStatus.Instance.GetConnectionInfo(pgm, ref iCount, ref dtConnect, ref sAlias);
+                    JalvoVan.GlobalStatus.Instance.GetConnectionInfo(pgm, out iCount, out dtConnect, out sAlias);
                     // Zero connections shows blank rather than "0".
                     sRecCount = (iCount > 0 ? iCount.ToString() : "");
                     // Dates up to 2010, including DateTime.MinValue for never connected, show

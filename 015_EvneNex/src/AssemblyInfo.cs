@@ -9,4 +9,7 @@ using System.Reflection;
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("RENMETEC")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("WCE50Client")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("NorviVo")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("MelleLix")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("SolviLin")]
 #endregion

@@ -6,6 +6,8 @@ using System.Threading;
 
 namespace NordeDex
 {
+    using DeviceAuthentication = JalvoVan.DeviceAuthentication;
+
     public partial class DRAVEVEXOmniServerService : ServiceBase
     {
         private Thread _thrdSvc;

@@ -7,6 +7,8 @@ using System.ServiceProcess;
 
 namespace NordeDex
 {
+    using DeviceAuthentication = JalvoVan.DeviceAuthentication;
+
     static class Program
     {
         /// <summary>

@@ -156,7 +156,12 @@ namespace Camera.AMCameraEx
             }
             try
             {
-                _Frame.Save(strFileName, ImageFormat.Jpeg);
+                // Written through a file stream, so the name is resolved as the program's own file
+                // names are (MONO_IOMAP for "\\" paths).
+                using (FileStream stream = File.Create(strFileName))
+                {
+                    _Frame.Save(stream, ImageFormat.Jpeg);
+                }
                 return true;
             }
             catch (Exception)
@@ -189,23 +194,30 @@ namespace Camera.AMCameraEx
         /// </summary>
         public void drawTransparentBitmap(IntPtr ptrBits, int iID, int x, int y, int iWidth, int iHeight, int r, int g, int b)
         {
-            Bitmap bmpOverlay = new Bitmap(iWidth, iHeight, PixelFormat.Format24bppRgb);
-            BitmapData data = bmpOverlay.LockBits(new Rectangle(0, 0, iWidth, iHeight), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+            Bitmap bmpOverlay = new Bitmap(iWidth, iHeight, PixelFormat.Format32bppArgb);
+            BitmapData data = bmpOverlay.LockBits(new Rectangle(0, 0, iWidth, iHeight), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
             try
             {
                 int iSourceStride = (iWidth * 3 + 3) / 4 * 4;
-                byte[] baRow = new byte[iWidth * 3];
+                byte[] baSource = new byte[iWidth * 3];
+                int[] iaPixels = new int[iWidth];
                 for (int iRow = 0; iRow < iHeight; iRow++)
                 {
-                    Marshal.Copy(new IntPtr(ptrBits.ToInt64() + (long)iRow * iSourceStride), baRow, 0, baRow.Length);
-                    Marshal.Copy(baRow, 0, new IntPtr(data.Scan0.ToInt64() + (long)iRow * data.Stride), baRow.Length);
+                    Marshal.Copy(new IntPtr(ptrBits.ToInt64() + (long)iRow * iSourceStride), baSource, 0, baSource.Length);
+                    for (int iCol = 0; iCol < iWidth; iCol++)
+                    {
+                        // 24-bit rows hold blue, green, red.
+                        int iBlue = baSource[3 * iCol], iGreen = baSource[3 * iCol + 1], iRed = baSource[3 * iCol + 2];
+                        bool bTransparent = iRed == r && iGreen == g && iBlue == b;
+                        iaPixels[iCol] = bTransparent ? 0 : unchecked((int)0xFF000000) | (iRed << 16) | (iGreen << 8) | iBlue;
+                    }
+                    Marshal.Copy(iaPixels, 0, new IntPtr(data.Scan0.ToInt64() + (long)iRow * data.Stride), iWidth);
                 }
             }
             finally
             {
                 bmpOverlay.UnlockBits(data);
             }
-            bmpOverlay.MakeTransparent(Color.FromArgb(r, g, b));
             eraseBitmap(iID);
             _Overlays[iID] = new Overlay { Image = bmpOverlay, Location = new Point(x, y) };
             if (_Preview != null)

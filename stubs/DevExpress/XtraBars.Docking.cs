@@ -502,7 +502,8 @@ namespace DevExpress.XtraBars.Docking
         public void RestoreLayoutFromRegistry(string path)
         {
             var values = RegistryLayout.Load(path, out string version);
-            if (values == null) return;
+            // Nothing saved yet counts as a layout of no version: the form's own layout stays, and the upgrade handler runs.
+            if (values == null) { if (LayoutVersion != "") RaiseLayoutUpgrade(new LayoutUpgradeEventArgs("")); return; }
             var panels = AllPanels().ToList();
             foreach (var p in panels)
             {

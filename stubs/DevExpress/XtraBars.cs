@@ -215,7 +215,7 @@ namespace DevExpress.XtraBars
             var editor = (Edit ?? new RepositoryItemTextEdit()).CreateEditor();
             editor.Width = EditWidth > 0 ? EditWidth : Width > 0 ? Width : 100;
             editor.EditValue = editValue;
-            editor.EditValueChanged += (s, e) => EditValue = editor.EditValue;
+            editor.EditValueChanged += (s, e) => { if (!applying) EditValue = editor.EditValue; };
             editors.Add(editor);
             var host = new ToolStripControlHost(editor) { AutoSize = false, Width = editor.Width, Height = 20 };
             host.Disposed += (s, e) => editors.Remove(editor);
@@ -229,11 +229,15 @@ namespace DevExpress.XtraBars
             else yield return Track(host, link, place);
         }
 
+        // The caption set by the base (and the text put back) pass through the hosted editor: no value change.
+        private bool applying;
         protected override void Apply(ToolStripItem item)
         {
             var text = item.Text;
+            applying = true;
             base.Apply(item);
             item.Text = text;
+            applying = false;
         }
     }
 

@@ -485,7 +485,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (grid == null) return;
             grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             if (Appearance.HeaderPanel.Font != null) grid.ColumnHeadersDefaultCellStyle.Font = Appearance.HeaderPanel.Font;
-            if (Appearance.Row.Font != null) grid.DefaultCellStyle.Font = Appearance.Row.Font;
+            // Mono's DataGridView draws no cell text that is taller than its row: rows grow to the font.
+            if (Appearance.Row.Font != null) { grid.DefaultCellStyle.Font = Appearance.Row.Font; grid.RowTemplate.Height = Math.Max(grid.RowTemplate.Height, Appearance.Row.Font.Height + 7); }
         }
 
         /// <summary>Sizes each column to its contents.</summary>

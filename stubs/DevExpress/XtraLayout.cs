@@ -2,8 +2,11 @@
 // the grid's card view fields. Only what the project calls.
 namespace DevExpress.XtraLayout
 {
-    public class BaseLayoutItem
+    public class BaseLayoutItem : System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public string Name { get; set; }
         public string Text { get; set; }
     }

@@ -2709,8 +2709,13 @@ namespace TalnoVik
                 vk = listJumps[listJumps.Count - 1];
                 t = vk.eType;
                 j = vk.iLine;
-                SetErrorCode("", ErrorCodes.MissingTerminatingKeyword, 0, _ScriptLines[j].Line.Length);
-                ErrorLine = _ScriptLines[j].LineNumber;
+                // As for the closers above, ErrorLine holds the line index for SetErrorCode; a
+                // mismatch found above stays the error, with its line.
+                if (b)
+                {
+                    ErrorLine = j;
+                    SetErrorCode("", ErrorCodes.MissingTerminatingKeyword, 0, _ScriptLines[j].Line.Length);
+                }
                 b = false;
             }
             return b;

@@ -82,7 +82,7 @@ namespace SelleLio
                 Task.Factory.StartNew(() =>
                 {
                     // Keep looping endlessly
-                    while (true)
+                    while (_Listener.IsListening)
                     {
                         try
                         {

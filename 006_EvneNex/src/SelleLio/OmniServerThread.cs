@@ -63,7 +63,7 @@ namespace SelleLio
                 finally
                 {
                     ClientDownload.Shutdown();
-                    host.Abort();
+                    if (host.State == CommunicationState.Opened) host.Close(); else host.Abort();
                 }
             }
         }

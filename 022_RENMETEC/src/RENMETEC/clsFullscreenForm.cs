@@ -155,9 +155,11 @@ namespace RENMETEC
                     // the task bar, and give it an empty menu instead of none.
                     FormToSet.FormBorderStyle = FormBorderStyle.FixedSingle;
                     FormToSet.WindowState = FormWindowState.Normal;
+                    // The menu is set before the size: a new menu keeps the old client size
+                    // (Mono's WinForms), which would undo the size set here.
+                    FormToSet.Menu = new MainMenu();
                     FormToSet.Height = Screen.PrimaryScreen.WorkingArea.Height;
                     FormToSet.Width = Screen.PrimaryScreen.WorkingArea.Width;
-                    FormToSet.Menu = new MainMenu();
                 }
             }
             catch(Exception e)

@@ -316,7 +316,9 @@ namespace RENMETEC
                                 // wait before each open. A failed open falls through and is
                                 // retried on the next poll.
                                 System.Threading.Thread.Sleep(250);
-                                bmpSnapshot = new Bitmap(strTempFile);
+                                // The full path: GDI+ on Mono opens a file name as given, without
+                                // the "\\" mapping of the other file calls.
+                                bmpSnapshot = new Bitmap(Path.GetFullPath(strTempFile));
                                 break;
                             }
                             catch (OutOfMemoryException Exc)

@@ -79,9 +79,8 @@ namespace SolriNex
 
     private void frmCollectData_Load(object sender, EventArgs e)
     {
-      // Settings must be loaded before anything below reads them: the menu, the border, the window
-      // state and LoadAndCollect.
-      Program.Settings.LoadSettings();
+      // Program.Main has loaded the settings and applied the command line's /Width: and /Height:
+      // to them; loading them again here would put the saved size back.
 
       // With false, this returns the window's own system menu for editing. Reading Handle forces
       // the window handle to exist.
@@ -131,6 +130,9 @@ namespace SolriNex
       // Must come after Load, because DetermineScreenSize reads the loaded prompt layouts.
       Size clientSizeOverride = DetermineScreenSize();
       
+      //The hardware of a previous load (restart, or another program from frmMain) lets go of its serial port first
+      if (ITHardwareBase.GlobalHardware != null && ITHardwareBase.GlobalHardware.HardwareScanner != null)
+        ITHardwareBase.GlobalHardware.HardwareScanner.Disconnect();
       //Get a platform specific version of the hardware for the platform
       ITHardwareBase.GlobalHardware = new HardwarePCClient.ITHardwarePCClient(System.IO.Path.GetDirectoryName(strProgramFile));
       ITHardwareBase.GlobalHardware.ClientLanguage = (LanguageFile.Language)Program.Settings.ClientLanguage;

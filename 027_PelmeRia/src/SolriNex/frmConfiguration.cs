@@ -149,7 +149,7 @@ namespace SolriNex
       this.MinimizeBox = false;
       this.Name = "frmConfiguration";
       this.ShowInTaskbar = false;
-      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Text = "Configuration";
       this.ResumeLayout(false);
       this.PerformLayout();

@@ -25,7 +25,8 @@ namespace Veldevik.Editor
         public string SelectedText
         {
             get { return owner.EditBox.SelectedText; }
-            set { owner.EditBox.SelectedText = value ?? string.Empty; }
+            // The box keeps one character per line end, as the line and character indexes here count them.
+            set { owner.EditBox.SelectedText = (value ?? string.Empty).Replace("\r\n", "\n"); }
         }
 
         public bool IsEmpty

@@ -1501,5 +1501,11 @@ namespace EvneNex.Elements
             strValue = DefaultResponse.RunningValue;
             return true;
         }
+
+        public override void DrawElementInDesigner(System.Drawing.Graphics graf, System.Drawing.SizeF szScale, System.Drawing.Rectangle ClientDimensions, string strLayoutName)
+        {
+            ElementRenderer = new ValsaRio.LayoutRendererInputCombobox();
+            ElementRenderer.DrawElement(graf, this, szScale, ClientDimensions, strLayoutName);
+        }
 	}
 }

@@ -1562,5 +1562,11 @@ namespace EvneNex.Elements
             return true;
         }
         #endregion
+
+        public override void DrawElementInDesigner(Graphics graf, SizeF szScale, Rectangle ClientDimensions, string strLayoutName)
+        {
+            ElementRenderer = new ValsaRio.LayoutRendererInputListbox();
+            ElementRenderer.DrawElement(graf, this, szScale, ClientDimensions, strLayoutName);
+        }
     }
 }

@@ -126,7 +126,13 @@ namespace EvneNex.ITGPSTrackingCfg
         }
         internal void Save(ArchiverSave save)
         {
-            // Nothing to save
+            // Written in the form Load reads: one GPSTrackingCfg object holding every listed property.
+            save.StartObject(sGPSTrackingNode);
+            foreach (ITProperty prop in listSaveLoadProperties)
+            {
+                prop.SaveProperty(save, prop.PropertyName);
+            }
+            save.EndObject();
         }
         internal bool Load(ArchiverLoad load)
         {

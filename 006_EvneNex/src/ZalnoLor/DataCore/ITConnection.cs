@@ -69,7 +69,30 @@ namespace ZalnoLor.DataCore
 
         public DataTable GetSchema(string CollectionName, string[] RestrictionValues)
         {
-            return this._dbConn.GetSchema(CollectionName, RestrictionValues);
+            try
+            {
+                return this._dbConn.GetSchema(CollectionName, RestrictionValues);
+            }
+            catch (ArgumentNullException) when (this._DatabaseType == DatabaseTypes.ODBC && CollectionName == "Columns")
+            {
+                // Mono's ODBC provider ships without its metadata collections: the table's own columns
+                // are read instead, with their ODBC SQL type numbers (by OdbcType) as DATA_TYPE.
+                int[] aiSqlTypes = { 0, -5, -2, -7, 1, 93, 3, 2, 8, -4, 4, -8, -10, -9, 7, -11, 93, 5, -1, -2, -6, -3, 12, 91, 92 };
+                DataTable dtColumns = new DataTable("Columns");
+                dtColumns.Columns.Add("TABLE_NAME");
+                dtColumns.Columns.Add("COLUMN_NAME");
+                dtColumns.Columns.Add("DATA_TYPE", typeof(int));
+                using (System.Data.Common.DbCommand cmd = this._dbConn.CreateCommand())
+                {
+                    cmd.CommandText = "SELECT * FROM " + RestrictionValues[2] + " WHERE 1=0";
+                    using (System.Data.Common.DbDataReader rdr = cmd.ExecuteReader(CommandBehavior.SchemaOnly))
+                    {
+                        foreach (DataRow drColumn in rdr.GetSchemaTable().Rows)
+                            dtColumns.Rows.Add(RestrictionValues[2], drColumn["ColumnName"], aiSqlTypes[(int)drColumn["ProviderType"]]);
+                    }
+                }
+                return dtColumns;
+            }
         }
 
         public virtual string ConnectionString

@@ -225,12 +225,12 @@ namespace EvneNex.Archiver
 
         /// <summary>
         /// Attributes that are not there come back as null; a value saved without its running
-        /// value has none.
+        /// value runs with the value itself, as for the typed values.
         /// </summary>
         public void GetAttributeValue(out string strValue, out string strRunningValue, out string strScript)
         {
             strValue = _xr.GetAttribute("value");
-            strRunningValue = _xr.GetAttribute("runningvalue");
+            strRunningValue = _xr.GetAttribute("runningvalue") ?? strValue;
             strScript = GetScript();
         }
 

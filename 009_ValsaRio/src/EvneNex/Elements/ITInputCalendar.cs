@@ -138,5 +138,11 @@ namespace EvneNex.Elements
             }
             return eFailure == LanguageFile.LanguageStrings.OK;
         }
+
+        public override void DrawElementInDesigner(Graphics graf, SizeF szScale, Rectangle ClientDimensions, string strLayoutName)
+        {
+            ElementRenderer = new ValsaRio.LayoutRendererInputCalendar();
+            ElementRenderer.DrawElement(graf, this, szScale, ClientDimensions, strLayoutName);
+        }
     }
 }

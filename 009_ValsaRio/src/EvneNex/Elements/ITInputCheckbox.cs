@@ -395,5 +395,11 @@ namespace EvneNex.Elements
             GetResponse(null, ref strValue);
             return base.PostInPromptScripts(out strValidationErrorMessage);
         }
+
+        public override void DrawElementInDesigner(Graphics graf, SizeF szScale, Rectangle ClientDimensions, string strLayoutName)
+        {
+            ElementRenderer = new ValsaRio.LayoutRendererInputCheckbox();
+            ElementRenderer.DrawElement(graf, this, szScale, ClientDimensions, strLayoutName);
+        }
     }
 }

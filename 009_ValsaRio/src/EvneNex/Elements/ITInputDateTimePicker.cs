@@ -75,5 +75,11 @@ namespace EvneNex.Elements
             }
             return bValid;
         }
+
+        public override void DrawElementInDesigner(System.Drawing.Graphics graf, System.Drawing.SizeF szScale, System.Drawing.Rectangle ClientDimensions, string strLayoutName)
+        {
+            ElementRenderer = new ValsaRio.LayoutRendererInputDateTimePicker();
+            ElementRenderer.DrawElement(graf, this, szScale, ClientDimensions, strLayoutName);
+        }
     }
 }

@@ -76,5 +76,11 @@ namespace EvneNex.Elements
         {
             return Parent.PromptName.DesignValue + "." + (strElementName.Length > 0 ? strElementName : ElementName.DesignValue) + ".SignatureLine";
         }
+
+        public override void DrawElementInDesigner(Graphics graf, SizeF szScale, Rectangle ClientDimensions, string strLayoutName)
+        {
+            ElementRenderer = new ValsaRio.LayoutRendererInputDigitalInk();
+            ElementRenderer.DrawElement(graf, this, szScale, ClientDimensions, strLayoutName);
+        }
     }
 }

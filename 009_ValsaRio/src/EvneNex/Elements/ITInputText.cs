@@ -225,7 +225,95 @@ namespace EvneNex.Elements
                         break;
                 }
             }
+            PelmeRia.Elements.ITInputText_Control textControl = Control as PelmeRia.Elements.ITInputText_Control;
+            if (textControl != null)
+            {
+                textControl.Initialize();
+            }
+            RecalculatePosition();
+            SetControlState();
             _bHasActivated = true;
+        }
+
+        internal override void SetControlState()
+        {
+            PelmeRia.Elements.ITInputText_Control textControl = Control as PelmeRia.Elements.ITInputText_Control;
+            if (textControl != null)
+            {
+                textControl.SetEnabled(!ElementDisabled.RunningValue);
+                textControl.SetVisible(!ElementHidden.RunningValue);
+                SetAcceptFocus();
+            }
+        }
+
+        internal override void ElementShow(bool bShow)
+        {
+            ElementHidden.RunningValue = !bShow;
+            SetControlState();
+        }
+
+        internal override void ElementEnable(bool bEnable)
+        {
+            ElementDisabled.RunningValue = !bEnable;
+            SetControlState();
+        }
+
+        internal override void RecalculatePosition()
+        {
+            PelmeRia.Elements.ITInputText_Control textControl = Control as PelmeRia.Elements.ITInputText_Control;
+            if (textControl != null && _CurrentLayout != null)
+            {
+                textControl.ChangeLayout(_CurrentLayout, _CurrentScaleFactor);
+                textControl.SetPosition(_CurrentScaleFactor.ScaleX(_CurrentLayout.Left.RunningValue), _CurrentScaleFactor.ScaleY(_CurrentLayout.Top.RunningValue),
+                    _CurrentScaleFactor.ScaleX(_CurrentLayout.Width.RunningValue), _CurrentScaleFactor.ScaleY(_CurrentLayout.Height.RunningValue));
+            }
+            ForceRepaint();
+        }
+
+        internal override void RepositionElement()
+        {
+            RecalculatePosition();
+        }
+
+        /// <summary>
+        /// The edit box shows the response as a default, a script or a scan left it.
+        /// </summary>
+        internal override void ForceRepaint()
+        {
+            PelmeRia.Elements.ITInputText_Control textControl = Control as PelmeRia.Elements.ITInputText_Control;
+            if (textControl != null)
+            {
+                textControl.Value = ElementValue.RunningValue;
+            }
+        }
+
+        internal override void ElementSetFocus()
+        {
+            PelmeRia.Elements.ITInputText_Control textControl = Control as PelmeRia.Elements.ITInputText_Control;
+            if (textControl != null)
+            {
+                textControl.Focus();
+            }
+        }
+
+        internal override void ElementGetFocusEvent()
+        {
+            base.ElementGetFocusEvent();
+            PelmeRia.Elements.ITInputText_Control textControl = Control as PelmeRia.Elements.ITInputText_Control;
+            if (textControl != null)
+            {
+                textControl.ControlGotFocus();
+            }
+        }
+
+        internal override void ElementLoseFocusEvent()
+        {
+            base.ElementLoseFocusEvent();
+            PelmeRia.Elements.ITInputText_Control textControl = Control as PelmeRia.Elements.ITInputText_Control;
+            if (textControl != null)
+            {
+                textControl.ControlLostFocus();
+            }
         }
 
         public string BuildDefaultResponsePropertyName(string strElementName)
@@ -376,6 +464,12 @@ namespace EvneNex.Elements
             }
             base.SaveResponse(col, bInitializeOnly);
             ElementValue.RunningValue = strValue;
+        }
+
+        public override void DrawElementInDesigner(Graphics graf, SizeF szScale, Rectangle ClientDimensions, string strLayoutName)
+        {
+            ElementRenderer = new ValsaRio.LayoutRendererInputText();
+            ElementRenderer.DrawElement(graf, this, szScale, ClientDimensions, strLayoutName);
         }
     }
 }

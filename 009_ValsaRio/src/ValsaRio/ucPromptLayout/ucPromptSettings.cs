@@ -333,7 +333,7 @@ namespace ValsaRio.ucPromptLayout
             // The list is rebuilt from scratch each time. Only ITInput elements whose TabStop
             // design value is true are listed, in their stored element order, and that order is
             // the tab order shown.
-            foreach (ITElement element in (IEnumerable)(this._Prompt as ITMultiPrompt).listElements)
+            foreach (ITElement element in (this._Prompt as ITMultiPrompt).listElements)
             {
                 ITInput itInput = element as ITInput;
                 if (itInput != null && itInput.TabStop.DesignValue)
