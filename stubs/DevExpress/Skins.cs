@@ -22,8 +22,8 @@ namespace DevExpress.LookAndFeel
         public event EventHandler StyleChanged;
 
         public string SkinName { get { return skinName; } set { if (skinName != value) { skinName = value; OnStyleChanged(); } } }
-        public Color SkinMaskColor { get { return maskColor; } set { maskColor = value; OnStyleChanged(); } }
-        public Color SkinMaskColor2 { get { return maskColor2; } set { maskColor2 = value; OnStyleChanged(); } }
+        public Color SkinMaskColor { get { return maskColor; } set { if (maskColor != value) { maskColor = value; OnStyleChanged(); } } }
+        public Color SkinMaskColor2 { get { return maskColor2; } set { if (maskColor2 != value) { maskColor2 = value; OnStyleChanged(); } } }
 
         public void SetSkinStyle(string skinName) { SkinName = skinName; }
 

@@ -235,8 +235,10 @@ namespace DevExpress.XtraBars.Docking2010.Views.WindowsUI
 
     public delegate void TileClickEventHandler(object sender, TileClickEventArgs e);
 
-    public abstract class BaseTile : Component
+    public abstract class BaseTile : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private bool visible = true;
         internal event EventHandler Changed;
         protected BaseTile() { }
@@ -277,8 +279,10 @@ namespace DevExpress.XtraBars.Docking2010.Views.WindowsUI
     }
 
     /// <summary>The start screen: tiles in groups, in the order of their IDs.</summary>
-    public class TileContainer : Component, IContentContainer
+    public class TileContainer : Component, IContentContainer, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private readonly Dictionary<BaseTile, int> ids = new Dictionary<BaseTile, int>();
         public TileContainer() { }
         public TileContainer(IContainer container) { container?.Add(this); }

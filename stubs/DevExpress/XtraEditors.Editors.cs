@@ -162,7 +162,7 @@ namespace DevExpress.XtraEditors
         protected void HookText(Control c)
         {
             textControl = c;
-            c.TextChanged += (s, e) => { OnTextChanged(e); OnInnerTextChanged(); };
+            c.TextChanged += (s, e) => { OnInnerTextChanged(); OnTextChanged(e); };
         }
 
         protected virtual void OnInnerTextChanged() { SetValueFromInner(textControl.Text); }
@@ -544,14 +544,17 @@ namespace DevExpress.XtraEditors
             combo.AutoCompleteSource = combo.AutoCompleteMode == AutoCompleteMode.None ? AutoCompleteSource.None : AutoCompleteSource.ListItems;
             var items = p.Items.Cast<object>().ToList();
             if (p.Sorted) items = items.OrderBy(i => Convert.ToString(i), StringComparer.CurrentCultureIgnoreCase).ToList();
-            if (!items.SequenceEqual(combo.Items.Cast<object>()))
+            RunUpdating(() =>
             {
-                combo.BeginUpdate();
-                combo.Items.Clear();
-                combo.Items.AddRange(items.ToArray());
-                combo.EndUpdate();
-            }
-            ShowEditValue();
+                if (!items.SequenceEqual(combo.Items.Cast<object>()))
+                {
+                    combo.BeginUpdate();
+                    combo.Items.Clear();
+                    combo.Items.AddRange(items.ToArray());
+                    combo.EndUpdate();
+                }
+                ShowEditValue();
+            });
         }
 
         protected override void ShowEditValue()
@@ -571,8 +574,8 @@ namespace DevExpress.XtraEditors
             get { return IndexOfValue(EditValue); }
             set
             {
-                if (value < -1 || value >= Properties.Items.Count) throw new ArgumentOutOfRangeException(nameof(value));
-                EditValue = value < 0 ? null : ItemToValue(Properties.Items[value]);
+                // An index outside the items clears the selection.
+                EditValue = value < 0 || value >= Properties.Items.Count ? null : ItemToValue(Properties.Items[value]);
             }
         }
 

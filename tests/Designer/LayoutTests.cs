@@ -36,6 +36,12 @@ namespace Tests.Designer
                              skin.ClientDimensions.Y + (int)((l.Top.DesignValue + l.Height.DesignValue * fy) * skin.ScaleFactor.Height));
         }
 
+        static Point At(frmPromptLayout frm, int x, int y)
+        {
+            var skin = (DisplaySkin)Field(typeof(ucPromptLayoutDisplay), "_skin").GetValue(Display(frm));
+            return new Point(skin.ClientDimensions.X + (int)(x * skin.ScaleFactor.Width), skin.ClientDimensions.Y + (int)(y * skin.ScaleFactor.Height));
+        }
+
         static void Mouse(frmPromptLayout frm, string what, Point p) =>
             Invoke(Display(frm), "ucPromptLayoutDisplay_Mouse" + what, null, new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
 
@@ -97,7 +103,8 @@ namespace Tests.Designer
                         Assert.EndsWith("Properties", page.GetType().Name);
 
                         ucElementPosition position = AllControls(page).OfType<ucElementPosition>().FirstOrDefault();
-                        MethodInfo rename = page.GetType().GetMethod("btnChangePromptName_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                        MethodInfo rename = page.GetType().GetMethod("btnChangePromptName_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                            ?? page.GetType().GetMethod("btnChangeElementName_Click", BindingFlags.Instance | BindingFlags.NonPublic);
                         if (rename != null)
                         {
                             WhenDialog(f => { ((Control)Field(f.GetType(), "tbNewName").GetValue(f)).Text = "Renamed" + kind; PressButton(f, "OK"); });
@@ -129,7 +136,7 @@ namespace Tests.Designer
             string[] skins = { "WCE", "WM5", "WCE", "PC", "WM6", "WEH", "Android2", "Android4", "Android5", "IOS8" };
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "Clients", "Devices"));
             System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "Clients", "Devices", "ClientConfig.cfgx"), "<Config>" + string.Concat(Enumerable.Range(1, 10).Select(i =>
-                "<Device><Name>Device " + i + "</Name><DeviceType>" + (100 + i) + "</DeviceType><ScreenType>" + i + "</ScreenType><ScreenWidth>240</ScreenWidth><ScreenHeight>320</ScreenHeight></Device>")) + "</Config>");
+                "<Device><Name>Device " + i + "</Name><DeviceType>" + (100 + i) + "</DeviceType><ScreenType>" + i + "</ScreenType><ScreenWidth>240</ScreenWidth><ScreenHeight>320</ScreenHeight><CaptionHeight>26</CaptionHeight><TaskbarHeight>26</TaskbarHeight></Device>")) + "</Config>");
             Environment.CurrentDirectory = dir;
             try
             {
@@ -222,25 +229,25 @@ namespace Tests.Designer
                     frmPromptLayout frm = d.OpenLayout(0);
                     for (int i = 0; i < 3; i++) d.Click("navBarItemLabel_LinkClicked");
                     var ls = Enumerable.Range(0, 3).Select(i => d.Layout(Prompt(0).listElements.GetAt(i), frm)).ToArray();
-                    Place(ls[0], 10, 10, 50, 20);
-                    Place(ls[1], 40, 50, 70, 20);
-                    Place(ls[2], 30, 150, 60, 20);
+                    Place(ls[0], 20, 20, 50, 20);
+                    Place(ls[1], 50, 60, 70, 20);
+                    Place(ls[2], 40, 160, 60, 20);
                     frm.listSelectedElements.Clear();
                     frm.RefreshDisplay();
 
                     // A rubber band around the three selects them; a click on the first makes it the primary.
-                    Drag(frm, At(frm, ls[0], -0.1, -0.2), At(frm, ls[1], 1.1, 8));
+                    Drag(frm, At(frm, 2, 2), At(frm, 150, 200));
                     Assert.Equal(3, frm.listSelectedElements.Count);
                     Mouse(frm, "Down", At(frm, ls[0], 0.5, 0.5));
                     Mouse(frm, "Up", At(frm, ls[0], 0.5, 0.5));
                     Assert.Same(Prompt(0).listElements.GetAt(0), frm.listSelectedElements[0]);
 
                     d.Click("barBtnAlignLeft_ItemClick");
-                    Assert.All(ls, l => Assert.Equal(10, l.Left.DesignValue));
+                    Assert.All(ls, l => Assert.Equal(20, l.Left.DesignValue));
                     d.Click("barbtnSameWidth_ItemClick");
                     Assert.All(ls, l => Assert.Equal(50, l.Width.DesignValue));
                     d.Click("barbtnSpaceEvenlyDown_ItemClick");
-                    Assert.Equal(new[] { 10, 80, 150 }, ls.Select(l => l.Top.DesignValue));
+                    Assert.Equal(new[] { 20, 90, 160 }, ls.Select(l => l.Top.DesignValue));
                     d.Click("barbtnAlignCenter_ItemClick");
                     d.Click("barbtnCenterHorz_ItemClick");
                     Assert.Equal((frm.GetCurrentlySelectedLayout().LayoutSize.DesignValue.Width - 50) / 2, ls[0].Left.DesignValue);
@@ -250,7 +257,7 @@ namespace Tests.Designer
                     Assert.Equal(new[] { ls[0].Left.DesignValue, ls[0].Top.DesignValue, 50 }, new[] { copied.Left.DesignValue, copied.Top.DesignValue, copied.Width.DesignValue });
 
                     d.Click("barbtnUndo_ItemClick");
-                    Assert.Equal(10, ls[0].Left.DesignValue);
+                    Assert.Equal(20, ls[0].Left.DesignValue);
                 }
             });
         }

@@ -59,7 +59,8 @@ namespace Tests.LicenseTools
             {
                 var client = Client(41276);
                 JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramResponse loaded;
-                client.OmniLoadProgram(out loaded, Device("Truck 12", "DEV-STATUS"), new JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramRequest { ProgramName = "Inventory.itbx" });
+                var rc = client.OmniLoadProgram(out loaded, Device("Truck 12", "DEV-STATUS"), new JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramRequest { ProgramName = "Inventory.itbx" });
+                System.Console.WriteLine("DBG load " + rc);
                 client.Abort();
 
                 BririFen.frmMain status = null;
@@ -73,7 +74,10 @@ namespace Tests.LicenseTools
                     status.Show();
                     rows = Get<System.Data.DataTable>(page, "_Data");
                 });
-                Assert.True(TestHelpers.WaitFor(() => { string s = null; TestHelpers.OnUiThread(() => s = rows.Rows.Count == 1 ? (string)rows.Rows[0]["Connections"] : null); return s == "1"; }));
+                bool ok = TestHelpers.WaitFor(() => { string s = null; TestHelpers.OnUiThread(() => { Pump(); s = rows.Rows.Count == 1 ? (string)rows.Rows[0]["Connections"] : null; }); return s == "1"; });
+                TestHelpers.OnUiThread(() => System.Console.WriteLine("DBG rows " + rows.Rows.Count + " " + (rows.Rows.Count > 0 ? string.Join("|", rows.Rows[0].ItemArray) : "") + " " + Get<LabelControl>(page, "lbConnectedTo").Text));
+                Assert.True(ok);
+
                 TestHelpers.OnUiThread(() =>
                 {
                     Assert.Equal("Inventory.itbx", rows.Rows[0]["ProgramName"]);

@@ -676,6 +676,7 @@ namespace ValsaRio.ucPromptLayout
 							if (element.VisibleInDesigner == true) {
 								//-- may be nested elements
 								System.Collections.IEnumerator iElement = element.GetEnumerator ();
+								elementClicked = null;
 								// Every contained element is tested on its own, so nested elements
 								// can be picked by the band separately from their container.
 								while (element.GetNextContainedElement (ref iElement, ref elementClicked)) {
