@@ -1,6 +1,7 @@
 using System;
 using System.CodeDom.Compiler;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -41,7 +42,15 @@ namespace Tests
             Exception error = null;
             var done = new ManualResetEvent(false);
             UiJobs.Add(() => { try { action(); } catch (Exception ex) { error = ex; } finally { done.Set(); } });
-            if (!done.WaitOne(timeoutMs)) throw new TimeoutException("the UI job did not end");
+            if (!done.WaitOne(timeoutMs))
+            {
+                // A window left open (a modal dialog, say) would hold the UI thread for every later test: close them all.
+                Form open = null;
+                foreach (Form f in Application.OpenForms) if (f.IsHandleCreated) { open = f; break; }
+                open?.BeginInvoke((Action)(() => { foreach (Form f in new System.Collections.Generic.List<Form>(Application.OpenForms.Cast<Form>())) f.Close(); }));
+                done.WaitOne(10000);
+                throw new TimeoutException("the UI job did not end");
+            }
             if (error != null) throw error;
         }
 

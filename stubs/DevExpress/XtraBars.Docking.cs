@@ -159,7 +159,7 @@ namespace DevExpress.XtraBars.Docking
                 if (show) ShowFloating(); else floatForm?.Hide();
                 return;
             }
-            if (Parent is AutoHideContainer ahc) { ahc.Invalidate(); if (visibility != DockVisibility.AutoHide) base.Visible = show; return; }
+            if (Parent is AutoHideContainer ahc) { ahc.Invalidate(); base.Visible = show; return; }
             if (ParentPanel != null)
             {
                 if (show && ParentPanel.Tabbed) ParentPanel.activeChild = this;

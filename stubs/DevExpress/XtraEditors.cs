@@ -80,6 +80,8 @@ namespace DevExpress.XtraEditors
     /// <summary>A panel shown as the drop-down of a PopupContainerEdit.</summary>
     public class PopupContainerControl : PanelControl
     {
+        // Placed on its form at design time, shown only as a popup editor's drop-down.
+        public PopupContainerControl() { Visible = false; }
         public PopupContainerEdit OwnerEdit { get; internal set; }
     }
 

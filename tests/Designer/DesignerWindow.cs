@@ -15,6 +15,7 @@ namespace Tests.Designer
     {
         public readonly frmMain Main;
         public readonly string Dir = TestHelpers.NewFolder();
+        private readonly string _DataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
 
         public DesignerWindow(params string[] args) : this(null, args) { }
 
@@ -80,12 +81,16 @@ namespace Tests.Designer
             {
                 Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && (which == null || which(x)));
                 if (f == null) return;
-                t.Stop();
+                Waiting.Remove(t);
                 t.Dispose();
                 answer(f);
             };
+            Waiting.Add(t);
             t.Start();
         }
+
+        // Answers still waiting when a window closes (a dialog that never came) are dropped.
+        static readonly System.Collections.Generic.List<Timer> Waiting = new System.Collections.Generic.List<Timer>();
 
         public static void PressButton(Form f, string text)
         {
@@ -105,10 +110,16 @@ namespace Tests.Designer
 
         public void Dispose()
         {
-            Set("_bChangesMade", false);
-            Main.Close();
-            Pump();
-            Main.Dispose();
+            if (!Main.IsDisposed)
+            {
+                Set("_bChangesMade", false);
+                Main.Close();
+                Pump();
+                Main.Dispose();
+            }
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _DataHome);
+            foreach (Timer t in Waiting) t.Dispose();
+            Waiting.Clear();
         }
     }
 }

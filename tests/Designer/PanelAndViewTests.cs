@@ -98,7 +98,7 @@ namespace Tests.Designer
                 Assert.Equal(BarItemVisibility.Always, d.Get<BarItem>("bbiColorScheme").Visibility);
                 Assert.Equal(BarItemVisibility.Never, d.Get<BarItem>("bbiBezierSwatch").Visibility);
 
-                d.Main.Close();
+                d.Dispose();
                 Assert.NotNull(Registry.CurrentUser.OpenSubKey(@"Software\ValsaRio\DockLayout"));
                 d = new DesignerWindow();
                 WhenDialog(f => PressButton(f, "No"));
@@ -108,6 +108,7 @@ namespace Tests.Designer
                 d.Click("barbtnResetSettings_ItemClick");
                 Assert.True(d.Main.IsDisposed);
                 Assert.Null(Registry.CurrentUser.OpenSubKey(@"Software\ValsaRio"));
+                d.Dispose();
             });
         }
 

@@ -143,17 +143,19 @@ namespace Tests.Designer
         {
             TestHelpers.OnUiThread(() =>
             {
-                var d = new DesignerWindow();
-                string file = Path.Combine(d.Dir, "exit.itbx");
-                GlobalCore.Program.sProgramFullPath = file;
-                d.Main.SetChangeFlag();
-                WhenDialog(f => PressButton(f, "Cancel"));
-                d.Click("barbtnExit_ItemClick");
-                Assert.False(d.Main.IsDisposed);
-                WhenDialog(f => PressButton(f, "Yes"));
-                d.Click("backstageExit_ItemClick");
-                Assert.True(d.Main.IsDisposed);
-                Assert.True(File.Exists(file));
+                using (var d = new DesignerWindow())
+                {
+                    string file = Path.Combine(d.Dir, "exit.itbx");
+                    GlobalCore.Program.sProgramFullPath = file;
+                    d.Main.SetChangeFlag();
+                    WhenDialog(f => PressButton(f, "Cancel"));
+                    d.Click("barbtnExit_ItemClick");
+                    Assert.False(d.Main.IsDisposed);
+                    WhenDialog(f => PressButton(f, "Yes"));
+                    d.Click("backstageExit_ItemClick");
+                    Assert.True(d.Main.IsDisposed);
+                    Assert.True(File.Exists(file));
+                }
             });
         }
 

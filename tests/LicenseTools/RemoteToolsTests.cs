@@ -59,8 +59,7 @@ namespace Tests.LicenseTools
             {
                 var client = Client(41276);
                 JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramResponse loaded;
-                var rc = client.OmniLoadProgram(out loaded, Device("Truck 12", "DEV-STATUS"), new JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramRequest { ProgramName = "Inventory.itbx" });
-                System.Console.WriteLine("DBG load " + rc);
+                client.OmniLoadProgram(out loaded, Device("Truck 12", "DEV-STATUS"), new JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramRequest { ProgramName = "Inventory.itbx" });
                 client.Abort();
 
                 BririFen.frmMain status = null;
@@ -74,9 +73,7 @@ namespace Tests.LicenseTools
                     status.Show();
                     rows = Get<System.Data.DataTable>(page, "_Data");
                 });
-                bool ok = TestHelpers.WaitFor(() => { string s = null; TestHelpers.OnUiThread(() => { Pump(); s = rows.Rows.Count == 1 ? (string)rows.Rows[0]["Connections"] : null; }); return s == "1"; });
-                TestHelpers.OnUiThread(() => System.Console.WriteLine("DBG rows " + rows.Rows.Count + " " + (rows.Rows.Count > 0 ? string.Join("|", rows.Rows[0].ItemArray) : "") + " " + Get<LabelControl>(page, "lbConnectedTo").Text));
-                Assert.True(ok);
+                Assert.True(TestHelpers.WaitFor(() => { string s = null; TestHelpers.OnUiThread(() => { Pump(); s = rows.Rows.Count == 1 ? (string)rows.Rows[0]["Connections"] : null; }); return s == "1"; }));
 
                 TestHelpers.OnUiThread(() =>
                 {
@@ -84,9 +81,12 @@ namespace Tests.LicenseTools
                     Assert.Equal("Truck 12", rows.Rows[0]["LastAlias"]);
                     Assert.Equal("Connected to: http://localhost:41276", Get<LabelControl>(page, "lbConnectedTo").Text);
                     Assert.Matches(@"^\d+d \d\dh \d\dm$", Get<LabelControl>(page, "lbProgramUptime").Text);
-                    status.Close();
-                    status.Dispose();
+                    page.OnNavigateFrom();
                 });
+                // The page's polling thread is let finish before the window and the server go.
+                System.Threading.Thread poll = Get<System.Threading.Thread>(page, "_thrdBackground");
+                Assert.True(TestHelpers.WaitFor(() => { TestHelpers.OnUiThread(Pump); return !poll.IsAlive; }));
+                TestHelpers.OnUiThread(status.Close);
             }
         }
     }

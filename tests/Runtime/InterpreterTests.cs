@@ -2,7 +2,6 @@ using System.IO;
 using EvneNex;
 using EvneNex.Elements;
 using EvneNex.GlobalScripts;
-using EvneNex.Prompts;
 using NorsaTec.ITHardwareBase;
 using Xunit;
 using Engine = TalnoVik.TalnoVik;

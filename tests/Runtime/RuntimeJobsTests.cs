@@ -145,7 +145,9 @@ namespace Tests.Runtime
             Assert.True(loaded.Load(packed, false));
             Assert.True(loaded.Save(again, false, out err), err);
 
-            Assert.Equal(File.ReadAllText(first), File.ReadAllText(again));
+            // Each save stamps its time; all else is written back as it was read.
+            Func<string, string> unstamped = f => System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(f), "<ITBLastSaveDT value=\"[^\"]*\"", "");
+            Assert.Equal(unstamped(first), unstamped(again));
             Assert.Equal(p1.listElements.GetCount(), ((ITMultiPrompt)loaded.listPrompts[0]).listElements.GetCount());
             Assert.Equal("Banana", ((ITInputCombobox)Survey.Element(loaded, "P1", "Pick")).StaticItemList.GetListItemAt(1).GetFieldAt(0));
             Assert.Equal("42", Survey.Run(loaded, "Twice(21)"));

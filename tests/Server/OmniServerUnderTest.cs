@@ -14,10 +14,10 @@ namespace Tests.Server
     // The OMNI server of one test: its own folder (program, logs, archive, upload tokens), configuration and ports,
     // started by one of the program's real starts in an AppDomain of its own, so that the server's singletons (the demo
     // window's device and program, the program cache, the status counts) are the test's own. The domain runs from a
-    // copy of the programs (Bin, where the server also looks for its Clients folder) whose ValsaRio.exe.config has
-    // the appSetting ConfigPath that points the server at the folder: in a second AppDomain Mono's System.Web takes
-    // over the domain's configuration once the server asks whether it is hosted, and the server then reads that file.
-    // The program is saved as demo.itbx before the server starts.
+    // copy of the programs (Bin), and the configuration stands where the server looks by default: beside them (the
+    // Clients folder of the download page too). The program is saved as demo.itbx before the server starts. The
+    // domain is stopped, not unloaded: Mono 6.8 crashes now and then in a later domain after an unload. Ports are below
+    // the kernel's range for outgoing connections (32768-60999), where a client socket could hold them.
     public sealed class OmniServerUnderTest : IDisposable
     {
         public enum Start { Thread, Service, Tray }
@@ -28,12 +28,12 @@ namespace Tests.Server
 
         public readonly string Dir, Bin, ProgramFolder, DeviceFolder, ProgramFile;
         public readonly int Port;
-        readonly AppDomain domain;
         bool stopped;
         public readonly ServerStarter Starter;
 
         public OmniServerUnderTest(int port, ITProgramCore program, string advancedSettings = "", Start start = Start.Thread, Action<string> beforeStart = null)
         {
+            ClearAmbientTransaction();
             Port = port;
             Dir = TestHelpers.NewFolder();
             ProgramFolder = Directory.CreateDirectory(Path.Combine(Dir, "srv")).FullName;
@@ -41,24 +41,34 @@ namespace Tests.Server
             ProgramFile = Path.Combine(ProgramFolder, "demo.itbx");
             string err;
             Assert.True(program.Save(ProgramFile, false, out err), err);
-            File.WriteAllText(Path.Combine(Dir, "ITSNOmniServerConfiguration.xml"),
+            Bin = Directory.CreateDirectory(Path.Combine(Dir, "bin")).FullName;
+            foreach (string f in Directory.GetFiles(BinDir).Where(f => f.EndsWith(".dll") || f.EndsWith(".exe") || f.EndsWith(".config")))
+                File.Copy(f, Path.Combine(Bin, Path.GetFileName(f)));
+            File.WriteAllText(Path.Combine(Bin, "ITSNOmniServerConfiguration.xml"),
                 "<Settings><ArchiveLogging><LogLevel>0</LogLevel><LogFilePath>" + Dir + "/logs</LogFilePath><ArchivePath>" + Dir + "/arch</ArchivePath></ArchiveLogging>" +
                 "<AdvancedSettings><EndpointAddress>http://localhost:" + port + "/</EndpointAddress><ClientDownloadAddress>http://localhost:" + (port + 1) + "/</ClientDownloadAddress>" +
                 "<TempUploadPath>" + Dir + "/tmp</TempUploadPath>" + advancedSettings + "</AdvancedSettings>" +
                 "<ProgramList><DEMO.ITBX>" + ProgramFile + "</DEMO.ITBX></ProgramList></Settings>");
-            Bin = Directory.CreateDirectory(Path.Combine(Dir, "bin")).FullName;
-            foreach (string f in Directory.GetFiles(BinDir).Where(f => f.EndsWith(".dll") || f.EndsWith(".exe")))
-                File.Copy(f, Path.Combine(Bin, Path.GetFileName(f)));
-            string domainConfig = Path.Combine(Bin, "ValsaRio.exe.config");
-            var config = System.Xml.Linq.XDocument.Load(Path.Combine(BinDir, "ValsaRio.exe.config"));
-            config.Root.Element("appSettings").Add(new System.Xml.Linq.XElement("add", new System.Xml.Linq.XAttribute("key", "ConfigPath"), new System.Xml.Linq.XAttribute("value", Dir)));
-            config.Save(domainConfig);
             beforeStart?.Invoke(Dir);
 
-            domain = AppDomain.CreateDomain("omni" + port, null, new AppDomainSetup { ApplicationBase = Bin, ConfigurationFile = domainConfig });
+            AppDomain domain = AppDomain.CreateDomain("omni" + port, null, new AppDomainSetup { ApplicationBase = Bin, ConfigurationFile = Path.Combine(Bin, "ValsaRio.exe.config") });
             Starter = (ServerStarter)domain.CreateInstanceAndUnwrap(typeof(ServerStarter).Assembly.FullName, typeof(ServerStarter).FullName);
             Starter.Run(start);
-            Assert.True(TestHelpers.WaitFor(() => Listening(port)), "the server listens on " + port);
+            if (!TestHelpers.WaitFor(() => Listening(port)))
+            {
+                Dispose();
+                Assert.Fail("the server does not listen on " + port + ":\n" + Log);
+            }
+        }
+
+        // Mono's ServiceHost.Open leaves an ambient transaction on the thread that opened it, and Close completes it
+        // without disposing it: on that thread Transaction.Current (read by every SQLite Open) throws from then on. A
+        // test that hosted WCF on this test thread before would break the device's SQLite here; a suppressing scope,
+        // left in place, takes the dead transaction off the thread.
+        public static void ClearAmbientTransaction()
+        {
+            try { System.Transactions.Transaction.Current?.ToString(); }
+            catch (InvalidOperationException) { new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Suppress); }
         }
 
         public static bool Listening(int port)
@@ -68,7 +78,7 @@ namespace Tests.Server
         }
 
         // The server's log (ITSN_yyyyMMdd.log), as the log viewer reads it.
-        public string Log => string.Concat(Directory.GetFiles(Path.Combine(Dir, "logs"), "ITSN_*.log").Select(f =>
+        public string Log => !Directory.Exists(Path.Combine(Dir, "logs")) ? "" : string.Concat(Directory.GetFiles(Path.Combine(Dir, "logs"), "ITSN_*.log").Select(f =>
         {
             using (var r = new StreamReader(new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return r.ReadToEnd();
         }));
@@ -103,9 +113,9 @@ namespace Tests.Server
             if (stopped) return;
             stopped = true;
             Starter.Stop();
-            Assert.True(TestHelpers.WaitFor(() => !Listening(Port)), "the server stops listening");
-            try { AppDomain.Unload(domain); } catch (CannotUnloadAppDomainException) { }
+            bool closed = TestHelpers.WaitFor(() => !Listening(Port));
             try { Directory.Delete(Bin, true); } catch (IOException) { }
+            Assert.True(closed, "the server stops listening");
         }
     }
 

@@ -24,7 +24,7 @@ namespace Tests.Server
         public void ServiceServesTheProgramListLogsAndCleansOldLogsAndArchives()
         {
             string oldLog = null, oldArchive = null, newArchive = null;
-            using (var server = new OmniServerUnderTest(41500, Program(), start: Start.Service, beforeStart: dir =>
+            using (var server = new OmniServerUnderTest(31500, Program(), start: Start.Service, beforeStart: dir =>
             {
                 File.WriteAllBytes(Path.Combine(dir, "srv", "deliveries.png"), new byte[] { 137, 80, 78, 71 });
                 oldLog = Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "logs")).FullName, "ITSN_20200101.log");
@@ -43,7 +43,7 @@ namespace Tests.Server
                 Assert.True(TestHelpers.WaitFor(() => !File.Exists(oldLog) && !File.Exists(oldArchive)));
                 Assert.True(File.Exists(newArchive));
                 string log = server.Log;
-                foreach (string line in new[] { "Server Starting", "Endpoint Address: http://localhost:41500/", "Starting Log and Archive Cleanup", "Terminal is authorized - demo mode", "ITBX Entry: " + server.ProgramFile })
+                foreach (string line in new[] { "Server Starting", "Endpoint Address: http://localhost:31500/", "Starting Log and Archive Cleanup", "Terminal is authorized - demo mode", "ITBX Entry: " + server.ProgramFile })
                     Assert.Contains(line, log);
                 server.Dispose();
                 Assert.Contains("Server Stopping", server.Log);
@@ -53,7 +53,7 @@ namespace Tests.Server
         [Fact]
         public void TrayProgramServesAndItsGridCountsTheConnections()
         {
-            using (var server = new OmniServerUnderTest(41502, Program(), start: Start.Tray))
+            using (var server = new OmniServerUnderTest(31502, Program(), start: Start.Tray))
             {
                 Assert.Equal(new[] { "demo.itbx||" }, server.Starter.TrayGrid());
                 var device = server.Device("Van 7", "DEV-7");

@@ -2537,7 +2537,8 @@ namespace TalnoVik
 
         /// <summary>
         /// Checks a script without running it (the designer's script editor): its blocks must pair
-        /// up. Fills WarnList and OutlineRanges, and the error fields when it returns false.
+        /// up and each line must evaluate. Fills WarnList and OutlineRanges, and the error fields
+        /// when it returns false.
         /// </summary>
         internal bool SyntaxCheck(string strScript, ITProgramCore Program, ITPrompt Prompt, ITProperty Property)
         {
@@ -2546,14 +2547,19 @@ namespace TalnoVik
             WarnList.Clear();
             OutlineRanges.Clear();
             _ScriptEnginePreChecks = true;
+            bool b;
             try
             {
-                return ValidateKeywords();
+                ValidateParensQuotes();
+                b = ValidateKeywords();
             }
             finally
             {
                 _ScriptEnginePreChecks = false;
             }
+            // Then every line is evaluated in syntax check mode, where the functions do nothing.
+            string strResult = "";
+            return b && ExecuteScript(ref strResult) == ErrorCodes.NoError;
         }
 
         /// <summary>

@@ -163,6 +163,9 @@ namespace SelleLio
         private void WriteDownloadPage(HttpListenerContext ctx)
         {
             HttpListenerResponse oResponse = ctx.Response;
+            // The status goes out with the headers, before the body.
+            oResponse.StatusCode = (int)HttpStatusCode.OK; // 200
+            oResponse.StatusDescription = "OK";
 
             // The request URL becomes the base of each link, so the page should be requested at
             // the root for links to resolve.
@@ -172,8 +175,6 @@ namespace SelleLio
             // headers then.
             oResponse.ContentLength64 = oBuff.Length;
             oResponse.OutputStream.Write(oBuff, 0, oBuff.Length);
-            oResponse.StatusCode = (int)HttpStatusCode.OK; // 200
-            oResponse.StatusDescription = "OK";
             oResponse.OutputStream.Close();
         }
 
@@ -184,6 +185,9 @@ namespace SelleLio
         {
 
             HttpListenerResponse oResponse = ctx.Response;
+            // The status goes out with the headers, before the body.
+            oResponse.StatusCode = (int)HttpStatusCode.OK; // 200
+            oResponse.StatusDescription = "OK";
 
             // Open the input file
             using (FileStream fs = File.OpenRead(strFileName))
@@ -226,8 +230,6 @@ namespace SelleLio
                     bw.Close();
                 }
 
-                oResponse.StatusCode = (int)HttpStatusCode.OK; // 200
-                oResponse.StatusDescription = "OK";
                 oResponse.OutputStream.Close();
             }
         }

@@ -17,8 +17,9 @@ namespace ValsaRio
     {
         public frmReportEditor(ITReport Report)
         {
-            InitializeComponent();
+            // Set first: the zoom and resize handlers read the report while the form is being built.
             _report = Report;
+            InitializeComponent();
         }
         private void frmReportEditor_Load(object sender, EventArgs e)
         {

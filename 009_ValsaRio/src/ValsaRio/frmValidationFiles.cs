@@ -765,14 +765,14 @@ namespace ValsaRio
                 // A negative row index is a header cell, so it is ignored.
                 if (e.RowIndex>=0)
                 {
-                    //Verify starting position and length
+                    //Verify starting position and length (a cell is set only to a new value: setting it raises this event again)
                     if (GlobalHelpers.SafeString(dgvFields.Rows[e.RowIndex].Cells["colFieldStart"].Value).Length==0)
                         dgvFields.Rows[e.RowIndex].Cells["colFieldStart"].Value = "1";
-                    else
+                    else if (GlobalHelpers.SafeString(dgvFields.Rows[e.RowIndex].Cells["colFieldStart"].Value) != GlobalHelpers.SafeInt(dgvFields.Rows[e.RowIndex].Cells["colFieldStart"].Value).ToString())
                         dgvFields.Rows[e.RowIndex].Cells["colFieldStart"].Value = GlobalHelpers.SafeInt(dgvFields.Rows[e.RowIndex].Cells["colFieldStart"].Value).ToString();
                     if (GlobalHelpers.SafeString(dgvFields.Rows[e.RowIndex].Cells["colFieldLength"].Value).Length == 0)
                         dgvFields.Rows[e.RowIndex].Cells["colFieldLength"].Value = "10";
-                    else
+                    else if (GlobalHelpers.SafeString(dgvFields.Rows[e.RowIndex].Cells["colFieldLength"].Value) != GlobalHelpers.SafeInt(dgvFields.Rows[e.RowIndex].Cells["colFieldLength"].Value).ToString())
                         dgvFields.Rows[e.RowIndex].Cells["colFieldLength"].Value = GlobalHelpers.SafeInt(dgvFields.Rows[e.RowIndex].Cells["colFieldLength"].Value).ToString();
 
                     SaveFields();

@@ -450,7 +450,10 @@ namespace VeldeZo
         /// </summary>
         internal override string TestOmniServerConnection()
         {
-            string strVersion = OmniClient.RemoteGetOmniServerVersion(new TalnoVik.TalnoVik());
+            // An engine with no program (the request then names none).
+            TalnoVik.TalnoVik eng = new TalnoVik.TalnoVik();
+            eng.Reset("", null, null, null, null, null);
+            string strVersion = OmniClient.RemoteGetOmniServerVersion(eng);
             return OmniClient.LastCommunicationSucceeded ? strVersion : OmniClient.LastCommunicationErrorText;
         }
 

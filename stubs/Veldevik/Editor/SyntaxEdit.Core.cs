@@ -529,7 +529,8 @@ namespace Veldevik.Editor
         }
 
         /// <summary>
-        /// Makes a line the first visible one, as far as the text allows; the caret goes to that line.
+        /// Makes a line the first visible one, as far as the text allows; the caret goes to that line,
+        /// unless the selection is in view there, which is kept.
         /// </summary>
         internal void ScrollToLine(int line)
         {
@@ -544,6 +545,8 @@ namespace Veldevik.Editor
             if (line == top)
                 return;
 
+            int selectionStart = editBox.SelectionStart, selectionLength = SelectionLength();
+            int selectionLine = PointOfChar(selectionStart).Y;
             syncing = true;
             try
             {
@@ -555,6 +558,8 @@ namespace Veldevik.Editor
                 }
                 editBox.Select(CharIndex(0, line), 0);
                 editBox.ScrollToCaret();
+                if (selectionLine >= line && selectionLine < line + Math.Max(1, LinesInHeight))
+                    editBox.Select(selectionStart, selectionLength);
             }
             finally
             {

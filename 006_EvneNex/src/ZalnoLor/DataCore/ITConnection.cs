@@ -59,7 +59,31 @@ namespace ZalnoLor.DataCore
         public DataTable GetSchema()
         {
             // Without an argument, returns the "Tables" schema collection.
-            return this._dbConn.GetSchema("Tables");
+            try
+            {
+                return this._dbConn.GetSchema("Tables");
+            }
+            catch (ArgumentNullException) when (this._DatabaseType == DatabaseTypes.ODBC)
+            {
+                // Mono's ODBC provider ships without its metadata collections: the tables are read from
+                // the standard INFORMATION_SCHEMA view, those of the servers' own schemas as system tables.
+                DataTable dtTables = new DataTable("Tables");
+                dtTables.Columns.Add("TABLE_NAME");
+                dtTables.Columns.Add("TABLE_TYPE");
+                using (System.Data.Common.DbCommand cmd = this._dbConn.CreateCommand())
+                {
+                    cmd.CommandText = "SELECT TABLE_SCHEMA, TABLE_NAME, TABLE_TYPE FROM INFORMATION_SCHEMA.TABLES";
+                    using (System.Data.Common.DbDataReader rdr = cmd.ExecuteReader())
+                    {
+                        while (rdr.Read())
+                        {
+                            bool bSystem = Array.IndexOf(new[] { "information_schema", "pg_catalog", "mysql", "performance_schema", "sys" }, Convert.ToString(rdr[0]).ToLower()) >= 0;
+                            dtTables.Rows.Add(rdr[1], bSystem ? "SYSTEM TABLE" : rdr[2]);
+                        }
+                    }
+                }
+                return dtTables;
+            }
         }
 
         public DataTable GetSchema(string CollectionName)
