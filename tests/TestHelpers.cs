@@ -5,10 +5,39 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
+// Every test starts with no ambient transaction on its thread and no window left open by the test before it.
+[assembly: Tests.CleanStart]
+
 namespace Tests
 {
+    public class CleanStartAttribute : Xunit.Sdk.BeforeAfterTestAttribute
+    {
+        public override void Before(System.Reflection.MethodInfo methodUnderTest) => TestHelpers.ClearAmbientTransaction();
+
+        // A window left open would take part in a later program's Application.Exit (its FormClosing asking a question
+        // from a worker thread, say): dispose them, without their closing events.
+        public override void After(System.Reflection.MethodInfo methodUnderTest)
+        {
+            if (Application.OpenForms.Count == 0) return;
+            try { TestHelpers.OnUiThread(() => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose(); }, 10000); }
+            catch (TimeoutException) { }
+        }
+    }
+
     static class TestHelpers
     {
+        // Mono's ServiceHost.Open leaves an ambient transaction on the thread that opened it (Close completes it without
+        // disposing it, after which Transaction.Current throws). xunit and the UI thread run many tests on one thread:
+        // every SQLite connection opened there later would enlist in that transaction, so a record written by one
+        // connection is never committed and the next one finds no table. A suppressing scope, left in place, takes
+        // the transaction off the thread.
+        public static void ClearAmbientTransaction()
+        {
+            try { if (System.Transactions.Transaction.Current == null) return; }
+            catch (InvalidOperationException) { }
+            new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Suppress);
+        }
+
         public static string NewFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "t" + Guid.NewGuid().ToString("N"));
@@ -41,7 +70,7 @@ namespace Tests
         {
             Exception error = null;
             var done = new ManualResetEvent(false);
-            UiJobs.Add(() => { try { action(); } catch (Exception ex) { error = ex; } finally { done.Set(); } });
+            UiJobs.Add(() => { try { ClearAmbientTransaction(); action(); } catch (Exception ex) { error = ex; } finally { done.Set(); } });
             if (!done.WaitOne(timeoutMs))
             {
                 // A window left open (a modal dialog, say) would hold the UI thread for every later test: close them all.

@@ -74,7 +74,9 @@ namespace PCClientUpdater
                             // as system processes, and the empty catch below skips those. Any
                             // process whose full path ends with ClientEXE is killed, whatever its
                             // folder.
-                            if (p.MainModule.FileName.EndsWith(ClientEXE, StringComparison.CurrentCultureIgnoreCase) == true)
+                            // Under Mono a managed client runs in the mono process, which maps the client's exe.
+                            if (p.MainModule.FileName.EndsWith(ClientEXE, StringComparison.CurrentCultureIgnoreCase) == true ||
+                                (File.Exists("/proc/" + p.Id + "/maps") && File.ReadAllText("/proc/" + p.Id + "/maps").Contains(ClientEXE)))
                             {
                                 WriteToLogFile("Kill Client", "Attempting to kill the running client");
                                 try

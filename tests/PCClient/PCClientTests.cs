@@ -25,7 +25,8 @@ namespace Tests.PCClient
 
         // One prompt: Name (required) and Code, two static lists, a Save button that accepts the
         // prompt (the last prompt, so a record is saved); a Scan button reads Code with the camera.
-        public static string Program(string dir, string file, string name, string pwdExit = "")
+        // `more` adds to the program and its prompt.
+        public static string Program(string dir, string file, string name, string pwdExit = "", Action<ITProgramCore, ITMultiPrompt> more = null)
         {
             var prog = new ITProgramCore();
             prog.ProgramName.DesignValue = name;
@@ -47,12 +48,13 @@ namespace Tests.PCClient
             }
             Add(p, ITElement.ElementTypes.ActionButton, "Scan", 130).ClickedEvent.PropertyScript = "BarcodeScanCamera(\"this.Code\")";
             ((ITInputButton)Add(p, ITElement.ElementTypes.ActionButton, "Save", 260)).ButtonAction.DesignValue = ITInputButton.ActionTypes.AcceptPrompt;
+            more?.Invoke(prog, p);
             string err;
             Assert.True(prog.Save(Path.Combine(dir, file), false, out err), err);
             return Path.Combine(dir, file);
         }
 
-        static ITElement Add(ITMultiPrompt p, ITElement.ElementTypes type, string name, int top)
+        public static ITElement Add(ITMultiPrompt p, ITElement.ElementTypes type, string name, int top)
         {
             ITElement e = ITElement.ClassFactory(type, p);
             e.ElementName.DesignValue = name;
@@ -70,12 +72,12 @@ namespace Tests.PCClient
         public sealed class Settings : IDisposable
         {
             readonly string before;
-            public Settings(string dir, string utilitiesPassword = "")
+            public Settings(string dir, string utilitiesPassword = "", string server = "")
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(SettingsFile));
                 before = File.Exists(SettingsFile) ? File.ReadAllText(SettingsFile) : null;
                 File.WriteAllText(SettingsFile, "<?xml version=\"1.0\"?><configuration><Alias>Desk1</Alias><UtilitiesPassword>" + utilitiesPassword +
-                    "</UtilitiesPassword><UseProgramDefaultSize>True</UseProgramDefaultSize><ComPort>-1</ComPort><AlwaysPromptForITBX>False</AlwaysPromptForITBX>" +
+                    "</UtilitiesPassword><OmniServerAddress>" + server + "</OmniServerAddress><UseProgramDefaultSize>True</UseProgramDefaultSize><ComPort>-1</ComPort><AlwaysPromptForITBX>False</AlwaysPromptForITBX>" +
                     "<ITBXDirectory>" + dir + "</ITBXDirectory></configuration>");
                 // As Program.Main does before it opens a window.
                 SolriNex.Program.Settings.LoadSettings();
@@ -139,6 +141,28 @@ namespace Tests.PCClient
             }, 120000);
             Assert.Equal(steps.Length, next);
             return seen;
+        }
+
+        // Runs the program and taps the named buttons in turn, each outside the timer's tick (a
+        // message box it shows is modal) and followed by `after`; then closes it.
+        public static List<string> Run(string file, Action after, params string[] buttons)
+        {
+            SolriNex.frmCollectData form = null;
+            int tapped = 0;
+            var steps = buttons.Select((name, i) => (Func<bool>)(() =>
+            {
+                var p = tapped == i ? (ITMultiPrompt)Get<ITProgramCore>(form, "_progCollect")?.ClientActivePrompt : null;
+                if (p == null) return false;
+                form.BeginInvoke((Action)(() =>
+                {
+                    Tests.Runtime.Survey.Tap(Get<LandaTro.ucCollectData.ucCollectData>(form, "ucCollect"), p.listElements.GetElementByName(name));
+                    after?.Invoke();
+                    tapped++;
+                }));
+                return true;
+            })).ToList();
+            steps.Add(() => { if (tapped < buttons.Length) return false; form.ShutdownDataCollection(false, false); return true; });
+            return Play(() => Application.Run(form = new SolriNex.frmCollectData(file)), null, steps.ToArray());
         }
 
         public static int Records(string program) =>
@@ -387,6 +411,48 @@ namespace Tests.PCClient
                 Environment.SetEnvironmentVariable("CAMERA_IMAGE", null);
             }
             Assert.Equal("XYZ789", value);
+        }
+
+        [Fact]
+        public void ImageCaptureTakesCameraPictureIntoTheRecord()
+        {
+            string dir = TestHelpers.NewFolder();
+            string file = PC.Program(dir, "photo.itbx", "Photo", more: (prog, p) =>
+            {
+                ((ITInput)p.listElements.GetElementByName("Name")).AllowBlank.DesignValue = true;
+                var photo = (ITInputImageCapture)PC.Add(p, ITElement.ElementTypes.ImageCapture, "Photo", 180);
+                photo.AllowBlank.DesignValue = false;
+                photo.MaxResolution.DesignValue = ITInput.ImageCaptureResolutions.UpTo320;
+                photo.CaptionText.DesignValue = "Site A";
+                photo.CaptionPosition.DesignValue = ITInputImageCapture.CaptionPositions.LowerLeft;
+            });
+            // The camera's frame: black, so the caption's white box shows.
+            string camera = Path.Combine(dir, "camera.png");
+            using (var frame = new Bitmap(640, 480))
+            {
+                using (Graphics g = Graphics.FromImage(frame)) g.Clear(Color.Black);
+                frame.Save(camera);
+            }
+            var counts = new List<int>();
+            List<string> seen;
+            Environment.SetEnvironmentVariable("CAMERA_IMAGE", camera);
+            try
+            {
+                using (new PC.Settings(dir))
+                    seen = PC.Run(file, () => counts.Add(PC.Records(file)), "Save", "Photo", "Save");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("CAMERA_IMAGE", null);
+            }
+            Assert.Contains("This field must not be blank.", seen);
+            Assert.Equal(new[] { 0, 0, 1 }, counts);
+            string picture = new EvneNex.CollectedData.CollectedDataSQLite().LastCollect(null, "photo", dir, "Entry.Photo");
+            using (var image = new Bitmap(Path.Combine(dir, picture)))
+            {
+                Assert.Equal(new Size(320, 240), image.Size);
+                Assert.Contains(Enumerable.Range(0, 40), x => image.GetPixel(x, 236).R > 200);
+            }
         }
 
         // The serial scanner needs a serial port: a pseudo-terminal pair stands in. Mono's

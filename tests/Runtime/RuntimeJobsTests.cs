@@ -124,6 +124,7 @@ namespace Tests.Runtime
                 ITElement e = type == ITElement.ElementTypes.RadioButtonItem ? null : ITElement.ClassFactory(type, p1);
                 if (e == null) continue;   // types the factory leaves unbuilt
                 e.ElementName.DesignValue = "E" + (int)type;
+                if (e is ITInputListbox box) box.StaticItemList.AddListItem(new StaticListItem("K", "Kiwi"));   // as its designer page enters them
                 e.UpdateLayouts(p1.listPromptLayouts.GetLayoutNames());
                 p1.listElements.AppendElement(e);
             }
@@ -150,6 +151,7 @@ namespace Tests.Runtime
             Assert.Equal(unstamped(first), unstamped(again));
             Assert.Equal(p1.listElements.GetCount(), ((ITMultiPrompt)loaded.listPrompts[0]).listElements.GetCount());
             Assert.Equal("Banana", ((ITInputCombobox)Survey.Element(loaded, "P1", "Pick")).StaticItemList.GetListItemAt(1).GetFieldAt(0));
+            Assert.Equal("Kiwi", ((ITInputListbox)Survey.Element(loaded, "P1", "E" + (int)ITElement.ElementTypes.ListBox)).StaticItemList.GetListItemAt(0).GetFieldAt(0));
             Assert.Equal("42", Survey.Run(loaded, "Twice(21)"));
         }
 

@@ -91,6 +91,20 @@ namespace Tests.Server
             }
         }
 
+        // The deployment override (the .ini beside the program, as ObvaVio writes it) renames the export; the key
+        // suffixed with this machine's name wins over the plain one.
+        [Fact]
+        public void DeploymentOverrideNamesTheTextExport()
+        {
+            ITProgramCore p = Program(ITGlobalEnums.DownloadType.TextFile);
+            using (var server = new OmniServerUnderTest(31526, p))
+            {
+                File.WriteAllText(Path.ChangeExtension(server.ProgramFile, "ini"), "[Program]\r\nDownload=all.txt\r\nDownload." + Environment.MachineName + "=here.txt\r\n");
+                CollectAndSend(server);
+                Assert.Equal(new[] { "here.txt" }, Directory.GetFiles(server.ProgramFolder, "*.txt").Select(Path.GetFileName));
+            }
+        }
+
         [Fact]
         public void GpsTrackBecomesRowsInTheTrackingDatabase()
         {

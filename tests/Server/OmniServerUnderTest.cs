@@ -33,7 +33,6 @@ namespace Tests.Server
 
         public OmniServerUnderTest(int port, ITProgramCore program, string advancedSettings = "", Start start = Start.Thread, Action<string> beforeStart = null)
         {
-            ClearAmbientTransaction();
             Port = port;
             Dir = TestHelpers.NewFolder();
             ProgramFolder = Directory.CreateDirectory(Path.Combine(Dir, "srv")).FullName;
@@ -59,16 +58,6 @@ namespace Tests.Server
                 Dispose();
                 Assert.Fail("the server does not listen on " + port + ":\n" + Log);
             }
-        }
-
-        // Mono's ServiceHost.Open leaves an ambient transaction on the thread that opened it, and Close completes it
-        // without disposing it: on that thread Transaction.Current (read by every SQLite Open) throws from then on. A
-        // test that hosted WCF on this test thread before would break the device's SQLite here; a suppressing scope,
-        // left in place, takes the dead transaction off the thread.
-        public static void ClearAmbientTransaction()
-        {
-            try { System.Transactions.Transaction.Current?.ToString(); }
-            catch (InvalidOperationException) { new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Suppress); }
         }
 
         public static bool Listening(int port)

@@ -30,7 +30,6 @@ namespace Tests.Server
         // The rows of the one table of a validation file (SQLite), as "value|value" lines.
         public static string[] Rows(string sqliteFile)
         {
-            OmniServerUnderTest.ClearAmbientTransaction();
             using (var cn = new System.Data.SQLite.SQLiteConnection("Data Source=" + sqliteFile))
             {
                 cn.Open();

@@ -40,6 +40,13 @@ namespace Tests.Server
                 Assert.Equal(new[] { "demo.itbx", "Deliveries", "Proof of delivery" }, new[] { entry.strProgramFile, entry.strProgramName, entry.strProgramDescr });
                 Assert.Equal(new byte[] { 137, 80, 78, 71 }, entry.baProgramIcon);
 
+                // The status that the tools show (BririFen, the system console) counts a device's load, as the tray's grid does.
+                Assert.True(server.Device().OmniLoadProgram(null, "demo.itbx", true, null, null));
+                var status = new OmniServerClient(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress("http://localhost:31500/"));
+                status.OmniServerStatus(out JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusResponse response, Tests.LicenseTools.LicenseToolsFixture.Device("Console", "PC1"), new JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusRequest());
+                status.Abort();
+                Assert.Equal(new[] { "demo.itbx|1|Truck 1" }, System.Linq.Enumerable.Select(response.Programs, p => p.strProgramName + "|" + p.iConnectionCount + "|" + p.strLastAlias));
+
                 Assert.True(TestHelpers.WaitFor(() => !File.Exists(oldLog) && !File.Exists(oldArchive)));
                 Assert.True(File.Exists(newArchive));
                 string log = server.Log;

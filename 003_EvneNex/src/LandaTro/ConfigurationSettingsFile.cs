@@ -61,6 +61,8 @@ namespace LandaTro
                 ITHardwareBase.GlobalHardware.OMNIServerAddress = "";
                 // Always load from the assembly location
                 String Path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().ManifestModule.FullyQualifiedName), "ClientConfiguration.xml");
+                // A missing file goes on to the alias fallback below (its first Read would throw past it)
+                if (System.IO.File.Exists(Path))
                 using (XmlTextReader textReader = new XmlTextReader(Path))
                 {
                     // Turns off external resolution so the file cannot pull in outside resources.

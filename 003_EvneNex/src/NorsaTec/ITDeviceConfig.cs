@@ -135,6 +135,8 @@ namespace NorsaTec
             dcRet.DeviceScreenHeight = 480;
             dcRet.DeviceScreenWidth = 640;
             dcRet.ClientFolder = Path.Combine(strBaseDirectory, "Clients\\PCClient");
+            // The PC client's update: a zip of its files with PCClientUpdater.exe (ITHardwarePCClient.UpdateClient)
+            dcRet.InstallFile = "PCClient.zip";
 
             return dcRet;
         }

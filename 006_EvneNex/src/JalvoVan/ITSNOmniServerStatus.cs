@@ -117,6 +117,8 @@ namespace JalvoVan
             {
                 try
                 {
+                    // Programs added to the configuration since the start are registered for the counts from now on
+                    GlobalStatus.Instance.InitializePrograms(_ServerConfig);
                     List<string> oEntries = _ServerConfig.GetProgramFileList();
                     Response.Programs = new OmniServerStatusResponse.ReponseProgram[oEntries.Count];
 

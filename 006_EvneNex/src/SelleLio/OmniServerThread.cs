@@ -29,6 +29,8 @@ namespace SelleLio
             string strURL = ServerConfig.EndpointAddress;
             if (strURL.Length == 0)
                 strURL = "http://localhost:41200/";
+            // The status counts connections only of registered programs (the tray's grid also does it on each refresh).
+            GlobalStatus.Instance.InitializePrograms(ServerConfig);
 
             using (OmniServerSingleInstanceLimit InstanceLimit = new OmniServerSingleInstanceLimit(strURL))
             {

@@ -16,6 +16,44 @@ namespace ZalnoLor
         static extern int GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, System.Text.StringBuilder lpReturnedString, uint nSize, string lpFileName);
 
         /// <summary>
+        /// GetPrivateProfileString, or where kernel32 is not there (Mono off Windows) the same lookup read from the
+        /// file: section and key in any case, the first match, its value trimmed and unquoted, else the default.
+        /// </summary>
+        static void ReadPrivateProfileString(string strSection, string strKey, string strDefault, System.Text.StringBuilder ssnReturn, uint nSize, string strFileName)
+        {
+            try
+            {
+                GetPrivateProfileString(strSection, strKey, strDefault, ssnReturn, nSize, strFileName);
+                return;
+            }
+            catch (TypeLoadException)
+            {
+            }
+            string strValue = strDefault;
+            string strCurrentSection = null;
+            foreach (string strLine in File.ReadAllLines(strFileName))
+            {
+                string strText = strLine.Trim();
+                int iEquals = strText.IndexOf('=');
+                if (strText.StartsWith("[") && strText.Contains("]"))
+                {
+                    strCurrentSection = strText.Substring(1, strText.IndexOf(']') - 1).Trim();
+                }
+                else if (iEquals > 0 && string.Equals(strCurrentSection, strSection, StringComparison.OrdinalIgnoreCase) && string.Equals(strText.Substring(0, iEquals).Trim(), strKey, StringComparison.OrdinalIgnoreCase))
+                {
+                    strValue = strText.Substring(iEquals + 1).Trim();
+                    if (strValue.Length > 1 && (strValue[0] == '"' || strValue[0] == '\'') && strValue[strValue.Length - 1] == strValue[0])
+                    {
+                        strValue = strValue.Substring(1, strValue.Length - 2);
+                    }
+                    break;
+                }
+            }
+            ssnReturn.Length = 0;
+            ssnReturn.Append(strValue.Length < nSize ? strValue : strValue.Substring(0, (int)nSize - 1));
+        }
+
+        /// <summary>
         /// Reads a setting from the INI file that shares the project's path with an .ini extension.
         /// A "Key.MACHINENAME" entry wins over plain "Key", so one machine can override a shared
         /// value. Example: C:\p\job.itbx on host SRV1 tries "Timeout.SRV1" in C:\p\job.ini before
@@ -35,14 +73,14 @@ namespace ZalnoLor
                     // A tab is the lookup default and serves as a "not found" marker, so a key
                     // present with an empty value still counts as set. The 512-character buffer
                     // cuts longer values short.
-                    GetPrivateProfileString(strSection, strMachineKey, "\t", ssnReturn, 512, strINIFileName);
+                    ReadPrivateProfileString(strSection, strMachineKey, "\t", ssnReturn, 512, strINIFileName);
                     if (ssnReturn.ToString() != "\t")
                     {
                         strResult = ssnReturn.ToString();
                     }
                     else
                     {
-                        GetPrivateProfileString(strSection, strKey, "\t", ssnReturn, 512, strINIFileName);
+                        ReadPrivateProfileString(strSection, strKey, "\t", ssnReturn, 512, strINIFileName);
                         if (ssnReturn.ToString() != "\t")
                         {
                             strResult = ssnReturn.ToString();

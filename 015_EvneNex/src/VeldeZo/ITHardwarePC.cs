@@ -35,6 +35,7 @@ namespace VeldeZo
         private static readonly Dictionary<Type, Func<ITElement, Control, object>> _ControlFactory = new Dictionary<Type, Func<ITElement, Control, object>>
         {
             { typeof(ITInputButton), (el, c) => new ITInputButton_Control(el, c) },
+            { typeof(ITInputImageCapture), (el, c) => new ITInputButton_Control(el, c) },
             { typeof(ITInputText), (el, c) => new ITInputText_Control(el, c) },
             { typeof(ITInputCheckbox), (el, c) => new ITInputCheckbox_Control(el, c) },
             { typeof(ITInputRadiobutton), (el, c) => new ITInputRadiobutton_Control(el, c) },

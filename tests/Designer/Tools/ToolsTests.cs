@@ -71,6 +71,8 @@ namespace Tests.Designer.Tools
                     Assert.StartsWith("Line 3: ", Ctl(editor, "lbSyntaxStatus").Text);
 
                     // The function reference finds a function and a double click writes it where the caret is.
+                    d.Get<DevExpress.XtraBars.Docking.DockPanel>("dockPanelFunctionRef").Show();
+                    Pump();
                     var reference = d.Get<Control>("ucFunctionReference1");
                     ((BaseEdit)Ctl(reference, "tbSearch")).EditValue = "GoToPr";
                     var tree = (TreeView)Ctl(reference, "tvFunctions");
@@ -84,7 +86,7 @@ namespace Tests.Designer.Tools
                     Assert.Equal("Syntax OK", message());
 
                     Press(editor, "btnToggleBreakpoint");
-                    Assert.Equal(new[] { 2 }, GlobalCore.Program.listBreakpoints.GetBreakpointList(button.ClickedEvent));
+                    Assert.Equal(new[] { 3 }, GlobalCore.Program.listBreakpoints.GetBreakpointList(button.ClickedEvent));   // the caret line
                     GlobalCore.Program.sProgramFullPath = file;
                     Assert.True(d.Main.SaveProgram(false));
                 }

@@ -186,13 +186,13 @@ namespace EvneNex.Elements
 
         /// <summary>
         /// Evaluates the script of every property field that tDeclaring declares, as Activate does
-        /// one by one in the other inputs.
+        /// one by one in the other inputs. Event scripts (...Event) run when their event happens.
         /// </summary>
         protected void EvaluateDeclaredProperties(System.Type tDeclaring)
         {
             foreach (System.Reflection.FieldInfo fi in tDeclaring.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly))
             {
-                if (fi.GetValue(this) is ITProperty)
+                if (fi.GetValue(this) is ITProperty && !fi.Name.EndsWith("Event"))
                 {
                     fi.FieldType.GetMethod("EvaluateProperty", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new System.Type[] { typeof(ITProgramCore), typeof(ITPrompt) }, null)
                         .Invoke(fi.GetValue(this), new object[] { _Parent.Program, _Parent });

@@ -23,12 +23,8 @@ namespace EvneNex.Elements
 
         public ITPropertyType<Rotations> Rotation;
         public ITPropertyType<bool> ShowSignatureLine;
-        public ITPropertyType<int> BorderWidth;
-        public ITPropertyType<Color> BorderColor;
         public ITPropertyType<int> FocusedBorderWidth;
         public ITPropertyType<Color> FocusedBorderColor;
-        public ITPropertyType<Color> FocusedBackgroundColor;
-        public ITPropertyType<Color> FocusedForegroundColor;
 
         internal ITInputDigitalInk(ElementTypes eType, ITPrompt prParent) : base(eType, prParent)
         {
@@ -39,12 +35,10 @@ namespace EvneNex.Elements
             base.InitializeMembers();
             Rotation = new ITPropertyType<Rotations>("Rotation", Rotations.Horizontal, this);
             ShowSignatureLine = new ITPropertyType<bool>("ShowSignatureLine", false, this);
-            BorderWidth = new ITPropertyType<int>("BorderWidth", 1, this);
-            BorderColor = new ITPropertyType<Color>("BorderColor", Color.Black, this);
+            // Border and focused colours are the button's (ITInputImageCapture); the pad focuses white.
             FocusedBorderWidth = new ITPropertyType<int>("FocusedBorderWidth", 2, this);
             FocusedBorderColor = new ITPropertyType<Color>("FocusedBorderColor", Color.Black, this);
             FocusedBackgroundColor = new ITPropertyType<Color>("FocusedBackgroundColor", Color.White, this);
-            FocusedForegroundColor = new ITPropertyType<Color>("FocusedForegroundColor", Color.Black, this);
         }
 
         protected override void AddPropertiesToSaveList()

@@ -1,13 +1,19 @@
+using System;
 using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using EvneNex.Prompts;
+using NorsaTec.ITHardwareBase;
 
 namespace EvneNex.Elements
 {
     /// <summary>
-    /// Takes a picture; the response is the image file name, and the collected data marks the
-    /// field as an image. A caption and a timestamp can be written onto the picture.
+    /// A button that takes a picture; the response is the image file name (in the program's
+    /// folder), and the collected data marks the field as an image. A caption and a timestamp can
+    /// be written onto the picture.
     /// </summary>
-    public class ITInputImageCapture : ITInput
+    public class ITInputImageCapture : ITInputButton
     {
         /// <summary>
         /// Values match the script constants capNone..capLowerRight.
@@ -50,11 +56,14 @@ namespace EvneNex.Elements
         public ITPropertyType<bool> TimestampFontTransparent;
         public ITPropertyType<string> AfterCaptureEvent;
 
+        /// <summary>
+        /// The picture taken on this visit of the prompt ("" until one is taken).
+        /// </summary>
+        internal string ImageFile = "";
+
         internal ITInputImageCapture(ElementTypes eType, ITPrompt prParent) : base(eType, prParent)
         {
             ImageField = true;
-            AddPropertiesToSaveList();
-            CreatePropertyDispatch();
         }
 
         protected override void InitializeMembers()
@@ -74,12 +83,8 @@ namespace EvneNex.Elements
             TimestampFontBlack = new ITPropertyType<bool>("TimestampFontBlack", true, this);
             TimestampFontTransparent = new ITPropertyType<bool>("TimestampFontTransparent", false, this);
             AfterCaptureEvent = new ITPropertyType<string>("AfterCaptureEvent", "", this);
-        }
-
-        protected override void CreatePropertyDispatch()
-        {
-            base.CreatePropertyDispatch();
-            AddInputPropertyDispatch();
+            // Unlike a button, the picture is stored.
+            DoNotStore.DesignValue = false;
         }
 
         protected override void AddPropertiesToSaveList()
@@ -101,21 +106,69 @@ namespace EvneNex.Elements
         {
             base.Activate();
             EvaluateDeclaredProperties(typeof(ITInputImageCapture));
-            SetAcceptFocus();
-            _bHasActivated = true;
+            ImageFile = "";
         }
 
         internal override void ElementClear()
         {
-            ElementValue.RunningValue = "";
+            ImageFile = "";
             ForceRepaint();
+        }
+
+        /// <summary>
+        /// The click script runs first (not the button's actions); then the camera takes the
+        /// picture into the program's folder, the caption and timestamp are drawn on it, and the
+        /// after-capture script runs.
+        /// </summary>
+        internal override void ElementClickedEvent()
+        {
+            ForceElementClickedEvent();
+            NorsaTec.ImageCapture.ImageCaptureBase capture = Camera.RunningValue == ImageCaptureCameras.HardwareImager ? ITHardwareBase.GlobalHardware.HardwareImageCapture : ITHardwareBase.GlobalHardware.CameraImageCapture;
+            if (capture == null)
+            {
+                return;
+            }
+            string strFile = Path.GetFileNameWithoutExtension(_Parent.Program.sProgramFileName) + "_" + ElementName.DesignValue + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".jpg";
+            string strPath = _Parent.Program.ConvertPathToITBPath(strFile, true);
+            capture.CaptureImage((int)MaxResolution.RunningValue, strPath, delegate
+            {
+                if (CaptionPosition.RunningValue != CaptionPositions.Off || TimestampPosition.RunningValue != CaptionPositions.Off)
+                {
+                    Bitmap bmpFinal;
+                    using (Image img = Image.FromFile(strPath))
+                    {
+                        bmpFinal = new Bitmap(img);
+                    }
+                    using (bmpFinal)
+                    {
+                        PelmeRia.ImageCapture.ImageCaptureCaptions.DrawImageCaptureCaptions(bmpFinal, this);
+                        bmpFinal.Save(strPath, ImageFormat.Jpeg);
+                    }
+                }
+                ImageFile = strFile;
+                _Parent.Program.ClientExecutePropertyScript(AfterCaptureEvent, _Parent);
+            });
+        }
+
+        public override bool GetResponse(string[] saPromptElement, ref string strValue)
+        {
+            strValue = ImageFile;
+            return true;
+        }
+
+        internal override void SaveResponse(EvneNex.CollectedData.CollectedDataSQLite col, bool bInitializeOnly)
+        {
+            if (!DoNotStore.DesignValue)
+            {
+                col.AddFieldToCollectedDataRecord(_Parent.PromptName.DesignValue + "." + ElementName.DesignValue, ImageFile);
+            }
         }
 
         internal override bool PostInPromptScripts(out string strValidationErrorMessage)
         {
             strValidationErrorMessage = "";
             AllowBlank.EvaluatePropertyIfScriptOnly(_Parent.Program, _Parent);
-            bool bValid = ElementValue.RunningValue.Length > 0 || AllowBlank.RunningValue;
+            bool bValid = ImageFile.Length > 0 || AllowBlank.RunningValue;
             if (!bValid)
             {
                 strValidationErrorMessage = LanguageFile.GetLanguageString(_Parent.Program, LanguageFile.LanguageStrings.MustNotBeBlank, NorsaTec.ITHardwareBase.ITHardwareBase.GlobalHardware.ClientLanguage);
