@@ -195,7 +195,7 @@ namespace DevExpress.XtraBars.Ribbon
     internal class RibbonGroupBox : Panel
     {
         private readonly RibbonPageGroup group;
-        private readonly ToolStrip strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, AutoSize = false, ImageScalingSize = new Size(32, 32), CanOverflow = false };
+        private readonly ToolStrip strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, AutoSize = false, ImageScalingSize = new Size(32, 32), CanOverflow = true }; // Mono lays items out wider than measured: the last one goes to the overflow button, not out of reach
         private readonly Label caption = new Label { Dock = DockStyle.Bottom, Height = 16, TextAlign = ContentAlignment.MiddleCenter, ForeColor = SystemColors.GrayText };
 
         private List<BarItemLink> shownLinks = new List<BarItemLink>();

@@ -620,6 +620,7 @@ namespace DevExpress.XtraBars
             if (dropDown != null && dropDown.Visible) return;
             Popup?.Invoke(this, EventArgs.Empty);
             Parent?.Controls.Remove(this);
+            Location = Point.Empty; // Mono's ToolStripControlHost keeps the designer location: the panel showed clipped
             Visible = true;
             var host = new ToolStripControlHost(this) { AutoSize = false, Size = Size, Margin = Padding.Empty, Padding = Padding.Empty };
             dropDown = new ToolStripDropDown { Padding = Padding.Empty };

@@ -402,7 +402,7 @@ namespace DevExpress.XtraEditors
                 dd.Items.Clear();
                 content.Visible = false;
             }
-            dd?.Dispose();
+            // Not disposed: Mono's message loop may still reach a drop-down closed from inside its own events.
             if (reason == ToolStripDropDownCloseReason.Keyboard) accepted = false;
             var e = new CloseUpEventArgs(GetPopupValue(), accepted);
             CloseUp?.Invoke(this, e);

@@ -112,6 +112,8 @@ namespace DevExpress.XtraTab
             try
             {
                 SuspendLayout();
+                // Mono: removing the page that holds the focus selects the next control, whose Enter reads a stale SelectedTab.
+                if (ContainsFocus) Focus();
                 base.TabPages.Clear();
                 foreach (var p in wanted) base.TabPages.Add(p);
                 if (selected != null && wanted.Contains(selected)) SelectedTab = selected;

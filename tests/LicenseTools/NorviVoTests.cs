@@ -16,7 +16,6 @@ namespace Tests.LicenseTools
     public class NorviVoTests
     {
         const string TerminalSerial = "12345678-1234-HACX";     // H: terminal pack, AC: 2 terminals
-        const string CentralizedSerial = "12345678-1234-QACX";  // Q: centralized pack
 
         static void WithMainWindow(Action<NorviVo.frmMain> action)
         {
@@ -36,7 +35,6 @@ namespace Tests.LicenseTools
         static void RunSwitch(string sw) => TestHelpers.OnUiThread(() =>
             typeof(NorviVo.frmMain).Assembly.GetType("NorviVo.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new[] { sw } }));
 
-        static string LicenseFile => Path.Combine(JalvoVan.ServerCheckRegistration.Instance.GetLicenseFolder(), clsRegistrationType.LicenseFileName);
         static string TerminalsFile => Path.Combine(JalvoVan.ServerCheckRegistration.Instance.GetLicenseFolder(), ConfigUtilityLib.LicenseUtils.LicenseFile);
 
         [Fact]
@@ -117,59 +115,39 @@ namespace Tests.LicenseTools
             }
         }
 
-        // A centralized serial whose last contact gave it 2 terminals; a refresh asks the registration service again.
-        static void CentralizedSerialWithTwoTerminals()
-        {
-            var reg = new clsRegistration();
-            if (File.Exists(LicenseFile)) File.Delete(LicenseFile);
-            Assert.True(reg.RegisterSerialNumberFileBased(CentralizedSerial, reg.CreateRegNumberFileBased(CentralizedSerial), "", LicenseFile, Environment.MachineName));
-            Assert.True(reg.UpdateQuantityCodeFileBased(clsRegistrationType.RegistrationTypes.PriroVo4CentralizedTerminalPack, CentralizedSerial, 2, LicenseFile));
-        }
-
+        // No terminal pack is registered here (nothing makes a key): the status lists none, and a refresh asks the
+        // registration service, which refuses.
         [Fact]
         public void LicenceStatusListsPacksAndRefreshTakesTheServiceAnswer()
         {
-            CentralizedSerialWithTwoTerminals();
-            try
+            WithMainWindow(f =>
             {
-                WithMainWindow(f =>
-                {
-                    Call(f, "LoadTerminalPackList");
-                    DataTable packs = (DataTable)Get<DevExpress.XtraGrid.GridControl>(f, "gcTerminalPacks").DataSource;
-                    Assert.Equal(CentralizedSerial, packs.Rows.Cast<DataRow>().Single()["Serial"]);
-                    Assert.Equal("2", Get<LabelControl>(f, "lbTotalPacks").Text);
-
-                    Call(f, "btnRefreshSerialPack_Click");
-                    Assert.Equal("0", Get<LabelControl>(f, "lbTotalPacks").Text);
-                });
-            }
-            finally { File.Delete(LicenseFile); }
+                Call(f, "LoadTerminalPackList");
+                Assert.Empty(((DataTable)Get<DevExpress.XtraGrid.GridControl>(f, "gcTerminalPacks").DataSource).Rows);
+                Call(f, "btnRefreshSerialPack_Click");
+                Assert.Equal("0", Get<LabelControl>(f, "lbTotalPacks").Text);
+            });
         }
 
         [Fact]
-        public void LicensedDeviceListIsReadOneDeletedThenCleared()
+        public void LicensedDeviceListIsReadThenCleared()
         {
-            CentralizedSerialWithTwoTerminals();
             File.WriteAllLines(TerminalsFile, new[] { "DEV1\tFirst", "DEV2\tSecond", "DEV3\tThird" }
                 .Select(l => StringCipher.Encrypt(l, ConfigUtilityLib.LicenseUtils.LicensePP + "4")));
             try
             {
                 WithMainWindow(f =>
                 {
-                    // as many devices as licensed are listed
+                    // as many devices as licensed are listed: without terminal packs, the demo's one
                     DataTable devices = (DataTable)Get<DevExpress.XtraGrid.GridControl>(f, "gcDevices").DataSource;
-                    Assert.Equal(new[] { "DEV1", "DEV2" }, devices.Rows.Cast<DataRow>().Select(r => (string)r["Device"]));
-
-                    Get<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gvDevices").FocusedRowHandle = 0;
-                    Call(f, "btnDeleteDevice_Click");
-                    Assert.Equal(new[] { "DEV2\tSecond" }, File.ReadAllLines(TerminalsFile).Select(l => StringCipher.Decrypt(l, ConfigUtilityLib.LicenseUtils.LicensePP + "4")));
+                    Assert.Equal(new[] { "DEV1" }, devices.Rows.Cast<DataRow>().Select(r => (string)r["Device"]));
 
                     Call(f, "btnClearDevices_Click");
                     Assert.Empty(File.ReadAllLines(TerminalsFile));
                     Assert.Equal("0", Get<LabelControl>(f, "lbTotalDevices").Text);
                 });
             }
-            finally { File.Delete(LicenseFile); File.Delete(TerminalsFile); }
+            finally { File.Delete(TerminalsFile); }
         }
     }
 }

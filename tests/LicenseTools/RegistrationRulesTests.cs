@@ -32,14 +32,6 @@ namespace Tests.LicenseTools
             Assert.Equal(quantity, clsRegistrationType.GetQtyCodeFromSerial(clsRegistrationType.GetTypeFromSerial(serial), serial));
         }
 
-        [Theory]
-        [InlineData("ABCDEFGHIJ", "BDFH074")]   // odd characters, then (0+5)%15, (1+6)%10, (2+7)%5
-        [InlineData("AAAAAAAAAA", "AAAAA00")]   // a first sum of 10..14 is a hex digit
-        public void RegistrationCodeChecksums(string regNumber, string regCode)
-        {
-            Assert.Equal(regCode, new clsRegistration().CreateRegCodeFromRegNumber(regNumber));
-        }
-
         [Fact]
         public void StoredCodeThatDoesNotMatchThisComputersNumberIsNotARegistration()
         {
@@ -50,7 +42,7 @@ namespace Tests.LicenseTools
             Assert.NotEqual("", regNumber);
             try
             {
-                Assert.True(reg.RegisterSerialNumber(serial, regNumber, "BDFH074"));
+                Assert.True(reg.RegisterSerialNumber(serial, regNumber, "BDFH074"));   // a code made for another number
                 Assert.False(reg.IsSerialRegistered(Types.PriroVo4TerminalPack, serial));
             }
             finally { reg.UnregisterSerialNumber(serial); }

@@ -74,7 +74,9 @@ class Start {
   }
 }");
             Assert.False(r.Errors.HasErrors, r.Errors.Count > 0 ? r.Errors[0].ToString() : "");
-            PC.Program(client, "upd.itbx", "Update", more: (prog, p) => p.AfterDisplayScript.PropertyScript = "OmniUpdateClient()");
+            // The program folder is not the client's: the updater is put and started there, and takes DotNetZip from the client's folder.
+            string progs = Directory.CreateDirectory(Path.Combine(dir, "progs")).FullName;
+            PC.Program(progs, "upd.itbx", "Update", more: (prog, p) => p.AfterDisplayScript.PropertyScript = "OmniUpdateClient()");
             using (var server = new OmniServerUnderTest(31574, new ITProgramCore(), "<ForceClientUpdate>true</ForceClientUpdate>", beforeStart: d =>
             {
                 using (var zip = new ZipFile())
@@ -84,7 +86,7 @@ class Start {
                     zip.Save(Path.Combine(Directory.CreateDirectory(Path.Combine(d, "bin", "Clients", "PCClient")).FullName, "PCClient.zip"));
                 }
             }))
-            using (new PC.Settings(client, server: "127.0.0.1:31574"))
+            using (new PC.Settings(progs, server: "127.0.0.1:31574"))
             using (Process proc = Process.Start(new ProcessStartInfo("mono", "start.exe upd.itbx") { WorkingDirectory = client, UseShellExecute = false }))
             {
                 bool restarted = TestHelpers.WaitFor(() => File.Exists(Path.Combine(client, "started.txt")), 60000);
@@ -94,7 +96,7 @@ class Start {
                 Assert.True(ended, "the updater ends the running client");
             }
             Assert.Equal("/C upd.itbx", File.ReadAllText(Path.Combine(client, "started.txt")));
-            Assert.False(File.Exists(Path.Combine(client, "PCClient.zip")));
+            Assert.False(File.Exists(Path.Combine(progs, "PCClient.zip")));
         }
     }
 }

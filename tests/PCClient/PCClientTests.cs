@@ -383,7 +383,11 @@ namespace Tests.PCClient
         public void CameraScanFillsFieldFromCameraImage()
         {
             string dir = TestHelpers.NewFolder();
-            string file = PC.Program(dir, "demo.itbx", "PC Demo");
+            string file = PC.Program(dir, "demo.itbx", "PC Demo", more: (prog, p) =>
+            {
+                ((ITInputText)PC.Add(p, ITElement.ElementTypes.TextBox, "Tag", 180)).BarcodeScanner.DesignValue = ITInput.BarcodeScanners.Camera;
+                p.listElements.GetElementByName("Scan").ClickedEvent.PropertyScript = "BarcodeScanCamera(\"this.Tag\")";
+            });
             string image = Path.Combine(dir, "code.png");
             var writer = new ZXing.BarcodeWriter { Format = ZXing.BarcodeFormat.CODE_128, Options = new ZXing.Common.EncodingOptions { Width = 400, Height = 150, Margin = 20 } };
             using (Bitmap code = writer.Write("XYZ789")) code.Save(image);
@@ -400,7 +404,7 @@ namespace Tests.PCClient
                             var p = (ITMultiPrompt)PC.Get<ITProgramCore>(form, "_progCollect").ClientActivePrompt;
                             if (p == null) return false;
                             Tests.Runtime.Survey.Tap(PC.Get<LandaTro.ucCollectData.ucCollectData>(form, "ucCollect"), p.listElements.GetElementByName("Scan"));
-                            value = ((ComboBox)PC.Get<object>(p.listElements.GetElementByName("Code"), "Control")).Text;
+                            value = ((TextBox)PC.Get<object>(p.listElements.GetElementByName("Tag"), "Control")).Text;
                             return true;
                         },
                         () => { form.ShutdownDataCollection(false, false); return true; });
@@ -456,32 +460,17 @@ namespace Tests.PCClient
         }
 
         // The serial scanner needs a serial port: a pseudo-terminal pair stands in. Mono's
-        // SerialPort sets the modem lines (RTS/DTR) with ioctls that a pseudo-terminal refuses, so a
-        // second process runs with a small preloaded library that answers them; there the
-        // scanner (ScannerType 1: a Honeywell symbology letter before each code) reads "COM7".
+        // SerialPort sets the modem lines (RTS/DTR) with ioctls that a pseudo-terminal refuses, so the
+        // client runs in a second process with a small preloaded library that answers them; there
+        // the scanner (ScannerType 1: a Honeywell symbology letter before each code) reads "COM7"
+        // into the focused text box, whose after-scan action saves the record.
         [Fact]
         public void SerialScannerHandsOverHoneywellCode()
         {
             string dir = TestHelpers.NewFolder();
-            File.WriteAllText(Path.Combine(dir, "ptyioctl.c"), @"#define _GNU_SOURCE
-#include <dlfcn.h>
-#include <errno.h>
-#include <stdarg.h>
-#include <sys/ioctl.h>
-/* Stand-in for a serial port's modem lines on a pseudo-terminal: their ioctls succeed. */
-int ioctl(int fd, unsigned long req, ...) {
-  static int (*real)(int, unsigned long, ...);
-  va_list ap; va_start(ap, req); void *arg = va_arg(ap, void *); va_end(ap);
-  if (!real) real = dlsym(RTLD_NEXT, ""ioctl"");
-  int r = real(fd, req, arg);
-  if (r < 0 && errno == ENOTTY && (req == TIOCMBIS || req == TIOCMBIC || req == TIOCMGET || req == TIOCMSET)) { if (req == TIOCMGET) *(int *)arg = 0; return 0; }
-  return r;
-}");
-            Assert.Equal(0, Run("cc", "-shared -fPIC -o ptyioctl.so ptyioctl.c -ldl", dir, null).Item1);
-            string solriNex = typeof(SolriNex.frmMain).Assembly.Location, core = typeof(ITProgramCore).Assembly.Location;
-            var p = new CompilerParameters(new[] { "System.dll", "System.Windows.Forms.dll", core }) { GenerateExecutable = true, OutputAssembly = Path.Combine(dir, "scan.exe") };
+            var p = new CompilerParameters(new[] { "System.dll", "System.Windows.Forms.dll" }) { GenerateExecutable = true, OutputAssembly = Path.Combine(dir, "scan.exe") };
             CompilerResults r = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(p, @"
-using System; using System.IO; using System.Reflection; using System.Runtime.InteropServices; using System.Text; using System.Windows.Forms; using MfgBase;
+using System; using System.Reflection; using System.Runtime.InteropServices; using System.Text; using System.Windows.Forms;
 class Scan {
   [DllImport(""libc"")] static extern int posix_openpt(int flags);
   [DllImport(""libc"")] static extern int grantpt(int fd);
@@ -489,44 +478,45 @@ class Scan {
   [DllImport(""libc"")] static extern IntPtr ptsname(int fd);
   [DllImport(""libc"")] static extern IntPtr write(int fd, byte[] buf, IntPtr count);
   [DllImport(""libc"")] static extern int symlink(string target, string path);
-  static Form form;
-  static void Scanned(BarcodeScannerBase.ScanEventArgs e) { Console.WriteLine(e.Barcode + "" "" + (int)e.Symbology); form.Close(); }
   [STAThread] static void Main(string[] a) {
     int master = posix_openpt(0x102); grantpt(master); unlockpt(master);
     symlink(Marshal.PtrToStringAnsi(ptsname(master)), ""COM7"");
-    Type t = Assembly.LoadFrom(a[0]).GetType(""HardwarePCClient.PCClientSerialScanner"");
-    var scanner = (BarcodeScannerBase)Activator.CreateInstance(t, true);
-    form = new Form();
-    t.GetField(""ComPort"").SetValue(scanner, 7);
-    t.GetField(""ScannerType"").SetValue(scanner, 1);
-    t.GetField(""ParentForm"").SetValue(scanner, form);
-    scanner.RegisterScanEvent(Scanned);
-    scanner.EnableScanner(true);
-    form.Shown += delegate { scanner.Connect(null, null); byte[] b = Encoding.ASCII.GetBytes(""eXYZ789\r\n""); write(master, b, (IntPtr)b.Length); };
-    var timeout = new Timer { Interval = 20000 }; timeout.Tick += delegate { form.Close(); }; timeout.Start();
-    Application.Run(form);
-    scanner.Disconnect();
+    byte[] b = Encoding.ASCII.GetBytes(""eXYZ789\r"");
+    // Answers the client's message boxes; the scanner sends its code each second.
+    var timer = new Timer { Interval = 1000 };
+    timer.Tick += delegate {
+      foreach (Form f in Application.OpenForms) if (f.GetType().Name == ""MessageBoxForm"") { foreach (Control c in f.Controls) if (c is Button) { ((Button)c).PerformClick(); return; } }
+      write(master, b, (IntPtr)b.Length);
+    };
+    timer.Start();
+    Assembly.LoadFrom(a[0]).EntryPoint.Invoke(null, new object[] { new[] { ""serial.itbx"" } });
   }
 }");
             Assert.False(r.Errors.HasErrors, r.Errors.Count > 0 ? r.Errors[0].ToString() : "");
-            File.Copy(solriNex, Path.Combine(dir, "SolriNex.exe"));
-            File.Copy(core, Path.Combine(dir, Path.GetFileName(core)));
-            var env = new Dictionary<string, string> { { "LD_PRELOAD", Path.Combine(dir, "ptyioctl.so") } };
-            (int, string) run = Run("mono", "scan.exe SolriNex.exe", dir, env);
-            // "e" is the Honeywell letter of Code 128, at place 2 of its list.
-            Assert.Equal("XYZ789 2", run.Item2.Trim());
-        }
-
-        static (int, string) Run(string exe, string args, string dir, Dictionary<string, string> env)
-        {
-            var info = new ProcessStartInfo(exe, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true };
-            if (env != null) foreach (var kv in env) info.EnvironmentVariables[kv.Key] = kv.Value;
-            using (Process proc = Process.Start(info))
+            var prog = new ITProgramCore();
+            var entry = new ITMultiPrompt(prog, false);
+            entry.PromptName.DesignValue = entry.NextPrompt.DesignValue = "Entry";
+            prog.listPrompts.AppendPrompt(entry);
+            ((ITInput)PC.Add(entry, ITElement.ElementTypes.TextBox, "Code", 30)).AfterScanAction.DesignValue = ITInput.AfterActions.AcceptPrompt;
+            string file = Path.Combine(dir, "serial.itbx"), err;
+            Assert.True(prog.Save(file, false, out err), err);
+            string code = null;
+            using (new PC.Settings(dir))
             {
-                string output = proc.StandardOutput.ReadToEnd();
-                proc.WaitForExit(60000);
-                return (proc.ExitCode, output);
+                File.WriteAllText(PC.SettingsFile, File.ReadAllText(PC.SettingsFile).Replace("<ComPort>-1</ComPort>", "<ComPort>7</ComPort><ScannerType>1</ScannerType>"));
+                string solriNex = typeof(SolriNex.frmMain).Assembly.Location;
+                var info = new ProcessStartInfo("mono", "scan.exe \"" + solriNex + "\"") { WorkingDirectory = dir, UseShellExecute = false };
+                info.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(Path.GetDirectoryName(solriNex), "devices", "ptyioctl.so");   // stubs/native
+                info.EnvironmentVariables["MONO_PATH"] = Path.GetDirectoryName(solriNex);
+                using (Process client = Process.Start(info))
+                {
+                    TestHelpers.WaitFor(() => File.Exists(Path.ChangeExtension(file, ".itcdb")) && PC.Records(file) > 0, 60000);
+                    if (!client.HasExited) client.Kill();
+                }
+                code = new EvneNex.CollectedData.CollectedDataSQLite().LastCollect(null, "serial", dir, "Entry.Code");
             }
+            // "e" is the Honeywell letter of Code 128: the code comes without it.
+            Assert.Equal("XYZ789", code);
         }
     }
 }

@@ -227,6 +227,28 @@ namespace Tests.Runtime
             Assert.Equal(3, data.CountCollect("sent", dir, new ITValidationMatchList()));
         }
 
+        // The simulator's save and restore of a running program: the active prompt's responses and the globals come back.
+        [Fact]
+        public void RunningStateIsSavedAndRestored()
+        {
+            string dir = TestHelpers.NewFolder(), file = Path.Combine(dir, "state.itbx"), state = Path.Combine(dir, "sim.state");
+            Assert.True(Survey.Build("state").Save(file, false, out string err), err);
+            ITHardwareBase.GlobalHardware = new ITHardwareBase();
+            var progs = new[] { new ITProgramCore(), new ITProgramCore() };
+            foreach (ITProgramCore p in progs)
+            {
+                Assert.True(p.Load(file, false));
+                p.ClientStartProgram(null);
+            }
+            Assert.True(progs[0].SetResponse("P1.Name", "Ann"));
+            Survey.Run(progs[0], "@Kept@ = 7");
+            progs[0].ClientPersistProgramState(state, false);
+
+            Assert.True(progs[1].ClientReloadPersistedProgramState(state, false));
+            Assert.Equal("Ann", Survey.Run(progs[1], "$P1.Name$"));
+            Assert.Equal("7", Survey.Run(progs[1], "@Kept@"));
+        }
+
         [Fact]
         public void ValidationFileBuiltFromCsvAnswersLookups()
         {

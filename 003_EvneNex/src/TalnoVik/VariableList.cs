@@ -83,6 +83,17 @@ namespace TalnoVik
 
         public void SaveVariableList(ArchiverSave save, string strNodeName, string strRemoveChar)
         {
+            // The form LoadVariableList reads: one value per variable, named without the marker
+            // ("@X@" is written as X and read back as "@X@").
+            save.StartObject(strNodeName);
+            lock (_listVariables)
+            {
+                foreach (KeyValuePair<string, string> kvp in _listVariables)
+                {
+                    save.WriteValue(strRemoveChar.Length > 0 ? kvp.Key.Replace(strRemoveChar, "") : kvp.Key, kvp.Value);
+                }
+            }
+            save.EndObject();
         }
 
         public void LoadVariableList(ArchiverLoad load, string strNodeName, string strIdentifierChar)

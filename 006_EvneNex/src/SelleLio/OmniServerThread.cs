@@ -58,6 +58,11 @@ namespace SelleLio
 
                     this.shutdownHandle.WaitOne();
                 }
+                catch (System.Net.Sockets.SocketException ex) when (ex.SocketErrorCode == System.Net.Sockets.SocketError.AddressAlreadyInUse && InstanceRunning != null)
+                {
+                    // Mono's named mutex holds within one process only: a server of another process holds the port.
+                    InstanceRunning(this, EventArgs.Empty);
+                }
                 catch (Exception ex)
                 {
                     LogActivity.LogEvent(new JalvoVan.DeviceAuthentication(), ServerConfig, ex);

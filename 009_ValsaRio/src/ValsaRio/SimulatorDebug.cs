@@ -17,6 +17,11 @@ namespace ValsaRio
         {
             bool bHit = base.BreakpointHit( se, iCurrentLine );
 
+            // Mono on X11: the clicked element's mouse capture grabs the pointer for the whole display,
+            // so the designer's debugger could not be clicked while this thread waits. Released first.
+            foreach ( System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms )
+                if ( !form.InvokeRequired ) ReleaseCapture( form );
+
             //
             // Block current thread until app is ready to resume thread.
             // 
@@ -30,6 +35,12 @@ namespace ValsaRio
             }
 
             return bHit;
+        }
+
+        static void ReleaseCapture( System.Windows.Forms.Control control )
+        {
+            if ( control.Capture ) control.Capture = false;
+            foreach ( System.Windows.Forms.Control child in control.Controls ) ReleaseCapture( child );
         }
 
         public override void Run()

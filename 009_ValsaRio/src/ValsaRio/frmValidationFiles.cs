@@ -487,6 +487,7 @@ namespace ValsaRio
             try
             {
                 dgvFields.SuspendLayout();
+                _bFieldsCellChanging = true; // Mono raises CellValueChanged for the rows added here: not an edit
                 dgvFields.Rows.Clear();
 
                 foreach (ITValidationFileField f in val.listFields)
@@ -500,6 +501,7 @@ namespace ValsaRio
             {
                 ErrorLogging.LogException(exc);
             }
+            finally { _bFieldsCellChanging = false; }
         }
 
         /// <summary>
@@ -753,6 +755,8 @@ namespace ValsaRio
             SetChanged(true);
         }
 
+        private bool _bFieldsCellChanging;
+
         /// <summary>
         /// Fills in or normalises start and length whenever a cell changes. An empty start becomes
         /// 1 and an empty length becomes 10. Other values are passed through SafeInt and stored
@@ -760,11 +764,15 @@ namespace ValsaRio
         /// </summary>
         private void dgvFields_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
+            // The cells set here raise this event again; on Mono a typed new row holds none of them until it is
+            // committed (the row read here is a copy), so it never settled: not re-entered.
+            if (_bFieldsCellChanging) return;
             try
             {
                 // A negative row index is a header cell, so it is ignored.
                 if (e.RowIndex>=0)
                 {
+                    _bFieldsCellChanging = true;
                     //Verify starting position and length (a cell is set only to a new value: setting it raises this event again)
                     if (GlobalHelpers.SafeString(dgvFields.Rows[e.RowIndex].Cells["colFieldStart"].Value).Length==0)
                         dgvFields.Rows[e.RowIndex].Cells["colFieldStart"].Value = "1";
@@ -776,6 +784,7 @@ namespace ValsaRio
                         dgvFields.Rows[e.RowIndex].Cells["colFieldLength"].Value = GlobalHelpers.SafeInt(dgvFields.Rows[e.RowIndex].Cells["colFieldLength"].Value).ToString();
 
                     SaveFields();
+                    BeginInvoke(new MethodInvoker(SaveFields)); // again once a typed new row is committed (Mono)
                     SetChanged(true);
                     if (GlobalCore.MainForm != null)
                         GlobalCore.MainForm.UpdateChildStatus();
@@ -785,6 +794,7 @@ namespace ValsaRio
             {
                 ErrorLogging.LogException(exc);
             }
+            finally { _bFieldsCellChanging = false; }
         }
 
         /// <summary>

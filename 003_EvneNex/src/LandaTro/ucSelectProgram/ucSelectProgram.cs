@@ -226,6 +226,15 @@ namespace LandaTro.ucSelectProgram
 
         #region OnDraw
 
+        // The GridView leaves the background to its owner: rows of programs gone since the last paint are cleared.
+        public override void OnDrawBackground(Graphics graf, Rectangle Bounds)
+        {
+            using (SolidBrush brushBG = new SolidBrush(ProgramListItem.BackgroundColor))
+            {
+                graf.FillRectangle(brushBG, Bounds);
+            }
+        }
+
         /// <summary>
         /// The icon is drawn in a square as wide as the row is high, and the text starts after that
         /// square. The name goes in the top half and the description in the bottom half. The

@@ -353,6 +353,23 @@ namespace EvneNex.Elements
             }
         }
 
+        /// <summary>
+        /// The active prompt's response goes into a saved running state and comes back from it
+        /// through the element's own response calls (the other prompts' go through GetResponse).
+        /// </summary>
+        internal override void SaveCurrentValue(Archiver.ArchiverSave save)
+        {
+            string strValue = "";
+            GetResponse(null, ref strValue);
+            save.WriteValue(ElementName.DesignValue, strValue, "", "", null);
+        }
+
+        internal override void RestoreCurrentValue(Archiver.ArchiverLoad load, string strElementName, string strValue)
+        {
+            base.RestoreCurrentValue(load, strElementName, strValue);
+            SetResponse(null, strValue);
+        }
+
         public override bool SetResponse(string[] saPromptElement, string strValue)
         {
             ElementValue.RunningValue = strValue;

@@ -98,6 +98,9 @@ namespace EvneNex.Elements
         public ITPropertyType<int> RightImageHeight;
         public ITPropertyType<string> RightImageClickedEvent;
 
+        private BarcodeScannerBase _CurrentBarcodeScanner;
+        private bool _IgnoreFocusForScan = false;
+
         internal ITInputText(ElementTypes eType, ITPrompt prParent) : base(eType, prParent)
         {
             AddPropertiesToSaveList();
@@ -225,6 +228,9 @@ namespace EvneNex.Elements
                         break;
                 }
             }
+            InputSource.EvaluateProperty(_Parent.Program, _Parent);
+            BarcodeScanner.EvaluateProperty(_Parent.Program, _Parent);
+            Symbology.EvaluateProperty(_Parent.Program, _Parent);
             PelmeRia.Elements.ITInputText_Control textControl = Control as PelmeRia.Elements.ITInputText_Control;
             if (textControl != null)
             {
@@ -304,6 +310,65 @@ namespace EvneNex.Elements
             {
                 textControl.ControlGotFocus();
             }
+            // As the combobox: the hardware scanner, or the camera's unless this focus follows a camera scan.
+            if (InputSource.RunningValue == InputSources.EitherKeyboardOrScanner || InputSource.RunningValue == InputSources.Scanner)
+            {
+                if (BarcodeScanner.RunningValue != BarcodeScanners.Camera)
+                {
+                    _CurrentBarcodeScanner = ITHardwareBase.GlobalHardware.HardwareScanner;
+                }
+                else if (!_IgnoreFocusForScan)
+                {
+                    _CurrentBarcodeScanner = ITHardwareBase.GlobalHardware.ZXingScanner;
+                }
+                if (_CurrentBarcodeScanner != null)
+                {
+                    SymbologyConfig.EvaluateProperties(_Parent.Program, _Parent);
+                    _CurrentBarcodeScanner.RegisterScanEvent(BarcodeScanEvent);
+                    _CurrentBarcodeScanner.ConfigureScanEngineSymbologies(Symbology.RunningValue, SymbologyConfig.ConvertToBaseList());
+                    _CurrentBarcodeScanner.EnableScanner(true);
+                }
+            }
+            _IgnoreFocusForScan = false;
+        }
+
+        internal override void ElementBarcodeScanCamera()
+        {
+            ElementSetFocus();
+            if (_CurrentBarcodeScanner != null && _CurrentBarcodeScanner.Equals(ITHardwareBase.GlobalHardware.HardwareScanner))
+            {
+                _CurrentBarcodeScanner.EnableScanner(false);
+                _CurrentBarcodeScanner.RemoveScanEvent();
+            }
+            _CurrentBarcodeScanner.RegisterScanEvent(BarcodeScanEvent);
+            _CurrentBarcodeScanner.ConfigureScanEngineSymbologies(Symbology.RunningValue, SymbologyConfig.ConvertToBaseList());
+            _CurrentBarcodeScanner.ActivateScanner();
+        }
+
+        /// <summary>
+        /// A scan fills the box (on the control's thread), is the last input ("S"), and the scanner
+        /// restarts when the after-scan action leaves the focus here.
+        /// </summary>
+        private void BarcodeScanEvent(BarcodeScannerBase.ScanEventArgs e)
+        {
+            PelmeRia.Elements.ITInputText_Control textControl = Control as PelmeRia.Elements.ITInputText_Control;
+            if (textControl != null)
+            {
+                if (textControl.InvokeRequired)
+                {
+                    textControl.Invoke(new BarcodeScannerBase.BarcodeScanEventDelegate(BarcodeScanEvent), new object[] { e });
+                    return;
+                }
+                _IgnoreFocusForScan = true;
+                ITHardwareBase.GlobalHardware.LastSource = "S";
+                ITHardwareBase.GlobalHardware.LastSymbology = ((int)e.Symbology).ToString();
+                ITHardwareBase.GlobalHardware.LastScan = e.Barcode;
+                textControl.Value = e.Barcode;
+                if (BarcodeScanned() && _CurrentBarcodeScanner != null)
+                {
+                    _CurrentBarcodeScanner.RestartScanner();
+                }
+            }
         }
 
         internal override void ElementLoseFocusEvent()
@@ -313,6 +378,23 @@ namespace EvneNex.Elements
             if (textControl != null)
             {
                 textControl.ControlLostFocus();
+            }
+            ReleaseScanner();
+        }
+
+        public override void DestroyControl()
+        {
+            ReleaseScanner();
+            base.DestroyControl();
+        }
+
+        private void ReleaseScanner()
+        {
+            if (_CurrentBarcodeScanner != null)
+            {
+                _CurrentBarcodeScanner.EnableScanner(false);
+                _CurrentBarcodeScanner.RemoveScanEvent();
+                _CurrentBarcodeScanner = null;
             }
         }
 
@@ -453,6 +535,23 @@ namespace EvneNex.Elements
                 }
             }
             return bMatch;
+        }
+
+        /// <summary>
+        /// The active prompt's response goes into a saved running state and comes back from it
+        /// through the element's own response calls (the other prompts' go through GetResponse).
+        /// </summary>
+        internal override void SaveCurrentValue(Archiver.ArchiverSave save)
+        {
+            string strValue = "";
+            GetResponse(null, ref strValue);
+            save.WriteValue(ElementName.DesignValue, strValue, "", "", null);
+        }
+
+        internal override void RestoreCurrentValue(Archiver.ArchiverLoad load, string strElementName, string strValue)
+        {
+            base.RestoreCurrentValue(load, strElementName, strValue);
+            SetResponse(null, strValue);
         }
 
         internal override void SaveResponse(CollectedData.CollectedDataSQLite col, bool bInitializeOnly)
