@@ -36,7 +36,9 @@ namespace Tests.LicenseTools
             if (!Listening(41210))
             {
                 registrationService = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(BinDir, "RegistrationService.exe") + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-                Assert.True(TestHelpers.WaitFor(() => Listening(41210)));
+                // Its first line comes once its host is open: a request while the port listens but the host is still
+                // opening can go unanswered.
+                Assert.True(registrationService.StandardOutput.ReadLineAsync().Wait(30000));
             }
         }
 
