@@ -59,6 +59,10 @@ namespace Tests
         static System.Collections.Concurrent.BlockingCollection<Action> StartUiThread()
         {
             var jobs = new System.Collections.Concurrent.BlockingCollection<Action>();
+            // Mono 6.8's HttpWebRequest posts the continuations of a synchronous web-service call to the calling thread's
+            // WinForms SynchronizationContext: a call made on the UI thread (the registration wizard's, say) then waits
+            // out its timeout now and then. The tests' UI thread runs without one.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             var t = new Thread(() => { foreach (Action job in jobs.GetConsumingEnumerable()) job(); }) { IsBackground = true };
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
@@ -81,12 +85,6 @@ namespace Tests
                 throw new TimeoutException("the UI job did not end");
             }
             if (error != null) throw error;
-        }
-
-        // Runs a form's message loop until the form's code exits it.
-        public static void RunForm(Func<Form> create, int timeoutMs = 60000)
-        {
-            OnUiThread(() => Application.Run(create()), timeoutMs);
         }
 
         public static bool WaitFor(Func<bool> cond, int timeoutMs = 20000)

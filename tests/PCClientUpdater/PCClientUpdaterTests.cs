@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using Ionic.Zip;
 using Xunit;
@@ -7,6 +8,14 @@ namespace Tests
     public class PCClientUpdaterTests
     {
         const string Client = "class C{static void Main(string[] a){System.IO.File.WriteAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory,\"started.txt\"),string.Join(\" \",a));}}";
+
+        // The updater as the PC client starts it: its own process (under the tests' X display).
+        static void RunUpdater(params string[] args)
+        {
+            string updater = typeof(PCClientUpdater.frmMain).Assembly.Location;
+            var info = new ProcessStartInfo("mono", "\"" + updater + "\" \"" + string.Join("\" \"", args) + "\"") { UseShellExecute = false };
+            using (Process p = Process.Start(info)) Assert.True(p.WaitForExit(60000), "the updater ends");
+        }
 
         [Fact]
         public void UpdatesClientFolderDeletesZipAndRestartsClient()
@@ -25,7 +34,7 @@ namespace Tests
                 z.Save(zip);
             }
 
-            TestHelpers.RunForm(() => new PCClientUpdater.frmMain(new[] { "\"" + exe + "\"", zip, "prog.itbx" }));
+            RunUpdater(exe, zip, "prog.itbx");
 
             Assert.Equal("one", File.ReadAllText(Path.Combine(clientDir, "a.txt")));
             Assert.Equal("two", File.ReadAllText(Path.Combine(clientDir, "b.txt")));
@@ -43,7 +52,7 @@ namespace Tests
         {
             string dir = TestHelpers.NewFolder();
             string zip = Path.Combine(dir, "missing.zip");
-            TestHelpers.RunForm(() => new PCClientUpdater.frmMain(new[] { Path.Combine(dir, "client.exe"), zip }));
+            RunUpdater(Path.Combine(dir, "client.exe"), zip);
             Assert.Empty(Directory.GetFileSystemEntries(dir));
             string log = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(PCClientUpdater.frmMain).Assembly.Location), "PCClientUpdater.log"));
             Assert.Contains("Could not find file \"" + zip + "\"", log);
