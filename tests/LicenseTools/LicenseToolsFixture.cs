@@ -33,7 +33,7 @@ namespace Tests.LicenseTools
             foreach (string f in SavedFiles)
                 if (File.Exists(f)) saved[f] = File.ReadAllBytes(f);
             // The registration web service that LicenseURL (ValsaRio.exe.config) names: its stand-in, which refuses.
-            if (!Listening(41210))
+            if (!Server.OmniServerUnderTest.Listening(41210))
             {
                 registrationService = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(BinDir, "RegistrationService.exe") + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
                 // Its first line comes once its host is open: a request while the port listens but the host is still
@@ -50,12 +50,6 @@ namespace Tests.LicenseTools
                 else if (File.Exists(f)) File.Delete(f);
             }
             if (registrationService != null) { registrationService.Kill(); registrationService.WaitForExit(5000); }
-        }
-
-        public static bool Listening(int port)
-        {
-            try { using (var c = new TcpClient("127.0.0.1", port)) return true; }
-            catch (SocketException) { return false; }
         }
 
         // A server configuration as the configuration tool leaves it.
@@ -121,7 +115,7 @@ namespace Tests.LicenseTools
         {
             thread = new Thread(server.RunThread) { IsBackground = true };
             thread.Start();
-            Assert.True(TestHelpers.WaitFor(() => LicenseToolsFixture.Listening(port)));
+            Assert.True(TestHelpers.WaitFor(() => Server.OmniServerUnderTest.Listening(port)));
         }
 
         public void Dispose()
