@@ -278,7 +278,7 @@ namespace DevExpress.XtraBars.Docking2010.Views.WindowsUI
         public void AddRange(BaseTile[] tiles) => base.AddRange(tiles);
     }
 
-    /// <summary>The start screen: tiles in groups, in the order of their IDs.</summary>
+    /// <summary>The start screen: tiles in groups, in the order of their IDs (0 unless set, as GetID's default).</summary>
     public class TileContainer : Component, IContentContainer, ISupportInitialize
     {
         public void BeginInit() { }
@@ -292,7 +292,7 @@ namespace DevExpress.XtraBars.Docking2010.Views.WindowsUI
         public BaseTileCollection Items { get; } = new BaseTileCollection();
         public TileContainerProperties Properties { get; } = new TileContainerProperties();
         public void SetID(BaseTile tile, int id) => ids[tile] = id;
-        internal IEnumerable<BaseTile> OrderedTiles => Items.OrderBy(t => ids.TryGetValue(t, out var id) ? id : int.MaxValue);
+        internal IEnumerable<BaseTile> OrderedTiles => Items.OrderBy(t => ids.TryGetValue(t, out var id) ? id : 0);
     }
 
     public class FlyoutCommand
@@ -471,7 +471,8 @@ namespace DevExpress.XtraBars.Docking2010.Views.WindowsUI
             if (from != null) NavigatedTo?.Invoke(this, new NavigationEventArgs(null, Home, null));
         }
 
-        /// <summary>Shows a flyout's action as a modal dialog with a button per command; returns the command's result.</summary>
+        /// <summary>Shows a flyout's action as a modal dialog with a button per command (sized to its document's control,
+        /// when it has one); returns the command's result.</summary>
         public DialogResult ShowFlyoutDialog(Flyout flyout)
         {
             var action = flyout?.Action;
@@ -483,7 +484,7 @@ namespace DevExpress.XtraBars.Docking2010.Views.WindowsUI
                     buttons.Controls.Add(new Button { Text = cmd.Text, DialogResult = cmd.Result });
                 dlg.Controls.Add(text);
                 dlg.Controls.Add(buttons);
-                if (flyout?.Document != null) { var c = EnsureControl(flyout.Document); if (c != null) { c.Dock = DockStyle.Fill; dlg.Controls.Add(c); c.BringToFront(); } }
+                if (flyout?.Document != null) { var c = EnsureControl(flyout.Document); if (c != null) { dlg.ClientSize = new Size(c.Width, c.Height + buttons.Height); c.Dock = DockStyle.Fill; dlg.Controls.Add(c); c.BringToFront(); } }
                 return dlg.ShowDialog(root?.FindForm());
             }
         }

@@ -120,8 +120,8 @@ namespace DevExpress.XtraBars
         {
             var info = (ItemInfo)item.Tag;
             bool large = info.Place == BarPlace.Ribbon && (RibbonStyle & Ribbon.RibbonItemStyles.Large) != 0 && RibbonStyle != Ribbon.RibbonItemStyles.All;
-            item.Text = caption;
             item.Image = large ? (LargeGlyph ?? Glyph) : (Glyph ?? (info.Place == BarPlace.Menu ? null : LargeGlyph));
+            item.Text = caption.Length > 0 || item.Image == null ? caption : superTip?.Items.OfType<ToolTipTitleItem>().Select(t => t.Text).FirstOrDefault() ?? hint;
             item.Enabled = enabled;
             item.Available = visibility != BarItemVisibility.Never && visibility != BarItemVisibility.OnlyInCustomizing && (info.Link?.Visible ?? true);
             item.ToolTipText = superTip != null ? superTip.ToString() : hint;
@@ -133,7 +133,7 @@ namespace DevExpress.XtraBars
                 if (large) item.ImageScaling = ToolStripItemImageScaling.None;
             }
             else if (info.Place == BarPlace.Toolbar)
-                item.DisplayStyle = item.Image != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text;
+                item.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
         }
     }
 
@@ -219,6 +219,7 @@ namespace DevExpress.XtraBars
             editors.Add(editor);
             var host = new ToolStripControlHost(editor) { AutoSize = false, Width = editor.Width, Height = 20 };
             host.Disposed += (s, e) => editors.Remove(editor);
+            if (editor is PopupContainerEdit popupEdit) host.Paint += (s, e) => popupEdit.QueryDisplayText();
             if (!string.IsNullOrEmpty(Caption))
             {
                 var label = new ToolStripLabel(Caption) { Alignment = Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left };

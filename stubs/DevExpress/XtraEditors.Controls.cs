@@ -79,7 +79,7 @@ namespace DevExpress.XtraEditors.Controls
         {
             get
             {
-                if (Kind == ButtonPredefines.Glyph) return Image == null ? caption : "";
+                if (Kind == ButtonPredefines.Glyph) return caption.Length > 0 || Image == null ? caption : ToolTip ?? "";
                 switch (Kind)
                 {
                     case ButtonPredefines.Combo: case ButtonPredefines.DropDown: case ButtonPredefines.Down: return "\u25BE";

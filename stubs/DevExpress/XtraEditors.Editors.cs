@@ -298,7 +298,7 @@ namespace DevExpress.XtraEditors
             if (buttonPanel == null) return;
             buttonPanel.SuspendLayout();
             buttonPanel.Controls.Clear();
-            bool fill = textControl != null && !textControl.Visible;
+            bool fill = Properties.TextEditStyle == TextEditStyles.HideTextEditor;
             foreach (EditorButton eb in Properties.Buttons)
             {
                 if (!eb.Visible) continue;
@@ -306,7 +306,7 @@ namespace DevExpress.XtraEditors
                 {
                     Text = eb.DisplayText, Image = eb.Image, Enabled = eb.Enabled, Tag = eb, Margin = Padding.Empty,
                     Height = Math.Max(18, Height - 2), FlatStyle = FlatStyle.Standard, TabStop = false, Padding = Padding.Empty,
-                    Width = eb.Width > 0 ? eb.Width : (eb.Image != null || eb.DisplayText.Length <= 3 ? 20 : TextRenderer.MeasureText(eb.DisplayText, Font).Width + 10)
+                    Width = eb.Width > 0 ? eb.Width : (eb.DisplayText.Length <= 1 ? 20 : TextRenderer.MeasureText(eb.DisplayText, Font).Width + 10)
                 };
                 if (fill) b.Width = Math.Max(b.Width, Width - 2);
                 if (!string.IsNullOrEmpty(eb.ToolTip)) ToolTipHelper.SetToolTip(b, eb.ToolTip);
@@ -379,6 +379,7 @@ namespace DevExpress.XtraEditors
             if (content == null) return;
             OnPopupShowing();
             content.Visible = true;
+            content.Location = Point.Empty;
             var host = new ToolStripControlHost(content) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty, Size = content.Size };
             dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoSize = true };
             dropDown.Items.Add(host);
@@ -444,7 +445,10 @@ namespace DevExpress.XtraEditors
             textControl.Text = e.DisplayText ?? "";
         }
 
-        protected override void OnInnerTextChanged() { }
+        protected override void OnInnerTextChanged() { if (textControl is TextBox tb && !tb.ReadOnly) base.OnInnerTextChanged(); }
+
+        /// <summary>The display text is asked for again each time the bar that holds the editor paints.</summary>
+        internal void QueryDisplayText() { if (textControl != null && !textControl.Focused) RunUpdating(ShowEditValue); }
     }
 
     /// <summary>A drop-down of check boxes; the value is the checked items' values joined by the separator.</summary>

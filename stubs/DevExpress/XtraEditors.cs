@@ -183,6 +183,14 @@ namespace DevExpress.XtraEditors
         public string ToolTip { get { return ToolTipHelper.GetToolTip(this); } set { ToolTipHelper.SetToolTip(this, value); } }
         public SuperToolTip SuperTip { get { return ToolTipHelper.GetSuperTip(this); } set { ToolTipHelper.SetSuperTip(this, value); } }
         public ToolTipController ToolTipController { get { return ToolTipHelper.GetController(this); } set { ToolTipHelper.SetController(this, value); } }
+
+        /// <summary>Images are blank placeholders: an image button without text shows as much of its tooltip as fits.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (Text.Length == 0 && Image != null && !string.IsNullOrEmpty(ToolTip))
+                TextRenderer.DrawText(e.Graphics, ToolTip, Font, Rectangle.Inflate(ClientRectangle, -3, 0), Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+        }
     }
 
     public class SimpleButton : BaseButton
@@ -360,14 +368,17 @@ namespace DevExpress.XtraEditors
     {
         public static DialogResult Show(string text) => MessageBox.Show(text);
         public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(text, caption, buttons);
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(text, caption, buttons, icon, defaultButton);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => Answer(buttons, MessageBox.Show(text, caption, buttons));
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => Answer(buttons, MessageBox.Show(text, caption, buttons, icon));
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => Answer(buttons, MessageBox.Show(text, caption, buttons, icon, defaultButton));
         public static DialogResult Show(IWin32Window owner, string text) => MessageBox.Show(owner, text);
         public static DialogResult Show(IWin32Window owner, string text, string caption) => MessageBox.Show(owner, text, caption);
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(owner, text, caption, buttons);
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) => Answer(buttons, MessageBox.Show(owner, text, caption, buttons));
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => Answer(buttons, MessageBox.Show(owner, text, caption, buttons, icon));
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => Answer(buttons, MessageBox.Show(owner, text, caption, buttons, icon, defaultButton));
+
+        /// <summary>A Yes/No box has no Cancel: closed without a choice (Escape), it answers No.</summary>
+        private static DialogResult Answer(MessageBoxButtons buttons, DialogResult result) => buttons == MessageBoxButtons.YesNo && result != DialogResult.Yes ? DialogResult.No : result;
     }
 
     /// <summary>Common part of the Xtra file dialogs: the settings, handed to a standard dialog when shown.</summary>

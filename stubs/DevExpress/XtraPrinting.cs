@@ -1,8 +1,9 @@
 // Stand-in for the DevExpress WinForms suite: printing, barcodes and reports (DevExpress.XtraPrinting and its
 // BarCode namespace, DevExpress.BarCodes, DevExpress.XtraReports.UI/.Parameters, DevExpress.XtraPdfViewer,
 // DevExpress.Printing). The report engine and PDF viewer are not rebuilt: barcode images are drawn by ZXing.Net,
-// and a report's PDF (its parameters as text) is written by iTextSharp. Only what the project calls.
+// and a report's PDF (its parameters as text, then its barcodes) is written by iTextSharp. Only what the project calls.
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
@@ -119,12 +120,9 @@ namespace DevExpress.BarCodes
         {
             get
             {
-                var options = generator.CreateOptions();
-                options.Margin = 1;
-                options.PureBarcode = true;
                 string content = CodeBinaryData != null && generator is QRCodeGenerator q && q.CompactionMode == QRCodeCompactionMode.Byte
                     ? Encoding.GetEncoding(28591).GetString(CodeBinaryData) : CodeText ?? "";
-                var matrix = new ZXing.MultiFormatWriter().encode(content, generator.Format, 0, generator is Code128Generator ? 40 : 0, options.Hints);
+                var matrix = Encode(generator, content);
                 var bmp = new Bitmap(matrix.Width * Module, matrix.Height * Module);
                 using (var g = Graphics.FromImage(bmp))
                 {
@@ -135,6 +133,15 @@ namespace DevExpress.BarCodes
                 }
                 return bmp;
             }
+        }
+
+        /// <summary>The modules of the content's barcode, with a quiet zone of one module.</summary>
+        internal static ZXing.Common.BitMatrix Encode(BarCodeGeneratorBase generator, string content)
+        {
+            var options = generator.CreateOptions();
+            options.Margin = 1;
+            options.PureBarcode = true;
+            return new ZXing.MultiFormatWriter().encode(content, generator.Format, 0, generator is Code128Generator ? 40 : 0, options.Hints);
         }
     }
 }
@@ -159,14 +166,45 @@ namespace DevExpress.XtraReports.Parameters
 
 namespace DevExpress.XtraReports.UI
 {
+    using DevExpress.BarCodes;
+    using DevExpress.XtraPrinting.BarCode;
     using DevExpress.XtraReports.Parameters;
 
-    /// <summary>A report; the layout engine is not rebuilt: its PDF lists the report's name and its parameters.</summary>
+    /// <summary>A control of a report band, its size in hundredths of an inch; its text is bound to a parameter.</summary>
+    public class XRControl : Component
+    {
+        public string Name { get; set; }
+        public SizeF SizeF { get; set; } = new SizeF(100F, 23F);
+        public List<XRBinding> DataBindings { get; } = new List<XRBinding>();
+        public List<XRControl> Controls { get; } = new List<XRControl>();
+        internal string BoundText => Convert.ToString(DataBindings.FirstOrDefault(b => b.PropertyName == "Text")?.Parameter.Value);
+    }
+
+    public class XRBinding
+    {
+        public XRBinding(Parameter parameter, string propertyName, string formatString) { Parameter = parameter; PropertyName = propertyName; }
+        public Parameter Parameter { get; }
+        public string PropertyName { get; }
+    }
+
+    public class Band : XRControl { }
+
+    public class DetailBand : Band { }
+
+    /// <summary>A barcode of its Text in its symbology, drawn by ZXing.Net.</summary>
+    public class XRBarCode : XRControl
+    {
+        public BarCodeGeneratorBase Symbology { get; set; } = new Code128Generator();
+    }
+
+    /// <summary>A report; the layout engine is not rebuilt: its PDF lists the report's name and its parameters, then
+    /// draws the barcodes of its bands.</summary>
     public class XtraReport : Component
     {
         public string Name { get; set; }
         public string DisplayName { get; set; }
         public ParameterCollection Parameters { get; } = new ParameterCollection();
+        public List<Band> Bands { get; } = new List<Band>();
 
         public void ExportToPdf(string path)
         {
@@ -184,6 +222,17 @@ namespace DevExpress.XtraReports.UI
             doc.Add(new iTextSharp.text.Paragraph(DisplayName ?? Name ?? GetType().Name, title));
             foreach (var p in Parameters)
                 doc.Add(new iTextSharp.text.Paragraph((p.Description ?? p.Name) + ": " + Convert.ToString(p.Value), body));
+            foreach (var barCode in Bands.SelectMany(b => b.Controls).OfType<XRBarCode>())
+            {
+                // Gray pixels, 4x4 a module, scaled to the control's size without smoothing.
+                var m = BarCode.Encode(barCode.Symbology, barCode.BoundText);
+                int width = m.Width * 4, height = m.Height * 4;
+                var pixels = new byte[width * height];
+                for (int i = 0; i < pixels.Length; i++) pixels[i] = m[i % width / 4, i / width / 4] ? (byte)0 : (byte)255;
+                var image = iTextSharp.text.Image.GetInstance(width, height, 1, 8, pixels);
+                image.ScaleToFit(barCode.SizeF.Width * 0.72f, barCode.SizeF.Height * 0.72f);
+                doc.Add(image);
+            }
             doc.Close();
         }
     }

@@ -162,5 +162,54 @@ namespace Tests.Designer
                 }
             });
         }
+
+        [Fact]
+        public void StatusBarDeviceDropDownShowsTheDeviceTreeAndNamesTheChoice()
+        {
+            string dir = TestHelpers.NewFolder(), cwd = Environment.CurrentDirectory;
+            Directory.CreateDirectory(Path.Combine(dir, "Clients", "Scanners"));
+            File.WriteAllText(Path.Combine(dir, "Clients", "Scanners", "ClientConfig.cfgx"), "<Config><Device><Name>Scanner</Name><DeviceType>101</DeviceType><ScreenWidth>240</ScreenWidth><ScreenHeight>320</ScreenHeight></Device></Config>");
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                TestHelpers.OnUiThread(() =>
+                {
+                    using (var d = new DesignerWindow())
+                    {
+                        var edit = AllControls(d.Main).OfType<DevExpress.XtraEditors.PopupContainerEdit>().Single(e => e.Properties == d.Get<object>("repositoryDeviceType"));
+                        edit.ShowPopup();
+                        var devices = d.Get<ValsaRio.ucDeviceTree.ucDeviceTree>("ucDeviceTree");
+                        Assert.True(devices.Visible);
+                        devices.SelectDevice(d.Main.DeviceCfgList.GetDeviceFromDeviceType(101));
+                        Invoke(devices, "tlDevices_DoubleClick", null, EventArgs.Empty);
+                        Pump();
+                        Assert.Equal(101, GlobalCore.Program.DeviceType.DesignValue);
+                        Assert.Contains(AllControls(edit), c => c.Text == "Scanner");
+                    }
+                });
+            }
+            finally { Environment.CurrentDirectory = cwd; }
+        }
+
+        [Fact]
+        public void RenamedPromptsAndElementsShowInTheScriptTreeAtOnce()
+        {
+            TestHelpers.OnUiThread(() =>
+            {
+                using (var d = new DesignerWindow())
+                {
+                    frmPromptLayout frm = d.OpenLayout(0);
+                    d.Click("navBarItemTextbox_LinkClicked");
+                    WhenDialog(f => { Ctl(f, "tbPromptName").Text = "Customer"; PressButton(f, "OK"); });
+                    d.Click("barbtnPromptRename_ItemClick");
+                    WhenDialog(f => { Ctl(f, "tbNewName").Text = "Phone"; PressButton(f, "OK"); });
+                    Invoke(AllControls(frm).OfType<ValsaRio.ucPromptLayout.InputText.ucInputTextProperties>().Single(), "btnChangePromptName_Click", null, EventArgs.Empty);
+                    var tree = (TreeView)Ctl(d.Get<object>("ucScriptTree"), "tvScript");
+                    Assert.Equal("Customer", tree.Nodes[0].Nodes[0].Text);
+                    Assert.Equal("Phone", tree.Nodes[0].Nodes[0].Nodes.Find("Elements", false).Single().Nodes[0].Text);
+                    Assert.Equal("Phone", ((DevExpress.XtraEditors.ImageComboBoxEdit)Ctl(AllControls(frm).OfType<ValsaRio.ucPromptLayout.ucPromptLayout>().Single(), "cbElements")).Properties.Items[0].ToString());
+                }
+            });
+        }
     }
 }

@@ -722,6 +722,7 @@ namespace ValsaRio {
             repositoryDeviceType.Name = "repositoryDeviceType";
             repositoryDeviceType.PopupFormMinSize = new System.Drawing.Size(150, 100);
             repositoryDeviceType.PopupFormSize = new System.Drawing.Size(300, 150);
+            repositoryDeviceType.PopupControl = popupDeviceType;
             repositoryDeviceType.QueryDisplayText += repositoryDeviceType_QueryDisplayText;
             repositoryDeviceType.CloseUp += repositoryDeviceType_CloseUp;
             // 

@@ -1796,6 +1796,7 @@ namespace ValsaRio
                         {
                             ret = true;
 
+                            UpdateScriptTreePrompt(Prompt);
                             SelectedPromptChanged();
                             UpdateChildStatus();
                         }

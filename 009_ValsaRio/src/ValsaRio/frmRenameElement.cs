@@ -119,7 +119,8 @@ namespace ValsaRio
 
                 if (GlobalCore.MainForm != null)
                 {
-                    GlobalCore.MainForm.RefreshScriptTree();
+                    GlobalCore.MainForm.UpdateScriptTreeElement(_Element);
+                    GlobalCore.MainForm.UpdateChildStatus();
                 }
 
                 DialogResult = DialogResult.OK;

@@ -1,4 +1,6 @@
+using DevExpress.XtraPrinting.BarCode;
 using DevExpress.XtraReports.Parameters;
+using DevExpress.XtraReports.UI;
 
 namespace ConfigUtilityLib
 {
@@ -10,6 +12,8 @@ namespace ConfigUtilityLib
     {
         private Parameter ProductName;
         private Parameter ClientDownloadURL;
+        private DetailBand Detail;
+        private XRBarCode xrBarCodeClientDownloadURL;
 
         public rptClientDownloadURLBarcode()
         {
@@ -20,6 +24,9 @@ namespace ConfigUtilityLib
         {
             this.ProductName = new Parameter();
             this.ClientDownloadURL = new Parameter();
+            this.Detail = new DetailBand();
+            this.xrBarCodeClientDownloadURL = new XRBarCode();
+            QRCodeGenerator qrCodeGenerator1 = new QRCodeGenerator() { CompactionMode = QRCodeCompactionMode.Byte };
             // 
             // ProductName
             // 
@@ -33,12 +40,25 @@ namespace ConfigUtilityLib
             this.ClientDownloadURL.Name = "ClientDownloadURL";
             this.ClientDownloadURL.Visible = false;
             // 
+            // Detail
+            // 
+            this.Detail.Controls.AddRange(new XRControl[] { this.xrBarCodeClientDownloadURL });
+            this.Detail.Name = "Detail";
+            // 
+            // xrBarCodeClientDownloadURL
+            // 
+            this.xrBarCodeClientDownloadURL.DataBindings.AddRange(new XRBinding[] { new XRBinding(this.ClientDownloadURL, "Text", "") });
+            this.xrBarCodeClientDownloadURL.Name = "xrBarCodeClientDownloadURL";
+            this.xrBarCodeClientDownloadURL.SizeF = new System.Drawing.SizeF(200F, 200F);
+            this.xrBarCodeClientDownloadURL.Symbology = qrCodeGenerator1;
+            // 
             // rptClientDownloadURLBarcode
             // 
             this.DisplayName = "Client Download URL";
             this.Name = "rptClientDownloadURLBarcode";
             this.Parameters.Add(this.ProductName);
             this.Parameters.Add(this.ClientDownloadURL);
+            this.Bands.AddRange(new Band[] { this.Detail });
         }
     }
 }

@@ -1,4 +1,6 @@
+using DevExpress.XtraPrinting.BarCode;
 using DevExpress.XtraReports.Parameters;
+using DevExpress.XtraReports.UI;
 
 namespace ConfigUtilityLib
 {
@@ -10,6 +12,8 @@ namespace ConfigUtilityLib
     {
         private Parameter ProductName;
         private Parameter ExternalURL;
+        private DetailBand Detail;
+        private XRBarCode xrBarCodeExternalURL;
 
         public rptExternalURLBarcode()
         {
@@ -20,6 +24,9 @@ namespace ConfigUtilityLib
         {
             this.ProductName = new Parameter();
             this.ExternalURL = new Parameter();
+            this.Detail = new DetailBand();
+            this.xrBarCodeExternalURL = new XRBarCode();
+            DataMatrixGenerator dataMatrixGenerator1 = new DataMatrixGenerator();
             // 
             // ProductName
             // 
@@ -33,12 +40,25 @@ namespace ConfigUtilityLib
             this.ExternalURL.Name = "ExternalURL";
             this.ExternalURL.Visible = false;
             // 
+            // Detail
+            // 
+            this.Detail.Controls.AddRange(new XRControl[] { this.xrBarCodeExternalURL });
+            this.Detail.Name = "Detail";
+            // 
+            // xrBarCodeExternalURL
+            // 
+            this.xrBarCodeExternalURL.DataBindings.AddRange(new XRBinding[] { new XRBinding(this.ExternalURL, "Text", "") });
+            this.xrBarCodeExternalURL.Name = "xrBarCodeExternalURL";
+            this.xrBarCodeExternalURL.SizeF = new System.Drawing.SizeF(200F, 200F);
+            this.xrBarCodeExternalURL.Symbology = dataMatrixGenerator1;
+            // 
             // rptExternalURLBarcode
             // 
             this.DisplayName = "External Server URL";
             this.Name = "rptExternalURLBarcode";
             this.Parameters.Add(this.ProductName);
             this.Parameters.Add(this.ExternalURL);
+            this.Bands.AddRange(new Band[] { this.Detail });
         }
     }
 }
