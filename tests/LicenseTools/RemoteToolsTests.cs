@@ -48,6 +48,19 @@ namespace Tests.LicenseTools
         }
 
         [Fact]
+        public void ToolsCallsPostNothingToTheCallingThreadsSynchronizationContext()
+        {
+            Configure(41278);
+            using (new OmniServerHost(41278))
+            {
+                var client = Client(41278);
+                JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusResponse status;
+                Assert.Equal(0, Server.RemoteCallsTests.PostsDuringCalls(() => client.OmniServerStatus(out status, Device("Console", "PC-1"), new JalvoVan.DRAVEVEXOmniServerStatus.OmniServerStatusRequest())));
+                client.Abort();
+            }
+        }
+
+        [Fact]
         public void StatusViewerShowsProgramsConnectionsAndUptime()
         {
             string program = Path.Combine(TestHelpers.NewFolder(), "Inventory.itbx");

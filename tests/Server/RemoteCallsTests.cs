@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
+using System.Threading;
 using EvneNex;
 using NorsaTec.ITHardwareBase;
 using Xunit;
@@ -26,6 +28,64 @@ namespace Tests.Server
                 Assert.Equal("1", device.RemoteSetClock(eng));
                 Assert.InRange(((TestHardware)ITHardwareBase.GlobalHardware).Clock, DateTime.Now.AddMinutes(-1), DateTime.Now);
                 Assert.Equal("42", device.RemoteSQL(eng, Odbc, "SELECT 40 + 2"));
+            }
+        }
+
+        [Fact]
+        public void ServerLogsTheTerminalTypeOfTheDevice()
+        {
+            using (var server = new OmniServerUnderTest(31554, new ITProgramCore()))
+            {
+                var device = server.Device();
+                ITHardwareBase.GlobalHardware.TerminalID = 18;
+                device.RemoteGetOmniServerVersion(Engine(server.DeviceProgram()));
+                Assert.Contains(",Truck 1,18,", server.Log);
+            }
+        }
+
+        [Fact]
+        public void DeviceCallsPostNothingToTheCallingThreadsSynchronizationContext()
+        {
+            using (var server = new OmniServerUnderTest(31556, new ITProgramCore()))
+            {
+                var device = server.Device();
+                var eng = Engine(server.DeviceProgram());
+                Assert.Equal(0, PostsDuringCalls(() => device.RemoteGetOmniServerVersion(eng)));
+            }
+        }
+
+        // Mono 6.8's HttpWebRequest posts a synchronous call's continuations to the calling thread's synchronization
+        // context when it loses a race with its connection's scheduler, as it often does on a busy machine; a window's
+        // thread, which waits for the call, never runs them, and the call waits out its timeout. Makes the call 60
+        // times on a thread whose context counts what is posted to it (and runs it on the pool), every processor busy.
+        internal static int PostsDuringCalls(Action call)
+        {
+            var counter = new CountingContext();
+            bool stop = false;
+            var busy = Enumerable.Range(0, Environment.ProcessorCount).Select(i => new Thread(() => { while (!Volatile.Read(ref stop)) { } }) { IsBackground = true }).ToList();
+            busy.ForEach(t => t.Start());
+            SynchronizationContext before = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(counter);
+            try
+            {
+                for (int i = 0; i < 60; i++) call();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(before);
+                Volatile.Write(ref stop, true);
+            }
+            return counter.Posts;
+        }
+
+        sealed class CountingContext : SynchronizationContext
+        {
+            public int Posts;
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                Interlocked.Increment(ref Posts);
+                ThreadPool.QueueUserWorkItem(_ => d(state));
             }
         }
 

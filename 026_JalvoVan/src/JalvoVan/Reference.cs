@@ -379,6 +379,11 @@ public class OmniServerClient : System.ServiceModel.ClientBase<OmniServer>, Omni
             base(binding, remoteAddress) {
     }
     
+    // The calls run with no synchronization context on the calling thread (see NoSynchronizationContextChannel).
+    protected override OmniServer CreateChannel() {
+        return Microsoft.Tools.ServiceModel.NoSynchronizationContextChannel<OmniServer>.Wrap(base.CreateChannel());
+    }
+    
     public JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramReturnCodes OmniLoadProgram(out JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramResponse Response, JalvoVan.DeviceAuthentication Authentication, JalvoVan.DRAVEVEXOmniLoadProgram.OmniLoadProgramRequest Request) {
         return base.Channel.OmniLoadProgram(out Response, Authentication, Request);
     }

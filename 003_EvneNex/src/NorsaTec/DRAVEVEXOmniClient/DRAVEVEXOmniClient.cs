@@ -128,6 +128,7 @@ namespace NorsaTec.DRAVEVEXOmniClient
 			Result.ClientVersion = TalnoVik.ConstantFunction.GetVersion(null);
 			Result.DeviceID = Hardware.DeviceUniqueID;
 			Result.TerminalType = Hardware.TerminalID;
+			Result.TerminalTypeSpecified = true;
 			Result.CommunicationsVersion = _CommunicationsVersion;
 
 			string strTempString = Result.Alias + "DRAVEVEX" + Result.DeviceID + "Omni" + Result.ClientVersion;

@@ -2,9 +2,15 @@
 // proxy. Each operation's wrapper is sent as an XmlSerializer body through the binding's request channel
 // (System.ServiceModel), and the reply body is read back into the response wrapper. ClientBase<TChannel> can't
 // carry it: the NetCF contract interface has no [ServiceContract].
+using System;
+using System.Reflection;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Security;
+using System.Threading;
 using System.Xml;
 using System.Xml.Serialization;
 
@@ -44,6 +50,10 @@ namespace Microsoft.Tools.ServiceModel
             }
             IRequestChannel channel = _factory.CreateChannel(_remoteAddress);
             channel.Open();
+            // Mono's HttpWebRequest can post this synchronous call's continuations to the calling thread's
+            // synchronization context, which a window's thread, blocked here, never runs: the call runs without one.
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
             try
             {
                 Message reply = channel.Request(Message.CreateMessage(_binding.MessageVersion, info.Action, new XmlSerializerBodyWriter(request)));
@@ -54,6 +64,7 @@ namespace Microsoft.Tools.ServiceModel
             }
             finally
             {
+                SynchronizationContext.SetSynchronizationContext(context);
                 channel.Close();
             }
         }
@@ -84,6 +95,53 @@ namespace Microsoft.Tools.ServiceModel
             protected override void OnWriteBodyContents(XmlDictionaryWriter writer)
             {
                 new XmlSerializer(_body.GetType()).Serialize(writer, _body);
+            }
+        }
+    }
+
+    /// <summary>
+    /// A ClientBase proxy's channel whose calls run, as CFClientBase.Invoke's do, with no synchronization context on
+    /// the calling thread: the tools' OmniServerClient and RegisterSoapClient create theirs through Wrap.
+    /// </summary>
+    public class NoSynchronizationContextChannel<TChannel> : RealProxy, IRemotingTypeInfo
+    {
+        private readonly TChannel _channel;
+
+        private NoSynchronizationContextChannel(TChannel channel) : base(typeof(TChannel))
+        {
+            _channel = channel;
+        }
+
+        public static TChannel Wrap(TChannel channel)
+        {
+            return (TChannel)new NoSynchronizationContextChannel<TChannel>(channel).GetTransparentProxy();
+        }
+
+        public string TypeName { get; set; }
+
+        // ClientBase also takes the channel as IClientChannel.
+        public bool CanCastTo(Type toType, object o)
+        {
+            return toType.IsInstanceOfType(_channel);
+        }
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            IMethodCallMessage call = (IMethodCallMessage)msg;
+            object[] args = call.Args;
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                return new ReturnMessage(call.MethodBase.Invoke(_channel, args), args, args.Length, call.LogicalCallContext, call);
+            }
+            catch (TargetInvocationException ex)
+            {
+                return new ReturnMessage(ex.InnerException, call);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
             }
         }
     }

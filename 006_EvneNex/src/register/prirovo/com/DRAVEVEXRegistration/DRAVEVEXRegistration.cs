@@ -385,6 +385,11 @@ namespace register.prirovo.com.DRAVEVEXRegistration {
                 base(binding, remoteAddress) {
         }
         
+        // The calls run with no synchronization context on the calling thread (see NoSynchronizationContextChannel).
+        protected override RegisterSoap CreateChannel() {
+            return Microsoft.Tools.ServiceModel.NoSynchronizationContextChannel<RegisterSoap>.Wrap(base.CreateChannel());
+        }
+        
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         register.prirovo.com.DRAVEVEXRegistration.TestConnectionResponse register.prirovo.com.DRAVEVEXRegistration.RegisterSoap.TestConnection(register.prirovo.com.DRAVEVEXRegistration.TestConnectionRequest request) {
             return base.Channel.TestConnection(request);
