@@ -78,8 +78,7 @@ int feed_peek(feed_t *f, char *sym, size_t symlen, char *data, size_t datalen)
         char *nl, *tab;
         size_t linelen, start, n, i;
 
-        if (memchr(f->buf, '\n', f->len) == NULL)
-            feed_fill(f);
+        feed_fill(f);                   /* also drops what an earlier feed left when the setting names another */
         nl = memchr(f->buf, '\n', f->len);
         if (nl == NULL)
         {
