@@ -248,8 +248,8 @@ namespace Tests.ConfigTools
             var viewer = new ucLogViewer { Dock = DockStyle.Fill };
             form.Controls.Add(viewer);
             form.Show();
-            // The viewer sets its own folder (the server's log folder) once after loading.
-            Assert.True(Pump(() => !Get<Timer>(viewer, "timerInitialLoad").Enabled));
+            // The viewer sets its own folder (the server's log folder) once after loading, and binds its first (empty) read.
+            Assert.True(Pump(() => !Get<Timer>(viewer, "timerInitialLoad").Enabled && Get<DevExpress.XtraGrid.GridControl>(viewer, "gcLogEntries").DataSource != null));
             return viewer;
         }
 
