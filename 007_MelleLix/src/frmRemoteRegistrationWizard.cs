@@ -560,11 +560,11 @@ namespace MelleLix
 			// stays open unless the user answers Yes.
 			if (!this.bAllowClose)
 			{
-				if (XtraMessageBox.Show("Are you sure you want to cancel without registering?",
+				// The close may arrive already cancelled by a field that fails validation: Yes closes anyway.
+				e.Cancel = (XtraMessageBox.Show("Are you sure you want to cancel without registering?",
 										"Cancel Registration",
 										MessageBoxButtons.YesNo,
-										MessageBoxIcon.Question) != DialogResult.Yes)
-				{e.Cancel = true;}
+										MessageBoxIcon.Question) != DialogResult.Yes);
 			}
 		}
 

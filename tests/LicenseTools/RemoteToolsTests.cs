@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using FenreDor;
@@ -45,6 +46,28 @@ namespace Tests.LicenseTools
                 Assert.Equal("There is a problem with this serial number.", RegisterRemotely(41274, "remote pw"));
                 Assert.Equal("The Remote Management password is incorrect!", RegisterRemotely(41274, "guess"));
             }
+        }
+
+        [Fact]
+        public void RegistrationWizardCancelAsksAndYesClosesIt()
+        {
+            TestHelpers.OnUiThread(() =>
+            {
+                Type wizardType = typeof(MelleLix.frmMain).Assembly.GetType("MelleLix.frmRemoteRegistrationWizard");
+                var client = Client(41279);
+                var w = (Form)Activator.CreateInstance(wizardType, new object[] { new[] { clsRegistrationType.RegistrationTypes.PriroVo4TerminalPack }, client, "pw" });
+                w.Show();
+                Pump();
+                Button cancel = Get<Button>(Get<DevExpress.XtraWizard.WizardControl>(w, "wizardRegistration"), "cancel");
+                foreach (string answer in new[] { "No", "Yes" })
+                {
+                    ConfigTools.ToolWindow.WhenDialog(f => f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == answer).PerformClick());
+                    cancel.PerformClick();
+                    Pump();
+                    Assert.Equal(answer == "No", w.Visible);
+                }
+                client.Abort();
+            });
         }
 
         [Fact]
