@@ -195,8 +195,11 @@ namespace DevExpress.XtraEditors.ColorWheel
             var b2 = new Button { Text = "Second skin color...", Location = new Point(12, 46), Size = new Size(220, 26) };
             b1.Click += (s, e) => { var c = Pick(laf.SkinMaskColor); if (c.HasValue) laf.SkinMaskColor = c.Value; };
             b2.Click += (s, e) => { var c = Pick(laf.SkinMaskColor2); if (c.HasValue) laf.SkinMaskColor2 = c.Value; };
+            var close = new Button { Text = "Close", Dock = DockStyle.Bottom };
+            close.Click += (s, e) => Close();
             Controls.Add(b1);
             Controls.Add(b2);
+            Controls.Add(close);
         }
 
         private Color? Pick(Color current)
