@@ -312,6 +312,8 @@ namespace DevExpress.XtraEditors
                 if (!string.IsNullOrEmpty(eb.ToolTip)) ToolTipHelper.SetToolTip(b, eb.ToolTip);
                 b.MouseDown += (s, e) => { if (e.Button == MouseButtons.Left) OnButtonPressed(eb); };
                 b.Click += (s, e) => PerformClick(eb);
+                // Mono's Button draws no text whose line is taller than the button less 8 px: draw it here then.
+                b.Paint += (s, e) => { if (b.Height - 8 < b.Font.Height) TextRenderer.DrawText(e.Graphics, b.Text, b.Font, b.ClientRectangle, b.Enabled ? b.ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine); };
                 buttonPanel.Controls.Add(b);
             }
             buttonPanel.ResumeLayout();
