@@ -442,11 +442,11 @@ namespace DevExpress.XtraBars.Docking2010.Views.WindowsUI
             var from = ActiveDocument;
             if (from != null) NavigatedFrom?.Invoke(this, new NavigationEventArgs(ActiveContentContainer, null, from));
             documentPanel.Controls.Clear();
+            documentPanel.Visible = true;
             control.Dock = DockStyle.Fill;
             var container = control.Parent as DocumentContainer ?? new DocumentContainer(Manager, document);
-            if (control.Parent != container) container.Controls.Add(control);
             documentPanel.Controls.Add(container);
-            documentPanel.Visible = true;
+            if (control.Parent != container) container.Controls.Add(control);
             tilesPanel.Visible = false;
             back.Visible = true;
             title.Text = document.Caption;
