@@ -620,6 +620,8 @@ namespace DevExpress.XtraBars
         {
             if (dropDown != null && dropDown.Visible) return;
             Popup?.Invoke(this, EventArgs.Empty);
+            if (dropDown != null) { dropDown.Show(screenPoint); return; } // one drop-down for the panel's life
+            if (Parent != null) Parent.Disposed += (s, e) => dropDown.Dispose(); // the form no longer holds the panel
             Parent?.Controls.Remove(this);
             Location = Point.Empty; // Mono's ToolStripControlHost keeps the designer location: the panel showed clipped
             Visible = true;
