@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using FenreDor;
@@ -61,7 +60,7 @@ namespace Tests.LicenseTools
                 Button cancel = Get<Button>(Get<DevExpress.XtraWizard.WizardControl>(w, "wizardRegistration"), "cancel");
                 foreach (string answer in new[] { "No", "Yes" })
                 {
-                    ConfigTools.ToolWindow.WhenDialog(f => f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == answer).PerformClick());
+                    ConfigTools.ToolWindow.WhenDialog(f => Designer.DesignerWindow.PressButton(f, answer));
                     cancel.PerformClick();
                     Pump();
                     Assert.Equal(answer == "No", w.Visible);
