@@ -273,9 +273,12 @@ namespace ConfigUtilityLib
         /// </summary>
         private void BindGridInvoke(DataTable dtLogData)
         {
-            if (InvokeRequired)
+            // Mono's InvokeRequired (and so Invoke, which then runs the call in place) is false until the
+            // handle is fully created, and Load, whose read can end first, runs while it is being created:
+            // the worker thread's call is always posted to the UI thread.
+            if (InvokeRequired || Thread.CurrentThread.IsThreadPoolThread)
             {
-                Invoke(new BindGridInvokeDelegate(BindGridInvoke), dtLogData);
+                EndInvoke(BeginInvoke(new BindGridInvokeDelegate(BindGridInvoke), dtLogData));
                 return;
             }
             gcLogEntries.DataSource = dtLogData;
