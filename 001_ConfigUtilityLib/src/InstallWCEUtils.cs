@@ -53,8 +53,8 @@ namespace ConfigUtilityLib
                     {
                         strInstalled = GlobalHelpers.SafeString(keyForm.GetValue("InstallDir"));
                         // Three value names are tried in turn, because SetInstallLocation writes
-                        // all of them.
-                        if (strInstalled.Length == 0)
+                        // all of them; Instl is only taken when it holds a string, not the numeric flag.
+                        if (strInstalled.Length == 0 && keyForm.GetValue("Instl") is string)
                             strInstalled = GlobalHelpers.SafeString(keyForm.GetValue("Instl"));
                         if (strInstalled.Length == 0)
                             strInstalled = GlobalHelpers.SafeString(keyForm.GetValue("InstlDir"));
