@@ -286,7 +286,22 @@ namespace ConfigUtilityLib
             {
             }
 
-            System.Threading.ThreadPool.QueueUserWorkItem(BindGridThread);
+            // Filter values are read here on the UI thread and handed to the worker.
+            List<int> arrCheckedEventTypes = new List<int>();
+            for (int x = 0; x < cmbEventType.Properties.Items.Count; x++)
+            {
+                DevExpress.XtraEditors.Controls.CheckedListBoxItem cbItem = cmbEventType.Properties.Items[x];
+                if (cbItem.CheckState == CheckState.Checked)
+                {
+                    arrCheckedEventTypes.Add(GlobalHelpers.SafeInt(cbItem.Value));
+                }
+            }
+            object[] arrFilters = { tbLogFilesFolder.Text, GlobalHelpers.SafeString(lbFiles.SelectedItem),
+                dtpStartTime.EditValue != null ? (object)dtpStartTime.Time : null,
+                dtpEndTime.EditValue != null ? (object)dtpEndTime.Time : null,
+                chkLogLevelInfo.Checked, chkLogLevelWarning.Checked, chkLogLevelError.Checked, arrCheckedEventTypes };
+
+            System.Threading.ThreadPool.QueueUserWorkItem(BindGridThread, arrFilters);
         }
 
         /// <summary>
@@ -309,7 +324,14 @@ namespace ConfigUtilityLib
                 dtLogData.Columns.Add("EntryID", typeof(int));
                 dtLogData.Columns.Add("Detail", typeof(string));
 
-                string strLogFileName = Path.Combine(tbLogFilesFolder.Text, GlobalHelpers.SafeString(lbFiles.SelectedItem));
+                object[] arrFilters = (object[])state;
+                string strLogFileName = Path.Combine((string)arrFilters[0], (string)arrFilters[1]);
+                object objStartTime = arrFilters[2];
+                object objEndTime = arrFilters[3];
+                bool blnInfoChecked = (bool)arrFilters[4];
+                bool blnWarningChecked = (bool)arrFilters[5];
+                bool blnErrorChecked = (bool)arrFilters[6];
+                List<int> arrCheckedEventTypes = (List<int>)arrFilters[7];
 
                 // FileShare.ReadWrite lets the file be opened while another process is still
                 // writing to it.
@@ -333,23 +355,23 @@ namespace ConfigUtilityLib
                             // Lines with fewer than 10 comma-separated fields are dropped.
                             if (arrItems.GetLength(0) >= 10)
                             {
-                                if (blnAddRow && dtpStartTime.EditValue != null)
+                                if (blnAddRow && objStartTime != null)
                                 {
                                     // Ignore the Date, we only need the Time
                                     DateTime dtStart = DateTime.Parse(arrItems[0]);
                                     // Only the time of day is compared, so both bounds are
                                     // inclusive and apply to every date. For example, a start of
                                     // 08:00:00 keeps 08:00:00 and drops 07:59:59 on any day.
-                                    if (dtStart.TimeOfDay < dtpStartTime.Time.TimeOfDay)
+                                    if (dtStart.TimeOfDay < ((DateTime)objStartTime).TimeOfDay)
                                     {
                                         blnAddRow = false;
                                     }
                                 }
 
-                                if (blnAddRow && dtpEndTime.EditValue != null)
+                                if (blnAddRow && objEndTime != null)
                                 {
                                     DateTime dtEnd = DateTime.Parse(arrItems[0]);
-                                    if (dtEnd.TimeOfDay > dtpEndTime.Time.TimeOfDay)
+                                    if (dtEnd.TimeOfDay > ((DateTime)objEndTime).TimeOfDay)
                                     {
                                         blnAddRow = false;
                                     }
@@ -360,29 +382,21 @@ namespace ConfigUtilityLib
                                     // Levels other than 0, 1 and 2 are never filtered out by the
                                     // checkboxes.
                                     int intLoglevel = GlobalHelpers.SafeInt(arrItems[7]);
-                                    if (intLoglevel == 0 && !chkLogLevelInfo.Checked)
+                                    if (intLoglevel == 0 && !blnInfoChecked)
                                     {
                                         blnAddRow = false;
                                     }
-                                    else if (intLoglevel == 1 && !chkLogLevelWarning.Checked)
+                                    else if (intLoglevel == 1 && !blnWarningChecked)
                                     {
                                         blnAddRow = false;
                                     }
-                                    else if (intLoglevel == 2 && !chkLogLevelError.Checked)
+                                    else if (intLoglevel == 2 && !blnErrorChecked)
                                     {
                                         blnAddRow = false;
                                     }
                                 }
 
-                                List<int> arrEventTypes = new List<int>();
-                                for (int x = 0; x < cmbEventType.Properties.Items.Count; x++)
-                                {
-                                    DevExpress.XtraEditors.Controls.CheckedListBoxItem cbItem = cmbEventType.Properties.Items[x];
-                                    if (cbItem.CheckState == CheckState.Checked)
-                                    {
-                                        arrEventTypes.Add(GlobalHelpers.SafeInt(cbItem.Value));
-                                    }
-                                }
+                                List<int> arrEventTypes = new List<int>(arrCheckedEventTypes);
                                 // If no event types are checked, every event type passes.
                                 if (blnAddRow && arrEventTypes.Count > 0)
                                 {
