@@ -53,6 +53,10 @@ namespace EvneNex.CollectedData
         {
             try
             {
+                if (_strProgramName != strProgramName || _strITBXPath != strITBPath)
+                {
+                    _strInsertQuery = null;
+                }
                 _strProgramName = strProgramName;
                 _strITBXPath = strITBPath;
                 _listData.Clear();
@@ -122,16 +126,16 @@ namespace EvneNex.CollectedData
                         {
                             // Check for required columns.
                             System.Data.DataTable dt = SLConnection.GetSchema(strTableName);
-                            Dictionary<string, int> listColumns = new Dictionary<string, int>();
+                            Dictionary<string, int> listColumns = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
                             foreach (System.Data.DataRow dr in dt.Rows)
                             {
                                 listColumns.Add(GlobalHelpers.SafeString(dr["name"]), 0);
                             }
                             for (int i = 0; i < _listData.Count; i++)
                             {
-                                // Column names in the table are compared against field names with
-                                // an exact-case dictionary lookup. A field differing only in case
-                                // from an existing column is treated as new.
+                                // Column names in the table are compared against field names
+                                // ignoring letter case, as SQLite does. A field differing only in
+                                // case from an existing column is not added again.
                                 if (!listColumns.ContainsKey(_listData.GetKeyAt(i).ToString()))
                                 {
                                     // Columns added to an existing table get no DEFAULT '', so
@@ -299,6 +303,7 @@ namespace EvneNex.CollectedData
                         using (SqliteCore.SLCommand cmd = new SqliteCore.SLCommand("DROP TABLE [" + strTableName + "]", SLConnection))
                         {
                             cmd.ExecuteNonQuery();
+                            _strInsertQuery = null;
                             bGood = true;
                         }
                     }
