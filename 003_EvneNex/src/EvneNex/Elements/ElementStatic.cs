@@ -924,7 +924,7 @@ namespace EvneNex.Elements
 
         public override void PopulateStringTable()
         {
-            Parent.Program.stringTable.CreateStringTableEntry("Default", this.BuildTextPropertyName(""), ElementValue.DesignValue);
+            Parent.Program.stringTable.CreateStringTableEntry("Default", this.BuildTextPropertyName(""), Caption.DesignValue);
         }
 
         public override void RemoveElementFromStringTable()
@@ -1197,8 +1197,8 @@ namespace EvneNex.Elements
             bool bReturn = false;
 
             // A transparent shape never claims a touch, so taps fall through to elements below it.
-            // This test does not look at the hidden state, unlike CheckClick and CheckDoubleClick.
-            if (ColorMode.RunningValue != ColorModes.Transparent)
+            // A hidden shape does not claim a touch either, as in CheckClick and CheckDoubleClick.
+            if ((ColorMode.RunningValue != ColorModes.Transparent) && (this.ElementHidden.RunningValue == false))
             {
                 // Same scaled hit box as CheckClick: right and bottom edges are exclusive after
                 // the minus one.
