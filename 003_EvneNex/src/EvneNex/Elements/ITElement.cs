@@ -1201,7 +1201,7 @@ namespace EvneNex.Elements
                     int scaledSEHeight = this._CurrentScaleFactor.ScaleY(seHeight);
 
                     int seWidth = pSELayout.Width.RunningValue;
-                    int scaledSEWidth = this._CurrentScaleFactor.ScaleY(seWidth);
+                    int scaledSEWidth = this._CurrentScaleFactor.ScaleX(seWidth);
 
 					// Fill both needed values with our scaled virtual size.
 					// At runtime, this becomes our constant.  We will just use
@@ -1229,7 +1229,7 @@ namespace EvneNex.Elements
 				int height = this.Parent.CurrentLayout.LayoutSize.RunningValue.Height;
                 int scaledHeight = this._CurrentScaleFactor.ScaleY(height);
 				int width = this.Parent.CurrentLayout.LayoutSize.RunningValue.Width;
-                int scaledWidth = this._CurrentScaleFactor.ScaleY(width);
+                int scaledWidth = this._CurrentScaleFactor.ScaleX(width);
 
 				// Assume we are subprompt and our true sizes are the same sizes as that of
 				// our subprompt - so that way we continue with the utilization of the same
@@ -1358,7 +1358,7 @@ namespace EvneNex.Elements
 				}
 				else if (this._CurrentLayout.AnchorTop.RunningValue == this._CurrentLayout.AnchorBottom.RunningValue)
 				{
-					int ypos_text_center = ret.Bottom + (ret.Height / 2);
+					int ypos_text_center = ret.Top + (ret.Height / 2);
 					int ypos_screen_center = parentheight / 2;
 					int ypos_tmp_result = ypos_screen_center - ypos_text_center;
 					int ypos_screen_center2 = (cliheight / 2) - ypos_tmp_result;
