@@ -1403,10 +1403,9 @@ namespace EvneNex.Elements
 
                                             do
                                             {
-                                                // Child names are read from the outer archive while
-                                                // each item frame is made from Frame, which ties
-                                                // this loop to the archive's reading order.
-                                                strNode2 = load.GetNextElement(true);
+                                                // Child names and each item frame are both read
+                                                // from Frame, the items frame.
+                                                strNode2 = Frame.GetNextElement(true);
                                                 if (strNode2.Length > 0)
                                                 {
                                                     ArchiverLoad Frame2 = Frame.CreateFromElement();
