@@ -587,6 +587,7 @@ namespace EvneNex.Elements
                 _CurrentBarcodeScanner.RemoveScanEvent();
             }
 
+            _CurrentBarcodeScanner = ITHardwareBase.GlobalHardware.ZXingScanner;
             _CurrentBarcodeScanner.RegisterScanEvent(BarcodeScanEvent);
             SymbologySettingsBaseList symList = SymbologyConfig.ConvertToBaseList();
 		    _CurrentBarcodeScanner.ConfigureScanEngineSymbologies(Symbology.RunningValue, symList);
