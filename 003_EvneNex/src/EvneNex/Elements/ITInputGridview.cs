@@ -578,6 +578,7 @@ namespace EvneNex.Elements
                 _CurrentBarcodeScanner.RemoveScanEvent();
             }
 
+            _CurrentBarcodeScanner = ITHardwareBase.GlobalHardware.ZXingScanner;
             _CurrentBarcodeScanner.RegisterScanEvent(new BarcodeScannerBase.BarcodeScanEventDelegate(BarcodeScanEvent));
 
             //  We need to convert this internal class into a SymbologySettingsBaseList in order to pass it to the Barcode Scanner
@@ -862,7 +863,7 @@ namespace EvneNex.Elements
 
                                     if (UniqueDataOnly.RunningValue == true)
                                     {
-                                        if (ctrl.FindIndexByData(strItemKey) > 0)
+                                        if (ctrl.FindIndexByData(strItemKey) >= 0)
                                             adddata = false;
                                     }
 
@@ -964,9 +965,8 @@ namespace EvneNex.Elements
 
                     for (int i = 0; i < StaticItemList.Count; i++)
                     {
-                        // Static rows are sized by the static list's field count, while file-based
-                        // rows are sized by listFields.Count.
-                        object[] objRow = new object[StaticItemList.FieldCount];
+                        // Static rows are sized by listFields.Count, as file-based rows are.
+                        object[] objRow = new object[listFields.Count];
                         StaticListItem listItem = StaticItemList.GetListItemAt(i);
 
                         // Each static item is wrapped in a dictionary reader, so FixedText scripts
@@ -1035,7 +1035,7 @@ namespace EvneNex.Elements
 
                                 if (UniqueDataOnly.RunningValue == true)
                                 {
-                                    if (ctrl.FindIndexByData(strItemKey) > 0)
+                                    if (ctrl.FindIndexByData(strItemKey) >= 0)
                                         adddata = false;
                                 }
 
