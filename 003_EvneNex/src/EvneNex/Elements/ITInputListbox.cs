@@ -627,8 +627,11 @@ namespace EvneNex.Elements
                 _CurrentBarcodeScanner.RemoveScanEvent();
             }
 
-            // _CurrentBarcodeScanner is used here without a null check. If the element never
-            // gained focus with a scanner input source, there is no scanner object to register on.
+            // The camera scanner is taken here, since the element may never have gained focus with
+            // a scanner input source. Nothing is started when no camera scanner is available.
+            _CurrentBarcodeScanner = ITHardwareBase.GlobalHardware.ZXingScanner;
+            if (_CurrentBarcodeScanner == null)
+                return;
             _CurrentBarcodeScanner.RegisterScanEvent(new BarcodeScannerBase.BarcodeScanEventDelegate(this.BarcodeScanEvent));
             SymbologySettingsBaseList symbologyConfigList = SymbologyConfig.ConvertToBaseList();
             _CurrentBarcodeScanner.ConfigureScanEngineSymbologies(Symbology.RunningValue, symbologyConfigList);
