@@ -610,14 +610,14 @@ namespace EvneNex.Elements
 	            response.Focus();
 	        }
 
-            // A hardware scanner is disabled and unhooked before it is rehooked and activated
-            // below. _CurrentBarcodeScanner is used below without a null check, so this path needs
-            // a scanner chosen on focus.
+            // A hardware scanner is disabled and unhooked before the camera scanner is hooked and
+            // activated below.
             if ((this._CurrentBarcodeScanner != null) && this._CurrentBarcodeScanner.Equals(ITHardwareBase.GlobalHardware.HardwareScanner))
 	        {
 	            this._CurrentBarcodeScanner.EnableScanner(false);
 	            this._CurrentBarcodeScanner.RemoveScanEvent();
 	        }
+	        this._CurrentBarcodeScanner = ITHardwareBase.GlobalHardware.ZXingScanner;
 	        this._CurrentBarcodeScanner.RegisterScanEvent(this.BarcodeScanEvent);
 	        SymbologySettingsBaseList symbologyConfigList = this.SymbologyConfig.ConvertToBaseList();
 	        this._CurrentBarcodeScanner.ConfigureScanEngineSymbologies(this.Symbology.RunningValue, symbologyConfigList);
@@ -882,10 +882,9 @@ namespace EvneNex.Elements
 									bool includeIt = true;
 									if(this.UniqueDataOnly.RunningValue)
 									{
-										// UniqueDataOnly skips a record only when FindIndexByData
-										// returns a value above zero, so a duplicate of the item
-										// in row 0 is still added.
-										if(control.FindIndexByData(itemData) > 0)
+										// UniqueDataOnly skips a record when FindIndexByData
+										// finds the item in any row, row 0 included.
+										if(control.FindIndexByData(itemData) >= 0)
 										{
 											includeIt = false;
 										}
@@ -1056,9 +1055,9 @@ namespace EvneNex.Elements
 								
 								if(this.UniqueDataOnly.RunningValue)
 								{
-									// Same duplicate test as the validation-file fill: a match at
-									// row 0 returns 0 and does not block the record.
-									if(control.FindIndexByData(itemData) > 0)
+									// Same duplicate test as the validation-file fill: a match in
+									// any row, row 0 included, blocks the record.
+									if(control.FindIndexByData(itemData) >= 0)
 									{
 										includeIt = false;
 									}
