@@ -232,10 +232,9 @@ namespace EvneNex.Elements
         /// through the ZOrderedDictionary</returns>
         public IEnumerator<object> GetEnumerator()
         {
-            // Yields values only, not keys. The foreach casts every key to string, so a key of any
-            // other type throws while iterating.
+            // Yields values only, not keys.
             int i = 0;
-            foreach (string s in _keys)
+            foreach (object s in _keys)
             {
                 yield return _values[i];
                 i++;
@@ -291,8 +290,7 @@ namespace EvneNex.Elements
         /// <summary>
         /// Works only for keys stored in upper case: the old key is looked up and the new key
         /// stored upper-cased. A stored null value is treated as a missing key and nothing changes.
-        /// A new key that already exists throws after the old one has been removed from the
-        /// dictionary.
+        /// A new key that already exists throws before anything changes.
         /// </summary>
         public void ChangeKey(string strOldKey, string strNewKey)
         {
@@ -303,9 +301,12 @@ namespace EvneNex.Elements
             if (objVal != null)
             {
                 int idx = _keys.IndexOf(strOldKey.ToUpper());
-                _dictionary.Remove(strOldKeyUC);
+                if (strNewKeyUC != strOldKeyUC)
+                {
+                    _dictionary.Add(strNewKeyUC, objVal);
+                    _dictionary.Remove(strOldKeyUC);
+                }
                 _keys[idx] = strNewKeyUC;
-                _dictionary.Add(strNewKeyUC, objVal);
             }
         }
 
@@ -342,7 +343,7 @@ namespace EvneNex.Elements
     {
         /// <summary>
         /// String version of the ordered dictionary. Key lookups in the dictionary ignore case, but
-        /// the index searches over the lists are case-sensitive.
+        /// the public index searches over the lists are case-sensitive.
         /// </summary>
         private Dictionary<string, string> _dictionary;
         private List<string> _keys;
@@ -362,9 +363,8 @@ namespace EvneNex.Elements
         /// the ZOrderedDictionary can contain.</param>
         public ZOrderedDictionaryString(int capacity)
         {
-            // Because the comparer ignores case, "abc" and "ABC" are one dictionary entry but can
-            // be two list entries. Setting "ABC" after "abc" leaves both in _keys while Count
-            // stays 1.
+            // Because the comparer ignores case, "abc" and "ABC" are one dictionary entry, and the
+            // list search that keeps the lists in step ignores case too.
             _dictionary = new Dictionary<string, string>(capacity, StringComparer.InvariantCultureIgnoreCase);
             _keys = new List<string>(capacity);
             _values = new List<string>(capacity);
@@ -414,9 +414,9 @@ namespace EvneNex.Elements
                 RemoveFromLists(key);
 
                 // now add the new item
-                _dictionary[key] = value.ToString();
+                _dictionary[key] = value;
                 _keys.Add(key);
-                _values.Add(value.ToString());
+                _values.Add(value);
             }
         }
 
@@ -556,7 +556,7 @@ namespace EvneNex.Elements
 
         private void RemoveFromLists(string key)
         {
-            int idx = _keys.IndexOf(key);
+            int idx = _keys.FindIndex(k => StringComparer.InvariantCultureIgnoreCase.Equals(k, key));
             if (idx != -1)
             {
                 _keys.RemoveAt(idx);
@@ -596,9 +596,8 @@ namespace EvneNex.Elements
         }
 
         /// <summary>
-        /// The case-insensitive lookup finds the old key in any case, but IndexOf needs the list
-        /// key in upper case. A key stored in mixed case gives -1 there, and writing at that index
-        /// throws.
+        /// The case-insensitive lookup finds the old key in any case, and the list search ignores
+        /// case as well.
         /// </summary>
         public void ChangeKey(string strOldKey, string strNewKey)
         {
@@ -608,7 +607,7 @@ namespace EvneNex.Elements
 
             if (strVal != null)
             {
-                int idx = _keys.IndexOf(strOldKey.ToUpper());
+                int idx = _keys.FindIndex(k => StringComparer.InvariantCultureIgnoreCase.Equals(k, strOldKey));
                 _dictionary.Remove(strOldKeyUC);
                 _keys[idx] = strNewKeyUC;
                 _dictionary.Add(strNewKeyUC, strVal);
