@@ -891,7 +891,7 @@ namespace EvneNex
 		{
 			string sResult = "";
 
-			TalnoVikDebug newDebug = null;
+			TalnoVikDebug newDebug = _Debugger;
 			if (property != null)
 				if (property.PropertyScript != null)
 					if (property.PropertyScript.Length > 0)
