@@ -112,7 +112,10 @@ namespace EvneNex.PrintFiles
                                         break;
                                 }
                                 s = NorsaTec.GlobalHelpers.ReplaceStringCaseInsensitive(s, strVar, strData);
-                                iOpen++;
+                                if (strData.Length > 0)
+                                {
+                                    iOpen++;
+                                }
                             }
                             else
                             {
