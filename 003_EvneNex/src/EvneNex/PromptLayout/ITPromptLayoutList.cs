@@ -161,8 +161,8 @@ namespace EvneNex.PromptLayout {
 
                                 // A later candidate only replaces the favourite when one of its
                                 // axes has a scale of exactly 1.
-                                if ((WidthScale <= iLargestWidthScale) && (HeightScale <= iLargestHeightScale) && ((HeightScale == 1) || (WidthScale == 1)) && (WidthScale > 0) && (HeightScale > 0) ||
-                                    (layoutFavorite == null)) {
+                                if ((WidthScale > 0) && (HeightScale > 0) && ((WidthScale <= iLargestWidthScale) && (HeightScale <= iLargestHeightScale) && ((HeightScale == 1) || (WidthScale == 1)) ||
+                                    (layoutFavorite == null))) {
                                     iLargestWidthScale = WidthScale;
                                     iLargestHeightScale = HeightScale;
                                     layoutFavorite = layout;
@@ -199,7 +199,7 @@ namespace EvneNex.PromptLayout {
 
                             // Only layouts that scale by the same whole number on both axes are
                             // considered, even though a remainder is allowed.
-                            if (WidthScale == HeightScale) {
+                            if ((WidthScale == HeightScale) && (WidthScale > 0)) {
                                 if ((WidthScale <= iLargestWidthScale) && (HeightScale <= iLargestHeightScale) && (WidthModulusRemainder < iModWidth) &&
                                     (HeightModulusRemainder < iModHeight) && (WidthScale > 0) && (HeightScale > 0) ||
                                     (layoutFavorite == null)) {
