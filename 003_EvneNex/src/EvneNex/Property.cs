@@ -333,7 +333,7 @@ namespace EvneNex
                 if ((typeof(T).BaseType == typeof(Enum)) || (typeof(T) == typeof(int)))
                 {
                     int val = 0;
-                    if ((strResult.Length > 0) && !Char.IsDigit(strResult[0]))
+                    if ((strResult.Length > 0) && !Char.IsDigit(strResult[0]) && (strResult[0] != '-'))
                         val = strResult[0];
                     else
                         val = GlobalHelpers.SafeInt(strResult);
@@ -367,6 +367,8 @@ namespace EvneNex
 
                     return bScript;
                 }
+                else if (typeof(T) == typeof(double))
+                    RunningValue = (T)((object)GlobalHelpers.SafeDouble(strResult));
                 else
                     RunningValue = (T)((object)strResult);
             }
