@@ -302,6 +302,15 @@ namespace EvneNex.RemoteScripts
 			{
 				#region Parse Script Name
 				int intIndex = RemoteScript.PropertyScript.IndexOf(strScriptNamePreString, StringComparison.CurrentCultureIgnoreCase);
+				// Skip public fields: a field reaches '=' or ';' before any '(' of its own.
+				while(intIndex >= 0)
+				{
+					int stopIndex = RemoteScript.PropertyScript.IndexOfAny(new char[]{'=', ';'}, intIndex);
+					int parenIndex = RemoteScript.PropertyScript.IndexOf('(', intIndex);
+					if(parenIndex < 0 || stopIndex < 0 || parenIndex < stopIndex)
+						break;
+					intIndex = RemoteScript.PropertyScript.IndexOf(strScriptNamePreString, intIndex + 1, StringComparison.CurrentCultureIgnoreCase);
+				}
 				if(intIndex >= 0)
 				{
 					// If an earlier public member such as a field has no '(', this search runs on
@@ -672,7 +681,7 @@ namespace EvneNex.RemoteScripts
                                     strbuilRetval.Append("{\r");
                                     strbuilRetval.Append("\t// Do not remove these declarations\r");
                                     // Fields come before the three methods; the C# name parser
-                                    // skips them because they have no '(', so the script resolves
+                                    // skips them because they reach '=' or ';' before any '(', so the script resolves
                                     // to BeforeProcessingScript.
                                     strbuilRetval.Append("\tpublic Dictionary<string, string> ResponseList = new Dictionary<string, string>();\r");
                                     strbuilRetval.Append("\tpublic Dictionary<string, object> ObjList = new Dictionary<string, object>();\r");
