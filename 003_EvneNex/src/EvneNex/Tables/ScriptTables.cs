@@ -200,8 +200,8 @@ namespace EvneNex.Tables
                     // Another thread that creates the same name in that gap makes Add throw, and
                     // that error is only logged.
                     oDestTable = new ScriptTable(); // create new empty table
-                    // DataTable.Clone copies the schema (columns and constraints) but no rows, so
-                    // the destination starts with the source's columns and zero rows.
+                    // DataTable.Copy copies the schema (columns and constraints) and the rows, so
+                    // the destination starts with the source's columns and rows.
                     oSourceTable.CloneTable(oDestTable); // copy everything into it
                     // add it to the collection
                     lock (_ScriptTables)
@@ -998,13 +998,13 @@ namespace EvneNex.Tables
             }
 
             /// <summary>
-            /// Only the schema goes across; DataTable.Clone copies no rows, so the new table is
-            /// empty.
+            /// Schema and rows go across; DataTable.Copy gives the new table its own copy of
+            /// both.
             /// </summary>
             public void CloneTable(ScriptTable NewTable)
             {
                 // NewTable loses whatever DataTable it had before.
-                NewTable.ReplaceTable(_dtTable.Clone());
+                NewTable.ReplaceTable(_dtTable.Copy());
             }
         }
     }
