@@ -171,7 +171,7 @@ namespace EvneNex.ValidationFiles
                 {
                     // Read the char before moving the read point.
                     cChar = _caReadBuffer[_iBufferReadPoint];
-                    // GetFilePosition adds this count of chars to the buffer's start offset.
+                    // GetFilePosition adds the byte length of these chars to the buffer's start offset.
                     _iBufferReadPoint++;
                 }
             }
@@ -257,13 +257,12 @@ namespace EvneNex.ValidationFiles
             // -1 is the default when the calculation fails.
             long lPos = -1;
 
-            // Adds a char count to a byte offset, so the result is an exact byte position only
-            // when every char so far was single-byte.
+            // Adds the UTF-8 byte length of the chars read so far to the buffer's byte offset.
             try
             {
                 // Before any read this is -1 + -1 = -2; for example, a buffer starting at byte
-                // 2048 with 10 chars read gives 2058.
-                lPos = _lFilePosAtBufferStart + _iBufferReadPoint;
+                // 2048 with 10 single-byte chars read gives 2058.
+                lPos = _lFilePosAtBufferStart + (_iBufferReadPoint > 0 ? Encoding.UTF8.GetByteCount(_caReadBuffer, 0, _iBufferReadPoint) : _iBufferReadPoint);
             }
             catch (Exception exc)
             {
@@ -303,9 +302,16 @@ namespace EvneNex.ValidationFiles
                         // since we have our mount of data from the file in a buffer without encoding, decode it
                         // using a decoder
                         Decoder Dec = Encoding.UTF8.GetDecoder();
-                        // A new decoder per buffer carries no state over, so a UTF-8 sequence
-                        // split between two buffers decodes wrongly on both sides.
-                        Dec.Convert(bBytes, 0, bBytes.GetLength(0), _caReadBuffer, 0, _BufferSize, false, out iNumBytesUsed, out iNumCharsRead, out Done);
+                        // A UTF-8 sequence split at the end of the block is left for the next
+                        // buffer by stepping the stream back over its bytes.
+                        int iNumBytes = bBytes.GetLength(0);
+                        int iTail = IncompleteTailLength(bBytes, iNumBytes);
+                        if (iTail > 0 && iTail < iNumBytes)
+                        {
+                            iNumBytes -= iTail;
+                            _binaryreader.BaseStream.Seek(-iTail, SeekOrigin.Current);
+                        }
+                        Dec.Convert(bBytes, 0, iNumBytes, _caReadBuffer, 0, _BufferSize, false, out iNumBytesUsed, out iNumCharsRead, out Done);
                     }
                     // A new buffer is always read from its first char.
                     _iBufferReadPoint = 0; // reset to beginning
@@ -318,6 +324,22 @@ namespace EvneNex.ValidationFiles
                 // A failed read is logged and leaves the buffer state as it was.
                 ErrorLogging.LogException(exc);
             }
+        }
+
+        /// <summary>
+        /// Returns the number of trailing bytes that start a UTF-8 sequence not complete in the block.
+        /// </summary>
+        private static int IncompleteTailLength(byte[] bBytes, int iCount)
+        {
+            for (int i = iCount - 1; i >= 0 && i >= iCount - 3; i--)
+            {
+                byte b = bBytes[i];
+                if ((b & 0xC0) == 0x80)
+                    continue; // continuation byte
+                int iNeed = (b & 0xE0) == 0xC0 ? 2 : (b & 0xF0) == 0xE0 ? 3 : (b & 0xF8) == 0xF0 ? 4 : 1;
+                return (iCount - i < iNeed) ? iCount - i : 0;
+            }
+            return 0;
         }
 
         /// <summary>
