@@ -26,8 +26,8 @@ namespace EvneNex.ValidationFiles
         /// <summary>
         /// True when both lists have the same count and every pair in the other list has a pair
         /// here equal in key and value, ignoring case. Two empty lists match. Duplicate pairs can
-        /// match the same entry, so {A,A} matches {A,B}. Note that a count mismatch leaves the
-        /// result true.
+        /// match the same entry, so {A,A} matches {A,B}. Note that a count mismatch makes the
+        /// result false.
         /// </summary>
         public bool CompareMatchLists(ITValidationMatchList mlCompare)
         {
@@ -66,6 +66,10 @@ namespace EvneNex.ValidationFiles
                         bReturn = false;
                     }
 
+                }
+                else
+                {
+                    bReturn = false;
                 }
             }
             catch (Exception ex)
