@@ -112,8 +112,8 @@ namespace EvneNex.ValidationFiles
         /// <param name="old"></param>
         public ITValidationFile(ITValidationFile old)
         {
-            // The save/load property list is left empty here, so Load on a copy finds no
-            // properties by name.
+            // The save/load property list is filled with the copied properties below, so Load
+            // on a copy finds them by name.
             FileType = new ITPropertyType<ValFileTypes>(old.FileType);
             FileName = new ITPropertyType<string>(old.FileName);
             FileNameOverrideScript = new ITPropertyType<ITGlobalEnums.ScriptLanguage>(old.FileNameOverrideScript);
@@ -129,6 +129,22 @@ namespace EvneNex.ValidationFiles
             SQLQuery = new ITPropertyType<string>(old.SQLQuery);
             AssemblyFile = new ITPropertyType<string>(old.AssemblyFile);
             AssemblyMethod = new ITPropertyType<string>(old.AssemblyMethod);
+
+            listSaveLoadProperties.Add(FileType);
+            listSaveLoadProperties.Add(FileName);
+            listSaveLoadProperties.Add(FileNameOverrideScript);
+            listSaveLoadProperties.Add(FieldDelimiter);
+            listSaveLoadProperties.Add(FieldDelimiterOther);
+            listSaveLoadProperties.Add(TextQualifier);
+            listSaveLoadProperties.Add(TextQualifierOther);
+            listSaveLoadProperties.Add(FirstLineIsHeader);
+            listSaveLoadProperties.Add(SendWithProgramLoad);
+            listSaveLoadProperties.Add(ServerLookups);
+            listSaveLoadProperties.Add(ManualGeneration);
+            listSaveLoadProperties.Add(ConnectionString);
+            listSaveLoadProperties.Add(SQLQuery);
+            listSaveLoadProperties.Add(AssemblyFile);
+            listSaveLoadProperties.Add(AssemblyMethod);
 
             listFields = new ITValidationFileFieldList(old.listFields);
             listIndexes = new ITValidationFileIndexList(old.listIndexes);
