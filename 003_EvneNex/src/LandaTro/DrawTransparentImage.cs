@@ -51,9 +51,9 @@ namespace LandaTro
 						System.Drawing.Bitmap bmp = Img;
 						if(bmGrayScaled != null)
 							bmp = bmGrayScaled;
+						System.Drawing.Bitmap outBitmap = bmp;
 						try
 						{
-							System.Drawing.Bitmap outBitmap = bmp;
 							// Rotation codes map as 1 = 270°, 2 = 180° and 3 = 90° clockwise. Any
 							// other value draws the image unrotated.
 							switch(iRotation)
@@ -75,6 +75,8 @@ namespace LandaTro
 						catch
 						{
 						}
+						if(outBitmap != bmp)
+							outBitmap.Dispose();
 						// The grey-scale copy is a separate bitmap and is disposed here. The
 						// loaded image is disposed by the using block.
 						if(bmGrayScaled != null)
