@@ -53,7 +53,7 @@ namespace LandaTro
        } 
       } 
  
-      if (bSizeExceeded == false && bExactLayout == false) 
+      if (bExactLayout == false) 
       { 
        // Looks for another layout that exactly matches the screen in the same orientation as the
        // candidate; if one exists, the candidate is redundant.
@@ -88,7 +88,7 @@ namespace LandaTro
        // There is an exact match somewhere for this size 
        if (bExactLayout == false) 
        { 
-        if (bSizeExceeded || bReplacement) 
+        if ((bSizeExceeded && Prompt.listPromptLayouts.Count > 1) || bReplacement) 
         { 
          // Removes the candidate even when the replacement itself is removed later in the loop.
          Prompt.listPromptLayouts.Remove(candidate); 
