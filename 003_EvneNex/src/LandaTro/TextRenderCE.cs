@@ -230,9 +230,9 @@ namespace LandaTro
             {
                 Size sz = GetTextSize(graf, strSourceText);
                 // && binds tighter than ||. The text stays one line if it fits and has no
-                // backslash-n sequence, or if iHeight is below 1.5 line heights, whatever its
-                // width.
-                if (sz.Width < iWidth && strSourceText.IndexOf(@"\n") < 0 || iHeight < (sz.Height * 1.5))
+                // newline or backslash-n sequence, or if iHeight is below 1.5 line heights,
+                // whatever its width.
+                if (sz.Width < iWidth && strSourceText.IndexOf(@"\n") < 0 && strSourceText.IndexOf("\n") < 0 || iHeight < (sz.Height * 1.5))
                 {   // Quick Fit
                     TextLine txtline = new TextLine();
                     txtline.TextSize = sz;
@@ -259,7 +259,7 @@ namespace LandaTro
                         int iLB1 = strSourceText.IndexOf("\n", iend);
                         int iLB2 = strSourceText.IndexOf(@"\n", iend);
                         iend = iBlank;
-                        if ((iLB1 < iend) && (iLB1 >= 0))
+                        if (((iLB1 < iend) || (iend < 0)) && (iLB1 >= 0))
                         {
                             iend = iLB1; boolLB = true;
                         }
