@@ -393,7 +393,7 @@ namespace LandaTro.ucCollectData
 
         /// <summary>
         /// Tab moves between fields, backwards when Shift is held. Every other character goes to
-        /// the prompt's own key handling.
+        /// a multi-prompt's own key handling.
         /// </summary>
         private void ucCollectData_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -402,7 +402,7 @@ namespace LandaTro.ucCollectData
                 if (_CollectActivePrompt != null)
                 {
                     ITMultiPrompt prompt = _CollectActivePrompt as ITMultiPrompt;
-                    prompt.TabMovement(KeyboardHelpers.IsShiftPressed());
+                    if (prompt != null) prompt.TabMovement(KeyboardHelpers.IsShiftPressed());
                 }
             }
             else
@@ -410,7 +410,7 @@ namespace LandaTro.ucCollectData
                 if (_CollectActivePrompt != null)
                 {
                     ITMultiPrompt prompt = _CollectActivePrompt as ITMultiPrompt;
-                    prompt.KeyPress(e.KeyChar);
+                    if (prompt != null) prompt.KeyPress(e.KeyChar);
                 }
             }
         }
