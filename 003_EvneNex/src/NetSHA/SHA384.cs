@@ -50,7 +50,7 @@ namespace NetSHA
                 N = 240;
             }
             // Message length in bits, which is what the trailing length field carries.
-            Int64 originalL = message.Length << 3;
+            Int64 originalL = (Int64)message.Length << 3;
             // PAD1 runs from the end of the message up to the length field. It is never empty and
             // always starts with the single 1 bit.
             Byte[] PAD1 = new Byte[N - (message.Length & 127)];
@@ -101,8 +101,8 @@ namespace NetSHA
             if (2147483647 > fs.Length)
             {
                 long filelength = fs.Length;
-                buffer = new Byte[((int)filelength) - 2];
-                fs.Read(buffer, 0, (int)(filelength - 2));
+                buffer = new Byte[(int)filelength];
+                fs.Read(buffer, 0, (int)filelength);
             }
             else
             {
