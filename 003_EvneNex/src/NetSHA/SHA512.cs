@@ -53,7 +53,7 @@ namespace NetSHA
                 N = 240;
             }
             // Bit length of the message, written into the final 16 bytes.
-            Int64 originalL = message.Length << 3;
+            Int64 originalL = (Int64)message.Length << 3;
             // Pad of N minus the tail length, at least one byte, with the leading 1 bit set.
             Byte[] PAD1 = new Byte[N - (message.Length & 127)];
             PAD1[0] = 0b_1000_0000;
@@ -105,8 +105,8 @@ namespace NetSHA
             if (2147483647 > fs.Length)
             {
                 long filelength = fs.Length;
-                buffer = new Byte[((int)filelength) - 2];
-                fs.Read(buffer, 0, (int)(filelength - 2));
+                buffer = new Byte[(int)filelength];
+                fs.Read(buffer, 0, (int)filelength);
             }
             else
             {
