@@ -454,7 +454,7 @@ namespace NorsaTec.DRAVEVEXOmniClient
 									break;
 							}
 						}
-						bResult = true;
+						bResult = b && LastCommunicationSucceeded;
 					}
 				}
 				catch (Exception e)
@@ -715,7 +715,7 @@ namespace NorsaTec.DRAVEVEXOmniClient
 								msOutput.Write(baRead, 0, iRead);
 							}
 						}
-						while (iRead >= baRead.Length);
+						while (iRead > 0);
 						baOutput = msOutput.ToArray();
 					}
 				}
