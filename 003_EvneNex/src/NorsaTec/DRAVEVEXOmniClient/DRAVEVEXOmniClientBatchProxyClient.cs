@@ -680,6 +680,10 @@ namespace NorsaTec.DRAVEVEXOmniClient
                 iBytesLeftToRead -= iBytesThisBlock;
               }
               while (iBytesLeftToRead > 0 && bRetVal == true && iBytesThisBlock != 0);
+              if (iBytesLeftToRead > 0)
+              {
+                bRetVal = false;
+              }
             }
           }
           catch (Exception ex)
