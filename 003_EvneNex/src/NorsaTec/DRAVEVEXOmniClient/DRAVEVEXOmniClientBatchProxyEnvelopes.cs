@@ -340,7 +340,7 @@ namespace NorsaTec.DRAVEVEXOmniClient
                 strValue = "";
 
                 // Forward (Read) to the first genuine thingy...
-                while (_xr.NodeType == XmlNodeType.SignificantWhitespace)
+                while (_xr.NodeType == XmlNodeType.SignificantWhitespace || _xr.NodeType == XmlNodeType.Whitespace)
                     _xr.Read();
 
                 // Only element nodes count as a named value. Any other node type, such as an end
@@ -459,7 +459,7 @@ namespace NorsaTec.DRAVEVEXOmniClient
                                 // A wrapper written with no items is treated as an empty array.
                                 // The reader steps once past it, and an empty array, not null, is
                                 // assigned.
-                                if (_xr.IsEmptyElement || _xr.NodeType == XmlNodeType.SignificantWhitespace)
+                                if (_xr.IsEmptyElement || _xr.NodeType == XmlNodeType.SignificantWhitespace || _xr.NodeType == XmlNodeType.Whitespace)
                                 {
                                     _xr.Read();
                                 }
@@ -631,7 +631,7 @@ namespace NorsaTec.DRAVEVEXOmniClient
                             xr.Read();
 
                             // Forward (Read) to the first genuine node...
-                            if (xr.NodeType == XmlNodeType.SignificantWhitespace)
+                            if (xr.NodeType == XmlNodeType.SignificantWhitespace || xr.NodeType == XmlNodeType.Whitespace)
                                 xr.Read();
 
                             // Read the sucker...
