@@ -148,8 +148,8 @@ namespace PelmeRia.Elements
                     FontBold, FontItalic, FontUnderline, FontStrikeout))
                 {
                     int iXText;
-                    // The text area is the full width minus the box. In the box-on-the-right
-                    // layout it also loses the spacing, so the text cannot run into the box.
+                    // The text area is the full width minus the box and the spacing, so the text
+                    // cannot run into the box. In the box-on-the-left layout it also loses the margin.
                     int iWidth = _WidthScaled - iBoxSize;
                     int iOffsetY = 0;
                     int iOffsetX = 0;
@@ -161,6 +161,7 @@ namespace PelmeRia.Elements
                     if (eStyle == ITInputCheckbox.CheckboxStyles.Normal)
                     {
                         iXText = _LeftScaled + iBoxSize + iXPos + iBoxSpacing;
+                        iWidth -= iXPos + iBoxSpacing;
                     }
                     else
                     {
