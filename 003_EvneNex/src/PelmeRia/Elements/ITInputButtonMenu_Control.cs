@@ -70,7 +70,7 @@ namespace PelmeRia.Elements
             }
             else
             {
-                this.Top = parent.Bottom;
+                this.Top = parent.ClientSize.Height - this.Height;
             }
 
             // The menu is right-aligned to the button in the right half and left-aligned in the
