@@ -409,13 +409,13 @@ namespace PelmeRia.Elements
 
                             if (eStyle == ITInputRadiobutton.RadiobuttonStyles.LeftCheck)
                             {
-                                // In this style, the circle position is relative to the surface
-                                // origin, not to the control's left and top.
-                                rectControl = new Rectangle(0, (rectButton.Height - nRadioButtonSize) / 2, nRadioButtonSize, nRadioButtonSize);
+                                // In this style, the circle position is relative to the control's
+                                // left and top.
+                                rectControl = new Rectangle(rectButton.Left, rectButton.Top + (rectButton.Height - nRadioButtonSize) / 2, nRadioButtonSize, nRadioButtonSize);
                             }
                             else
                             {
-                                rectControl = new Rectangle((rectButton.Width - nRadioButtonSize), (rectButton.Height - nRadioButtonSize) / 2, nRadioButtonSize, nRadioButtonSize);
+                                rectControl = new Rectangle(rectButton.Left + (rectButton.Width - nRadioButtonSize), rectButton.Top + (rectButton.Height - nRadioButtonSize) / 2, nRadioButtonSize, nRadioButtonSize);
                             }
                             using (Brush brushWindow = new SolidBrush(SystemColors.Window))
                             {
@@ -448,11 +448,11 @@ namespace PelmeRia.Elements
                                     // With the check on the left, the text starts after the circle
                                     // plus four scaled units. With the check on the right, it
                                     // starts four units in from the left.
-                                    rectText = new Rectangle(nRadioButtonSize + _Scale.ScaleX(4), (rectButton.Height - sz.Height) / 2, sz.Width + _ScaleX2, sz.Height);
+                                    rectText = new Rectangle(rectButton.Left + nRadioButtonSize + _Scale.ScaleX(4), rectButton.Top + (rectButton.Height - sz.Height) / 2, sz.Width + _ScaleX2, sz.Height);
                                 }
                                 else
                                 {
-                                    rectText = new Rectangle(_Scale.ScaleX(4), (rectButton.Height - sz.Height) / 2, sz.Width + _ScaleX2, sz.Height);
+                                    rectText = new Rectangle(rectButton.Left + _Scale.ScaleX(4), rectButton.Top + (rectButton.Height - sz.Height) / 2, sz.Width + _ScaleX2, sz.Height);
                                 }
                                 textObject.DrawText(graf, strPromptText, rectText.Left, rectText.Top, colorForeground, rectText);
                             }
@@ -468,7 +468,8 @@ namespace PelmeRia.Elements
                                 // to draw while it is held.
                                 IntPtr hdc2 = graf.GetHdc();
 
-                                DrawFocusRect(hdc2, ref rectText);
+                                Rectangle rectTextNative = new Rectangle(rectText.Left, rectText.Top, rectText.Right, rectText.Bottom);
+                                DrawFocusRect(hdc2, ref rectTextNative);
 
                                 graf.ReleaseHdc(hdc2);
                             }
@@ -497,7 +498,8 @@ namespace PelmeRia.Elements
                             // The system frame is drawn before the text so that the text appears
                             // on top of it.
                             IntPtr hdc = graf.GetHdc();
-                            DrawFrameControl(hdc, ref rectButton, DFC_BUTTON, nState);
+                            Rectangle rectButtonNative = new Rectangle(rectButton.Left, rectButton.Top, rectButton.Right, rectButton.Bottom);
+                            DrawFrameControl(hdc, ref rectButtonNative, DFC_BUTTON, nState);
                             graf.ReleaseHdc(hdc);
 
                             using (VeldeZo.TextRenderPC textObject = new VeldeZo.TextRenderPC(FontName, _Scale.ScaleY(FontHeight), _Scale.ScaleX(FontWidth), FontBold, FontItalic, FontUnderline, FontStrikeout))
