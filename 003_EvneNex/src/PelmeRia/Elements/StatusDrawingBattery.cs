@@ -303,7 +303,7 @@ namespace PelmeRia.Elements
 
 			// The body is pushed down by two units so the terminal strip above it fits inside the
 			// element's top edge.
-			Rectangle Battery = new Rectangle(_LeftScaled, _TopScaled + _ScaleY2, _WidthScaled, _HeightScaled);
+			Rectangle Battery = new Rectangle(_LeftScaled, _TopScaled + _ScaleY2, _WidthScaled, _HeightScaled - _ScaleY2);
 			using(Brush BatteryFill = new SolidBrush(colorCircleFGround)) graf.FillRectangle(BatteryFill, Battery);
 			using(Pen BatteryPen = new Pen(colorCircleFGround, _ScaleX1)) graf.DrawRectangle(BatteryPen, Battery);
 
