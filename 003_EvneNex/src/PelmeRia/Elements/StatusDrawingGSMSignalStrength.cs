@@ -172,11 +172,11 @@ namespace PelmeRia.Elements
                         break;
                     }
 
-                    // Bar i starts at column i+1, so the leftmost slot of the frame stays empty.
+                    // Bar i starts at column i, so all five bars fit inside the frame.
                     // For a 50x30 frame at scale 1, iBarWidth is 10 and iBarHeight is 5, so bar 0
-                    // is at x = Left+9, 9 wide, from Bottom-10 with a height of 9.
+                    // is at x = Left, 9 wide, from Bottom-10 with a height of 9.
                     Rectangle rectangleBar =
-                        new Rectangle(rectangleFrame.Left + iBarWidth * (i + 1) - _ScaleX1,
+                        new Rectangle(rectangleFrame.Left + iBarWidth * i,
                                         rectangleFrame.Bottom - (i + 2) * iBarHeight,
                                         iBarWidth - _ScaleX1,
                                         (i + 1) * iBarHeight - _ScaleY1 + iBarHeight);
