@@ -191,7 +191,7 @@ namespace ReportImage
 				baBits[i] = 0xFF;
 			}
 
-			// Locked as 32bpp, but pixels are read with a 3-byte step.
+			// Locked as 32bpp, so pixels are read with a 4-byte step.
 			BitmapData bitmapData = input.LockBits(new Rectangle(0, 0, input.Width, input.Height), ImageLockMode.ReadOnly, PixelFormat.Format32bppRgb);
 			try
 			{
@@ -203,14 +203,14 @@ namespace ReportImage
 				for (int i = 0; i < bitmapData.Height; i++)
 				{
 					int x = 0;
-					//This accounts for the stride and makes sure we are at the start of the next line
-					ptr = new IntPtr(ptr.ToInt32() + bitmapData.Stride);
 					System.Runtime.InteropServices.Marshal.Copy(ptr, rgbValues, 0, rgbValues.Length);
+					//This accounts for the stride and makes sure we are at the start of the next line
+					ptr = new IntPtr(ptr.ToInt64() + bitmapData.Stride);
 					for (int j = 0; j < input.Width; j++)
 					{
 						// Pixels darker than mid grey clear their bit; the byte order is B, G, R,
 						// so index +2 is red.
-						if (GetGreyLevel(rgbValues[j * 3 + 2], rgbValues[j * 3 + 1], rgbValues[j * 3]) < .5)
+						if (GetGreyLevel(rgbValues[j * 4 + 2], rgbValues[j * 4 + 1], rgbValues[j * 4]) < .5)
 						{
 							baBits[i * iWidthBytes + x] &= maskk[j % 8];
 						}
