@@ -124,17 +124,16 @@ namespace ReportImage
 			
 				//Declare an array to hold the bytes of the bitmap.
 				rgbValues = new byte[bitmapData.Stride];
-				// Stops one row short, so the last row of pattern stays 0.
-				for (int yy = 0; yy < bitmapData.Height - 1; yy++)
+				for (int yy = 0; yy < bitmapData.Height; yy++)
 				{
-					//This accounts for the stride and makes sure we are at the start of the next line
-					ptr = new IntPtr(ptr.ToInt32() + bitmapData.Stride);
 					System.Runtime.InteropServices.Marshal.Copy(ptr, rgbValues, 0, rgbValues.Length);
+					//This accounts for the stride and makes sure we are at the start of the next line
+					ptr = new IntPtr(ptr.ToInt64() + bitmapData.Stride);
 					for (int xx = 0; xx < w; xx++)
 					{
 						/* GetGreyLevel() returns values between 0 and 1
 						 * Scale it to -32, 32 range so we have room to propagate error */
-						pattern[xx, yy] = (sbyte)(64 * (GetGreyLevel(rgbValues[xx * 3 + 2], rgbValues[xx * 3 + 1], rgbValues[xx * 3])-.5));
+						pattern[xx, yy] = (sbyte)(64 * (GetGreyLevel(rgbValues[xx * 4 + 2], rgbValues[xx * 4 + 1], rgbValues[xx * 4])-.5));
 					}
 				}
 			}
