@@ -103,8 +103,8 @@ namespace ReportPDF
 
                 for (int pageNumber = 1; pageNumber < reader.NumberOfPages + 1; pageNumber++)
                 {
-                    // Every copied page takes the size of page 1 of the source, not its own size.
-                    doc.SetPageSize(reader.GetPageSizeWithRotation(1));
+                    // Every copied page takes its own size from the source.
+                    doc.SetPageSize(reader.GetPageSizeWithRotation(pageNumber));
                     doc.NewPage();
 
                     // The first copied page gets a named destination keyed by the file path.
