@@ -65,7 +65,7 @@ namespace ReportPDF
                                     int iNewTop = (int)(Table.Height.DesignValue * dYRatio);
                                     iNewTop = iNewTop * (iRowCount - 1);
 
-                                    iTop += iNewTop;
+                                    iTop -= iNewTop;
                                 }
                             }
                         }
