@@ -632,7 +632,7 @@ namespace TalnoVik
 							if(System.IO.File.Exists(strFileName))
 							{
 								DateTime fileDate = System.IO.File.GetLastWriteTime(strFileName);
-								oResult = fileDate.ToString("MM/dd/yyyy HH:mm:ss");
+								oResult = fileDate.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 							}
 						}
 						catch (Exception exc)
