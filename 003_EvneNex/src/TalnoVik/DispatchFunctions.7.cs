@@ -318,9 +318,11 @@ namespace TalnoVik
             {
                 oResult = "";
 
-                // This runs even in syntax-check mode, because there is no SyntaxCheckMode guard
-                // here.
-                NorsaTec.ITHardwareBase.ITHardwareBase.GlobalHardware.NotifyMinimizeProgram(eng.Program);
+                // The program is minimized only outside syntax-check mode.
+                if (!eng.SyntaxCheckMode)
+                {
+                    NorsaTec.ITHardwareBase.ITHardwareBase.GlobalHardware.NotifyMinimizeProgram(eng.Program);
+                }
 
                 bReturn = true;
             }
@@ -750,14 +752,14 @@ namespace TalnoVik
             {
                 oResult = "";
 
-                // Only an actual boot request returns true. In syntax-check mode the method
-                // returns false.
+                // The boot request is sent only outside syntax-check mode. Both modes return
+                // true.
                 if (!eng.SyntaxCheckMode)
                 {
                     NorsaTec.ITHardwareBase.ITHardwareBase.GlobalHardware.NotifyWarmBoot(eng.Program);
-
-                    bReturn = true;
                 }
+
+                bReturn = true;
             }
             catch (Exception theException)
             {
