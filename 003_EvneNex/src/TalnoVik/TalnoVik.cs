@@ -174,7 +174,7 @@ namespace TalnoVik
 
         private VariableList _varLocalVariables = new VariableList();
         /// <summary>
-        /// Shared stack for IF, WHILE and FOR state: 1 or 0 for IF blocks, the opener's line index
+        /// Shared stack for IF, WHILE and FOR state: -1 or 0 for IF blocks, the opener's line index
         /// for loops.
         /// </summary>
         private List<int> listFunctionContext = new List<int>();
@@ -2738,7 +2738,7 @@ namespace TalnoVik
         }
 
         /// <summary>
-        /// IF pushes 1 or 0 onto listFunctionContext to record whether its branch ran; ELSE and
+        /// IF pushes -1 or 0 onto listFunctionContext to record whether its branch ran; ELSE and
         /// ELSEIF read that entry and ENDIF pops it. When the condition is false, the scan looks
         /// ahead at the same nesting depth: an ELSE or ELSEIF is jumped to so it runs itself, and
         /// an ENDIF is jumped past with the entry popped there. If nothing matches, execution
@@ -2760,7 +2760,7 @@ namespace TalnoVik
                     }
 
                     // used for validity checking in Keyword_ELSE()
-                    listFunctionContext.Add(bCondition ? 1 : 0);
+                    listFunctionContext.Add(bCondition ? -1 : 0);
 
                     if (bCondition)
                     {
@@ -2917,7 +2917,7 @@ namespace TalnoVik
 
         /// <summary>
         /// ELSEIF evaluates its condition only if no earlier branch ran, which is a top entry of 0.
-        /// A true condition marks the entry 1 so later ELSE or ELSEIF lines skip. A false
+        /// A true condition marks the entry -1 so later ELSE or ELSEIF lines skip. A false
         /// condition, or an earlier branch having run, skips ahead to the next ELSE, ELSEIF or
         /// ENDIF at this depth.
         /// </summary>
@@ -2951,7 +2951,7 @@ namespace TalnoVik
                             {
                                 // we should execute these instructions
                                 iNextLine = iCurrentLine + 1;
-                                listFunctionContext[listFunctionContext.Count - 1] = bNew ? 1 : 0;
+                                listFunctionContext[listFunctionContext.Count - 1] = bNew ? -1 : 0;
                             }
                             else
                             {
