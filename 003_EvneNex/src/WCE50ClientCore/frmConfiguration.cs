@@ -221,7 +221,7 @@ namespace WCE50ClientCore
                 _ucp.Show();
 
                 // The update runs on a pool thread so the UI thread stays free to draw the
-                // progress window. UpdateComplete is only reached when OmniClient is set.
+                // progress window. UpdateComplete is reached whether or not OmniClient is set.
                 ThreadPool.QueueUserWorkItem(UpdateClientThreadFunc);
 
             }
@@ -243,6 +243,10 @@ namespace WCE50ClientCore
                 ITHardwareBase.OmniUpdateClientReturn eResult = ITHardwareBase.GlobalHardware.UpdateClient(null, new DRAVEVEXOmniClient.FilesProgressDelegate(UpdateClientProgress), null);
                 UpdateComplete(eResult);
             }
+            else
+            {
+                UpdateComplete(ITHardwareBase.OmniUpdateClientReturn.Error);
+            }
         }
 
         /// <summary>
@@ -262,7 +266,14 @@ namespace WCE50ClientCore
             // UI thread before any control or message box is touched.
             if (this.InvokeRequired)
             {
-                this.Invoke(new UpdateCompleteDelegate(UpdateComplete),eResult);
+                try
+                {
+                    this.Invoke(new UpdateCompleteDelegate(UpdateComplete),eResult);
+                }
+                catch (InvalidOperationException)
+                {
+                    // The form was closed before the result could be marshalled; it is dropped.
+                }
             }
             else
             {
@@ -308,9 +319,16 @@ namespace WCE50ClientCore
         /// <param name="FileSize"></param>
         public void UpdateClientProgress(string FileName, int FileNumber, int NumFiles, long CurrentPosition, long FileSize)
         {
-            if (_ucp != null)
+            frmUpdateClientProgress ucp = _ucp;
+            if (ucp != null && !ucp.IsDisposed)
             {
-                _ucp.SetFileProgress(FileName, FileNumber, NumFiles, CurrentPosition, FileSize);
+                try
+                {
+                    ucp.SetFileProgress(FileName, FileNumber, NumFiles, CurrentPosition, FileSize);
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
         }
 
