@@ -169,7 +169,14 @@ namespace WCE50ClientCore
             if (this.InvokeRequired)
             {
                 LoadCompleteDelegate dg = new LoadCompleteDelegate(LoadComplete);
-                this.Invoke(dg);
+                try
+                {
+                    this.Invoke(dg);
+                }
+                catch (InvalidOperationException)
+                {
+                    // The form was closed between the check and the call.
+                }
             }
             else
             {
@@ -188,9 +195,19 @@ namespace WCE50ClientCore
         /// </summary>
         public void LoadProgramProgress(string FileName, int FileNumber, int NumFiles, long CurrentPosition, long FileSize)
         {
-            if (_lpp != null)
+            frmLoadProgramProgress lpp = _lpp;
+            if (lpp != null && !lpp.IsDisposed)
             {
-                _lpp.SetFileProgress(FileName, FileNumber, NumFiles, CurrentPosition, FileSize);
+                try
+                {
+                    lpp.SetFileProgress(FileName, FileNumber, NumFiles, CurrentPosition, FileSize);
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
         }
         #region Windows Form Designer generated code
