@@ -167,7 +167,14 @@ namespace WCE50ClientCore
             {
                 if (this.InvokeRequired)
                 {
-                    this.Invoke(new LoadCompleteDelegate(LoadComplete));
+                    try
+                    {
+                        this.Invoke(new LoadCompleteDelegate(LoadComplete));
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The form was closed between the check and the call.
+                    }
                 }
                 else
                 {
@@ -188,9 +195,19 @@ namespace WCE50ClientCore
         /// </summary>
         public void SendCollectedDataProgress(string FileName, int FileNumber, int NumFiles, long CurrentPosition, long FileSize)
         {
-            if (_scdp != null)
+            frmSendCollectedDataProgress scdp = _scdp;
+            if (scdp != null && scdp.IsDisposed == false)
             {
-                _scdp.SetFileProgress(FileName, FileNumber, NumFiles, CurrentPosition, FileSize);
+                try
+                {
+                    scdp.SetFileProgress(FileName, FileNumber, NumFiles, CurrentPosition, FileSize);
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
         }
     }
