@@ -16,6 +16,8 @@ namespace MfgMotorolaNativeWCE50
 
         private ScannerWrapper _Scanner = new ScannerWrapper();
         private AutoResetEvent _mreSignalReaderThread = new AutoResetEvent(false);
+        private Thread _ReaderThread = null;
+        private readonly object _SessionLock = new object();
 
         private SymbologyHelpersBase.Symbologies _SpecificSymbology;
         private SymbologySettingsBaseList _SymbologyConfigList = null;
@@ -24,9 +26,13 @@ namespace MfgMotorolaNativeWCE50
         {
             // Clears state left by a previous session so the new reader thread starts idle until
             // EnableScanner signals it.
-            _mreSignalReaderThread.Reset();
-            _ScannerEnabled = false;
-            _ExitReaderThread = false;
+            lock (_SessionLock)
+            {
+                _ReaderThread = null;
+                _mreSignalReaderThread.Reset();
+                _ScannerEnabled = false;
+                _ExitReaderThread = false;
+            }
 
             bool bInitSuccessful = _Scanner.ScanInit();
 
@@ -36,6 +42,7 @@ namespace MfgMotorolaNativeWCE50
                 // raised.
                 ThreadStart starter = new ThreadStart(WaitForScanThread);
                 Thread readerThread = new Thread(starter);
+                _ReaderThread = readerThread;
                 readerThread.Start();
             }
         }
@@ -93,9 +100,16 @@ namespace MfgMotorolaNativeWCE50
                 {
                     _mreSignalReaderThread.WaitOne();
 
+                    if (_ReaderThread != Thread.CurrentThread)
+                    {
+                        // A newer session owns the event; hand the signal on to its thread.
+                        _mreSignalReaderThread.Set();
+                        break;
+                    }
+
                     // Keeps reading while enabled; disabling ends this loop after the current
                     // WaitForScan returns.
-                    while (_ScannerEnabled)
+                    while (_ScannerEnabled && _ReaderThread == Thread.CurrentThread)
                     {
                         string strScan = "";
                         SymbologyHelpersBase.Symbologies CodeType = SymbologyHelpersBase.Symbologies.None;
@@ -123,12 +137,18 @@ namespace MfgMotorolaNativeWCE50
                 {
                     MfgMotorolaNativeWCE50.ErrorLogging.ReportError("ScanInit:" + e.Message);
                 }
-            } while (!_ExitReaderThread);
+            } while (!_ExitReaderThread && _ReaderThread == Thread.CurrentThread);
             
             // Resets state on exit so a later Connect starts from a clean, unsignalled event.
-            _mreSignalReaderThread.Reset();
-            _ScannerEnabled = false;
-            _ExitReaderThread = false;
+            lock (_SessionLock)
+            {
+                if (_ReaderThread == Thread.CurrentThread)
+                {
+                    _mreSignalReaderThread.Reset();
+                    _ScannerEnabled = false;
+                    _ExitReaderThread = false;
+                }
+            }
         }
 	}
 }
