@@ -203,7 +203,7 @@ namespace EvneNex.Layout
         /// </summary>
         /// <param name="old"></param>
         public ITLayoutListBase(ITLayoutListBase<T> old)
-            : base(old)
+            : base(old.Count)
         {
             foreach (ITLayoutBase layout in old)
             {
