@@ -1337,10 +1337,15 @@ namespace EvneNex.Reports
 		internal override bool	LoadSpecialObject( ArchiverLoad load, string strNode )
 		/////////////////////////////////
 		{
-			// The nested cell list is read in place from the same archiver. If reading fails, the
-			// element is skipped.
-			if (strNode == ITReportObjectList.sReportObjectListNode && listCells.Load( load ) == false)
-				load.Skip();
+			// The nested cell list is read from an archiver created for this element only.
+			if (strNode == ITReportObjectList.sReportObjectListNode)
+			{
+				ArchiverLoad arcLoad = load.CreateFromElement();
+				listCells.Load( arcLoad );
+
+				// Dont forget to close the stream after we are done
+				arcLoad.CloseArchive();
+			}
 
 			// Always reports the element as handled, so the base Load never skips it a second
 			// time.
