@@ -329,6 +329,7 @@ namespace EvneNex.StringTable
 			bool bRet = false;
 
 			string	strElement = "";
+			bool	bListLoaded = true;
 
 			try
 			{
@@ -342,8 +343,8 @@ namespace EvneNex.StringTable
 					StaticList	list = new StaticList();
 					if (strElement == "StaticList")
 					{
-						bRet = list.Load( arcLoad );
-						if (bRet == true)
+						bListLoaded = list.Load( arcLoad );
+						if (bListLoaded == true)
 						{
 							// Load list into datatable
 							_StringTable.Rows.Clear();
@@ -387,9 +388,9 @@ namespace EvneNex.StringTable
 					arcLoad.CloseArchive();
 				}
 
-				// Returns true whenever no exception occurs, even if the element was empty or was
-				// not a StaticList.
-				bRet = true;
+				// Returns true whenever no exception occurs and the list loaded, even if the element
+				// was empty or was not a StaticList.
+				bRet = bListLoaded;
 			}
 			catch (Exception e)
 			{
