@@ -182,7 +182,7 @@ namespace JalvoVan
 									Response.ResponseFileName = TSData.ResponseFileName;
 									Response.NumRecords = TSData.NumRecords;
 									LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information, LogEntryID.LogEntryIDs.CreateValidationRemoteResponseReady, "File is ready");
-									ReturnCode = CreateValidationRemoteReturnCodes.SuccessResponseReady;
+									ReturnCode = string.IsNullOrEmpty(TSData.ResponseFileName) ? CreateValidationRemoteReturnCodes.UnknownError : CreateValidationRemoteReturnCodes.SuccessResponseReady;
 
 									try
 									{
@@ -294,7 +294,7 @@ namespace JalvoVan
 						GlobalResults.Instance.RemoveResult(Request.RequestToken);
 
 						LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information, LogEntryID.LogEntryIDs.CreateValidationRemotePollResponseReady, "Result: " + Response.ResponseFileName);
-						ReturnCode = CreateValidationRemotePollReadyReturnCodes.SuccessResponseReady;
+						ReturnCode = string.IsNullOrEmpty(Response.ResponseFileName) ? CreateValidationRemotePollReadyReturnCodes.UnknownError : CreateValidationRemotePollReadyReturnCodes.SuccessResponseReady;
 					}
 					else
 					{
@@ -325,6 +325,10 @@ namespace JalvoVan
 				if (Authentication.AuthenticateDevice(_ServerConfig))
 				{
 					LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information, LogEntryID.LogEntryIDs.CreateValidationRemoteCompleteRequestDetails, "Upload Token: " + Request.ResponseToken);
+
+					Guid gToken;
+					if (!Guid.TryParse(Request.ResponseToken, out gToken))
+						return CreateValidationRemoteCompleteReturnCodes.UnknownError;
 
 					string strUploadFolder = System.IO.Path.Combine(_TokenRootDirectory, Request.ResponseToken);
 					LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information, LogEntryID.LogEntryIDs.CreateValidationRemoteCompleteUploadFolder, "Upload folder: " + strUploadFolder);
