@@ -300,6 +300,8 @@ namespace JalvoVan
 
                 try
                 {
+                    if (!Guid.TryParse(Request.ResponseToken, out _))
+                        throw new ArgumentException("Invalid token");
                     GlobalResults.Instance.RemoveResult(Request.ResponseToken);
                     _ServerConfig.DeleteTokenFolder(FolderName);
                     LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information, LogEntryID.LogEntryIDs.CreateValidationRemoteBulkCompleteFolderRemoved, "Folder removed");
