@@ -186,6 +186,7 @@ namespace JalvoVan
                             else
                             {
                                 //Client and server out of sync
+                                WholeBatchDoneThisPass = true;
                                 ErsFile.FileComplete = true;
                                 ErsFile.FileBlock = null;
 
