@@ -85,7 +85,8 @@ namespace JalvoVan
 						}
 					}
 
-					ReturnCode = PutFileBulkReturnCodes.Success;
+					if (ReturnCode != PutFileBulkReturnCodes.ErrorWritingFiles)
+						ReturnCode = PutFileBulkReturnCodes.Success;
 
 					try
 					{
@@ -112,6 +113,7 @@ namespace JalvoVan
 			catch (Exception ex)
 			{
 				LogActivity.LogEvent(Authentication, _ServerConfig, ex);
+				ReturnCode = PutFileBulkReturnCodes.UnknownError;
 			}
 
 			return ReturnCode;
@@ -135,7 +137,7 @@ namespace JalvoVan
 							if (read > 0)
 								ms.Write(buffer, 0, read);
 
-						} while (read >= buffer.Length);
+						} while (read > 0);
 
 						baReturn = ms.ToArray();
 					}
