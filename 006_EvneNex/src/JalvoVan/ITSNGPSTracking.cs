@@ -104,7 +104,8 @@ namespace JalvoVan
                     ResultsCode = GPSTrackingStartReturnCodes.ServerNotConfiguredForProgram;
                 }
 
-                ResultsCode = GPSTrackingStartReturnCodes.Success;
+                if (ResultsCode == GPSTrackingStartReturnCodes.UnknownError)
+                    ResultsCode = GPSTrackingStartReturnCodes.Success;
             }
             catch (Exception ex)
             {
