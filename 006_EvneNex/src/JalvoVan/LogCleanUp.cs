@@ -44,7 +44,7 @@ namespace JalvoVan
                 Thread.Sleep(2000);
                 // The cleanup runs once at startup, so a server restarted mid-day does not wait
                 // until midnight.
-                this.CleanUpLogAndArchive();                 // Clear when first started
+                this.RunCleanUp();                 // Clear when first started
                 
                 do
                 {
@@ -52,7 +52,7 @@ namespace JalvoVan
                     {
                         if (DateTime.Now.Minute == 0)
                         {
-                            this.CleanUpLogAndArchive();         // Clean up at end of every day
+                            this.RunCleanUp();         // Clean up at end of every day
                         }
                     }
                 }
@@ -60,6 +60,18 @@ namespace JalvoVan
             }
             catch
             {
+            }
+        }
+
+        private void RunCleanUp()
+        {
+            try
+            {
+                this.CleanUpLogAndArchive();
+            }
+            catch (Exception ex)
+            {
+                LogActivity.LogEvent(new DeviceAuthentication(), new ServerConfiguration(), ex);
             }
         }
 
