@@ -86,7 +86,11 @@ namespace JalvoVan
                     System.Configuration.Configuration oExeConfiguration = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Reflection.Assembly.GetCallingAssembly().Location);
 
                     // Get HTTP Handler settings
-                    oConfigPath = oExeConfiguration.AppSettings.Settings["ConfigPath"];
+                    System.Configuration.KeyValueConfigurationElement oConfigPathElement = oExeConfiguration.AppSettings.Settings["ConfigPath"];
+                    if (oConfigPathElement != null)
+                    {
+                        oConfigPath = oConfigPathElement.Value;
+                    }
                 }
 
                 // Confirm we have configuration file
@@ -394,6 +398,9 @@ namespace JalvoVan
                     // Flush xml writer
                     saveXmlWriter.Flush();
                 }
+
+                // Configuration written successfully
+                bResult = true;
             }
 
             // catch all errors
