@@ -173,13 +173,15 @@ namespace JalvoVan
                             oCachedProgram = new CachedProgram(objITProgramCore, strFullITBXPath, FSW_Changed);
                             _dcCachedPrograms.Add(strFullITBXPath2, oCachedProgram);
                         }
+                        else
+                            objITProgramCore = null;
                     }
                 }
             }
             catch (Exception err)
             {
                 LogActivity.LogEvent(new DeviceAuthentication(), new ServerConfiguration(), err);
-
+                objITProgramCore = null;
             }
 
             // Reply
