@@ -128,6 +128,7 @@ namespace NorsaTec.SQLiteImport
                 catch
                 {
                     slTrans.Rollback();
+                    throw;
                 }
 
             }
