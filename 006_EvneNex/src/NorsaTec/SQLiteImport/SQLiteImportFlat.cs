@@ -118,6 +118,7 @@ namespace NorsaTec.SQLiteImport
                 catch
                 {
                     slTrans.Rollback();
+                    throw;
                 }
 
             }
