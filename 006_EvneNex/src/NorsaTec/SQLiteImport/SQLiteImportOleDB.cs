@@ -31,7 +31,10 @@ namespace NorsaTec.SQLiteImport
                 string strSQL = ValFile.SQLQuery.DesignValue;
                 if (MatchList != null)
                 {
-                    foreach (ITValidationMatchParam param in MatchList)
+                    // Longest parameter name first, so that :id does not replace the start of :idx.
+                    List<ITValidationMatchParam> listParams = new List<ITValidationMatchParam>(MatchList);
+                    listParams.Sort((paramA, paramB) => paramB.Key.Length.CompareTo(paramA.Key.Length));
+                    foreach (ITValidationMatchParam param in listParams)
                     {
                         if (param.Key.Length > 0)
                         {
@@ -156,6 +159,7 @@ namespace NorsaTec.SQLiteImport
                             catch
                             {
                                 slTrans.Rollback();
+                                throw;
                             }
 
                         }
