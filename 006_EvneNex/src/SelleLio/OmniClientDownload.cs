@@ -131,18 +131,26 @@ namespace SelleLio
 
                     // Every matching config whose install file exists is written, so duplicate
                     // device types would write to one response twice.
+                    bool bWritten = false;
                     foreach (ITDeviceConfig DeviceConfig in lstSettings)
                     {
                         if (DeviceConfig.DeviceType == nClientType)
                         {
                             string strFileName = Path.Combine(DeviceConfig.ClientFolder, DeviceConfig.InstallFile);
-                            // When nothing matches or the file is missing, no response is written
-                            // and the context is left unclosed.
+                            // When nothing matches or the file is missing, a not found response
+                            // is sent below.
                             if (File.Exists(strFileName))
                             {
                                 WriteClientFile(ctx, strFileName);
+                                bWritten = true;
                             }
                         }
+                    }
+
+                    if (bWritten == false)
+                    {
+                        ctx.Response.StatusCode = (int)HttpStatusCode.NotFound; // 404
+                        ctx.Response.Close();
                     }
                 }
                 else
@@ -153,6 +161,13 @@ namespace SelleLio
             catch (System.Exception ex)
             {
                 LogActivity.LogEvent(new DeviceAuthentication(), ServerConfiguration, ex);
+                try
+                {
+                    ctx.Response.Abort();
+                }
+                catch
+                {
+                }
             }
         }
 
