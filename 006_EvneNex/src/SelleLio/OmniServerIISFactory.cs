@@ -94,7 +94,7 @@ namespace SelleLio
                 else
                 {
                     // Only the first supplied base address is used; any others are dropped.
-                    addresses.Add(baseAddresses[0]);
+                    addresses.Add(new Uri(baseAddresses[0].ToString().Replace("https://", "http://")));
                 }
 
             }
