@@ -107,10 +107,9 @@ namespace ZalnoLor.ProcessCollect
         {
             if (_IsolateMutex != null)
             {
-                // Waits at most 30 seconds (30000 ms) for the lock. The return value is not
-                // checked, so the caller goes on to the database work whether or not the wait
-                // succeeded.
-                _IsolateMutex.WaitOne(30000, false);
+                // Waits until the lock is held, so the caller only goes on to the database work
+                // once this thread owns the mutex.
+                _IsolateMutex.WaitOne();
             }
         }
         /// <summary>
