@@ -315,9 +315,9 @@ namespace ZalnoLor.ProcessCollect
                             {
                                 // Retrieve the value that was collected for the same named field as from the destination mapping.
                                 object objValue;
-                                // A mapped field that is missing from the collected values gets no
-                                // parameter. With positional markers, every later value would then
-                                // bind to the wrong column.
+                                // A mapped field that is missing from the collected values is bound
+                                // as NULL. With positional markers, every later value then still
+                                // binds to its own column.
                                 if (zodValues.TryGetValue(_Mapping.GetKeyAt(iField).ToString(), out objValue))
                                 {
                                     // Verify the SQL field mapped to, which was already checked that the end length of the field is correct, actually exists within
@@ -674,6 +674,10 @@ namespace ZalnoLor.ProcessCollect
                                             cmdCommand.Parameters.AddWithValue("@" + iisInputName.Name.Replace('.', '_'), objForceValue);
                                         }
                                     }
+                                }
+                                else if (_dtSchema.Select("COLUMN_NAME = '" + iisInputName.Name + "'").Length != 0)
+                                {
+                                    cmdCommand.Parameters.AddWithValue("@" + iisInputName.Name.Replace('.', '_'), DBNull.Value);
                                 }
                             }
                         }
