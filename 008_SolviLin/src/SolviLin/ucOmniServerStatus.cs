@@ -81,6 +81,7 @@ namespace SolviLin
             {
                 _bExitThread = false;
                 _thrdBackground = new Thread(new ThreadStart(BackgroundThread));
+                _thrdBackground.IsBackground = true;
                 _thrdBackground.Start();
             }
             catch
@@ -142,7 +143,7 @@ namespace SolviLin
 
         private void BackgroundThread()
         {
-            while (!_bExitThread)
+            while (!_bExitThread && _thrdBackground == Thread.CurrentThread)
             {
                 try
                 {
@@ -223,7 +224,13 @@ namespace SolviLin
                 }
                 catch (Exception excep)
                 {
-                    this.ConnectionError(excep.Message);
+                    try
+                    {
+                        this.ConnectionError(excep.Message);
+                    }
+                    catch
+                    {
+                    }
                     Thread.Sleep(2000);
                 }
 
