@@ -524,7 +524,7 @@ namespace EvneNex.Elements
                     int Height = layout.Height.RunningValue;
                     int iUnscaledHeight = _CurrentScaleFactor.ScaleY(Height);
                     int Width = layout.Width.RunningValue;
-                    int iUnscaledWidth = _CurrentScaleFactor.ScaleY(Width);
+                    int iUnscaledWidth = _CurrentScaleFactor.ScaleX(Width);
 
                     szScreenSize.Height = iUnscaledHeight;
                     szScreenSize.Width = iUnscaledWidth;
@@ -537,7 +537,7 @@ namespace EvneNex.Elements
                 int iHeight = this.Parent.CurrentLayout.LayoutSize.RunningValue.Height;
                 int iUnscaledHeight = _CurrentScaleFactor.ScaleY(iHeight);
                 int iWidth = this.Parent.CurrentLayout.LayoutSize.RunningValue.Width;
-                int iUnscaledWidth = _CurrentScaleFactor.ScaleY(iWidth);
+                int iUnscaledWidth = _CurrentScaleFactor.ScaleX(iWidth);
 
                 szScreenSize.Height = iUnscaledHeight;
                 szScreenSize.Width = iUnscaledWidth;
