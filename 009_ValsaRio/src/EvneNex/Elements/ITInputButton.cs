@@ -301,7 +301,7 @@ namespace EvneNex.Elements
 
 											do
 											{
-												strItemToken = load.GetNextElement(true);
+												strItemToken = loadChild.GetNextElement(true);
 												if (strItemToken.Length > 0)
 												{
 													EvneNex.Archiver.ArchiverLoad loadItem = loadChild.CreateFromElement();
