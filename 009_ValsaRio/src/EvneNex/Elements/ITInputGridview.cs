@@ -874,6 +874,7 @@ namespace EvneNex.Elements
                 _CurrentBarcodeScanner.EnableScanner(false);
                 _CurrentBarcodeScanner.RemoveScanEvent();
             }
+            _CurrentBarcodeScanner = ITHardwareBase.GlobalHardware.ZXingScanner;
             // Setup event first.
             _CurrentBarcodeScanner.RegisterScanEvent(BarcodeScanEvent);
             SymbologySettingsBaseList settings = SymbologyConfig.ConvertToBaseList();
@@ -1150,7 +1151,7 @@ namespace EvneNex.Elements
                                     // The UniqueDataOnly check runs before the cell texts are
                                     // built, so a skipped record costs no field reads or
                                     // fixed-text script runs.
-                                    if (UniqueDataOnly.RunningValue && ctlGridview.FindIndexByData(strItemData) > 0)
+                                    if (UniqueDataOnly.RunningValue && ctlGridview.FindIndexByData(strItemData) >= 0)
                                     {
                                         bFilter = false;
                                     }
@@ -1263,9 +1264,9 @@ namespace EvneNex.Elements
                     listFields.Activate(Parent.Program, Parent, null);
                     for (int n = 0; n < StaticItemList.Count; ++n)
                     {
-                        // This array is sized by the static list's column count, not by
-                        // listFields.Count, and listFields is walked with its own counter.
-                        object[] aryFieldText = new object[StaticItemList.FieldCount];
+                        // This array is sized by listFields.Count, and listFields is walked
+                        // with its own counter.
+                        object[] aryFieldText = new object[listFields.Count];
                         StaticListItem staticItem = StaticItemList.GetListItemAt(n);
                         // The static list has no file behind it. A dictionary-backed reader is
                         // filled from the row's columns so that field lookups and fixed-text
@@ -1332,7 +1333,7 @@ namespace EvneNex.Elements
                                 string strItemData = GlobalHelpers.SafeString(reader.GetFieldValue(ItemDataField.DesignValue));
 
                                 bool bFilter = true;
-                                if (UniqueDataOnly.RunningValue && ctlGridview.FindIndexByData(strItemData) > 0)
+                                if (UniqueDataOnly.RunningValue && ctlGridview.FindIndexByData(strItemData) >= 0)
                                 {
                                     bFilter = false;
                                 }
