@@ -694,6 +694,7 @@ namespace EvneNex.Elements
         this._CurrentBarcodeScanner.EnableScanner(false);
         this._CurrentBarcodeScanner.RemoveScanEvent();
       }
+      this._CurrentBarcodeScanner = NorsaTec.ITHardwareBase.ITHardwareBase.GlobalHardware.ZXingScanner;
       this._CurrentBarcodeScanner.RegisterScanEvent(new BarcodeScannerBase.BarcodeScanEventDelegate(this.BarcodeScanEvent));
       SymbologySettingsBaseList symbologySettings = this.SymbologyConfig.ConvertToBaseList();
       this._CurrentBarcodeScanner.ConfigureScanEngineSymbologies(this.Symbology.RunningValue, symbologySettings);
@@ -895,7 +896,7 @@ namespace EvneNex.Elements
             bool flag = true;
             // With UniqueDataOnly, a record whose item data is already found in the list is
             // skipped.
-            if (this.UniqueDataOnly.RunningValue && control.FindIndexByData(strItemData) > 0)
+            if (this.UniqueDataOnly.RunningValue && control.FindIndexByData(strItemData) >= 0)
               flag = false;
             if (flag)
             {
@@ -1041,7 +1042,7 @@ namespace EvneNex.Elements
             bool flag = true;
             // UniqueDataOnly is tested against rows already in the control, so earlier records win
             // over later duplicates.
-            if (this.UniqueDataOnly.RunningValue && control.FindIndexByData(strItemData) > 0)
+            if (this.UniqueDataOnly.RunningValue && control.FindIndexByData(strItemData) >= 0)
               flag = false;
             if (flag)
             {
