@@ -998,7 +998,7 @@ namespace EvneNex.Elements
 
         internal override void SaveCurrentValue(ArchiverSave save)
         {
-            ITInputCheckbox_Control rbcControl = Control as ITInputCheckbox_Control;
+            ITInputRadiobutton_Control rbcControl = Control as ITInputRadiobutton_Control;
             if (rbcControl != null)
             {
                 save.WriteValue(ElementName.DesignValue, rbcControl.Value, "", "", null);
