@@ -107,7 +107,7 @@ namespace EvneNex.Elements
         {
             // The caption is stored under the "Default" language using the design value, keyed by
             // the current element name.
-            Parent.Program.stringTable.CreateStringTableEntry("Default", this.BuildTextPropertyName(""), ElementValue.DesignValue);
+            Parent.Program.stringTable.CreateStringTableEntry("Default", this.BuildTextPropertyName(""), Caption.DesignValue);
         }
 
         public override void RemoveElementFromStringTable()
