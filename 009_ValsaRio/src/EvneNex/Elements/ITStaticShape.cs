@@ -210,13 +210,13 @@ namespace EvneNex.Elements
 			ForceRepaint();
 		}
 		/// <summary>
-		/// Claims a mouse down inside its bounds even when hidden, but never when transparent, so a
-		/// transparent shape lets the press reach whatever is beneath.
+		/// Claims a mouse down inside its bounds, but never when transparent or hidden, so such a
+		/// shape lets the press reach whatever is beneath.
 		/// </summary>
 		internal override bool MouseDown(int X, int Y)
 		{
 			bool bRetValue = false;
-			if (ColorMode.RunningValue != ColorModes.Transparent)
+			if (ColorMode.RunningValue != ColorModes.Transparent && !ElementHidden.RunningValue)
 			{
 				// Perform Hit test with the Client
 				int left = _CurrentScaleFactor.ScaleX(_CurrentLayout.Left.RunningValue);
