@@ -177,6 +177,11 @@ namespace EvneNex.Elements
         internal override void ElementClear()
         {
             ElementValue.RunningValue = "";
+            ITStaticTextlist_Control vc = Control as ITStaticTextlist_Control;
+            if (vc != null)
+            {
+                vc.Text = "";
+            }
             ForceRepaint();
         }
 
