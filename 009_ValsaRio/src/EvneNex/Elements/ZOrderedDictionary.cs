@@ -177,13 +177,12 @@ namespace EvneNex.Elements
 
 
         /// <summary>
-        /// Walks in z-order. The foreach casts each key to string, so a key of any other type
-        /// throws here.
+        /// Walks in z-order.
         /// </summary>
         public IEnumerator<object> GetEnumerator()
         {
             int iCount = 0;
-            foreach (string strKey in _keys)
+            foreach (object strKey in _keys)
             {
                 yield return _values[iCount];
                 iCount++;
@@ -243,9 +242,12 @@ namespace EvneNex.Elements
             if (value != null)
             {
                 var index = _keys.IndexOf(strOldKey.ToUpper());
-                _dictionary.Remove(strUpperOldKey);
+                if (strUpperNewKey != strUpperOldKey)
+                {
+                    _dictionary.Add(strUpperNewKey, value);
+                    _dictionary.Remove(strUpperOldKey);
+                }
                 _keys[index] = strUpperNewKey;
-                _dictionary.Add(strUpperNewKey, value);
             }
         }
 
