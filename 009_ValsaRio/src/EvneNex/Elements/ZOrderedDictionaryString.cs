@@ -16,8 +16,8 @@ public class ZOrderedDictionaryString
     }
     public ZOrderedDictionaryString(int capacity)
     {
-        // Key lookups ignore case through the invariant culture, but the order lists compare keys
-        // exactly, so their case must match the case used when a key was added.
+        // Key lookups ignore case through the invariant culture, and the order lists are searched
+        // for keys the same way.
         _dictionary = new Dictionary<string, string>(capacity, StringComparer.InvariantCultureIgnoreCase);
 		_keys = new List<string>(capacity);
         _values = new List<string>(capacity);
@@ -49,9 +49,9 @@ public class ZOrderedDictionaryString
             // lists would hold it twice.
             RemoveFromLists(key);
 
-            _dictionary[key] = value.ToString();
+            _dictionary[key] = value;
             _keys.Add(key);
-            _values.Add(value.ToString());
+            _values.Add(value);
         }
     }
     public object GetAt(int index)
@@ -145,7 +145,7 @@ public class ZOrderedDictionaryString
 
     private void RemoveFromLists(string key)
     {
-        int nIdx = _keys.IndexOf(key);
+        int nIdx = _keys.FindIndex(k => StringComparer.InvariantCultureIgnoreCase.Equals(k, key));
         if (nIdx != -1)
         {
             _keys.RemoveAt(nIdx);
@@ -190,7 +190,7 @@ public class ZOrderedDictionaryString
         string strValue = this[strUpperOldKey];
         if (strValue != null)
         {
-            int nIdx = _keys.IndexOf(strOldKey.ToUpper());
+            int nIdx = _keys.FindIndex(k => StringComparer.InvariantCultureIgnoreCase.Equals(k, strUpperOldKey));
 
             _dictionary.Remove(strUpperOldKey);
             // The old position is reused, so the order is kept while the key changes.
