@@ -663,7 +663,7 @@ namespace EvneNex
                 {
                     int iScriptValue = 0;
                     //This looks weird but it is just a hack to allow either the value or the number to be set by program.
-                    if ((strExecValue.Length > 0) && (!Char.IsDigit(strExecValue[0])))
+                    if ((strExecValue.Length > 0) && (!Char.IsDigit(strExecValue[0])) && (strExecValue[0] != '-'))
                     {
                         iScriptValue = strExecValue[0];
                     }
@@ -696,6 +696,11 @@ namespace EvneNex
                     {
                         RunningValue = (T)((object)true);
                     }
+                }
+                else if (typeof(T) == typeof(System.Double))
+                {
+                    double dScriptValue = GlobalHelpers.SafeDouble(strExecValue);
+                    RunningValue = (T)((object)dScriptValue);
                 }
                 else
                 {
