@@ -840,8 +840,8 @@ namespace EvneNex
 		/// <summary>
 		/// When bLoad is true, this reloads the program from "&lt;base&gt;.save" before it reads
 		/// "&lt;base&gt;.state", and then deletes both files. When bLoad is false, strFileName is
-		/// the state file itself and the loaded program is kept as it is. Returns false only if an
-		/// exception escapes.
+		/// the state file itself and the loaded program is kept as it is. Returns false if the
+		/// program cannot be loaded or an exception escapes.
 		/// </summary>
 		public bool ClientReloadPersistedProgramState(string strFileName, bool bLoad)
 		{
@@ -865,7 +865,10 @@ namespace EvneNex
 					strTempFile = baseName + ".state";
 					// Load records the .itbx or .itbz path as sProgramFullPath but reads its
 					// content from the .save file.
-					Load(itbx, saveFile, false);
+					if (Load(itbx, saveFile, false) == false)
+					{
+						return bLoaded;
+					}
 					try
 					{
 						// The .save copy has done its job once loaded, so a failed delete is
@@ -910,9 +913,9 @@ namespace EvneNex
 								// If the saved prompt is already active, it is only looked up and
 								// assigned, with no scripts run. Otherwise ClientGoToPrompt
 								// switches to it without validating, which runs its activation
-								// scripts. Either way _ClientActivePrompt must already be set
-								// before this point.
-								if (strValue == _ClientActivePrompt.PromptName.DesignValue)
+								// scripts. With no active prompt yet, ClientGoToPrompt is used as
+								// well.
+								if (_ClientActivePrompt != null && strValue == _ClientActivePrompt.PromptName.DesignValue)
 								{
 									ITPrompt prompt = listPrompts.FindPromptByName(strValue);
 									if (prompt == null)
@@ -1327,7 +1330,7 @@ namespace EvneNex
 			bool bOk = false;
 			// Runs the escape handling of a main prompt first. If that refuses, the prompt stays
 			// where it is.
-			if (prompt.SubPrompt.DesignValue == false)
+			if (prompt != null && prompt.SubPrompt.DesignValue == false)
 			{
 				if ((prompt.InDialogBoxMode == false) &&
 					(prompt.ProcessPromptEscape() == false))
