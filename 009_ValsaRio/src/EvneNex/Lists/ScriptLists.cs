@@ -116,8 +116,8 @@ namespace EvneNex.Lists
 
         lock (_ScriptLists)
         {
-          // The lock is released before the item is removed. Only the lookup in the dictionary is
-          // guarded, not the change to the inner list.
+          // The lookup in the dictionary and the change to the inner list are each guarded by
+          // the lock.
           if (!_ScriptLists.TryGetValue(strListName, out lstTarget))
           {
             // we did not find the list
@@ -129,7 +129,10 @@ namespace EvneNex.Lists
         if (lstTarget != null)
         {
           // delete the item from our list
-          lstTarget.Remove(strKey);
+          lock (_ScriptLists)
+          {
+            lstTarget.Remove(strKey);
+          }
 
           // The hardware is notified only when the list exists; deleting a missing key in an
           // existing list still notifies.
@@ -189,7 +192,10 @@ namespace EvneNex.Lists
         if (lstTarget != null)
         {
           // write the item to our list
-          lstTarget[strKey] = strValue;
+          lock (_ScriptLists)
+          {
+            lstTarget[strKey] = strValue;
+          }
 
           // LoadState passes bNotify false, so the hardware is not notified once for every
           // restored item.
@@ -456,6 +462,7 @@ namespace EvneNex.Lists
       save.StartObject("Lists");
 
       // loop thru each item in the dictionary
+      lock (_ScriptLists)
       foreach (KeyValuePair<string, ScriptList> scriptListPair in _ScriptLists)
       {
         // open the list node
@@ -463,7 +470,7 @@ namespace EvneNex.Lists
         // write the variable Name
         save.WriteValue("ListName", scriptListPair.Key, "", "", "");
         // Items are written in the ordered dictionary's own order, so key positions survive a save
-        // and load. This loop does not take the lock.
+        // and load. This loop runs under the lock.
         save.StartObject("Items");
 
         // loop thru each item in the dictionary
