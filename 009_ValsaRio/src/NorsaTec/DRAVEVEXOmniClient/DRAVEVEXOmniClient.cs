@@ -416,7 +416,7 @@ namespace NorsaTec.DRAVEVEXOmniClient
             {
                 // The script's return value is used as the path of the produced file.
                 string strTempDir = RemoteScriptHandler.RemoteScript(Program, strFunctionName, Program.sProgramFullPath, saParams);
-                string strPath = Program.ConvertPathToITBPath(strTempDir, true);
+                string strPath = Program.ConvertPathToITBPath(strFileName, true);
 
                 // File.Copy without overwrite throws if the target already exists, which leads to
                 // "0".
@@ -704,10 +704,10 @@ namespace NorsaTec.DRAVEVEXOmniClient
                         delBackgroundProgress.Invoke(dict);
                     }
 
-                    ZalnoLor.ValidationFiles.CreateValidationRemote(Program, strFileName, saMatchKeys, saMatchValues, "", false, out iReturn);
-                    // The out value is overwritten for each file and then incremented, so the
-                    // result reflects only the last file's count plus 1, not a sum. With 3 files
-                    // and a last count of 10, it returns 11.
+                    int iFileReturn;
+                    ZalnoLor.ValidationFiles.CreateValidationRemote(Program, strFileName, saMatchKeys, saMatchValues, "", false, out iFileReturn);
+                    // Each file's own out value is kept apart, and the result counts the files
+                    // built. With 3 files it returns 3.
                     iReturn++;
                 }
 
@@ -824,8 +824,8 @@ namespace NorsaTec.DRAVEVEXOmniClient
                     string strPCIn = GlobalHelpers.SafeString(listFiles[i].Value);
                     string strDeviceOut = GlobalHelpers.SafeString(listFiles[i].Key);
 
-                    string strPCPath = Program.ConvertPathToITBPath(strPCIn, true);
-                    string strITBPath = Program.ConvertPathToITBPath(strDeviceOut, false);
+                    string strPCPath = Program.ConvertPathToITBPath(strDeviceOut, true);
+                    string strITBPath = Program.ConvertPathToITBPath(strPCIn, false);
 
                     if (delBackgroundProgress != null)
                     {
