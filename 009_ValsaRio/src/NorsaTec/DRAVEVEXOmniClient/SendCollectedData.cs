@@ -78,6 +78,7 @@ namespace NorsaTec.DRAVEVEXOmniClient
                             using (ProcessCollectBase processCollect = ProcessCollectBase.CreateProcessCollect(Program.DownloadType.DesignValue))
                             {
                                 bool bFirstRecord = true;
+                                bool bAllRecordsSaved = true;
                                 processCollect.InitializeCollect(ingenAuth, ingenConfig, Program);
 
                                 // read and send one record at a time
@@ -130,13 +131,13 @@ namespace NorsaTec.DRAVEVEXOmniClient
                                     catch (Exception e)
                                     {
                                         JalvoVan.LogActivity.LogEvent(ingenAuth, ingenConfig, e);
-
+                                        bAllRecordsSaved = false;
                                     }
 
                                 }
                                 sldr.Close();
 
-                                bSuccessful = true;
+                                bSuccessful = bAllRecordsSaved;
                             }
                         }
                         JalvoVan.LogActivity.LogEvent(ingenAuth, ingenConfig, LogActivity.LogEntryType.Information, LogEntryID.LogEntryIDs.CollectedDataThreadProcCollectedDataProcessed,
