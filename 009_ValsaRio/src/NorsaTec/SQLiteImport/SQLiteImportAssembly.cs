@@ -152,6 +152,7 @@ namespace NorsaTec.SQLiteImport
                 catch
                 {
                     dbTransaction.Rollback();
+                    throw;
                 }
 
             }
@@ -213,6 +214,8 @@ namespace NorsaTec.SQLiteImport
             //add .net runtime path
             proxy.AddPath(System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory());
 
+            try
+            {
             objResult = proxy.LoadAndInvoke(strAssemblyFullName, strClassName, strMethod, strMethodName,
                                 new object[] { htMatchFields });
 
@@ -220,9 +223,12 @@ namespace NorsaTec.SQLiteImport
             {
                 dt = objResult as DataTable;
             }
-
+            }
+            finally
+            {
             //unload appdomain
             AppDomain.Unload(newDomain);
+            }
 
             return dt;
         }
