@@ -133,6 +133,7 @@ namespace NorsaTec.SQLiteImport
                 catch
                 {
                     dbTransaction.Rollback();
+                    throw;
                 }
 
             }
