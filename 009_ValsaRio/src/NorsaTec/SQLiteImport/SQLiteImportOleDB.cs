@@ -37,7 +37,10 @@ namespace NorsaTec.SQLiteImport
                 string strSql = ValFile.SQLQuery.DesignValue;
                 if (MatchList != null)
                 {
-                    foreach (ValidationFiles.ITValidationMatchParam MatchParam in MatchList)
+                    // Longest parameter name first, so that :id does not replace the start of :idx.
+                    List<ValidationFiles.ITValidationMatchParam> listParams = new List<ValidationFiles.ITValidationMatchParam>(MatchList);
+                    listParams.Sort((paramA, paramB) => paramB.Key.Length.CompareTo(paramA.Key.Length));
+                    foreach (ValidationFiles.ITValidationMatchParam MatchParam in listParams)
                     {
                         if (MatchParam.Key.Length > 0 && MatchParam.Key [0] != '?' && MatchParam.Key [0] != '@')
                         {
@@ -184,6 +187,7 @@ namespace NorsaTec.SQLiteImport
                         catch
                         {
                             dbTransaction.Rollback();
+                            throw;
                         }
 
                     }
