@@ -10,6 +10,7 @@ namespace TalnoVik
     /// <summary>Delegates funtions to their classes/files</summary>
     partial class DispatchFunctions
     {
+        private static readonly Random s_randShared = new Random();
         //********************************************************************************
         /// <summary>Int(n) function</summary>
         /// <param name="eng">DRAVEVEX script engine</param>
@@ -179,10 +180,11 @@ namespace TalnoVik
                 {
                     int nResult = 0;
 
-                    Random rand = new Random();
+                    Random rand = s_randShared;
                     // The upper bound of Random.Next is exclusive, so results fall between 0 and
                     // 32766.
-                    nResult = rand.Next(0, 32767);
+                    lock (rand)
+                        nResult = rand.Next(0, 32767);
 
                     oResult = nResult.ToString();
                     bResult = true;
