@@ -44,7 +44,7 @@ namespace ValsaRio
             // columns, with the sign flipped so wheeling up moves left.
             if (ModifierKeys == Keys.Shift)
             {
-                Scrolling.HScrollBar.Value += e.Delta / -5;
+                Scrolling.HScrollBar.Value = Math.Max(Scrolling.HScrollBar.Minimum, Scrolling.HScrollBar.Value + e.Delta / -5);
 
                 if (e.Delta > 0)
                 {
@@ -78,7 +78,7 @@ namespace ValsaRio
                     // after each step.
                     for (var i = 0; i < 7; i++)
                     {
-                        Scrolling.VScrollBar.Value -= 3;
+                        Scrolling.VScrollBar.Value = Math.Max(Scrolling.VScrollBar.Minimum, Scrolling.VScrollBar.Value - 3);
                         Scrolling.UpdateScroll();
                     }
                 }
@@ -147,11 +147,12 @@ namespace ValsaRio
         #endregion Methods（Override）
         #region Methods
         /// <summary>
-        /// Closes the code-completion popup on disposal. The base Dispose is not called here.
+        /// Closes the code-completion popup on disposal, then calls the base Dispose.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             ((ICodeCompletionWindow)CodeCompletionBox).Close(false, false);
+            base.Dispose(disposing);
         }
         #endregion
     }
