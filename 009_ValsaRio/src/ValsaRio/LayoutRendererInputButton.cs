@@ -43,9 +43,8 @@ namespace ValsaRio
                         int iBorderWidth = _ScaleFactor.ScaleX(Button.BorderWidth.DesignValue);
                         if (Button.OSDefaultStyle.DesignValue == true)
                         {
-                            // The return value is thrown away, so this call leaves the border
-                            // width unchanged.
-                            _ScaleFactor.ScaleX(1);
+                            // The OS default style always uses a scaled one-pixel border.
+                            iBorderWidth = _ScaleFactor.ScaleX(1);
                         }
                         // Half the border lies outside the button rectangle, so the clip area
                         // starts this far up and to the left.
