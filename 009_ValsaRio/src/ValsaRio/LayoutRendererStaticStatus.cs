@@ -21,9 +21,12 @@ namespace ValsaRio
                     if (layout != null)
                     {
                         // Smoothing is set on the caller's Graphics, so it has to be restored at
-                        // the end. That restore is skipped if an exception is thrown.
+                        // the end. That restore also runs if an exception is thrown.
                         System.Drawing.Drawing2D.SmoothingMode smoothingMode = graf.SmoothingMode;
+                        System.Drawing.Region saveRegion = graf.Clip;
                         graf.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                        try
+                        {
                         _ScaleFactor.SetScaleFactor(szScale);
                         int scaledOrigX = _ScaleFactor.ScaleX(layout.Left.DesignValue) + ClientDimensions.Left;
                         int scaledOrigY = _ScaleFactor.ScaleY(layout.Top.DesignValue) + ClientDimensions.Top;
@@ -34,7 +37,6 @@ namespace ValsaRio
                         int scaledHeight = _ScaleFactor.ScaleY(layout.Height.DesignValue) - 1;
                         int scaledBorderWidth = _ScaleFactor.ScaleX(status.BorderWidth.DesignValue);
                         int halfBorderWidth = scaledBorderWidth / 2;
-                        System.Drawing.Region saveRegion = graf.Clip;
                         // Adding the one back plus a whole border width keeps the clip covering
                         // the layout and the border's outer half. This matches the ink renderer.
                         System.Drawing.Rectangle clientRect = new System.Drawing.Rectangle(scaledOrigX - halfBorderWidth, scaledOrigY - halfBorderWidth, scaledWidth + 1 + scaledBorderWidth, scaledHeight + 1 + scaledBorderWidth);
@@ -157,10 +159,14 @@ namespace ValsaRio
                                     break;
                             }
                         }
-                        // The clip is restored even when the rectangle was empty. In that case it
-                        // was never changed, so this assigns back the same saved region.
-                        graf.Clip = saveRegion;
-                        graf.SmoothingMode = smoothingMode;
+                        }
+                        finally
+                        {
+                            // The clip is restored even when the rectangle was empty. In that case it
+                            // was never changed, so this assigns back the same saved region.
+                            graf.Clip = saveRegion;
+                            graf.SmoothingMode = smoothingMode;
+                        }
                     }
                 }
             }
