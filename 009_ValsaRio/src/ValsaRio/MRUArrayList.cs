@@ -74,19 +74,19 @@ namespace ValsaRio
 			} //Constructor
 
 			/// <summary>
-			/// Parses "name,Pinned"; anything after a second comma is ignored, so a name containing
-			/// a comma is cut at the first one.
+			/// Parses "name,Pinned"; the flag follows the last comma, so a name may itself contain
+			/// commas.
 			/// </summary>
 			public MRUItem(string RegValue)
 			{
 				// Standard item saved in registry
 				// strName,Pinned
-				string[] registryValues = RegValue.ToString().Split(',');
-				strName = registryValues[0];
+				int nLastComma = RegValue.ToString().LastIndexOf(',');
+				strName = (nLastComma < 0) ? RegValue : RegValue.Substring(0, nLastComma);
 				bPinned = false;
-				if (registryValues.Length > 1)
+				if (nLastComma >= 0)
 				{
-					bPinned = (registryValues[1].ToLower().Equals("true"));
+					bPinned = (RegValue.Substring(nLastComma + 1).ToLower().Equals("true"));
 				}
 			}
 
