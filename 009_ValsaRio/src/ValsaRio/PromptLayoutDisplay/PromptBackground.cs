@@ -44,7 +44,7 @@ namespace ValsaRio.PromptLayoutDisplay
                 {
                     try
                     {
-                        System.Drawing.Image image = new Bitmap(Layout.BackgroundImage.DesignValue);
+                        using (System.Drawing.Image image = new Bitmap(Layout.BackgroundImage.DesignValue))
 
                         if (image != null)
                         {
