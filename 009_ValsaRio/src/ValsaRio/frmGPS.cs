@@ -435,9 +435,16 @@ namespace ValsaRio
 
         private void cbTable_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (_bFormLoading) return;
+            if (GlobalCore.MainForm != null)
+            { 
+                GlobalCore.MainForm.RecordUndoProperty(GlobalCore.Program.gpsTrackingCfg.DatabaseTable, GlobalCore.Program.gpsTrackingCfg.DatabaseTable.DesignValue, cbTable.EditValue);
+            }
+
             // Stores the chosen table and reloads the field lists with that table's columns.
             GlobalCore.Program.gpsTrackingCfg.DatabaseTable.DesignValue = cbTable.EditValue.ToString();
             FillFieldLists();
+            SetChanged(true);
         }
 
         private void rbGPSettings_SelectedIndexChanged(object sender, EventArgs e)
