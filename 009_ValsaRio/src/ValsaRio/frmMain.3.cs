@@ -802,20 +802,20 @@ namespace ValsaRio {
     }
 
     /// <summary>
-    /// The timer is disabled before queuing the save, so a slow save cannot overlap the next tick.
+    /// The timer is disabled before the save runs, so a slow save cannot overlap the next tick.
     /// It is not re-enabled here.
     /// </summary>
     private void timerAutosave_Tick(object sender, EventArgs e)
     {
-      // Queue a worker thread to perform an autosave
+      // Perform the autosave on the UI thread so the program is not edited while it is saved
       timerAutosave.Enabled = false;
-      ThreadPool.QueueUserWorkItem(new WaitCallback(AutoSaveThread));
+      AutoSaveThread(null);
     }
 
     /// <summary>
-    /// Runs on a thread-pool thread. Each session writes to its own file named by _AutosaveGuid, so
-    /// two designers running at once never overwrite each other's autosave. All errors are
-    /// swallowed, so a failed autosave never reaches the user.
+    /// Runs on the UI thread. Each session writes to its own file named by _AutosaveGuid, so
+    /// two designers running at once never overwrite each other's autosave. Errors are logged,
+    /// not shown, so a failed autosave never reaches the user.
     /// </summary>
     private void AutoSaveThread(object state)
     {
@@ -832,7 +832,9 @@ namespace ValsaRio {
         // written in a different mode from the deploy build.
         GlobalCore.Program.Save( strFileName, false, out strErrorMessage );
       }
-      catch { }
+      catch(Exception ex) {
+        ErrorLogging.LogException(ex);
+      }
     }
 
     /// <summary>
