@@ -1734,7 +1734,7 @@ namespace ValsaRio
             {
                 previousPrompt = promptList[idx];
                 if (idx < promptList.Count - 1)
-                    nextPrompt = promptList[promptList.Count - 1];
+                    nextPrompt = promptList[idx + 1];
                 // The new prompt takes position idx+1, directly after the selection.
                 promptList.InsertPromptAt(idx + 1, newPrompt);
             }
