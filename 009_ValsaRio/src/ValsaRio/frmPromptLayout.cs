@@ -509,6 +509,7 @@ namespace ValsaRio
 					if (element == null)
 					{
 						ucPromptLayout.ucPromptSettings uc = new ucPromptLayout.ucPromptSettings(null, _Prompt, this);
+						ucSettings = uc;
 						splitContainerControl.Panel2.Controls.Add(uc);
 						uc.Dock = DockStyle.Fill;
 					}
