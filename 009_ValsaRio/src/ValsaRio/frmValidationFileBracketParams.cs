@@ -357,9 +357,11 @@ namespace ValsaRio
             if (dcBracketParams.Count > 0)
             {
                 // Only keys beginning with '{' or ':' are substituted; numbered '?' keys are left
-                // in the text. Each substitution works on the result of the previous one, in
-                // dictionary order.
-                foreach (KeyValuePair<string, string> kvpItem in dcBracketParams)
+                // in the text. Each substitution works on the result of the previous one, longest
+                // parameter name first.
+                List<KeyValuePair<string, string>> listItems = new List<KeyValuePair<string, string>>(dcBracketParams);
+                listItems.Sort((kvpA, kvpB) => kvpB.Key.Length.CompareTo(kvpA.Key.Length));
+                foreach (KeyValuePair<string, string> kvpItem in listItems)
                 {
                     // Get the parameters.
                     string strBracketParamName = kvpItem.Key;
