@@ -107,11 +107,11 @@ namespace ValsaRio.ucDebugData
                     //collection data?
                     if (lbDataFiles.SelectedIndex == 0)
                     {
-                        // The collected data lives in a database file with the .itcdb extension,
-                        // in a table named after the .itc file name. For example, "prog.xyz" gives
-                        // the file "prog.itcdb" and the table [prog.itc].
-                        strConn = Path.ChangeExtension(_Program.sProgramFileName, ".itcdb");
-                        strTable = Path.ChangeExtension(_Program.sProgramFileName, ".itc");
+                        // The collected data lives in a database file named after the program plus
+                        // ".itcdb", in a table named after the program plus ".itc". For example,
+                        // "prog.v2" gives the file "prog.v2.itcdb" and the table [prog.v2.itc].
+                        strConn = _Program.sProgramFileName + ".itcdb";
+                        strTable = _Program.sProgramFileName + ".itc";
                     }
                     //sub program?
                     else if (_Program.listValFiles.GetValidationFileByName(strConn) != null)
@@ -272,9 +272,10 @@ namespace ValsaRio.ucDebugData
 
                         //do an insert.
                         int iId = InsertDBRow(sConn, sTable, gvData.Columns, dr);
-                        // The new rowid is written into column 0 of the last data row. This
-                        // assumes the added row ends up last. When the insert fails, 0 is written.
-                        gvData.SetRowCellValue(gvData.DataRowCount - 1, gvData.Columns[0], iId.ToString());
+                        // The new rowid is written into column 0 of the inserted row when the
+                        // insert succeeds.
+                        if (iId > 0)
+                            dr[0] = iId.ToString();
                     }
                 }
                 //validation file update
@@ -301,7 +302,8 @@ namespace ValsaRio.ucDebugData
 
                         //do an insert.
                         int iId = InsertDBRow(sConn, sTable, gvData.Columns, dr);
-                        gvData.SetRowCellValue(gvData.DataRowCount - 1, gvData.Columns[0], iId.ToString());
+                        if (iId > 0)
+                            dr[0] = iId.ToString();
                     }
                 }
             }
