@@ -827,9 +827,9 @@ namespace ValsaRio.ucPromptLayout.InputButton
 		/// </summary>
 		private void EnableDisableCornerRadius(bool bSimulatorActive)
 		{
-			// The cast assumes EditValue already holds a ButtonShapes value, so the shape combo
-			// must be filled and set before this runs.
-			switch ((ButtonSettings.ButtonShapes)(cbButtonShape.EditValue))
+			// An EditValue that does not hold a ButtonShapes value gives null here, which falls
+			// through to the default case.
+			switch (cbButtonShape.EditValue as ButtonSettings.ButtonShapes?)
 			{
 				case
 					ButtonSettings.ButtonShapes.Rounded:
