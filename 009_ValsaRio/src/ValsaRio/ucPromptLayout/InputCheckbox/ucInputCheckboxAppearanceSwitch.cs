@@ -187,6 +187,7 @@ namespace ValsaRio.ucPromptLayout.InputCheckbox
 				this.colorSliderSelectedBackgroundColor.Color = element.SliderSelectedBackgroundColor.DesignValue;
 				this.colorSliderUnselectedColor.Color = element.SliderUnselectedColor.DesignValue;
 				this.colorSliderUnselectedBackgroundColor.Color = element.SliderUnselectedBackgroundColor.DesignValue;
+				this.colorSliderDisabledBackground.Color = element.SliderDisabledBackgroundColor.DesignValue;
 				this.cbFlatStyle.EditValue = element.FlatStyle.DesignValue;
 				this.cbTextPosition.EditValue = element.TextPosition.DesignValue;
 				chkOSDefaultStyle.Checked = element.OSDefaultStyle.DesignValue;
