@@ -95,6 +95,7 @@ namespace ValsaRio.ucPromptLayout.InputCombobox
         {
             // This suppresses the SelectedIndexChanged handlers while the item lists are cleared
             // and refilled, so rebuilding the lists is never recorded as a user edit.
+            bool wasFormLoading = _bFormLoading;
             _bFormLoading = true;
 
             try
@@ -121,7 +122,7 @@ namespace ValsaRio.ucPromptLayout.InputCombobox
                 ErrorLogging.LogException(err);
             }
 
-            _bFormLoading = false;
+            _bFormLoading = wasFormLoading;
         }
 
         private void cbItemDataField_SelectedIndexChanged(object sender, EventArgs e)
