@@ -272,6 +272,8 @@ namespace ValsaRio.ucPromptLayout.InputCombobox
                             // FilterList stay in step.
                             lvFilters.Items.Remove(DeleteItem);
                             Element.FilterList.Remove(_filter);
+                            if (GlobalCore.MainForm != null)
+                                GlobalCore.MainForm.SetChangeFlag();
                             // Cleared so the function buttons do nothing after a delete, because
                             // they check for a null filter.
                             _filter = null;
