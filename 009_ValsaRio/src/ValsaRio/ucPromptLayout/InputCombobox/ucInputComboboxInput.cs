@@ -77,8 +77,8 @@ namespace ValsaRio.ucPromptLayout.InputCombobox
 
          UpdateStatus();
          // Cleared only after UpdateStatus, so from here on every editor change is treated as a
-         // user edit. UpdateStatus called later from outside Load runs without this guard, so any
-         // editor value it changes reaches the handlers.
+         // user edit. UpdateStatus called later from outside Load sets this guard itself while it
+         // copies the design values into the editors.
          _bFormLoading = false;
       }//ucInputComboboxInput_Load
 
@@ -91,6 +91,8 @@ namespace ValsaRio.ucPromptLayout.InputCombobox
          ITInputCombobox Element = _Element as ITInputCombobox;
          if (Element != null)
          {
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
             // The image index comes from the property's current state and indexes into ilFunction,
             // which holds two images: 0 is the plain function image and 1 is the checked one.
             fnInputSource.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(Element.InputSource);
@@ -111,6 +113,7 @@ namespace ValsaRio.ucPromptLayout.InputCombobox
             tbDefaultResponse.EditValue = Element.DefaultResponse.DesignValue;
             chkValidateOnLoseFocus.Checked = Element.ValidateOnLoseFocus.DesignValue;
             chkDoNotAllowFirst.Checked = Element.DoNotAllowFirstItem.DesignValue;
+            _bFormLoading = bWasLoading;
          }
 
          bool Readonly = false;
