@@ -179,6 +179,8 @@ namespace ValsaRio.ucPromptLayout.InputDateTimePicker
 
                 colorFocusedBorder.Color = TextBox.FocusedBorderColor.DesignValue;
                 trackFocusedBorder.Value = TextBox.FocusedBorderWidth.DesignValue;
+
+                chkOSDefaultStyle.Checked = TextBox.OSDefaultStyle.DesignValue;
             }
 
             bool bEditable = false;
