@@ -15,6 +15,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
         protected frmPromptLayout _ParentForm;
         protected ToolTipController _TTC;
         private ucPromptPropertiesBase ucData;
+        private bool _bUpdatingStatus;
 
         public ucInputGridviewData()
         {
@@ -52,7 +53,15 @@ namespace ValsaRio.ucPromptLayout.InputGridview
             ITInputGridview ValidationGrid = _Element as ITInputGridview;
             if (ValidationGrid != null)
             {
-                cbDataSource.EditValue = ValidationGrid.DataSource.DesignValue;
+                _bUpdatingStatus = true;
+                try
+                {
+                    cbDataSource.EditValue = ValidationGrid.DataSource.DesignValue;
+                }
+                finally
+                {
+                    _bUpdatingStatus = false;
+                }
             }
 
             bool bLocked = false;
@@ -67,6 +76,13 @@ namespace ValsaRio.ucPromptLayout.InputGridview
 
         private void cbDataSource_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (_bUpdatingStatus)
+            {
+                // An undo or redo changed the source: show its sub-panel, but record no edit.
+                SetUserControl();
+                return;
+            }
+
             try
             {
                 ITInputGridview ValidationGrid = _Element as ITInputGridview;
