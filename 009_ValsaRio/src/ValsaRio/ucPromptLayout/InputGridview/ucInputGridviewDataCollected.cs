@@ -56,16 +56,19 @@ namespace ValsaRio.ucPromptLayout.InputGridview
 
         public override void UpdateStatus()
         {
+            bool bWasLoading = _bFormLoading;
             ITInputGridview ValidationGrid = _Element as ITInputGridview;
             if (ValidationGrid != null)
             {
                 // The list is rebuilt on every call so that newly saved fields appear. It is
                 // filled before EditValue is assigned so the stored field is among the items.
                 FillFieldList();
+                _bFormLoading = true;
                 cbItemDataField.EditValue = ValidationGrid.ItemDataField.DesignValue;
 
                 chkFillReverse.Checked = ValidationGrid.FillReverse.DesignValue;
                 chkUnique.Checked = ValidationGrid.UniqueDataOnly.DesignValue;
+                _bFormLoading = bWasLoading;
 
                 // Refreshed on every call so the button images follow the current state of each
                 // property.
@@ -110,6 +113,8 @@ namespace ValsaRio.ucPromptLayout.InputGridview
 
         private void cbItemDataField_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (_bFormLoading)
+                return;
             try
             {
                 ITInputGridview ValidationGrid = _Element as ITInputGridview;
@@ -145,6 +150,8 @@ namespace ValsaRio.ucPromptLayout.InputGridview
 
         private void chkUnique_CheckedChanged(object sender, EventArgs e)
         {
+            if (_bFormLoading)
+                return;
             try
             {
                 ITInputGridview ValidationGrid = _Element as ITInputGridview;
@@ -178,6 +185,8 @@ namespace ValsaRio.ucPromptLayout.InputGridview
 
         private void chkFillReverse_CheckedChanged(object sender, EventArgs e)
         {
+            if (_bFormLoading)
+                return;
             try
             {
                 ITInputGridview ValidationGrid = _Element as ITInputGridview;
