@@ -334,7 +334,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
             // Field row i is shown as static column i + 1 because column 0 holds the item data.
             // The column is removed before the row goes, so the later save reads the shifted
             // layout.
-            if (dgvStatic.Columns.Count >= e.Row.Index) dgvStatic.Columns.RemoveAt(e.Row.Index + 1);
+            if (dgvStatic.Columns.Count > e.Row.Index + 1) dgvStatic.Columns.RemoveAt(e.Row.Index + 1);
         }
 
         private void SaveFields()
@@ -348,7 +348,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                     for (int i = 0; i < dgvFields.Rows.Count; i++)
                     {
                         string fieldName = GlobalHelpers.SafeString(dgvFields.Rows[i].Cells["colField"].Value).Trim();
-                        if (fieldName.Length > 0)
+                        if (fieldName.Length > 0 || !dgvFields.Rows[i].IsNewRow)
                         {
                             element.StaticItemList.AddField(fieldName);
                             // The column position follows the field's grid row, not its stored
