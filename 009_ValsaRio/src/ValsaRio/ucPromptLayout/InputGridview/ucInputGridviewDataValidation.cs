@@ -137,8 +137,9 @@ namespace ValsaRio.ucPromptLayout.InputGridview
 
         private void FillFieldList()
         {
-            // The loading flag is set here and cleared on the way out, even after a logged
-            // exception, so a caller that set it first finds it cleared when this returns.
+            // The loading flag is set here and restored on the way out, even after a logged
+            // exception, so a caller that set it first finds it still set when this returns.
+            bool bWasLoading = this._bFormLoading;
             this._bFormLoading = true;
             try
             {
@@ -163,11 +164,13 @@ namespace ValsaRio.ucPromptLayout.InputGridview
             {
                 ErrorLogging.LogException(exc);
             }
-            this._bFormLoading = false;
+            this._bFormLoading = bWasLoading;
         }
 
         private void cbValidationFile_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (this._bFormLoading)
+                return;
             try
             {
                 ITInputGridview InputGridview = this._Element as ITInputGridview;
@@ -215,6 +218,8 @@ namespace ValsaRio.ucPromptLayout.InputGridview
         /// </summary>
         private void cbItemDataField_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (this._bFormLoading)
+                return;
             try
             {
                 ITInputGridview InputGridview = this._Element as ITInputGridview;
@@ -247,6 +252,8 @@ namespace ValsaRio.ucPromptLayout.InputGridview
         /// </summary>
         private void chkUnique_CheckedChanged(object sender, EventArgs e)
         {
+            if (this._bFormLoading)
+                return;
             try
             {
                 ITInputGridview InputGridview = this._Element as ITInputGridview;
@@ -281,6 +288,8 @@ namespace ValsaRio.ucPromptLayout.InputGridview
         /// </summary>
         private void chkFillReverse_CheckedChanged(object sender, EventArgs e)
         {
+            if (this._bFormLoading)
+                return;
             try
             {
                 ITInputGridview InputGridview = this._Element as ITInputGridview;
