@@ -315,6 +315,12 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                             // _filter afterwards.
                             eInput.FilterList.Remove(_filter);
                             _filter = null;
+
+                            // Need to trigger global change saved flag
+                            if (GlobalCore.MainForm != null)
+                            {
+                                GlobalCore.MainForm.SetChangeFlag();
+                            }
                         }
                     }
                 }
