@@ -71,6 +71,8 @@ namespace ValsaRio.ucPromptLayout.InputGridview
         {
             // Pull Data
             var pInput = _Element as ITInputGridview;
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
             if (pInput != null)
             {
                 // The image index comes from the property itself, so a scripted property shows the
@@ -88,6 +90,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                 cbDefaultMode.EditValue = pInput.DefaultMode.DesignValue;
                 tbDefaultResponse.EditValue = pInput.DefaultResponse.DesignValue;
             }
+            _bFormLoading = bWasLoading;
             // bReadOnly is always false here, so every editor except the symbology list is always
             // enabled.
             bool bReadOnly = false;
@@ -132,7 +135,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
         {
             if (_bFormLoading) return;
             var pInput = _Element as ITInputGridview;
-            if (pInput != null)
+            if (pInput != null && !pInput.SymbologyConfig.UseCustomizedSymbologies.DesignValue)
             {
                 if (GlobalCore.MainForm != null) GlobalCore.MainForm.RecordUndoProperty(pInput.Symbology, pInput.Symbology.DesignValue, (MfgBase.SymbologyHelpersBase.Symbologies)cbSymbology.EditValue);
                 pInput.Symbology.DesignValue = (MfgBase.SymbologyHelpersBase.Symbologies)cbSymbology.EditValue;
