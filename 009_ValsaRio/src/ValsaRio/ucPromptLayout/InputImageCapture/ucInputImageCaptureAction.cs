@@ -210,6 +210,7 @@ namespace ValsaRio.ucPromptLayout.InputImageCapture {
             base.Controls.Add(this.groupControl3);
             base.Name = "ucInputImageCaptureAction";
             base.Size = new Size(0x147, 0x97);
+            base.Load += new System.EventHandler(this.ucInputDigitalInkAction_Load);
             ((System.ComponentModel.ISupportInitialize)this.groupControl3).EndInit();
             this.groupControl3.ResumeLayout(false);
             base.ResumeLayout(false);
