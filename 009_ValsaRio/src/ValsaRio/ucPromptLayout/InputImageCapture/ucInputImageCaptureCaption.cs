@@ -72,8 +72,8 @@ namespace ValsaRio.ucPromptLayout.InputImageCapture
 			// element during load records no undo step and does not mark the program as changed.
 			_bFormLoading = true;
 			UpdateStatus();
-			// The flag is only raised around this call; any later UpdateStatus call runs with it
-			// cleared, so the change handlers act on the values it writes.
+			// UpdateStatus raises the flag itself as well, so the change handlers never act on the
+			// values it writes.
 			_bFormLoading = false;
 		}
 
@@ -84,6 +84,8 @@ namespace ValsaRio.ucPromptLayout.InputImageCapture
 		/// </summary>
 		public override void UpdateStatus()
 		{
+			bool bWasLoading = _bFormLoading;
+			_bFormLoading = true;
 			try
 			{
 				// Update Function Button images
@@ -141,6 +143,7 @@ namespace ValsaRio.ucPromptLayout.InputImageCapture
 			{
 				NorsaTec.ErrorLogging.LogException(ex);
 			}
+			_bFormLoading = bWasLoading;
 		}
 
 		/// <summary>
