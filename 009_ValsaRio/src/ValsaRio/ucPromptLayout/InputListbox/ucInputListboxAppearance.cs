@@ -104,6 +104,8 @@ namespace ValsaRio.ucPromptLayout.InputListbox {
         /// called again from outside, for example after undo or after a script is attached.
         /// </summary>
         public void UpdateStatus() {
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
             // load colors
             colorTextEnabled.Properties.CustomColors = NorsaTec.GlobalHelpers.LoadCustomColors();
             colorTextDisabled.Properties.CustomColors = NorsaTec.GlobalHelpers.LoadCustomColors();
@@ -156,6 +158,7 @@ namespace ValsaRio.ucPromptLayout.InputListbox {
             trackBorderWidth.Enabled = !bHasFunction;
             trackFocusedBorder.Enabled = !bHasFunction;
             chkOSDefaultStyle.Enabled = !bHasFunction;
+            _bFormLoading = bWasLoading;
         }
 
         #endregion Function Methods
