@@ -92,6 +92,7 @@ namespace ValsaRio.ucPromptLayout.InputListbox
 			var element = _Element as ITInputListbox;
 			if (element != null) {
 				FillFieldList();
+				_bFormLoading = true;
 				
 				this.cbItemDataField.EditValue = element.ItemDataField.DesignValue;
 				this.cbDisplayField.EditValue = element.DisplayField.DesignValue;
@@ -104,6 +105,7 @@ namespace ValsaRio.ucPromptLayout.InputListbox
 				this.fnUniqueOnly.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(element.UniqueDataOnly);
 				this.cbDisplayFormat.EditValue = element.DisplayFormat.DesignValue;
 				this.chkUniqueOnly.Checked = element.UniqueDataOnly.DesignValue;
+				_bFormLoading = false;
 			}
 			
 			bool disabled = false;
