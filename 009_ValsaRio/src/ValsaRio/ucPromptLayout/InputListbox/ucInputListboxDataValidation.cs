@@ -109,6 +109,8 @@ namespace ValsaRio.ucPromptLayout.InputListbox
         /// </summary>
         public override void UpdateStatus()
         {
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
             if (_Element is ITInputListbox iTInputListbox)
             {
                 cbValidationFile.Properties.Items.Clear();
@@ -137,6 +139,7 @@ namespace ValsaRio.ucPromptLayout.InputListbox
                 cbDisplayFormat.EditValue = iTInputListbox.DisplayFormat.DesignValue;
                 chkUniqueOnly.Checked = iTInputListbox.UniqueDataOnly.DesignValue;
             }
+            _bFormLoading = bWasLoading;
             // The flag is always false here, so every editor stays enabled.
             bool flag = false;
             cbValidationFile.Enabled = !flag;
@@ -152,8 +155,9 @@ namespace ValsaRio.ucPromptLayout.InputListbox
         /// </summary>
         private void FillFieldList()
         {
-            // The flag is reset after the catch block rather than in a finally. It still clears
-            // after a logged exception, because the catch swallows it.
+            // The flag is restored after the catch block rather than in a finally. It is still
+            // restored after a logged exception, because the catch swallows it.
+            bool bWasLoading = _bFormLoading;
             _bFormLoading = true;
             try
             {
@@ -179,7 +183,7 @@ namespace ValsaRio.ucPromptLayout.InputListbox
             {
                 NorsaTec.ErrorLogging.LogException(exception);
             }
-            _bFormLoading = false;
+            _bFormLoading = bWasLoading;
         }
 
         /// <summary>
@@ -188,6 +192,10 @@ namespace ValsaRio.ucPromptLayout.InputListbox
         /// </summary>
         private void cbValidationFile_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (_bFormLoading)
+            {
+                return;
+            }
             try
             {
                 ITInputListbox iTInputListbox = _Element as ITInputListbox;
@@ -230,6 +238,10 @@ namespace ValsaRio.ucPromptLayout.InputListbox
 
         private void cbItemDataField_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (_bFormLoading)
+            {
+                return;
+            }
             try
             {
                 ITInputListbox iTInputListbox = _Element as ITInputListbox;
@@ -263,6 +275,10 @@ namespace ValsaRio.ucPromptLayout.InputListbox
 
         private void cbDisplayField_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (_bFormLoading)
+            {
+                return;
+            }
             try
             {
                 ITInputListbox iTInputListbox = _Element as ITInputListbox;
@@ -296,6 +312,10 @@ namespace ValsaRio.ucPromptLayout.InputListbox
 
         private void chkUniqueOnly_CheckedChanged(object sender, EventArgs e)
         {
+            if (_bFormLoading)
+            {
+                return;
+            }
             try
             {
                 ITInputListbox iTInputListbox = _Element as ITInputListbox;
@@ -304,8 +324,7 @@ namespace ValsaRio.ucPromptLayout.InputListbox
                     if (GlobalCore.MainForm != null)
                     {
                         // CheckedChanged also fires when UpdateStatus sets Checked from the
-                        // element. That raises this handler again, which records an undo step and
-                        // sets the change flag.
+                        // element. The handler returns early then, because _bFormLoading is set.
                         GlobalCore.MainForm.RecordUndoProperty(iTInputListbox.UniqueDataOnly, iTInputListbox.UniqueDataOnly.DesignValue, chkUniqueOnly.Checked);
                     }
                     iTInputListbox.UniqueDataOnly.DesignValue = chkUniqueOnly.Checked;
@@ -332,6 +351,10 @@ namespace ValsaRio.ucPromptLayout.InputListbox
 
         private void cbDisplayFormat_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (_bFormLoading)
+            {
+                return;
+            }
             try
             {
                 ITInputListbox iTInputListbox = _Element as ITInputListbox;
