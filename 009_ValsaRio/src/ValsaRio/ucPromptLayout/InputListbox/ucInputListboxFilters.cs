@@ -234,6 +234,9 @@ namespace ValsaRio.ucPromptLayout.InputListbox
                             lvFilters.Items.Remove(myListItem);
                             myList.FilterList.Remove(_filter);
                             _filter = null;
+
+                            //*** Mark that the program has changed...
+                            if (GlobalCore.MainForm != null) { GlobalCore.MainForm.SetChangeFlag(); }
                         }
                     }
                 }
