@@ -82,12 +82,14 @@ namespace ValsaRio.ucPromptLayout.InputListbox
         #endregion
 
         /// <summary>
-        /// Public so the owner can refresh the panel after an undo or a script edit. Outside Load,
-        /// _bFormLoading is false, so the EditValue assignments here raise the change handlers,
-        /// which record undo entries and set the change flag.
+        /// Public so the owner can refresh the panel after an undo or a script edit. _bFormLoading
+        /// is held true while the EditValue assignments here run, so the change handlers record no
+        /// undo entries and leave the change flag alone.
         /// </summary>
         public void UpdateStatus()
         {
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
             var ListboxElement = _Element as ITInputListbox;
             if (ListboxElement != null)
             {
@@ -124,6 +126,8 @@ namespace ValsaRio.ucPromptLayout.InputListbox
             tbDefaultResponse.Enabled = !bStatus;
             chkValidateOnLoseFocus.Enabled = !bStatus;
             chkDoNotAllowFirst.Enabled = !bStatus;
+
+            _bFormLoading = bWasLoading;
         }
 
         // Variables
