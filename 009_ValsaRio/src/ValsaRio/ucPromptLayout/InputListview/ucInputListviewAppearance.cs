@@ -91,10 +91,20 @@ namespace ValsaRio.ucPromptLayout.InputListview
                     fnEnabledBackgroundColor.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(c.BackgroundColor);
                     fnDisabledBackgroundColor.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(c.DisabledBackgroundColor);
 
-                    colorBorder.EditValue = c.BorderColor.DesignValue;
-                    trackBorderWidth.EditValue = c.BorderWidth.DesignValue;
-                    colorEnabledBackgroundColor.EditValue = c.BackgroundColor.DesignValue;
-                    colorDisabledBackgroundColor.EditValue = c.DisabledBackgroundColor.DesignValue;
+                    bool bWasLoading = _bFormLoading;
+                    _bFormLoading = true;
+
+                    try
+                    {
+                        colorBorder.EditValue = c.BorderColor.DesignValue;
+                        trackBorderWidth.EditValue = c.BorderWidth.DesignValue;
+                        colorEnabledBackgroundColor.EditValue = c.BackgroundColor.DesignValue;
+                        colorDisabledBackgroundColor.EditValue = c.DisabledBackgroundColor.DesignValue;
+                    }
+                    finally
+                    {
+                        _bFormLoading = bWasLoading;
+                    }
                 }
 
                 // Held at false, so all four editors stay enabled.
