@@ -14,6 +14,7 @@ namespace ValsaRio.ucPromptLayout.InputListview {
         /// when the source has no panel.
         /// </summary>
         private ucPromptPropertiesBase ucData;
+        private bool _UpdatingStatus;
 
         #region Initialization
         public ucInputListviewData() {
@@ -48,7 +49,12 @@ namespace ValsaRio.ucPromptLayout.InputListview {
             ITInputListview M = _Element as ITInputListview;
             if (M != null)
             {
-                cbDataSource.EditValue = M.DataSource.DesignValue;
+                _UpdatingStatus = true;
+                try {
+                    cbDataSource.EditValue = M.DataSource.DesignValue;
+                } finally {
+                    _UpdatingStatus = false;
+                }
             }
 
             Boolean bLockedForEditing = false;
@@ -62,6 +68,7 @@ namespace ValsaRio.ucPromptLayout.InputListview {
 
         #region Special Form Functions
         private void cbDataSource_SelectedIndexChanged(object sender, EventArgs e) {
+            if (_UpdatingStatus) { SetUserControl(); return; }    // an undo or redo changed the source: show its sub-panel, record no edit
             try {
                 ITInputListview M = _Element as ITInputListview;
                 if (M != null) {
