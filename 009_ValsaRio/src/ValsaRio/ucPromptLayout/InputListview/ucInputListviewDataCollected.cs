@@ -47,10 +47,12 @@ namespace ValsaRio.ucPromptLayout.InputListview {
         /// </summary>
         public override void UpdateStatus() {
             ITInputListview M = _Element as ITInputListview;
+            Boolean bWasLoading = _bFormLoading;
             if (M != null) {
                 // The field list is rebuilt first so the stored field name is among the combo
                 // items when it is selected below.
                 FillFieldList();
+                _bFormLoading = true;
                 
                 cbItemDataField.EditValue = M.ItemDataField.DesignValue;
                 chkFillReverse.Checked = M.FillReverse.DesignValue;
@@ -59,6 +61,7 @@ namespace ValsaRio.ucPromptLayout.InputListview {
                 fnItemDataField.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(M.ItemDataField);
                 fnOverrideDisplay.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(M.OverrideDisplayField);
                 fnUnique.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(M.UniqueDataOnly);
+                _bFormLoading = bWasLoading;
             }
 
             Boolean bLockedForEditing = false;
@@ -95,6 +98,7 @@ namespace ValsaRio.ucPromptLayout.InputListview {
 
         #region Form Elements
         private void cbItemDataField_SelectedIndexChanged(object sender, EventArgs e) {
+            if (_bFormLoading) return;
             try {
                 ITInputListview M = _Element as ITInputListview;
                 if (M != null) {
@@ -119,6 +123,7 @@ namespace ValsaRio.ucPromptLayout.InputListview {
         }
 
         private void chkUnique_CheckedChanged(object sender, EventArgs e) {
+            if (_bFormLoading) return;
             try {
                 ITInputListview M = _Element as ITInputListview;
                 if (M != null) {
@@ -138,6 +143,7 @@ namespace ValsaRio.ucPromptLayout.InputListview {
         }
 
         private void chkFillReverse_CheckedChanged(object sender, EventArgs e) {
+            if (_bFormLoading) return;
             try {
                 ITInputListview M = _Element as ITInputListview;
                 if (M != null) {
