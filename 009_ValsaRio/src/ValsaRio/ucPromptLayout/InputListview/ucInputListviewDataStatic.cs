@@ -370,7 +370,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
 
         /// <summary>
         /// Rewrites the field names on the element and keeps the data grid's headers in step. Blank
-        /// names are not stored, but the column still follows row position i.
+        /// names are stored only when their column already exists, and the column follows row position i.
         /// </summary>
         private void SaveFields()
         {
@@ -385,7 +385,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
                     {
                         DataGridViewRow r = dgvFields.Rows[i];
                         string f = GlobalHelpers.SafeString(r.Cells["colField"].Value).Trim();
-                        if (f.Length > 0)
+                        if (f.Length > 0 || i + 1 < dgvStatic.Columns.Count)
                         {
                             _thisE.StaticItemList.AddField(f);
                             // A missing column is appended and made unsortable, like the ones
