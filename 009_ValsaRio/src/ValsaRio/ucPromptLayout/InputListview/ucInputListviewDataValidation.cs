@@ -114,6 +114,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
     /// </summary>
     private void FillFieldList()
     {
+      bool bWasLoading = _bFormLoading;
       _bFormLoading = true;
       //  Get the Element for us to update...
       try
@@ -137,7 +138,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
         // The error is logged and not rethrown, so the field list may be left only partly filled.
         NorsaTec.ErrorLogging.LogException(ex);
       }
-      _bFormLoading = false;
+      _bFormLoading = bWasLoading;
     }
 
     private void cbValidationFile_SelectedIndexChanged(object sender, EventArgs e)
@@ -146,7 +147,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
       {
         //  Get the Element for us to update...
         ITInputListview iList = _Element as ITInputListview;
-        if (iList != null)
+        if (iList != null && !_bFormLoading)
         {
           //  Record our undo information if the main form is initialized
           if (GlobalCore.MainForm != null)
@@ -188,7 +189,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
       {
         //  Get the Element for us to update...
         ITInputListview iList = _Element as ITInputListview;
-        if (iList != null)
+        if (iList != null && !_bFormLoading)
         {
           //  Record our undo information if the main form is initialized
           if (GlobalCore.MainForm != null)
@@ -224,7 +225,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
       {
         //  Get the Element for us to update...
         ITInputListview iList = _Element as ITInputListview;
-        if (iList != null)
+        if (iList != null && !_bFormLoading)
         {
           //  Record our undo information if the main form is initialized
           if (GlobalCore.MainForm != null)
@@ -260,7 +261,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
       {
         //  Get the Element for us to update...
         ITInputListview iList = _Element as ITInputListview;
-        if (iList != null)
+        if (iList != null && !_bFormLoading)
         {
           //  Record our undo information if the main form is initialized
           if (GlobalCore.MainForm != null)
