@@ -288,6 +288,12 @@ namespace ValsaRio.ucPromptLayout.InputListview
                             // Clearing the working filter stops the script buttons from opening
                             // editors for a filter that has been deleted.
                             _filter = null;
+
+                            // Notify main form about change
+                            if (GlobalCore.MainForm is not null)
+                            {
+                                GlobalCore.MainForm.SetChangeFlag();
+                            }
                         }
                     }
                 }
