@@ -170,6 +170,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
                     {
                         fnOSDefaultStyle.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(uInputListview.OSDefaultStyle);
                         fnOSDefaultStyle.SetProperty(uInputListview.OSDefaultStyle);
+                        chkOSDefaultStyle.Checked = uInputListview.OSDefaultStyle.DesignValue;
                     }
                     //------------------------------------
                     // Remove the Web -> Transparent Color, as it can't be made "transparent" when filling areas
