@@ -26,6 +26,11 @@ namespace ValsaRio.ucPromptLayout.InputRadiobutton
         /// lvButtons_SelectedIndexChanged then skips pushing the selection to the parent form.
         /// </summary>
         private bool _bFormLoading = false;
+        /// <summary>
+        /// True while the details text boxes are filled from the selected item, so the edit
+        /// handlers do not treat it as a user edit.
+        /// </summary>
+        private bool _bDetailsLoading = false;
         private DevExpress.Utils.ToolTipController _ttc = null;
         public ucInputRadiobuttonButtons()
         {
@@ -270,6 +275,9 @@ namespace ValsaRio.ucPromptLayout.InputRadiobutton
                             rig.Parent.Program.stringTable.RemoveStringTableEntry(sKey);
                         }
 
+                        _ParentForm.listSelectedElements.Remove(ib);
+                        _ParentForm.RefreshDisplay();
+
                         if (GlobalCore.MainForm != null)
                         {
                             GlobalCore.MainForm.SetChangeFlag();
@@ -292,11 +300,13 @@ namespace ValsaRio.ucPromptLayout.InputRadiobutton
                     tabDetails.Visible = true;
                     ListViewItem lvi = lvButtons.SelectedItems[0];
                     grpButtonDetails.Enabled = true;
+                    _bDetailsLoading = true;
                     tbElementName.Text = lvi.Text;
                     // Column positions come from ButtonColumnIndex and must match the order used
                     // in FillButtonListview.
                     tbPromptText.Text = lvi.SubItems[(int)ButtonColumnIndex.ButtonText].Text;
                     tbSelectedValue.Text = lvi.SubItems[(int)ButtonColumnIndex.SelectedValue].Text;
+                    _bDetailsLoading = false;
 
                     ITInputRadiobuttonItem ib = lvi.Tag as ITInputRadiobuttonItem;
                     if (ib != null)
@@ -466,7 +476,7 @@ namespace ValsaRio.ucPromptLayout.InputRadiobutton
         /// </summary>
         private void tbPromptText_EditValueChanged(object sender, EventArgs e)
         {
-            if (lvButtons.SelectedItems.Count > 0)
+            if (!_bDetailsLoading && lvButtons.SelectedItems.Count > 0)
             {
                 ListViewItem lvi = lvButtons.SelectedItems[0];
                 ITInputRadiobuttonItem ibItem = lvi.Tag as ITInputRadiobuttonItem;
@@ -516,7 +526,7 @@ namespace ValsaRio.ucPromptLayout.InputRadiobutton
         /// </summary>
         private void tbSelectedValue_EditValueChanged(object sender, EventArgs e)
         {
-            if (lvButtons.SelectedItems.Count > 0)
+            if (!_bDetailsLoading && lvButtons.SelectedItems.Count > 0)
             {
                 ListViewItem lvi = lvButtons.SelectedItems[0];
                 ITInputRadiobuttonItem ibItem = lvi.Tag as ITInputRadiobuttonItem;
