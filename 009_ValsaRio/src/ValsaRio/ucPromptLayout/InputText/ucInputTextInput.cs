@@ -92,6 +92,8 @@ namespace ValsaRio.ucPromptLayout.InputText
         /// </summary>
         public void UpdateStatus()
         {
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
             var i = _Element as ITInputText;
             if (i != null)
             {
@@ -142,6 +144,7 @@ namespace ValsaRio.ucPromptLayout.InputText
             chkAutocomplete.Enabled = !LayoutTypeWithNoHandlerType;
             tbBlankPrompt.Enabled = !LayoutTypeWithNoHandlerType;
             chkSelectOnFocus.Enabled = !LayoutTypeWithNoHandlerType;
+            _bFormLoading = bWasLoading;
         }
 
         /// <summary>
