@@ -315,6 +315,10 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 					ITPromptLayout.LayoutItem layoutItem = this.cbSelectLayout.SelectedItem as ITPromptLayout.LayoutItem;
 					if (layoutItem != null)
 					{
+						if (GlobalCore.MainForm != null)
+						{
+							GlobalCore.MainForm.RecordUndoProperty(itstaticSubpromptLayout.ChildLayoutName, itstaticSubpromptLayout.ChildLayoutName.DesignValue, layoutItem.strLayoutName);
+						}
 						itstaticSubpromptLayout.ChildLayoutName.DesignValue = layoutItem.strLayoutName;
 					}
 					itStaticPopup.MasterChildLayoutList.SetMasterChild(masterLayoutName, itstaticSubpromptLayout);
