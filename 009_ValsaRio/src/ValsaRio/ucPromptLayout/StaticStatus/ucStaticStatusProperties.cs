@@ -301,8 +301,9 @@ namespace ValsaRio.ucPromptLayout.StaticStatus
                 // The indicator type is set first and the format list is refilled next, so the
                 // stored display type exists among the items when it is assigned.
                 cbIndicatorType.EditValue = el.IndicatorType.DesignValue;
-                // Visibility is decided here from whatever value cbDisplayFormat holds before the
-                // next line assigns the stored one.
+                // The stored display type is set before the refill too, so visibility is decided
+                // from it rather than from a stale value.
+                cbDisplayFormat.EditValue = el.DisplayType.DesignValue;
                 FillFormatCombo();
 
                 cbDisplayFormat.EditValue = el.DisplayType.DesignValue;
