@@ -46,7 +46,7 @@ namespace ValsaRio.ucPromptLayout
 		private Cursor _cursorCurrent = Cursors.Default;
 		/// <summary>
 		/// Rectangles of the selected elements in the current layout as they were at the last mouse
-		/// down; move, resize, Escape and undo all work from these.
+		/// down or center or align command; move, resize, Escape and undo all work from these.
 		/// </summary>
 		private Dictionary<ITElement, Rectangle> _BeforeMovementResize = new Dictionary<ITElement, Rectangle>();
 
@@ -730,9 +730,9 @@ namespace ValsaRio.ucPromptLayout
 					var elementLayout = element.listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 					if (elementLayout != null) {
 						Rectangle rcAfter = new Rectangle (elementLayout.Left.DesignValue, elementLayout.Top.DesignValue, elementLayout.Width.DesignValue, elementLayout.Height.DesignValue);
-						// Only elements present at the last mouse down have a before rectangle;
-						// toolbar commands that call this use whatever snapshot that mouse down
-						// left.
+						// Only elements present at the last snapshot have a before rectangle;
+						// center and align commands take a fresh snapshot first, other toolbar
+						// commands use whatever snapshot the last mouse down left.
 						if (_BeforeMovementResize.ContainsKey (element) == true) {
 							Rectangle rcBefore = _BeforeMovementResize [element];
 							UndoMovementResize undoMovementResize = new UndoMovementResize (elementLayout, rcBefore, rcAfter);
@@ -746,6 +746,20 @@ namespace ValsaRio.ucPromptLayout
 				}
 			} catch (Exception ee) {
 				NorsaTec.ErrorLogging.LogException (ee);
+			}
+		}
+
+		/// <summary>
+		/// Takes the current rectangles of the selected elements as the before state for undo.
+		/// </summary>
+		private void SnapshotSelectedRectangles ()
+		{
+			_BeforeMovementResize.Clear ();
+			ITPromptLayout layoutPrompt = _ParentForm.GetCurrentlySelectedLayout ();
+			foreach (ITElement el in _ParentForm.listSelectedElements) {
+				ITElementLayout ElementLayout = el.listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
+				if (ElementLayout != null)
+					_BeforeMovementResize [el] = new Rectangle (ElementLayout.Left.DesignValue, ElementLayout.Top.DesignValue, ElementLayout.Width.DesignValue, ElementLayout.Height.DesignValue);
 			}
 		}
 
@@ -1361,6 +1375,13 @@ namespace ValsaRio.ucPromptLayout
 						// The index is taken before removal so undo can put the element back at
 						// the same place in drawing order.
 						int iIndex = multiPrompt.listElements.IndexOf (element);
+						// A container already removed for another selected child is not
+						// removed or recorded again.
+						if (iIndex < 0) {
+							if (GlobalCore.MainForm.IsSimulatorActive ())
+								GlobalCore.MainForm.SimulatorRemoveElement (elementOriginal);
+							continue;
+						}
 						UndoDeleteElement undoDeleted = new UndoDeleteElement (element, iIndex);
 						listUndoDeleted.Add (undoDeleted);
 
@@ -1460,12 +1481,12 @@ namespace ValsaRio.ucPromptLayout
 					if (layoutPrompt != null) {
 						ITElementLayout ElementLayout = _ParentForm.listSelectedElements [0].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 						if (ElementLayout != null) {
-							// Undo is taken before the change, so it holds the current rectangle
-							// as both before and after values against the last mouse-down
-							// snapshot.
-							SaveUndoForMoveOrResize ();
+							// The current rectangles are taken as the before state, and undo is
+							// recorded once the change is made.
+							SnapshotSelectedRectangles ();
 							int x = (layoutPrompt.LayoutSize.DesignValue.Width - ElementLayout.Width.DesignValue) / 2;
 							ElementLayout.Left.DesignValue = x;
+							SaveUndoForMoveOrResize ();
 							if (GlobalCore.MainForm != null)
 								GlobalCore.MainForm.SetChangeFlag ();
 							Invalidate ();
@@ -1485,11 +1506,13 @@ namespace ValsaRio.ucPromptLayout
 					if (layoutPrompt != null) {
 						ITElementLayout ElementLayout = _ParentForm.listSelectedElements [0].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 						if (ElementLayout != null) {
-							SaveUndoForMoveOrResize ();
+							SnapshotSelectedRectangles ();
 							// The vertical centre uses the skin client area height rather than the
-							// layout height used for horizontal centring.
-							int y = (_skin.ClientDimensions.Height - ElementLayout.Height.DesignValue) / 2;
+							// layout height used for horizontal centring, taken back to layout units.
+							NorsaTec.ScaleFactor ScaleFactor = new NorsaTec.ScaleFactor (_skin.ScaleFactor.Width, _skin.ScaleFactor.Height);
+							int y = (ScaleFactor.InverseScaleY (_skin.ClientDimensions.Height) - ElementLayout.Height.DesignValue) / 2;
 							ElementLayout.Top.DesignValue = y;
+							SaveUndoForMoveOrResize ();
 							if (GlobalCore.MainForm != null)
 								GlobalCore.MainForm.SetChangeFlag ();
 							Invalidate ();
@@ -1724,13 +1747,14 @@ namespace ValsaRio.ucPromptLayout
 					if (layoutPrompt != null) {
 						ITElementLayout ElementLayout = _ParentForm.listSelectedElements [0].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 						if (ElementLayout != null) {
-							SaveUndoForMoveOrResize ();
+							SnapshotSelectedRectangles ();
 							int x = ElementLayout.Left.DesignValue;
 							for (int i = 1; i < _ParentForm.listSelectedElements.Count; i++) {
 								ElementLayout = _ParentForm.listSelectedElements [i].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 								if (ElementLayout != null)
 									ElementLayout.Left.DesignValue = x;
 							}
+							SaveUndoForMoveOrResize ();
 							if (GlobalCore.MainForm != null)
 								GlobalCore.MainForm.SetChangeFlag ();
 							Invalidate ();
@@ -1750,7 +1774,7 @@ namespace ValsaRio.ucPromptLayout
 					if (layoutPrompt != null) {
 						ITElementLayout ElementLayout = _ParentForm.listSelectedElements [0].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 						if (ElementLayout != null) {
-							SaveUndoForMoveOrResize ();
+							SnapshotSelectedRectangles ();
 							// Aligns right edges: each other element is placed so that Left +
 							// Width equals the primary element's right edge.
 							int x = ElementLayout.Left.DesignValue + ElementLayout.Width.DesignValue;
@@ -1759,6 +1783,7 @@ namespace ValsaRio.ucPromptLayout
 								if (ElementLayout != null)
 									ElementLayout.Left.DesignValue = x - ElementLayout.Width.DesignValue;
 							}
+							SaveUndoForMoveOrResize ();
 							if (GlobalCore.MainForm != null)
 								GlobalCore.MainForm.SetChangeFlag ();
 							Invalidate ();
@@ -1778,13 +1803,14 @@ namespace ValsaRio.ucPromptLayout
 					if (layoutPrompt != null) {
 						ITElementLayout ElementLayout = _ParentForm.listSelectedElements [0].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 						if (ElementLayout != null) {
-							SaveUndoForMoveOrResize ();
+							SnapshotSelectedRectangles ();
 							int y = ElementLayout.Top.DesignValue;
 							for (int i = 1; i < _ParentForm.listSelectedElements.Count; i++) {
 								ElementLayout = _ParentForm.listSelectedElements [i].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 								if (ElementLayout != null)
 									ElementLayout.Top.DesignValue = y;
 							}
+							SaveUndoForMoveOrResize ();
 							if (GlobalCore.MainForm != null)
 								GlobalCore.MainForm.SetChangeFlag ();
 							Invalidate ();
@@ -1804,13 +1830,14 @@ namespace ValsaRio.ucPromptLayout
 					if (layoutPrompt != null) {
 						ITElementLayout ElementLayout = _ParentForm.listSelectedElements [0].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 						if (ElementLayout != null) {
-							SaveUndoForMoveOrResize ();
+							SnapshotSelectedRectangles ();
 							int y = ElementLayout.Top.DesignValue + ElementLayout.Height.DesignValue;
 							for (int i = 1; i < _ParentForm.listSelectedElements.Count; i++) {
 								ElementLayout = _ParentForm.listSelectedElements [i].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 								if (ElementLayout != null)
 									ElementLayout.Top.DesignValue = y - ElementLayout.Height.DesignValue;
 							}
+							SaveUndoForMoveOrResize ();
 							if (GlobalCore.MainForm != null)
 								GlobalCore.MainForm.SetChangeFlag ();
 							Invalidate ();
@@ -1830,7 +1857,7 @@ namespace ValsaRio.ucPromptLayout
 					if (layoutPrompt != null) {
 						ITElementLayout ElementLayout = _ParentForm.listSelectedElements [0].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 						if (ElementLayout != null) {
-							SaveUndoForMoveOrResize ();
+							SnapshotSelectedRectangles ();
 							// Centres use integer halves; for example, a reference at Left 100
 							// with Width 51 gives centre 125, and an element of Width 20 gets Left
 							// 115.
@@ -1840,6 +1867,7 @@ namespace ValsaRio.ucPromptLayout
 								if (ElementLayout != null)
 									ElementLayout.Left.DesignValue = x - ElementLayout.Width.DesignValue / 2;
 							}
+							SaveUndoForMoveOrResize ();
 							if (GlobalCore.MainForm != null)
 								GlobalCore.MainForm.SetChangeFlag ();
 							Invalidate ();
@@ -1859,13 +1887,14 @@ namespace ValsaRio.ucPromptLayout
 					if (layoutPrompt != null) {
 						ITElementLayout ElementLayout = _ParentForm.listSelectedElements [0].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 						if (ElementLayout != null) {
-							SaveUndoForMoveOrResize ();
+							SnapshotSelectedRectangles ();
 							int y = ElementLayout.Top.DesignValue + ElementLayout.Height.DesignValue / 2;
 							for (int i = 1; i < _ParentForm.listSelectedElements.Count; i++) {
 								ElementLayout = _ParentForm.listSelectedElements [i].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 								if (ElementLayout != null)
 									ElementLayout.Top.DesignValue = y - ElementLayout.Height.DesignValue / 2;
 							}
+							SaveUndoForMoveOrResize ();
 							if (GlobalCore.MainForm != null)
 								GlobalCore.MainForm.SetChangeFlag ();
 							Invalidate ();
@@ -1885,7 +1914,7 @@ namespace ValsaRio.ucPromptLayout
 					if (layoutPrompt != null) {
 						ITElementLayout ElementLayout = _ParentForm.listSelectedElements [0].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 						if (ElementLayout != null) {
-							SaveUndoForMoveOrResize ();
+							SnapshotSelectedRectangles ();
 							int x = ElementLayout.Left.DesignValue + ElementLayout.Width.DesignValue / 2;
 							int y = ElementLayout.Top.DesignValue + ElementLayout.Height.DesignValue / 2;
 							for (int i = 1; i < _ParentForm.listSelectedElements.Count; i++) {
@@ -1895,6 +1924,7 @@ namespace ValsaRio.ucPromptLayout
 									ElementLayout.Left.DesignValue = x - ElementLayout.Width.DesignValue / 2;
 								}
 							}
+							SaveUndoForMoveOrResize ();
 							if (GlobalCore.MainForm != null)
 								GlobalCore.MainForm.SetChangeFlag ();
 							Invalidate ();
@@ -1914,13 +1944,14 @@ namespace ValsaRio.ucPromptLayout
 					if (layoutPrompt != null) {
 						ITElementLayout ElementLayout = _ParentForm.listSelectedElements [0].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 						if (ElementLayout != null) {
-							SaveUndoForMoveOrResize ();
+							SnapshotSelectedRectangles ();
 							int h = ElementLayout.Height.DesignValue;
 							for (int i = 1; i < _ParentForm.listSelectedElements.Count; i++) {
 								ElementLayout = _ParentForm.listSelectedElements [i].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 								if (ElementLayout != null)
 									ElementLayout.Height.DesignValue = h;
 							}
+							SaveUndoForMoveOrResize ();
 							if (GlobalCore.MainForm != null)
 								GlobalCore.MainForm.SetChangeFlag ();
 							Invalidate ();
@@ -1940,13 +1971,14 @@ namespace ValsaRio.ucPromptLayout
 					if (layoutPrompt != null) {
 						ITElementLayout ElementLayout = _ParentForm.listSelectedElements [0].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 						if (ElementLayout != null) {
-							SaveUndoForMoveOrResize ();
+							SnapshotSelectedRectangles ();
 							int w = ElementLayout.Width.DesignValue;
 							for (int i = 1; i < _ParentForm.listSelectedElements.Count; i++) {
 								ElementLayout = _ParentForm.listSelectedElements [i].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 								if (ElementLayout != null)
 									ElementLayout.Width.DesignValue = w;
 							}
+							SaveUndoForMoveOrResize ();
 							if (GlobalCore.MainForm != null)
 								GlobalCore.MainForm.SetChangeFlag ();
 							Invalidate ();
@@ -1964,7 +1996,7 @@ namespace ValsaRio.ucPromptLayout
 				if (_ParentForm.listSelectedElements.Count > 0) {
 					ITPromptLayout layoutPrompt = _ParentForm.GetCurrentlySelectedLayout ();
 					if (layoutPrompt != null) {
-						SaveUndoForMoveOrResize ();
+						SnapshotSelectedRectangles ();
 						ITElementLayout ElementLayout = _ParentForm.listSelectedElements [0].listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 						if (ElementLayout != null) {
 							int w = ElementLayout.Width.DesignValue;
@@ -1976,6 +2008,7 @@ namespace ValsaRio.ucPromptLayout
 									ElementLayout.Height.DesignValue = h;
 								}
 							}
+							SaveUndoForMoveOrResize ();
 							if (GlobalCore.MainForm != null)
 								GlobalCore.MainForm.SetChangeFlag ();
 							Invalidate ();
@@ -1996,7 +2029,7 @@ namespace ValsaRio.ucPromptLayout
 				if (_ParentForm.listSelectedElements.Count > 0) {
 					ITPromptLayout layoutPrompt = _ParentForm.GetCurrentlySelectedLayout ();
 					if (layoutPrompt != null) {
-						SaveUndoForMoveOrResize ();
+						SnapshotSelectedRectangles ();
 						List<ITElement> listElements = new List<ITElement> ();
 						foreach (ITElement el in _ParentForm.listSelectedElements)
 							listElements.Add (el);
@@ -2035,6 +2068,7 @@ namespace ValsaRio.ucPromptLayout
 							}
 						}
 
+						SaveUndoForMoveOrResize ();
 						if (GlobalCore.MainForm != null) {
 							GlobalCore.MainForm.SetChangeFlag ();
 						}
@@ -2053,7 +2087,7 @@ namespace ValsaRio.ucPromptLayout
 				if (_ParentForm.listSelectedElements.Count > 0) {
 					ITPromptLayout layoutPrompt = _ParentForm.GetCurrentlySelectedLayout ();
 					if (layoutPrompt != null) {
-						SaveUndoForMoveOrResize ();
+						SnapshotSelectedRectangles ();
 						List<ITElement> listElements = new List<ITElement> ();
 						foreach (ITElement el in _ParentForm.listSelectedElements)
 							listElements.Add (el);
@@ -2088,6 +2122,7 @@ namespace ValsaRio.ucPromptLayout
 							}
 						}
 
+						SaveUndoForMoveOrResize ();
 						if (GlobalCore.MainForm != null) {
 							GlobalCore.MainForm.SetChangeFlag ();
 						}
