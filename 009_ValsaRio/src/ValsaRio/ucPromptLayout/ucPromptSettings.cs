@@ -204,9 +204,9 @@ namespace ValsaRio.ucPromptLayout
                     {
                         this.cbNextPrompt.Properties.Items.Add((object)listPrompt.PromptName.DesignValue);
                         this.cbEscapePrompt.Properties.Items.Add((object)listPrompt.PromptName.DesignValue);
-                        this.ucRTE.RichText = this._Prompt.PromptNotes.DesignValue;
                     }
                 }
+                this.ucRTE.RichText = this._Prompt.PromptNotes.DesignValue;
                 // An empty name clears the selection (-1) instead of trying to select an empty
                 // item that is not in the list.
                 if (index.Length > 0)
@@ -600,7 +600,9 @@ namespace ValsaRio.ucPromptLayout
                 return;
             if (this._Layout != null)
                 this._Layout.BackgroundImage.DesignValue = path;
+            this._bFormLoading = true;
             this.tbBackgroundImage.Text = System.IO.Path.GetFileName(path);
+            this._bFormLoading = false;
             if (GlobalCore.MainForm != null)
                 GlobalCore.MainForm.SetChangeFlag();
             this._ParentForm.UpdateStatus();
