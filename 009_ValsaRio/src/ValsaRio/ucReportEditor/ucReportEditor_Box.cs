@@ -91,9 +91,10 @@ namespace ValsaRio.ucReportEditor
             {
                 FillBoxTypeCombo();
 
-                // Setting these editors fires their change handlers, because Load does not set
-                // _bFormLoading. Each handler runs as a user edit: it records undo with old and
-                // new values equal, writes the value back and sets the change flag.
+                // Setting these editors fires their change handlers, so _bFormLoading is set
+                // while they are filled to keep the handlers from acting as user edits.
+                _bFormLoading = true;
+
                 cbBoxType.EditValue = obj.BoxType.DesignValue;
 
                 chkHidden.Checked = obj.ObjectHidden.DesignValue;
@@ -101,6 +102,8 @@ namespace ValsaRio.ucReportEditor
                 colorBorderColor.Color = obj.BorderColor.DesignValue;
 
                 trackbarBorderWidth.Value = obj.BorderWidth.DesignValue;
+
+                _bFormLoading = false;
 
                 // "Automatic" in the picker resets to the property's default rather than to an
                 // empty colour.
