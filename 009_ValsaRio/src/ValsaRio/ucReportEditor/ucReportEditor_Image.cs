@@ -53,12 +53,14 @@ namespace ValsaRio.ucReportEditor
         
         private void ucReportEditor_Image_Load(object sender, EventArgs e)
         {
+            _bFormLoading = true;
             ITReportObject_Image Img = _object as ITReportObject_Image;
             if (Img != null)
             {
                 tbImageFile.Text = Img.ImageFile.DesignValue;
                 chkHidden.Checked = Img.ObjectHidden.DesignValue;
             }
+            _bFormLoading = false;
 
             UpdateStatus();
         }
@@ -239,7 +241,10 @@ namespace ValsaRio.ucReportEditor
 
                 Img.ObjectHidden.DesignValue = chkHidden.Checked;
 
-                // Unlike the other edits, toggling Hidden does not call SetChangeFlag.
+                if (GlobalCore.MainForm != null)
+                {
+                    GlobalCore.MainForm.SetChangeFlag();
+                }
                 if (_ParentForm != null)
                 {
                     _ParentForm.ForceRedraw();
