@@ -43,7 +43,9 @@ namespace ValsaRio.ucReportEditor {
 		private void ucReportEditor_Subreport_Load(object sender, EventArgs e) {
 			ITReportObject_Subreport o = this._object as ITReportObject_Subreport;
 			if (o != null) {
+				this._bFormLoading = true;
 				this.chkHidden.Checked = o.ObjectHidden.DesignValue;
+				this._bFormLoading = false;
 			}
 
 			this.UpdateStatus();
@@ -140,11 +142,13 @@ namespace ValsaRio.ucReportEditor {
 
 				o.ObjectHidden.DesignValue = this.chkHidden.Checked;
 
+				if (GlobalCore.MainForm != null)
+					GlobalCore.MainForm.SetChangeFlag();
+
 				if (this._ParentForm != null)
 					this._ParentForm.ForceRedraw();
 
-				// Unlike the other handlers, this one refreshes the parent form's status and does
-				// not set the change flag.
+				// Unlike the other handlers, this one also refreshes the parent form's status.
 				if (this._ParentForm != null)
 					this._ParentForm.UpdateStatus();
 			}
