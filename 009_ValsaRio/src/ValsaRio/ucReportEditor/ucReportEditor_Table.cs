@@ -135,8 +135,9 @@ namespace ValsaRio.ucReportEditor
             if (tableElement != null)
             {
                 // The values are loaded here rather than in Initialize, once the control has been
-                // created. Because _bFormLoading is not raised, these assignments run through the
-                // change handlers.
+                // created. _bFormLoading is raised while they are assigned, so the change handlers
+                // ignore these assignments.
+                _bFormLoading = true;
                 tbTable.Text = tableElement.TableName.DesignValue;
                 chkHidden.Checked = tableElement.ObjectHidden.DesignValue;
 
@@ -153,6 +154,7 @@ namespace ValsaRio.ucReportEditor
 
                 colorCellBorderColor.RemoveColorByName("Web", "Transparent");
                 colorText.RemoveColorByName("Web", "Transparent");
+                _bFormLoading = false;
 
                 //----
 
@@ -786,6 +788,7 @@ namespace ValsaRio.ucReportEditor
                 // combo with AddEnum.
                 if (GlobalCore.MainForm != null) GlobalCore.MainForm.RecordUndoProperty(_TableCell.FontSelection, _TableCell.FontSelection.DesignValue, (ITReport.FontOptions)cbFontSelection.EditValue);
                 _TableCell.FontSelection.DesignValue = (ITReport.FontOptions)cbFontSelection.EditValue;
+                if (GlobalCore.MainForm != null) GlobalCore.MainForm.SetChangeFlag();
                 if (_ParentForm != null) _ParentForm.ForceRedraw();
                 if (_ParentForm != null) _ParentForm.UpdateStatus();
             }
@@ -813,6 +816,7 @@ namespace ValsaRio.ucReportEditor
                 // nothing.
                 if (GlobalCore.MainForm != null) GlobalCore.MainForm.RecordUndoProperty(_TableCell.FontHeight, _TableCell.FontHeight.DesignValue, (int)spinFontHeight.Value);
                 _TableCell.FontHeight.DesignValue = (int)spinFontHeight.Value;
+                if (GlobalCore.MainForm != null) GlobalCore.MainForm.SetChangeFlag();
                 if (_ParentForm != null) _ParentForm.ForceRedraw();
                 if (_ParentForm != null) _ParentForm.UpdateStatus();
             }
@@ -838,6 +842,7 @@ namespace ValsaRio.ucReportEditor
             {
                 if (GlobalCore.MainForm != null) GlobalCore.MainForm.RecordUndoProperty(_TableCell.FontBold, _TableCell.FontBold.DesignValue, chkFontBold.Checked);
                 _TableCell.FontBold.DesignValue = chkFontBold.Checked;
+                if (GlobalCore.MainForm != null) GlobalCore.MainForm.SetChangeFlag();
                 if (_ParentForm != null) _ParentForm.ForceRedraw();
                 if (_ParentForm != null) _ParentForm.UpdateStatus();
             }
@@ -863,6 +868,7 @@ namespace ValsaRio.ucReportEditor
             {
                 if (GlobalCore.MainForm != null) GlobalCore.MainForm.RecordUndoProperty(_TableCell.FontItalic, _TableCell.FontItalic.DesignValue, chkFontItalic.Checked);
                 _TableCell.FontItalic.DesignValue = chkFontItalic.Checked;
+                if (GlobalCore.MainForm != null) GlobalCore.MainForm.SetChangeFlag();
                 if (_ParentForm != null) _ParentForm.ForceRedraw();
                 if (_ParentForm != null) _ParentForm.UpdateStatus();
             }
@@ -888,6 +894,7 @@ namespace ValsaRio.ucReportEditor
             {
                 if (GlobalCore.MainForm != null) GlobalCore.MainForm.RecordUndoProperty(_TableCell.FontUnderline, _TableCell.FontUnderline.DesignValue, chkFontUnderline.Checked);
                 _TableCell.FontUnderline.DesignValue = chkFontUnderline.Checked;
+                if (GlobalCore.MainForm != null) GlobalCore.MainForm.SetChangeFlag();
                 if (_ParentForm != null) _ParentForm.ForceRedraw();
                 if (_ParentForm != null) _ParentForm.UpdateStatus();
             }
@@ -914,6 +921,7 @@ namespace ValsaRio.ucReportEditor
             {
                 if (GlobalCore.MainForm != null) GlobalCore.MainForm.RecordUndoProperty(tableElement.ObjectHidden, tableElement.ObjectHidden.DesignValue, chkHidden.Checked);
                 tableElement.ObjectHidden.DesignValue = chkHidden.Checked;
+                if (GlobalCore.MainForm != null) GlobalCore.MainForm.SetChangeFlag();
                 if (_ParentForm != null) _ParentForm.ForceRedraw();
                 if (_ParentForm != null) _ParentForm.UpdateStatus();
             }
