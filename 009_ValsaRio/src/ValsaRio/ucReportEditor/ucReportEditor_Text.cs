@@ -185,6 +185,7 @@ namespace ValsaRio.ucReportEditor
 		/// </summary>
 		private void ucReportEditor_Text_Load(object sender, EventArgs e)
 		{
+			_bFormLoading = true;
 			if (_object is ITReportObject_Text iTReportObject_Text)
 			{
 				// "F" selects fixed text and "V" selects a variable field. These keys must match
@@ -227,6 +228,7 @@ namespace ValsaRio.ucReportEditor
 				// picker keeps it.
 				colorBorderColor.RemoveColorByName("Web", "Transparent");
 			}
+			_bFormLoading = false;
 			UpdateStatus();
 		}
 
@@ -526,6 +528,7 @@ namespace ValsaRio.ucReportEditor
 			{
 				GlobalCore.MainForm?.RecordUndoProperty(iTReportObject_Text.FontSelection, iTReportObject_Text.FontSelection.DesignValue, (ITReport.FontOptions)cbFontSelection.EditValue);
 				iTReportObject_Text.FontSelection.DesignValue = (ITReport.FontOptions)cbFontSelection.EditValue;
+				GlobalCore.MainForm?.SetChangeFlag();
 				_ParentForm?.ForceRedraw();
 				_ParentForm?.UpdateStatus();
 			}
@@ -547,6 +550,7 @@ namespace ValsaRio.ucReportEditor
 				// lose a fraction.
 				GlobalCore.MainForm?.RecordUndoProperty(iTReportObject_Text.FontHeight, iTReportObject_Text.FontHeight.DesignValue, (int)spinFontHeight.Value);
 				iTReportObject_Text.FontHeight.DesignValue = (int)spinFontHeight.Value;
+				GlobalCore.MainForm?.SetChangeFlag();
 				_ParentForm?.ForceRedraw();
 				_ParentForm?.UpdateStatus();
 			}
@@ -566,6 +570,7 @@ namespace ValsaRio.ucReportEditor
 			{
 				GlobalCore.MainForm?.RecordUndoProperty(iTReportObject_Text.FontBold, iTReportObject_Text.FontBold.DesignValue, chkFontBold.Checked);
 				iTReportObject_Text.FontBold.DesignValue = chkFontBold.Checked;
+				GlobalCore.MainForm?.SetChangeFlag();
 				_ParentForm?.ForceRedraw();
 				_ParentForm?.UpdateStatus();
 			}
@@ -585,6 +590,7 @@ namespace ValsaRio.ucReportEditor
 			{
 				GlobalCore.MainForm?.RecordUndoProperty(iTReportObject_Text.FontItalic, iTReportObject_Text.FontItalic.DesignValue, chkFontItalic.Checked);
 				iTReportObject_Text.FontItalic.DesignValue = chkFontItalic.Checked;
+				GlobalCore.MainForm?.SetChangeFlag();
 				_ParentForm?.ForceRedraw();
 				_ParentForm?.UpdateStatus();
 			}
@@ -604,6 +610,7 @@ namespace ValsaRio.ucReportEditor
 			{
 				GlobalCore.MainForm?.RecordUndoProperty(iTReportObject_Text.FontUnderline, iTReportObject_Text.FontUnderline.DesignValue, chkFontUnderline.Checked);
 				iTReportObject_Text.FontUnderline.DesignValue = chkFontUnderline.Checked;
+				GlobalCore.MainForm?.SetChangeFlag();
 				_ParentForm?.ForceRedraw();
 				_ParentForm?.UpdateStatus();
 			}
@@ -623,6 +630,7 @@ namespace ValsaRio.ucReportEditor
 			{
 				GlobalCore.MainForm?.RecordUndoProperty(iTReportObject_Text.ObjectHidden, iTReportObject_Text.ObjectHidden.DesignValue, chkHidden.Checked);
 				iTReportObject_Text.ObjectHidden.DesignValue = chkHidden.Checked;
+				GlobalCore.MainForm?.SetChangeFlag();
 				_ParentForm?.ForceRedraw();
 				_ParentForm?.UpdateStatus();
 			}
