@@ -232,6 +232,7 @@ namespace ValsaRio.ucRichTextEdit {
 
       // Writing Checked and EditValue here raises ItemClick and EditValueChanged; the flag makes
       // those handlers return so the selection is shown, not reformatted.
+      bool bWasAntiRecursion = _bAntiRecursion;
       _bAntiRecursion = true;
       this.barBold.Checked = this.rteRichText.SelectionFont.Bold;
       this.barItalic.Checked = this.rteRichText.SelectionFont.Italic;
@@ -246,7 +247,7 @@ namespace ValsaRio.ucRichTextEdit {
       this.barFont.EditValue = this.rteRichText.SelectionFont.FontFamily.Name;
       // Sizes are truncated for the integer spin box, so 10.5 pt shows as 10.
       this.barFontSize.EditValue = (int)this.rteRichText.SelectionFont.SizeInPoints;
-      _bAntiRecursion = false;
+      _bAntiRecursion = bWasAntiRecursion;
     }
 
     /// <summary>
