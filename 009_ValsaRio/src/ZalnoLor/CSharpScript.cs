@@ -124,6 +124,8 @@ namespace ZalnoLor
 		{
 			string strResult = "";
 			AppDomain.CurrentDomain.AssemblyResolve += Proxy.RemoteAssemblyResolver;
+			try
+			{
             MethodInfo mi = _ScriptClass.GetType().GetMethod(strFunctionName);
 			
 			if (mi != null)
@@ -140,6 +142,11 @@ namespace ZalnoLor
 			else
 			{
 				throw new Exception("Method " + strFunctionName + " not found!");
+			}
+			}
+			finally
+			{
+				AppDomain.CurrentDomain.AssemblyResolve -= Proxy.RemoteAssemblyResolver;
 			}
 			return strResult;
 		}
