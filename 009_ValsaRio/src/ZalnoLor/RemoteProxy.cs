@@ -37,8 +37,8 @@ namespace ZalnoLor {
 				}
 
 				return null;
-			} catch(Exception) {
-				return null;
+			} finally {
+				AppDomain.CurrentDomain.AssemblyResolve -= RemoteAssemblyResolver;
 			}
 		}
 
