@@ -105,7 +105,7 @@ namespace ZalnoLor {
 									_ActiveScriptEngine.Parse("ResponseList.RemoveAll();");
 									_ActiveScriptEngine.Parse("ProcessRecord = 1;");
 								}
-								_ActiveScriptEngine.Parse("ResponseList(\"" + zodValues.GetKeyAt(i).ToString() + "\") = \"" + zodValues.GetAt(i).ToString().Replace("\"", "\\\"") + "\";");
+								_ActiveScriptEngine.Parse("ResponseList(\"" + zodValues.GetKeyAt(i).ToString() + "\") = \"" + zodValues.GetAt(i).ToString().Replace("\\", "\\\\").Replace("\"", "\\\"") + "\";");
 							}
 							break;
 						case ITGlobalEnums.ScriptLanguage.CSharp:
@@ -246,6 +246,7 @@ namespace ZalnoLor {
 								}
 								if(dictValues != null) {
 									dictValues[zodValues.GetKeyAt(i).ToString()] = zodValues.GetAt(i).ToString();
+									_CSharpScript.SetObjectValue("MatchFields", dictValues);
 								}
 							}
 							break;
@@ -394,8 +395,11 @@ namespace ZalnoLor {
 			rsTemp.AddPath(System.IO.Path.GetDirectoryName(strPath));
 			rsTemp.AddPath(System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory());
 
-			strRetVal = H.SafeString(rsTemp.LoadAndInvoke(strPath, strNamespaceClass, strMethodWithoutClass, strMethodName, saParams));
-			AppDomain.Unload(adTemp);
+			try {
+				strRetVal = H.SafeString(rsTemp.LoadAndInvoke(strPath, strNamespaceClass, strMethodWithoutClass, strMethodName, saParams));
+			} finally {
+				AppDomain.Unload(adTemp);
+			}
 
 			return strRetVal;
 		}
