@@ -21,9 +21,9 @@ namespace ITSNOmniSvr
         static void Main()
         {
             AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(CurrentDomain_AssemblyResolve);
-            // ThrowException mode sends UI-thread exceptions to the AppDomain handler rather than
-            // the ThreadException event.
-            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+            // CatchException mode sends UI-thread exceptions to the ThreadException event rather than
+            // the AppDomain handler.
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
             // Both handlers only log the message; neither shows anything to the user or stops the
             // process.
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
