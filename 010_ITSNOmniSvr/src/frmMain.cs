@@ -18,7 +18,7 @@ namespace ITSNOmniSvr
         private NotifyIcon trayIcon;
         /// <summary>
         /// Set only on a path that really ends the program; while false, FormClosing cancels and
-        /// hides the window instead.
+        /// hides the window instead, unless Windows is ending the session.
         /// </summary>
         bool _bAllowClose = false;
         private OmniServerThread _thdOmniServer = null;
@@ -239,7 +239,7 @@ namespace ITSNOmniSvr
         {
             try
             {
-                if (_bAllowClose)
+                if (_bAllowClose || e.CloseReason == CloseReason.WindowsShutDown)
                 {
                     if (this._thdLogCleanUp != null)
                     {
