@@ -193,6 +193,9 @@ namespace NorsaTec {
         }
 
         public static void TrimTrailingZeros(ref String strString) {
+            if (strString.IndexOf('.') < 0) {
+                return;
+            }
             int iIdx = strString.Length - 1;
             while (iIdx > 0) {
                 char c = strString[iIdx];
