@@ -90,9 +90,9 @@ namespace FenreDor
         }
         public static string ReadUserSetting(string strProgramKey, string strSetting, string strDefault)
         {
-            // The default applies only when the key exists but the value does not; a missing key
-            // or any registry error gives an empty string, not strDefault.
-            string strReturn = "";
+            // The default applies when the key or the value does not exist, or on any
+            // registry error.
+            string strReturn = strDefault;
             try
             {
                 RegistryKey regKey = Registry.CurrentUser.OpenSubKey("SOFTWARE\\" + strProgramKey);
