@@ -534,6 +534,7 @@ namespace NorviVo {
         {
             this._ServerConfig.EnableRemoteManagement = this.chkRemoteManagement.Checked;
             this.tbRemoteManagementPassword.Enabled = this.chkRemoteManagement.Checked;
+            _bChangesMade = true;
         }
 
         private int LoadTerminalPackList()
