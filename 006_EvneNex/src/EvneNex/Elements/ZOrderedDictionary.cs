@@ -180,7 +180,7 @@ namespace EvneNex.Elements
         public IEnumerator<object> GetEnumerator()
         {
             int ItemIndex = 0;
-            foreach (string Key in this._keys)
+            foreach (object Key in this._keys)
             {
                 yield return this._values[ItemIndex];
                 ItemIndex++;
@@ -228,9 +228,12 @@ namespace EvneNex.Elements
             if (v != null)
             {
                 int Index = _keys.IndexOf(strOldKey.ToUpper());
-                _dictionary.Remove(strOld);
+                if (strNew != strOld)
+                {
+                    _dictionary.Add(strNew, v);
+                    _dictionary.Remove(strOld);
+                }
                 this._keys[Index] = strNew;
-                _dictionary.Add(strNew, v);
             }
         }
 
