@@ -340,6 +340,7 @@ namespace EvneNex.Elements
                 _CurrentBarcodeScanner.EnableScanner(false);
                 _CurrentBarcodeScanner.RemoveScanEvent();
             }
+            _CurrentBarcodeScanner = ITHardwareBase.GlobalHardware.ZXingScanner;
             _CurrentBarcodeScanner.RegisterScanEvent(BarcodeScanEvent);
             _CurrentBarcodeScanner.ConfigureScanEngineSymbologies(Symbology.RunningValue, SymbologyConfig.ConvertToBaseList());
             _CurrentBarcodeScanner.ActivateScanner();
