@@ -36,6 +36,7 @@ namespace Tests.Runtime
         [InlineData("Fact(5)", "120")]
         [InlineData("@G@ = \"v\"\r\n@G@ & \"w\" & Len(\"abc\")", "vw3")]
         [InlineData("$P1.Name$ = \"Ann\"\r\n\"<\" & $P1.Name$ & \">\"", "<Ann>")]
+        [InlineData("ListAdd(\"L\", \"a\", \"1\")\r\nListAdd(\"L\", \"A\", \"2\")\r\nListAdd(\"L\", \"b\", \"3\")\r\nListCount(\"L\") & ListGetKeyAt(\"L\", 2)", "2b")]
         public void ScriptRunsItsBranchesLoopsAndCalls(string script, string result)
         {
             Assert.Equal(result, Survey.Run(Program(), script));
