@@ -12,6 +12,8 @@ namespace MfgMotorolaNativeWCE50
         /// Disconnect set it to wake the thread.
         /// </summary>
         private AutoResetEvent _mreSignalReaderThread = new AutoResetEvent(false);
+        private Thread _ReaderThread = null;
+        private readonly object _SessionLock = new object();
         private bool _ScannerEnabled = false;
         private bool _ExitReaderThread = false;
         private SymbologyHelpersBase.Symbologies _SpecificSymbology;
@@ -19,10 +21,14 @@ namespace MfgMotorolaNativeWCE50
 
         public override void Connect(object Container, object Components)
         {
-            this._mreSignalReaderThread.Reset();
+            lock (this._SessionLock)
+            {
+                this._ReaderThread = null;
+                this._mreSignalReaderThread.Reset();
 
-            this._ScannerEnabled = false;
-            this._ExitReaderThread = false;
+                this._ScannerEnabled = false;
+                this._ExitReaderThread = false;
+            }
 
             // The reader thread is started only if the scanner initialises; otherwise enabling and
             // scanning have no effect.
@@ -30,6 +36,7 @@ namespace MfgMotorolaNativeWCE50
             {
                 ThreadStart tsa = new ThreadStart(this.WaitForScanThread);
                 Thread t = new Thread(tsa);
+                this._ReaderThread = t;
 
                 t.Start();
             }
@@ -88,9 +95,16 @@ namespace MfgMotorolaNativeWCE50
                     // pass of the loop.
                     this._mreSignalReaderThread.WaitOne();
 
+                    if (this._ReaderThread != Thread.CurrentThread)
+                    {
+                        // A newer session owns the event; hand the signal on to its thread.
+                        this._mreSignalReaderThread.Set();
+                        break;
+                    }
+
                     // Keeps reading while enabled; setting the flag to false takes effect once the
                     // current WaitForScan returns.
-                    while (this._ScannerEnabled == true)
+                    while (this._ScannerEnabled == true && this._ReaderThread == Thread.CurrentThread)
                     {
                         string strReadString = "";
                         SymbologyHelpersBase.Symbologies Symbology = 0;
@@ -121,13 +135,19 @@ namespace MfgMotorolaNativeWCE50
                     ErrorLogging.ReportError("ScanInit:" + e.Message);
                 }
             }
-            while (this._ExitReaderThread == false);
+            while (this._ExitReaderThread == false && this._ReaderThread == Thread.CurrentThread);
 
             // Flags and event are cleared on exit so a later Connect starts from a clean state.
-            this._mreSignalReaderThread.Reset();
+            lock (this._SessionLock)
+            {
+                if (this._ReaderThread == Thread.CurrentThread)
+                {
+                    this._mreSignalReaderThread.Reset();
 
-            this._ScannerEnabled = false;
-            this._ExitReaderThread = false;
+                    this._ScannerEnabled = false;
+                    this._ExitReaderThread = false;
+                }
+            }
         }
     }
 }
