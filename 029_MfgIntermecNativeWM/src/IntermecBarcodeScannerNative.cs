@@ -18,6 +18,8 @@ namespace MfgIntermecNativeWM
         /// </summary>
         private AutoResetEvent _mreSignalReaderThread = new AutoResetEvent(false);
         private bool _ExitReaderThread = false;
+        private Thread _ReaderThread = null;
+        private readonly object _SessionLock = new object();
         private MfgBase.SymbologyHelpersBase.Symbologies _SpecificSymbology;
         private MfgBase.SymbologySettingsBaseList _SymbologyConfigList;
         #endregion
@@ -27,9 +29,13 @@ namespace MfgIntermecNativeWM
         {
             // Clears any leftover signal so the new reader thread blocks until the scanner is
             // enabled.
-            _mreSignalReaderThread.Reset();
-            _ScannerEnabled = false;
-            _ExitReaderThread = false;
+            lock (_SessionLock)
+            {
+                _ReaderThread = null;
+                _mreSignalReaderThread.Reset();
+                _ScannerEnabled = false;
+                _ExitReaderThread = false;
+            }
 
             // The reader thread starts only when native init succeeds. Otherwise no scans are ever
             // delivered.
@@ -38,6 +44,7 @@ namespace MfgIntermecNativeWM
             {
                 ThreadStart ReaderRef = new ThreadStart(WaitForScanThread);
                 Thread ScannerThread = new Thread(ReaderRef);
+                _ReaderThread = ScannerThread;
                 ScannerThread.Start();
             }
         }
@@ -102,9 +109,16 @@ namespace MfgIntermecNativeWM
                     //wait forever until we are signaled
                     _mreSignalReaderThread.WaitOne();
 
+                    if (_ReaderThread != Thread.CurrentThread)
+                    {
+                        // A newer session owns the event; hand the signal on to its thread.
+                        _mreSignalReaderThread.Set();
+                        break;
+                    }
+
                     // Reads back to back while enabled. Disabling ends the loop only after the
                     // current WaitForScan returns.
-                    while (_ScannerEnabled)
+                    while (_ScannerEnabled && _ReaderThread == Thread.CurrentThread)
                     {
                         //read string from scanner
                         string strScanData = "";
@@ -137,13 +151,19 @@ namespace MfgIntermecNativeWM
                     ErrorLogging.ReportError("ScanInit:" + exc.Message);
                 }
 
-            } while (_ExitReaderThread != true);
+            } while (_ExitReaderThread != true && _ReaderThread == Thread.CurrentThread);
 
             // Resets the shared flags and event as the thread exits, leaving the scanner disabled
             // and not exiting.
-            _mreSignalReaderThread.Reset();
-            _ScannerEnabled = false;
-            _ExitReaderThread = false;
+            lock (_SessionLock)
+            {
+                if (_ReaderThread == Thread.CurrentThread)
+                {
+                    _mreSignalReaderThread.Reset();
+                    _ScannerEnabled = false;
+                    _ExitReaderThread = false;
+                }
+            }
         }
         #endregion
     }
