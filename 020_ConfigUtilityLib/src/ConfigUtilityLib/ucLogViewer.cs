@@ -263,7 +263,21 @@ namespace ConfigUtilityLib
                 }
             }
             catch { }
-            ThreadPool.QueueUserWorkItem(new WaitCallback(BindGridThread));
+            // Filter values are read here on the UI thread and handed to the worker.
+            List<int> IntegerLogLevels = new List<int>();
+            for (int intChecked = 0; intChecked < cmbEventType.Properties.Items.Count; intChecked++)
+            {
+                DevExpress.XtraEditors.Controls.CheckedListBoxItem item = cmbEventType.Properties.Items[intChecked];
+                if (item.CheckState == CheckState.Checked)
+                {
+                    IntegerLogLevels.Add(GlobalHelpers.SafeInt(item.Value));
+                }
+            }
+            object[] arrFilters = { this.tbLogFilesFolder.Text, lbFiles.SelectedItem.SafeString(),
+                dtpStartTime.EditValue != null ? (object)dtpStartTime.Time : null,
+                dtpEndTime.EditValue != null ? (object)dtpEndTime.Time : null,
+                this.chkLogLevelInfo.Checked, this.chkLogLevelWarning.Checked, this.chkLogLevelError.Checked, IntegerLogLevels };
+            ThreadPool.QueueUserWorkItem(new WaitCallback(BindGridThread), arrFilters);
         }
 
         private delegate void BindGridInvokeDelegate(DataTable dtLogData);
@@ -310,7 +324,11 @@ namespace ConfigUtilityLib
                 dtLogData.Columns.Add("EntryID", typeof(int));
                 dtLogData.Columns.Add("Detail", typeof(string));
 
-                string strFilename = Path.Combine(this.tbLogFilesFolder.Text, lbFiles.SelectedItem.SafeString());
+                object[] arrFilters = (object[])state;
+                string strFilename = Path.Combine((string)arrFilters[0], (string)arrFilters[1]);
+                object objStartTime = arrFilters[2];
+                object objEndTime = arrFilters[3];
+                List<int> IntegerLogLevels = (List<int>)arrFilters[7];
                 // FileShare.ReadWrite allows a log that the server still has open for writing to
                 // be read.
                 using (FileStream fs = new FileStream(strFilename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
@@ -335,18 +353,18 @@ namespace ConfigUtilityLib
                                 if (data.GetLength(0) >= 10)
                                 {
                                     //DateTime 
-                                    if (blnDisplay == true && dtpStartTime.EditValue != null)
+                                    if (blnDisplay == true && objStartTime != null)
                                     {
                                         // Only the time of day is compared, so the start and end
                                         // filters apply to every date in the file.
-                                        if (DateTime.Parse(data[0]).TimeOfDay < dtpStartTime.Time.TimeOfDay)
+                                        if (DateTime.Parse(data[0]).TimeOfDay < ((DateTime)objStartTime).TimeOfDay)
                                         {
                                             blnDisplay = false;
                                         }
                                     }
-                                    if (blnDisplay == true && dtpEndTime.EditValue != null)
+                                    if (blnDisplay == true && objEndTime != null)
                                     {
-                                        if (DateTime.Parse(data[0]).TimeOfDay > dtpEndTime.Time.TimeOfDay)
+                                        if (DateTime.Parse(data[0]).TimeOfDay > ((DateTime)objEndTime).TimeOfDay)
                                         {
                                             blnDisplay = false;
                                         }
@@ -358,31 +376,21 @@ namespace ConfigUtilityLib
                                         // Only levels 0, 1 and 2 can be hidden by the check boxes.
                                         // Lines with any other level always pass this filter.
                                         int intLogLevel = GlobalHelpers.SafeInt(data[7]);
-                                        if (intLogLevel == 0 && this.chkLogLevelInfo.Checked == false)
+                                        if (intLogLevel == 0 && (bool)arrFilters[4] == false)
                                         {
                                             blnDisplay = false;
                                         }
-                                        else if (intLogLevel == 1 && this.chkLogLevelWarning.Checked == false)
+                                        else if (intLogLevel == 1 && (bool)arrFilters[5] == false)
                                         {
                                             blnDisplay = false;
                                         }
-                                        else if (intLogLevel == 2 && this.chkLogLevelError.Checked == false)
+                                        else if (intLogLevel == 2 && (bool)arrFilters[6] == false)
                                         {
                                             blnDisplay = false;
                                         }
                                     }
 
                                     //Check LogEntryTypes
-                                    List<int> IntegerLogLevels = new List<int>();
-                                    for (int intChecked = 0; intChecked < cmbEventType.Properties.Items.Count; intChecked++)
-                                    {
-                                        DevExpress.XtraEditors.Controls.CheckedListBoxItem item = cmbEventType.Properties.Items[intChecked];
-                                        if (item.CheckState == CheckState.Checked)
-                                        {
-                                            IntegerLogLevels.Add(GlobalHelpers.SafeInt(item.Value));
-                                        }
-                                    }
-
                                     // If no event type is checked, lines of every type are shown.
                                     if (blnDisplay == true && IntegerLogLevels.Count > 0)
                                     { 
