@@ -287,13 +287,16 @@ namespace RENMETEC
 
 		private void UpdateClientThreadFunc(object stateInfo)
 		{
-			// With no OmniClient, UpdateComplete is never called, so the progress form stays open
-			// until this form is disposed.
+			// UpdateComplete is reached whether or not OmniClient is set.
 			if (ITHardwareBase.GlobalHardware.OmniClient != null)
 			{
 				ITHardwareBase.OmniUpdateClientReturn eResult = ITHardwareBase.GlobalHardware.UpdateClient(null, UpdateClientProgress, null);
 
 				UpdateComplete(eResult);
+			}
+			else
+			{
+				UpdateComplete(ITHardwareBase.OmniUpdateClientReturn.Error);
 			}
 		}
 
@@ -310,7 +313,14 @@ namespace RENMETEC
 			// message boxes.
 			if (this.InvokeRequired)
 			{
-				this.Invoke(new UpdateCompleteDelegate(UpdateComplete), new object[] { eResult });
+				try
+				{
+					this.Invoke(new UpdateCompleteDelegate(UpdateComplete), new object[] { eResult });
+				}
+				catch (InvalidOperationException)
+				{
+					// The form was closed before the result could be marshalled; it is dropped.
+				}
 				return;
 			}
 
@@ -351,9 +361,16 @@ namespace RENMETEC
 		/// </summary>
 		public void UpdateClientProgress(string FileName, int FileNumber, int NumFiles, long CurrentPosition, long FileSize)
 		{
-			if (_ucp != null)
+			frmUpdateClientProgress ucp = _ucp;
+			if (ucp != null && !ucp.IsDisposed)
 			{
-				_ucp.SetFileProgress(FileName, FileNumber, NumFiles, CurrentPosition, FileSize);
+				try
+				{
+					ucp.SetFileProgress(FileName, FileNumber, NumFiles, CurrentPosition, FileSize);
+				}
+				catch (InvalidOperationException)
+				{
+				}
 			}
 		}
 		
