@@ -89,12 +89,11 @@ namespace FenreDor
         }
 
         /// <summary>
-        /// Returns strDefault only when the key exists but the value does not. When the key itself
-        /// is missing or the read throws, the result is an empty string rather than strDefault.
+        /// Returns strDefault when the key or the value does not exist, or when the read throws.
         /// </summary>
         public static string ReadUserSetting(string strProgramKey, string strSetting, string strDefault)
         {
-            string strReturn = "";
+            string strReturn = strDefault;
             try
             {
                 RegistryKey regKey = Registry.CurrentUser;
