@@ -91,6 +91,41 @@ namespace Tests.ConfigTools
             Assert.Contains("[HKEY_LOCAL_MACHINE\\SOFTWARE\\Apps\\PriroVo4]\r\n\"InstallDir\"=\"\\\\Program Files\\\\PriroVo4\"", File.ReadAllText(Path.Combine(device, "Registry.reg")).Replace(Environment.NewLine, "\r\n"));
         }
 
+        // A client put on by the device's own installer: the numeric install flag and the folder, no InstallDir.
+        [Fact]
+        public void InstallerWrittenFolderIsShownAsTheCurrentInstall()
+        {
+            string dir = TestHelpers.NewFolder(), device = Path.Combine(dir, "device"), client = Path.Combine(dir, "Clients", "CE");
+            Directory.CreateDirectory(device);
+            Directory.CreateDirectory(client);
+            File.WriteAllText(Path.Combine(device, "Registry.reg"), "REGEDIT4\r\n\r\n[HKEY_LOCAL_MACHINE\\SOFTWARE\\Apps\\PriroVo4]\r\n\"Instl\"=dword:00000001\r\n\"InstlDir\"=\"\\\\Storage Card\\\\PriroVo4\"\r\n");
+            File.WriteAllText(Path.Combine(client, "ClientConfig.cfgx"), "<ClientConfig><Device><Name>Handheld</Name><DeviceType>918</DeviceType><Mfg>Test</Mfg><OS>Windows CE</OS>" +
+                "<ScreenType>1</ScreenType><DefaultInstallPath>\\Program Files\\PriroVo4</DefaultInstallPath><ParentClientID>0</ParentClientID></Device></ClientConfig>");
+            new CustomFormSettings("SolviLin").PersistCustomFormSetting("Client", "SelectedClient", "918");
+
+            string oldDir = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            Environment.SetEnvironmentVariable("RAPI_DEVICE_FOLDER", device);
+            try
+            {
+                TestHelpers.OnUiThread(() =>
+                {
+                    using (var form = new Form())
+                    {
+                        var install = new ucClientInstallControl { Dock = DockStyle.Fill };
+                        form.Controls.Add(install);
+                        form.Show();
+                        Assert.Equal("\\Storage Card\\PriroVo4 (Currently Installed)", Get<ComboBoxEdit>(install, "cbInstallLocation").Text);
+                    }
+                });
+            }
+            finally
+            {
+                Environment.CurrentDirectory = oldDir;
+                Environment.SetEnvironmentVariable("RAPI_DEVICE_FOLDER", null);
+            }
+        }
+
         static string NewProgram(string password)
         {
             string file = Path.Combine(TestHelpers.NewFolder(), "Job.itbx");
