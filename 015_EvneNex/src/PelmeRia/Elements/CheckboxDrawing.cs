@@ -164,9 +164,8 @@ namespace PelmeRia.Elements
                 using (TextRenderPC trpText = new TextRenderPC(FontName, _Scale.ScaleY(FontHeight), _Scale.ScaleX(FontWidth), FontBold, FontItalic, FontUnderline, FontStrikeout))
                 {
                     int iLeft;
-                    // The text area width is the frame minus the box only. The left-style spacing
-                    // is not subtracted here, so text can extend past the frame by the border plus
-                    // spacing. The clip to rectFrameExtra hides that part.
+                    // The text area width is the frame minus the box. Each style also takes off
+                    // its own spacing below, so the text area ends at the frame's right edge.
                     int iAdjustWidth = _WidthScaled - iHeight;
 
                     int iExtraNeg = 0;
@@ -180,6 +179,7 @@ namespace PelmeRia.Elements
                     if (eStyle == ITInputCheckbox.CheckboxStyles.LeftCheck)
                     {
                         iLeft = _LeftScaled + iHeight + iBorder + iSpacing;
+                        iAdjustWidth -= iBorder + iSpacing;
                     }
                     else
                     {

@@ -106,8 +106,8 @@ namespace PelmeRia.Elements
                 using (VeldeZo.TextRenderPC renderText = new VeldeZo.TextRenderPC(FontName, _Scale.ScaleY(FontHeight), _Scale.ScaleX(FontWidth), FontBold, FontItalic, FontUnderline, FontStrikeout))
                 {
                     int iLeft;
-                    // Text width is the element width minus the box only; for right-style boxes
-                    // the gap is taken off too, while left-style text also starts after the gap.
+                    // Text width is the element width minus the box; for right-style boxes the gap
+                    // is taken off too, and for left-style boxes the border buffer and the gap.
                     int TextWidthMax = _WidthScaled - iBoxSize;
                     int iVertDistance = 0;
                     int iHorzDistance = 0;
@@ -119,6 +119,7 @@ namespace PelmeRia.Elements
                     if (eStyle == EvneNex.Elements.ITInputCheckbox.CheckboxStyles.Left)
                     {
                         iLeft = _LeftScaled + iBoxSize + iBorderBuffer + iSpace;
+                        TextWidthMax -= iBorderBuffer + iSpace;
                     }
                     else
                     {
