@@ -87,9 +87,7 @@ namespace PelmeRia.Elements
             // No room at top or bottom, so just leave at bottom
             else
             {
-                // Bottom is in the host's parent coordinates, so this usually places the menu
-                // outside the host's visible client area.
-                this.Top = controlParent.Bottom;
+                this.Top = controlParent.ClientSize.Height - this.Height;
             }
 
             // If right half of parent container then align to the button's right edge
