@@ -409,9 +409,8 @@ namespace PelmeRia.Elements
             Color colorBackdrop = Color.FromArgb(68, 64, 68);
 
             // The body starts two scaled pixels lower to leave room for the tip strip above it,
-            // but keeps the full height, so it reaches past the bottom of the drawing area by that
-            // amount.
-            Rectangle recOuter = new Rectangle(_LeftScaled, _TopScaled + _ScaleY2, _WidthScaled, _HeightScaled);
+            // and is that much shorter, so it ends at the bottom of the drawing area.
+            Rectangle recOuter = new Rectangle(_LeftScaled, _TopScaled + _ScaleY2, _WidthScaled, _HeightScaled - _ScaleY2);
             using (Brush brushFill = new SolidBrush(colorBackdrop))
             {
                 graf.FillRectangle(brushFill, recOuter);
