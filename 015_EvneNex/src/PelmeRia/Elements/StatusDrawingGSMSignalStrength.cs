@@ -207,9 +207,9 @@ namespace PelmeRia.Elements
 						break;
 					}
 
-					// Bar n (counted from 0) starts one bar width to the right and rises n + 2 bar
+					// Bar n (counted from 0) starts n bar widths to the right and rises n + 2 bar
 					// heights above the bottom, so the bars form a rising staircase.
-					Rectangle nr = new Rectangle(r.Left + BarWidth * (BarOfs + 1) - _ScaleX1, r.Bottom - (BarOfs + 2) * BarHeight,
+					Rectangle nr = new Rectangle(r.Left + BarWidth * BarOfs, r.Bottom - (BarOfs + 2) * BarHeight,
 						BarWidth - _ScaleX1, (BarOfs + 1) * BarHeight - _ScaleY1 + BarHeight);
 					graf.FillRectangle(fb, nr);
 				}
