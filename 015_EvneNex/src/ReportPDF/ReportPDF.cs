@@ -117,9 +117,8 @@ namespace ReportPDF
 
                 for (int pageN = 1; pageN < reader.NumberOfPages + 1; pageN++)
                 {
-                    // Every copied page takes the size of page 1, so mixed page sizes in the
-                    // source are normalized to the first page.
-                    doc.SetPageSize(reader.GetPageSizeWithRotation(1));
+                    // Every copied page takes its own size from the source.
+                    doc.SetPageSize(reader.GetPageSizeWithRotation(pageN));
                     doc.NewPage();
                     if (pageN == 1)
                     {
