@@ -86,7 +86,7 @@ namespace ReportPDF
                                 int iOffset = (int)(table.Height.DesignValue * scaleHeight);
                                 iOffset = iOffset * (iTableRows - 1);
 
-                                bottom = bottom + iOffset;
+                                bottom = bottom - iOffset;
                             }
                         }
                     }

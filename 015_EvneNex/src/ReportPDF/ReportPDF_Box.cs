@@ -54,9 +54,9 @@ namespace ReportPDF
                         {
                             int iTableHeight = (int)(tRelativeTable.Height.DesignValue * dScaleY);
                             iTableHeight *= (iRecordNum - 1);
-                            // Adding to iBottom raises the object on the page, because PDF Y grows
-                            // upward.
-                            iBottom += iTableHeight;
+                            // PDF Y grows upward, so subtracting moves the object down below
+                            // the extra rows.
+                            iBottom -= iTableHeight;
                         }
                     }
                 }

@@ -47,7 +47,7 @@ namespace ReportPDF
                         {
                             int iTableHeight = (int)(tRelativeTable.Height.DesignValue * dScaleY);
                             iTableHeight *= (iRecordNum - 1);
-                            iBottom += iTableHeight;
+                            iBottom -= iTableHeight;
                         }
                     }
                 }

@@ -95,7 +95,7 @@ namespace ReportPDF
                         {
                             int iTableHeight = (int)(tRelativeTable.Height.DesignValue * dScaleY);
                             iTableHeight *= (iRecordNum - 1);
-                            iBottom += iTableHeight;
+                            iBottom -= iTableHeight;
                         }
                     }
                 }
