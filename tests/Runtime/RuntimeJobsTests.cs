@@ -338,6 +338,36 @@ namespace Tests.Runtime
             }
         }
 
+        // A text placed relative to a script table's report table moves down the PDF page by the
+        // rows the table adds (PDF y grows upward, so its y falls).
+        [Fact]
+        public void ReportTextRelativeToATableMovesDownAsTheTableGrowsInThePdf()
+        {
+            double TextY(int rows)
+            {
+                string dir = TestHelpers.NewFolder();
+                ITProgramCore prog = ReportProgram(dir);
+                var table = new ITReportObject_Table();
+                table.TableName.DesignValue = "Items";
+                var after = new ITReportObject_Text();
+                after.FixedText.DesignValue = "After";
+                after.RelativeTo.DesignValue = "Items";
+                foreach (var (obj, top) in new (ITReportObject, double)[] { (table, 5), (after, 5.5) })
+                {
+                    obj.Left.DesignValue = 0.5; obj.Top.DesignValue = top; obj.Width.DesignValue = 3; obj.Height.DesignValue = 0.4;
+                    prog.listReports[0].listReportObjects.Add(obj);
+                }
+                prog.ScriptTables.TableCreate("Items");
+                for (int i = 0; i < rows; i++)
+                    prog.ScriptTables.TableAddRow("Items");
+                Assert.Equal("1", Survey.Run(prog, "ReportConvertToPDF(\"R1\", \"r.pdf\")"));
+                string content = System.Text.Encoding.ASCII.GetString(new iTextSharp.text.pdf.PdfReader(Path.Combine(dir, "r.pdf")).GetPageContent(1));
+                var moves = System.Text.RegularExpressions.Regex.Matches(content.Substring(0, content.IndexOf("(After)Tj")), @"(-?[\d.]+) (-?[\d.]+) T[dm]");
+                return double.Parse(moves[moves.Count - 1].Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture);
+            }
+            Assert.True(TextY(3) < TextY(1), "a text below a three-row table is not lower than below a one-row table");
+        }
+
         [Theory]
         [InlineData(LanguageFile.Language.English, null, "Ten records have been saved. An unregistered program cannot save more.")]
         [InlineData(LanguageFile.Language.CanadianFrench, null, "Ten records have been saved. An unregistered program cannot save more.")]
