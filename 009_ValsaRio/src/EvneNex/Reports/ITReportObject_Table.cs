@@ -54,8 +54,9 @@ namespace EvneNex.Reports
         {
             if (strNode == ITReportObjectList.sReportObjectListNode)
             {
-                if (!listCells.Load(load))
-                    load.Skip();
+                ArchiverLoad arcLoad = load.CreateFromElement();
+                listCells.Load(arcLoad);
+                arcLoad.CloseArchive();
             }
             return true;
         }
