@@ -682,7 +682,7 @@ namespace NorsaTec.DRAVEVEXOmniClient
                             readSize = decompressionStream.Read(buffer, 0, buffer.Length);
                             if (readSize > 0)
                                 decompressedContentStream.Write(buffer, 0, readSize);
-                        } while (readSize >= buffer.Length);
+                        } while (readSize > 0);
                         strOut = decompressedContentStream.ToArray();
                     }
                 }
