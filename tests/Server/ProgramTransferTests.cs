@@ -87,5 +87,22 @@ namespace Tests.Server
                 Assert.Equal("from the server", File.ReadAllText(Path.Combine(server.DeviceFolder, "prices_here.txt")));
             }
         }
+
+        // A program whose support file is empty still loads onto the device.
+        [Fact]
+        public void LoadProgramWithAnEmptySupportFile()
+        {
+            var p = new ITProgramCore();
+            p.ProgramName.DesignValue = "Stock";
+            var notes = new ITSupportFile();
+            notes.FileName.DesignValue = "notes.txt";
+            p.listSupportFiles.Add(notes);
+            using (var server = new OmniServerUnderTest(31514, p, beforeStart: dir => File.WriteAllText(Path.Combine(dir, "srv", "notes.txt"), "")))
+            {
+                Assert.True(server.Device().OmniLoadProgram(null, "demo.itbx", true, null, null), server.Log);
+                Assert.Equal(File.ReadAllBytes(server.ProgramFile), File.ReadAllBytes(Path.Combine(server.DeviceFolder, "demo.itbx")));
+                Assert.Equal("", File.ReadAllText(Path.Combine(server.DeviceFolder, "notes.txt")));
+            }
+        }
     }
 }
