@@ -73,7 +73,8 @@ namespace EvneNex.Lists
                 }
                 if (sList != null)
                 {
-                    sList.Remove(strKey);
+                    lock (_ScriptLists)
+                        sList.Remove(strKey);
                     if (ITHardwareBase.GlobalHardware != null)
                     {
                         ITHardwareBase.GlobalHardware.ScriptListUpdated(strListName);
@@ -104,7 +105,8 @@ namespace EvneNex.Lists
                 }
                 if (sList != null)
                 {
-                    sList[strKey] = strValue;
+                    lock (_ScriptLists)
+                        sList[strKey] = strValue;
                     if (ITHardwareBase.GlobalHardware != null)
                     {
                         if (bNotify)

@@ -75,7 +75,8 @@ namespace EvneNex.Lists
                 }
                 if (lookup != null)
                 {
-                    lookup.Remove(strKey);
+                    lock (_ScriptLists)
+                        lookup.Remove(strKey);
                     if (NorsaTec.ITHardwareBase.ITHardwareBase.GlobalHardware != null)
                     {
                         NorsaTec.ITHardwareBase.ITHardwareBase.GlobalHardware.ScriptListUpdated(strListName);
@@ -109,7 +110,8 @@ namespace EvneNex.Lists
                 }
                 if (lookup != null)
                 {
-                    lookup[strKey] = strValue;
+                    lock (_ScriptLists)
+                        lookup[strKey] = strValue;
                     if ((NorsaTec.ITHardwareBase.ITHardwareBase.GlobalHardware != null) & bNotify)
                     {
                         NorsaTec.ITHardwareBase.ITHardwareBase.GlobalHardware.ScriptListUpdated(strListName);
