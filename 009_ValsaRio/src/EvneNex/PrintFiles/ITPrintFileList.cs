@@ -425,7 +425,8 @@ namespace EvneNex.PrintFiles
                 strCurrentString = NorsaTec.GlobalHelpers.ReplaceStringCaseInsensitive(strCurrentString, strSubString, strReplaceValue);
 
                 // move to the next location
-                iFirstLocation++;
+                if (strReplaceValue.Length > 0)
+                  iFirstLocation++;
               }
               else
               {

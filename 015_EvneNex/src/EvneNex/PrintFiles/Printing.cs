@@ -114,7 +114,10 @@ namespace EvneNex.PrintFiles
                                         break;
                                 }
                                 strText = NorsaTec.GlobalHelpers.ReplaceStringCaseInsensitive(strText, matchString, strReplacement);
-                                startItem++;
+                                if (strReplacement.Length > 0)
+                                {
+                                    startItem++;
+                                }
                             }
                             else
                             {
