@@ -60,12 +60,12 @@ namespace EvneNex.Tables
             }
 
             /// <summary>
-            /// Clone copies only the schema, that is the columns. The new table starts with no
-            /// rows.
+            /// Copy takes the schema, that is the columns, and the rows. The new table has its own
+            /// copy of both.
             /// </summary>
             public void CloneTable(ScriptTable NewTable)
             {
-                NewTable.ReplaceTable(this._dtTable.Clone());
+                NewTable.ReplaceTable(this._dtTable.Copy());
             }
         }
 
@@ -165,7 +165,7 @@ namespace EvneNex.Tables
 
         /// <summary>
         /// Does nothing if the source table is missing, and then an existing destination is left
-        /// alone. Otherwise the destination is dropped and rebuilt with the source's columns and no
+        /// alone. Otherwise the destination is dropped and rebuilt with the source's columns and
         /// rows.
         /// </summary>
         public void TableClone(String strSourceTableName, String strDestTableName)

@@ -54,7 +54,7 @@ namespace EvneNex.Tables
 
 			public void CloneTable(ScriptTable NewTable)
 			{
-				NewTable.ReplaceTable(_dtTable.Clone());
+				NewTable.ReplaceTable(_dtTable.Copy());
 			}
 		}
 
@@ -142,7 +142,7 @@ namespace EvneNex.Tables
 		}
 
 		/// <summary>
-		/// Copies only the column structure of the source, with no rows. Any existing destination
+		/// Copies the column structure and the rows of the source. Any existing destination
 		/// is removed first. A missing source leaves the destination alone.
 		/// </summary>
 		public void TableClone(string strSourceTableName, string strDestTableName)
