@@ -93,6 +93,10 @@ namespace EvneNex.CollectedData
 		{
 			try
 			{
+				if (_strProgramName != strProgramName || _strITBXPath != strITBPath)
+				{
+					_strInsertQuery = null;
+				}
 				_strProgramName = strProgramName;
 				_strITBXPath = strITBPath;
 				_listData.Clear();
@@ -159,7 +163,7 @@ namespace EvneNex.CollectedData
 						{
 							// check if fields are there for existing table
 							DataTable schema = conn.GetSchema(strTable);
-							Dictionary<string, int> TableColumn = new Dictionary<string, int>();
+							Dictionary<string, int> TableColumn = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
 							// GetSchema on the table name is expected to return one row per
 							// column, with the column name in "name".
 							foreach (DataRow var in schema.Rows)
@@ -308,6 +312,7 @@ namespace EvneNex.CollectedData
 						using(SLCommand cmdInsert = new SLCommand("DROP TABLE [" + strTable + "]", conn))
 						{
 							cmdInsert.ExecuteNonQuery();
+							_strInsertQuery = null;
 							bResults = true;
 						}
 					}
