@@ -1211,7 +1211,7 @@ namespace EvneNex
         public string ClientExecutePropertyScript(ITProperty property, ITPrompt Prompt, ITValidationFileReader ValFileRdr, Dictionary<string, string> listVars, TalnoVik.TalnoVik.BackgroundProgressEventDelegate delProgressDelegate, bool bNewDebug)
         {
             string strResult = "";
-            TalnoVikDebug debug = null;
+            TalnoVikDebug debug = _Debugger;
             #region Called from Program Promise Event or from Debugger Dialog
             if (property != null && property.PropertyScript != null && property.PropertyScript.Length > 0)
             {
