@@ -179,7 +179,7 @@ namespace EvneNex.PromptLayout
 								// Find the smallest scale factor for the device.  If we find two that are the same, choose the one closest to the ratio.
 								int scalex = szScreenSize.Width / layout.LayoutSize.DesignValue.Width;
 								int scaley = szScreenSize.Height / layout.LayoutSize.DesignValue.Height;
-								if (((scalex <= minScalex) && (scaley <= minScaley) && ((scaley == 1) || (scalex == 1)) && (scalex > 0) && (scaley > 0)) || (minScaleLayout == null))
+								if ((scalex > 0) && (scaley > 0) && (((scalex <= minScalex) && (scaley <= minScaley) && ((scaley == 1) || (scalex == 1))) || (minScaleLayout == null)))
 								{
 									minScalex = scalex;
 									minScaley = scaley;
@@ -209,7 +209,7 @@ namespace EvneNex.PromptLayout
 						int mody = szScreenSize.Height % layout.LayoutSize.DesignValue.Height;
 						int scalex = szScreenSize.Width / layout.LayoutSize.DesignValue.Width;
 						int scaley = szScreenSize.Height / layout.LayoutSize.DesignValue.Height;
-						if (scalex == scaley)
+						if ((scalex == scaley) && (scalex > 0))
 						{
 							//Find the closest fit
 							if (((scalex <= minScalex) && (scaley <= minScaley) && (modx < minModEquaZeroScalex) && (mody < minModEquaZeroScaley) && (scalex > 0 && scaley > 0)) || (minScaleLayout == null))
