@@ -601,8 +601,7 @@ namespace EvneNex.ValidationFiles
 			int iCount = 0;
 			try
 			{
-				// When the counts differ, the comparison is skipped and bRet stays true, so lists
-				// of different lengths are reported as equal.
+				// When the counts differ, the comparison is skipped and bRet is set false.
 				if (mlCompare.Count == Count)
 				{
 					foreach (ITValidationMatchParam Search in mlCompare)
@@ -628,6 +627,8 @@ namespace EvneNex.ValidationFiles
 					if (Count != iCount)
 						bRet = false;
 				}
+				else
+					bRet = false;
 			}
 			catch (Exception ex)
 			{
