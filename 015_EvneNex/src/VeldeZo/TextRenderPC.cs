@@ -111,7 +111,7 @@ namespace VeldeZo
             try
             {
                 Size sz = GetTextSize(graf, strSourceText);
-                if (sz.Width < iWidth && strSourceText.IndexOf(@"\n") < 0 || iHeight < (sz.Height * 1.5))
+                if (sz.Width < iWidth && strSourceText.IndexOf(@"\n") < 0 && strSourceText.IndexOf("\n") < 0 || iHeight < (sz.Height * 1.5))
                 {
                     listLines.Add(new TextLine { Text = strSourceText, TextSize = sz });
                 }
@@ -129,7 +129,7 @@ namespace VeldeZo
                         int iLB1 = strSourceText.IndexOf("\n", iend);
                         int iLB2 = strSourceText.IndexOf(@"\n", iend);
                         iend = iBlank;
-                        if ((iLB1 < iend) && (iLB1 >= 0))
+                        if (((iLB1 < iend) || (iend < 0)) && (iLB1 >= 0))
                         {
                             iend = iLB1; boolLB = true;
                         }
