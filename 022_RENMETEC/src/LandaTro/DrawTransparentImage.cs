@@ -84,6 +84,8 @@ namespace LandaTro
                             Rectangle rectSrc = new Rectangle(0, 0, imgNew.Width, imgNew.Height);
 
                             graf.DrawImage(imgNew, rect, rectSrc, GraphicsUnit.Pixel);
+                            if (imgNew != imgDraw)
+                                imgNew.Dispose();
 
                             bResult = true;
                         }
