@@ -176,7 +176,7 @@ namespace RENMETEC
                     ITMultiPrompt mp = ucCollectData.CollectActivePrompt as ITMultiPrompt;
                     // The prompt moves between its own fields; holding Shift reverses the
                     // direction.
-                    mp.TabMovement(LandaTro.KeyboardHelpers.IsShiftPressed());
+                    if (mp != null) mp.TabMovement(LandaTro.KeyboardHelpers.IsShiftPressed());
                 }
 
                 // This prevents the tab from tabbing the form if running on a device with keyboard
