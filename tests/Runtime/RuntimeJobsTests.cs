@@ -227,6 +227,21 @@ namespace Tests.Runtime
             Assert.Equal(3, data.CountCollect("sent", dir, new ITValidationMatchList()));
         }
 
+        // A later version of the program spells a field in other letter case: its records still go into the same column.
+        [Fact]
+        public void FieldRenamedInLetterCaseStillSaves()
+        {
+            string dir = TestHelpers.NewFolder();
+            foreach (string field in new[] { "P1.Qty", "P1.QTY" })
+            {
+                var data = new CollectedDataSQLite();
+                data.StartCollectedDataRecord("cased", dir);
+                data.AddFieldToCollectedDataRecord(field, "5");
+                Assert.True(data.FinishCollectedDataRecord(false));
+            }
+            Assert.Equal(2, new CollectedDataSQLite().CountCollect("cased", dir, new ITValidationMatchList { new ITValidationMatchParam("P1.Qty", "5") }));
+        }
+
         // The simulator's save and restore of a running program: the active prompt's responses and the globals come back.
         [Fact]
         public void RunningStateIsSavedAndRestored()
