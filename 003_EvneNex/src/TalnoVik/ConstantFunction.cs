@@ -170,7 +170,7 @@ namespace TalnoVik
                 // value that cannot be parsed throws, and the dictionary then logs it and reports
                 // failure.
                 DateTime dtTestDate = DateTime.Parse(Engine.Program.ITBLastSaveDT.DesignValue);
-                sReturn = dtTestDate.ToString("MM/dd/yyyy HH:mm:ss");
+                sReturn = dtTestDate.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             return sReturn;
         }
