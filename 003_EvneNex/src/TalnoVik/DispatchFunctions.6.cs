@@ -19,6 +19,7 @@ namespace TalnoVik
 	/// </summary>
 	internal partial class DispatchFunctions
 	{
+		private static readonly Random s_randShared = new Random();
         /// <summary>
         /// Requires exactly two parameters: the validation file and the match list text. Both are
         /// evaluated even in syntax check mode so that errors in the expressions are still
@@ -677,11 +678,12 @@ namespace TalnoVik
 				{
 					int iResult = 0;
 					
-					Random rnd = new Random();
+					Random rnd = s_randShared;
 					// Next excludes its upper bound, so the results fall in the range 0 to 32766.
-					// A new Random is seeded from the clock on every call, which means calls made
-					// very close together can return the same value.
-					iResult = rnd.Next(0, 32767);
+					// One shared generator serves every call, so calls made close together
+					// still differ.
+					lock (rnd)
+						iResult = rnd.Next(0, 32767);
 					
 					oResult = iResult.ToString();
 

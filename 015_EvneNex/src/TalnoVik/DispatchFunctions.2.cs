@@ -14,6 +14,7 @@ namespace TalnoVik
 {
     partial class DispatchFunctions
     {
+        private static readonly Random s_randShared = new Random();
 
         /// <summary>
         /// Runs one SQL statement against the lookup database at the given path. Only the first row
@@ -704,12 +705,12 @@ namespace TalnoVik
                 if (listParams.Count == 0)
                 {
                     int iResult = 0;
-                    // A new Random is created per call and seeded from the clock, so calls made in
-                    // quick succession can return the same value. The upper bound is exclusive, so
-                    // results fall in 0..32766.
-                    Random rand = new Random();
+                    // One shared generator serves every call, so calls made in quick succession
+                    // still differ. The upper bound is exclusive, so results fall in 0..32766.
+                    Random rand = s_randShared;
 
-                    iResult = rand.Next(0, 32767);
+                    lock (rand)
+                        iResult = rand.Next(0, 32767);
 
                     oResult = iResult.ToString();
 
