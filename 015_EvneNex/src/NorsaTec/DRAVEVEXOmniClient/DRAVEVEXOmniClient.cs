@@ -461,7 +461,7 @@ namespace NorsaTec.DRAVEVEXOmniClient
                             }
                         }
 
-                        bRet = true;
+                        bRet = LastCommunicationSucceeded;
                     } //if (bReady)
 
                 }
