@@ -2037,7 +2037,7 @@ namespace TalnoVik
         }
 
         /// <summary>
-        /// Each IF pushes 1 or 0 onto listFunctionContext so ELSE/ELSEIF/ENDIF know whether a
+        /// Each IF pushes -1 or 0 onto listFunctionContext so ELSE/ELSEIF/ENDIF know whether a
         /// branch already ran. The same stack holds the line indexes of FOR and WHILE headers, so
         /// blocks must nest strictly. Results are truncated to int, so "0.9" counts as false.
         /// </summary>
@@ -2057,7 +2057,7 @@ namespace TalnoVik
                     else
                         bEvalutedParameter = false;
 
-                    listFunctionContext.Add(bEvalutedParameter ? 1 : 0);
+                    listFunctionContext.Add(bEvalutedParameter ? -1 : 0);
 
                     if (bEvalutedParameter)
                         iNextLine = iCurrentLine + 1;
@@ -2212,9 +2212,9 @@ namespace TalnoVik
                             if (bEvalutedParameter)
                             {
                                 iNextLine = iCurrentLine + 1;
-                                // Once an ELSEIF is taken, the entry becomes 1 so later
+                                // Once an ELSEIF is taken, the entry becomes -1 so later
                                 // ELSE/ELSEIF branches are skipped.
-                                listFunctionContext[listFunctionContext.Count - 1] = bEvalutedParameter ? 1 : 0;
+                                listFunctionContext[listFunctionContext.Count - 1] = bEvalutedParameter ? -1 : 0;
                             }
                             else
                                 bProcess = true;
