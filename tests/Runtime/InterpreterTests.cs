@@ -30,6 +30,7 @@ namespace Tests.Runtime
         [InlineData("x = 2\r\nIF(x > 3)\r\n  \"big\"\r\nELSEIF(x = 2)\r\n  \"two\"\r\nELSE\r\n  \"small\"\r\nENDIF", "two")]
         [InlineData("s = 0\r\nFOR(i = 1, i <= 4, i = i + 1)\r\n  s = s + i\r\nNEXT\r\ns", "10")]
         [InlineData("s = 0\r\nFOR(i = 1, i <= 10, i = i + 1)\r\n  IF(i = 4)\r\n    EXITFOR\r\n  ENDIF\r\n  s = s + i\r\nNEXT\r\ns", "6")]
+        [InlineData("IF(1)\r\nFOR(i = 10, i <= 4, i = i + 1)\r\nNEXT\r\nENDIF\r\ni", "10")]
         [InlineData("i = 0\r\nWHILE(i < 10)\r\n  i = i + 1\r\n  IF(i = 3)\r\n    EXITWHILE\r\n  ENDIF\r\nWEND\r\ni", "3")]
         [InlineData("x = 1\r\nEXIT\r\nx = 2\r\nx", "")]
         [InlineData("Twice(21)", "42")]
