@@ -437,6 +437,10 @@ namespace ValsaRio.ucPromptLayout.StaticSubprompt
 
                 if (cbSelectLayout.SelectedItem is ITPromptLayout.LayoutItem layoutItem)
                 {
+                    if (GlobalCore.MainForm != null)
+                    {
+                        GlobalCore.MainForm.RecordUndoProperty(subPromptLayout.ChildLayoutName, subPromptLayout.ChildLayoutName.DesignValue, layoutItem.strLayoutName);
+                    }
                     subPromptLayout.ChildLayoutName.DesignValue = layoutItem.strLayoutName;
                 }
 
