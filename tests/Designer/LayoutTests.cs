@@ -263,6 +263,35 @@ namespace Tests.Designer
         }
 
         [Fact]
+        public void EachArrangeCommandIsUndoneOnItsOwn()
+        {
+            TestHelpers.OnUiThread(() =>
+            {
+                using (var d = new DesignerWindow())
+                {
+                    frmPromptLayout frm = d.OpenLayout(0);
+                    for (int i = 0; i < 2; i++) d.Click("navBarItemLabel_LinkClicked");
+                    var ls = Enumerable.Range(0, 2).Select(i => d.Layout(Prompt(0).listElements.GetAt(i), frm)).ToArray();
+                    Place(ls[0], 20, 20, 50, 20);
+                    Place(ls[1], 50, 60, 70, 20);
+                    frm.listSelectedElements.Clear();
+                    frm.RefreshDisplay();
+                    Drag(frm, At(frm, 2, 2), At(frm, 150, 100));
+                    Mouse(frm, "Down", At(frm, ls[0], 0.5, 0.5));
+                    Mouse(frm, "Up", At(frm, ls[0], 0.5, 0.5));
+
+                    d.Click("barBtnAlignLeft_ItemClick");
+                    d.Click("barbtnSameWidth_ItemClick");
+                    Assert.Equal(new[] { 20, 50 }, new[] { ls[1].Left.DesignValue, ls[1].Width.DesignValue });
+                    d.Click("barbtnUndo_ItemClick");
+                    Assert.Equal(new[] { 20, 70 }, new[] { ls[1].Left.DesignValue, ls[1].Width.DesignValue });
+                    d.Click("barbtnUndo_ItemClick");
+                    Assert.Equal(new[] { 50, 70 }, new[] { ls[1].Left.DesignValue, ls[1].Width.DesignValue });
+                }
+            });
+        }
+
+        [Fact]
         public void ElementsAreCutCopiedAndPastedAndARemovalUndone()
         {
             TestHelpers.OnUiThread(() =>
