@@ -118,11 +118,20 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                     fnEnabledBackgroundColor.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(ITElm.BackgroundColor);
                     fnDisabledBackgroundColor.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(ITElm.DisabledBackgroundColor);
 
-                    colorBorder.EditValue = ITElm.BorderColor.DesignValue;
-                    trackBorderWidth.EditValue = ITElm.BorderWidth.DesignValue;
+                    bool bWasLoading = _bFormLoading;
+                    _bFormLoading = true;
+                    try
+                    {
+                        colorBorder.EditValue = ITElm.BorderColor.DesignValue;
+                        trackBorderWidth.EditValue = ITElm.BorderWidth.DesignValue;
 
-                    colorEnabledBackgroundColor.EditValue = ITElm.BackgroundColor.DesignValue;
-                    colorDisabledBackgroundColor.EditValue = ITElm.DisabledBackgroundColor.DesignValue;
+                        colorEnabledBackgroundColor.EditValue = ITElm.BackgroundColor.DesignValue;
+                        colorDisabledBackgroundColor.EditValue = ITElm.DisabledBackgroundColor.DesignValue;
+                    }
+                    finally
+                    {
+                        _bFormLoading = bWasLoading;
+                    }
 
                 }
                 
