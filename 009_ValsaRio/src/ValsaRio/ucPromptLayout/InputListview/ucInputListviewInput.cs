@@ -74,6 +74,8 @@ namespace ValsaRio.ucPromptLayout.InputListview
 		public void UpdateStatus()
 		{
             ITInputListview eItem = _Element as ITInputListview;
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
             if (eItem != null)
             {
                 // The image index marks whether the property has a script; ilFunction holds the
@@ -92,6 +94,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
                 cbDefaultMode.EditValue = eItem.DefaultMode.DesignValue;
                 tbDefaultResponse.EditValue = eItem.DefaultResponse.DesignValue;
             }
+            _bFormLoading = bWasLoading;
             
             bool bCannotEdit = false;
             cbInputSource.Enabled = !bCannotEdit;
