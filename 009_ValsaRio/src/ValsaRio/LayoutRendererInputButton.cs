@@ -55,6 +55,8 @@ namespace ValsaRio
                         Rectangle rButtonRect = new Rectangle(iLeft, iTop, iWidth, iHeight);
 
                         Region clipRegionHolder = graf.Clip; //temporary hold the Clip Region since we are going to mess with it
+                        try
+                        {
 
                         // The clip area covers the button plus a one-pixel edge, the full border
                         // width, and the drop-shadow distance to the right and bottom. For a 100
@@ -125,9 +127,13 @@ namespace ValsaRio
                                               strText,
                                               Button.Parent.Program,
                                               gfOutline, gfHighlightRectangle, gfHighlightFill, gfShadowRectangle, gfShadowFill);
-                            graf.Clip = clipRegionHolder;
                         }
-                        graf.SmoothingMode = OldSmoothing; //restore the original smoothing mode
+                        }
+                        finally
+                        {
+                            graf.Clip = clipRegionHolder;
+                            graf.SmoothingMode = OldSmoothing; //restore the original smoothing mode
+                        }
                     }
                 }
             }

@@ -64,6 +64,8 @@ namespace ValsaRio
 
                         /* Indicate that we are now clipping to our bounds. */
                         Region regTemp = graf.Clip;
+                        try
+                        {
                         // The clip is recClient plus the outer half of the border on every side,
                         // cut to ClientDimensions. When nothing is left, the element is not drawn
                         // at all.
@@ -99,12 +101,14 @@ namespace ValsaRio
                                 }
                             }
 
-                            /* Remove our clipping region. */
-                            graf.Clip = regTemp;
                         }
-
-                        /* Restore previous SmoothingMode */
-                        graf.SmoothingMode = smoothOld;
+                        }
+                        finally
+                        {
+                            /* Remove our clipping region and restore previous SmoothingMode */
+                            graf.Clip = regTemp;
+                            graf.SmoothingMode = smoothOld;
+                        }
                     }
                 }
             }

@@ -20,7 +20,10 @@ namespace ValsaRio
                 if (layout == null) return;
 
                 SmoothingMode oldSmoothingMode = graf.SmoothingMode;
+                Region oldClip = graf.Clip;
                 graf.SmoothingMode = SmoothingMode.AntiAlias;
+                try
+                {
 
                 // The scale factor is set before any of the draw methods scale design coordinates.
                 _ScaleFactor.SetScaleFactor(szScale);
@@ -46,9 +49,13 @@ namespace ValsaRio
                             break;
                     }//switch
                 }
-
-                // The smoothing mode is put back only when no exception is thrown.
-                graf.SmoothingMode = oldSmoothingMode;
+                }
+                finally
+                {
+                    // The draw methods' clip and the smoothing mode are put back even when one throws.
+                    graf.Clip = oldClip;
+                    graf.SmoothingMode = oldSmoothingMode;
+                }
 
             }
             catch (Exception e)

@@ -42,6 +42,8 @@ namespace ValsaRio
                 Rectangle inner = new Rectangle(x, y, width, height);
 
                 Region oldClip = graf.Clip;
+                try
+                {
                 // The clip is widened by half the border on each side because a pen centred on the
                 // outline draws half its width outside the element rectangle.
                 Rectangle newClip = new Rectangle(x - borderHalfWidth, y - borderHalfWidth, width + 1 + borderWidth, height + 1 + borderWidth);
@@ -106,11 +108,13 @@ namespace ValsaRio
                     {
                         graf.FillPath(b1, p2);
                     }
-
-                    graf.Clip = oldClip;
                 }
-                // The smoothing mode is put back only when no exception is thrown.
-                graf.SmoothingMode = oldSmoothingMode;
+                }
+                finally
+                {
+                    graf.Clip = oldClip;
+                    graf.SmoothingMode = oldSmoothingMode;
+                }
             }
             catch (Exception e)
             {

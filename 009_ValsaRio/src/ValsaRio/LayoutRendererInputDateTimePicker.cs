@@ -62,6 +62,8 @@ namespace ValsaRio
 
                         /* Indicate that we are now clipping to our bounds. */
                         Region regTemp = graf.Clip;
+                        try
+                        {
                         Rectangle recClip = new Rectangle(
                             fLeft - iOffset,
                             fTop - iOffset,
@@ -163,12 +165,14 @@ namespace ValsaRio
                                 graf.FillPath(brBlack, gpArrow);
                             }
 
-                            /* Remove our clipping region. */
-                            graf.Clip = regTemp;
                         }
-
-                        /* Restore previous SmoothingMode */
-                        graf.SmoothingMode = smoothOld;
+                        }
+                        finally
+                        {
+                            /* Remove our clipping region and restore previous SmoothingMode */
+                            graf.Clip = regTemp;
+                            graf.SmoothingMode = smoothOld;
+                        }
                     }
                 }
             }

@@ -31,6 +31,8 @@ namespace ValsaRio
                         int scaledBorderWidth = _ScaleFactor.ScaleX(input.BorderWidth.DesignValue);
                         int halfBorderWidth = scaledBorderWidth / 2;
                         System.Drawing.Region saveRegion = grafOrig.Clip;
+                        try
+                        {
                         // The clip is widened by half the border on the top and left and by a
                         // whole border width plus one pixel overall, so a pen centred on the edge
                         // is not cut off. With width 100 and border 4, this gives x-2 and a width
@@ -156,8 +158,10 @@ namespace ValsaRio
                                     }
                                 }
                             }
-                            // Restores the caller's clip only when it was changed, which is inside
-                            // the non-empty branch.
+                        }
+                        }
+                        finally
+                        {
                             grafOrig.Clip = saveRegion;
                         }
                     }

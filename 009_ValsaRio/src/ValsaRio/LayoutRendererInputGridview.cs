@@ -56,6 +56,8 @@ namespace ValsaRio
                             // drawn. Each nested clip below is saved and restored in the same way,
                             // so the clips must unwind in reverse order.
                             Region clipRegion = graf.Clip;
+                            try
+                            {
                             // Adds the one pixel back, so the clip covers the full scaled size
                             // before it is cut down to the client area.
                             Rectangle gvClip = new Rectangle(x1, y1, x2 + 1, y2 + 1);
@@ -413,8 +415,12 @@ namespace ValsaRio
                                     }
                                 }
                             }
-
-                            graf.SmoothingMode = sm;
+                            }
+                            finally
+                            {
+                                graf.Clip = clipRegion;
+                                graf.SmoothingMode = sm;
+                            }
                         }
                     }
                 }

@@ -49,6 +49,8 @@ namespace ValsaRio
                         Rectangle rect = new Rectangle(x1, y1, x2, y2);
 
                         Region clipRegion = graf.Clip;
+                        try
+                        {
                         // The clip is widened by borderHalf on the top and left and by the full
                         // border width in total size, so every side of the border stroke stays
                         // visible.
@@ -101,10 +103,13 @@ namespace ValsaRio
 
                                 textRenderer.DrawText(graf, el.ElementName.DesignValue, xPos, yPos, foreColor, elementClip);
                             }
-
-                            graf.Clip = clipRegion;
                         }
-                        graf.SmoothingMode = sm;
+                        }
+                        finally
+                        {
+                            graf.Clip = clipRegion;
+                            graf.SmoothingMode = sm;
+                        }
                     }
                 }
             }

@@ -49,6 +49,8 @@ namespace ValsaRio
                             int height = _ScaleFactor.ScaleY(objLayout.Height.DesignValue) - 1;
                             Rectangle rectPic = new Rectangle(xPos, yPos, width, height);
                             Region r = graf.Clip;
+                            try
+                            {
                             Rectangle rect = new Rectangle(xPos, yPos, width + 1, height + 1);
                             // Clipping to the client area keeps the element from painting outside
                             // the canvas; if nothing is visible, the whole body is skipped and the
@@ -335,11 +337,15 @@ namespace ValsaRio
                                         }
                                     }
                                 }
+                            }
+                            }
+                            finally
+                            {
                                 // Restoring the clip saved at the start keeps later elements from
                                 // being clipped to this element.
                                 graf.Clip = r;
+                                graf.SmoothingMode = sm;
                             }
-                            graf.SmoothingMode = sm;
                         }
                     }
                 }

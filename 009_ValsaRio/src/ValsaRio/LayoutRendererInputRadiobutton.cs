@@ -32,7 +32,10 @@ namespace ValsaRio
                         if (layout != null)
                         {
                             SmoothingMode sm = graf.SmoothingMode;
+                            Region clipRegion = graf.Clip;
                             graf.SmoothingMode = SmoothingMode.AntiAlias;
+                            try
+                            {
 
                             _ScaleFactor.SetScaleFactor(szScale);
 
@@ -51,7 +54,12 @@ namespace ValsaRio
                                         break;
                                 }
                             }
-                            graf.SmoothingMode = sm;
+                            }
+                            finally
+                            {
+                                graf.Clip = clipRegion;
+                                graf.SmoothingMode = sm;
+                            }
                         }
                     }
                 }

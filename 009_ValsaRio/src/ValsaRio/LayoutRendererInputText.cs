@@ -40,6 +40,8 @@ namespace ValsaRio
                         int borderhalf = border / 2;
                         Rectangle rect = new Rectangle(xPos, yPos, width, height);
                         Region r = graf.Clip;
+                        try
+                        {
                         // The clip grows by half the border width on each side, since a pen of
                         // that width is centred on the outline and half of it falls outside rect.
                         Rectangle rectClip = new Rectangle(xPos - borderhalf, yPos - borderhalf, width + 1 + border, height + 1 + border);
@@ -333,9 +335,13 @@ namespace ValsaRio
                                 // visible box including the border.
                                 textRender.DrawText(graf, objElement.ElementName.DesignValue, nActualX, nActualY, clr, rectClip);
                             }
-                            graf.Clip = r;
                         }
-                        graf.SmoothingMode = sm;
+                        }
+                        finally
+                        {
+                            graf.Clip = r;
+                            graf.SmoothingMode = sm;
+                        }
                     }
                 }
             }

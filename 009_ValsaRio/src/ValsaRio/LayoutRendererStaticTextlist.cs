@@ -39,6 +39,8 @@ namespace ValsaRio
                         Rectangle rec = new Rectangle(x, y, width, height);
 
                         Region saveClip = graf.Clip;
+                        try
+                        {
                         // The clip adds that pixel back so the right and bottom border lines are
                         // not clipped away.
                         Rectangle rClipping = new Rectangle(x, y, width + 1, height + 1);
@@ -95,11 +97,13 @@ namespace ValsaRio
                                     yActual += line.TextSize.Height;
                                 }
                             }
-
-                            // Not reached if drawing throws, so the clip then stays as set above.
-                            graf.Clip = saveClip;
                         }
-                        graf.SmoothingMode = smode;
+                        }
+                        finally
+                        {
+                            graf.Clip = saveClip;
+                            graf.SmoothingMode = smode;
+                        }
                     }
                 }
             }

@@ -338,6 +338,8 @@ namespace ValsaRio
             int h = _ScaleFactor.ScaleY(pLayout.Height.DesignValue) - 1;
             System.Drawing.Rectangle rectTextClient = new System.Drawing.Rectangle(x, y, w, h);
             System.Drawing.Region saveRegion = graf.Clip;
+            try
+            {
             // The text clip box adds back the pixel taken off w and h. Each DrawText call is also
             // given this box, so text that overflows is cut at the element's edges.
             System.Drawing.Rectangle boundsBack = new System.Drawing.Rectangle(x, y, w + 1, h + 1);
@@ -454,10 +456,13 @@ namespace ValsaRio
                     nTxtOffsetY += text.TextSize.Height;
                 }
               }
-              graf.Clip = saveRegion;
             }
-
-            graf.SmoothingMode = saveSmoothingMode;
+            }
+            finally
+            {
+              graf.Clip = saveRegion;
+              graf.SmoothingMode = saveSmoothingMode;
+            }
           }
         }
       }
