@@ -417,6 +417,10 @@ namespace NorsaTec.DRAVEVEXOmniClient
 					if (bFilesFound)
 					{
 						bool b = HelperGetFileBulk(Authentication, strProgramName, astrFilenames, astrFilenames, alngFilesize, TheResponse.UploadToken, delProgress);
+						//An empty file comes back with no block, so nothing was written for it: create it
+						for (int i = 0; b && i < astrFilenames.Length && i < alngFilesize.Length; i++)
+							if (alngFilesize[i] == 0 && !File.Exists(Path.Combine(NorsaTec.ITHardwareBase.ITHardwareBase.GlobalHardware.ITBDirectory, astrFilenames[i])))
+								File.Create(Path.Combine(NorsaTec.ITHardwareBase.ITHardwareBase.GlobalHardware.ITBDirectory, astrFilenames[i])).Close();
 						if (b)
 						{
 							// Call Upload Complete

@@ -426,6 +426,10 @@ namespace NorsaTec.DRAVEVEXOmniClient
                         //get files from server that are "ready"
                         if (HelperGetFileBulk(deviceAuth, strProgramName, saFiles, saFiles, laSizes, resp.UploadToken, delProgress))
                         {
+                            //an empty file comes back with no block, so nothing was written for it: create it
+                            for (int i = 0; i < saFiles.Length && i < laSizes.Length; i++)
+                                if (laSizes[i] == 0 && !File.Exists(Path.Combine(NorsaTec.ITHardwareBase.ITHardwareBase.GlobalHardware.ITBDirectory, saFiles[i])))
+                                    File.Create(Path.Combine(NorsaTec.ITHardwareBase.ITHardwareBase.GlobalHardware.ITBDirectory, saFiles[i])).Close();
                             //call complete with selected error code
                             DRAVEVEXOmniLoadProgramOmniLoadProgramCompleteRequest complete = new DRAVEVEXOmniLoadProgramOmniLoadProgramCompleteRequest();
                             complete.ProgramName = strProgramName;
