@@ -230,6 +230,8 @@ namespace ValsaRio.ucPromptLayout.InputButton
 			
 			// PROPERTY OPERATION BUTTONS
 			var ButtonElement = _Element as ITInputButton;
+			bool bWasLoading = _bFormLoading;
+			_bFormLoading = true;
 			if ((ButtonElement != null))
 			{
 				// The index points into ilFunction, which holds two images: a plain function icon
@@ -286,6 +288,7 @@ namespace ValsaRio.ucPromptLayout.InputButton
 				// OS DEFAULT
 				chkOSDefaultStyle.Checked = ButtonElement.OSDefaultStyle.DesignValue;
 			}
+			_bFormLoading = bWasLoading;
 
 			// Disable/Enable the colors when the simulator is running
 			bool bSimulatorActive = false;

@@ -87,6 +87,8 @@ namespace ValsaRio.ucPromptLayout.InputButton
         /// </summary>
         public override void UpdateStatus()
         {
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
             try
             {
                 if (_Element is ITInputButton)
@@ -166,6 +168,7 @@ namespace ValsaRio.ucPromptLayout.InputButton
             {
                 ErrorLogging.LogException(er);
             }
+            _bFormLoading = bWasLoading;
         }
 
         /// <summary>

@@ -62,66 +62,75 @@ namespace ValsaRio.ucPromptLayout.InputCalendar
 
         /// <summary>
         /// Refreshes the function-button icons and the editor values from the element's design
-        /// values. Load wraps this call in _bFormLoading; any other caller also fires the editors'
-        /// change handlers, which write the same values back and record undo steps.
+        /// values. _bFormLoading is held true while the editors are filled, for Load and any other
+        /// caller alike, so their change handlers neither record undo steps nor set the change flag.
         /// </summary>
         public void UpdateStatus()
         {
             // Fill in all values
             ITInputCalendar PromptInputCalendar = _Element as ITInputCalendar;
-            if (PromptInputCalendar != null)
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
+            try
             {
-                fnDefaultMode.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(PromptInputCalendar.DefaultMode);
-                fnDefaultResponse.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(PromptInputCalendar.DefaultResponse);
-                fnValidateOnLoseFocus.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(PromptInputCalendar.ValidateOnLoseFocus);
-
-                cbDefaultMode.EditValue = PromptInputCalendar.DefaultMode.DesignValue;
-                tbDefaultResponse.EditValue  = PromptInputCalendar.DefaultResponse.DesignValue;
-                chkValidateOnLoseFocus.Checked = PromptInputCalendar.ValidateOnLoseFocus.DesignValue;
-
-                //minimum date
-                if (!string.IsNullOrWhiteSpace(PromptInputCalendar.MinDate.DesignValue))
+                if (PromptInputCalendar != null)
                 {
-                    string[] TempYearMonthDay = PromptInputCalendar.MinDate.DesignValue.Split('-');
-                    if(TempYearMonthDay.Length == 3)
+                    fnDefaultMode.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(PromptInputCalendar.DefaultMode);
+                    fnDefaultResponse.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(PromptInputCalendar.DefaultResponse);
+                    fnValidateOnLoseFocus.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(PromptInputCalendar.ValidateOnLoseFocus);
+
+                    cbDefaultMode.EditValue = PromptInputCalendar.DefaultMode.DesignValue;
+                    tbDefaultResponse.EditValue  = PromptInputCalendar.DefaultResponse.DesignValue;
+                    chkValidateOnLoseFocus.Checked = PromptInputCalendar.ValidateOnLoseFocus.DesignValue;
+
+                    //minimum date
+                    if (!string.IsNullOrWhiteSpace(PromptInputCalendar.MinDate.DesignValue))
                     {
-                        // The stored form is "yyyy-MM-dd", as written by
-                        // deMinDate_EditValueChanged, so "2024-03-15" splits into 2024, 3 and 15.
-                        // A part that gives an out-of-range number, such as a month of 0 or 13,
-                        // makes the DateTime constructor throw instead of clearing the editor.
-                        DateTime TempMinDate = new DateTime(TempYearMonthDay[0].SafeInt(), TempYearMonthDay[1].SafeInt(), TempYearMonthDay[2].SafeInt());
-                        deMinDate.EditValue = TempMinDate;
+                        string[] TempYearMonthDay = PromptInputCalendar.MinDate.DesignValue.Split('-');
+                        if(TempYearMonthDay.Length == 3)
+                        {
+                            // The stored form is "yyyy-MM-dd", as written by
+                            // deMinDate_EditValueChanged, so "2024-03-15" splits into 2024, 3 and 15.
+                            // A part that gives an out-of-range number, such as a month of 0 or 13,
+                            // makes the DateTime constructor throw instead of clearing the editor.
+                            DateTime TempMinDate = new DateTime(TempYearMonthDay[0].SafeInt(), TempYearMonthDay[1].SafeInt(), TempYearMonthDay[2].SafeInt());
+                            deMinDate.EditValue = TempMinDate;
+                        }
+                        else
+                        {
+                            deMinDate.EditValue = null;
+                        }
                     }
                     else
                     {
                         deMinDate.EditValue = null;
                     }
-                }
-                else
-                {
-                    deMinDate.EditValue = null;
-                }
 
-                //max date
-                if (!string.IsNullOrWhiteSpace(PromptInputCalendar.MaxDate.DesignValue))
-                {
-                    string[] TempYearMonthDay = PromptInputCalendar.MaxDate.DesignValue.Split('-');
-                    if (TempYearMonthDay.Length == 3)
+                    //max date
+                    if (!string.IsNullOrWhiteSpace(PromptInputCalendar.MaxDate.DesignValue))
                     {
-                        // Parsed the same way as the minimum date, with the same rule that an
-                        // out-of-range part throws rather than clearing the editor.
-                        DateTime TempMaxDate = new DateTime(TempYearMonthDay[0].SafeInt(), TempYearMonthDay[1].SafeInt(), TempYearMonthDay[2].SafeInt());
-                        deMaxDate.EditValue = TempMaxDate;
+                        string[] TempYearMonthDay = PromptInputCalendar.MaxDate.DesignValue.Split('-');
+                        if (TempYearMonthDay.Length == 3)
+                        {
+                            // Parsed the same way as the minimum date, with the same rule that an
+                            // out-of-range part throws rather than clearing the editor.
+                            DateTime TempMaxDate = new DateTime(TempYearMonthDay[0].SafeInt(), TempYearMonthDay[1].SafeInt(), TempYearMonthDay[2].SafeInt());
+                            deMaxDate.EditValue = TempMaxDate;
+                        }
+                        else
+                        {
+                            deMaxDate.EditValue = null;
+                        }
                     }
                     else
                     {
                         deMaxDate.EditValue = null;
                     }
                 }
-                else
-                {
-                    deMaxDate.EditValue = null;
-                }
+            }
+            finally
+            {
+                _bFormLoading = bWasLoading;
             }
 
             // Disable controls that must not be changed

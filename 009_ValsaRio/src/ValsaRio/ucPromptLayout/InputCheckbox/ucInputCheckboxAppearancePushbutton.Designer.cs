@@ -162,6 +162,8 @@ namespace ValsaRio.ucPromptLayout.InputCheckbox
 
             ITInputCheckbox _Element2;
             _Element2 = _Element as ITInputCheckbox;
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
             if (_Element2 != null)
             {
                 // Update the property script buttons
@@ -211,6 +213,7 @@ namespace ValsaRio.ucPromptLayout.InputCheckbox
                 trackbarBorderWidth.Value = _Element2.BorderWidth.DesignValue;
                 chkOSDefaultStyle.Checked = _Element2.OSDefaultStyle.DesignValue;
             }
+            _bFormLoading = bWasLoading;
 
             bool bLocked = false;
             cbButtonType.Enabled = !bLocked;

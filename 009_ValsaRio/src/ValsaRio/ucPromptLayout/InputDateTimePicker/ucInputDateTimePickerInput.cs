@@ -74,44 +74,53 @@ namespace ValsaRio.ucPromptLayout.InputDateTimePicker
         public void UpdateStatus()
         {
             ITInputDateTimePicker Input = _Element as ITInputDateTimePicker;
-            if (Input != null)
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
+            try
             {
-                // Update Fn buttons
-                fnDefaultMode.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(Input.DefaultMode);
-                fnDefaultResponse.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(Input.DefaultResponse);
-                fnValidateOnLoseFocus.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(Input.ValidateOnLoseFocus);
-
-                // Set controls
-                cbDefaultMode.EditValue = Input.DefaultMode.DesignValue;
-                tbDefaultResponse.EditValue = Input.DefaultResponse.DesignValue;
-                chkValidateOnLoseFocus.Checked = Input.ValidateOnLoseFocus.DesignValue;
-                // Load Min Date
-                if (!string.IsNullOrWhiteSpace(Input.MinDate.DesignValue))
+                if (Input != null)
                 {
-                    var DateFlds = Input.MinDate.DesignValue.Split('-');
-                    if (DateFlds.Length == 3)
+                    // Update Fn buttons
+                    fnDefaultMode.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(Input.DefaultMode);
+                    fnDefaultResponse.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(Input.DefaultResponse);
+                    fnValidateOnLoseFocus.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(Input.ValidateOnLoseFocus);
+
+                    // Set controls
+                    cbDefaultMode.EditValue = Input.DefaultMode.DesignValue;
+                    tbDefaultResponse.EditValue = Input.DefaultResponse.DesignValue;
+                    chkValidateOnLoseFocus.Checked = Input.ValidateOnLoseFocus.DesignValue;
+                    // Load Min Date
+                    if (!string.IsNullOrWhiteSpace(Input.MinDate.DesignValue))
                     {
-                        DateTime Dt = new DateTime(GlobalHelpers.SafeInt(DateFlds[0]), GlobalHelpers.SafeInt(DateFlds[1]), 
-                            GlobalHelpers.SafeInt(DateFlds[2]));
-                        deMinDate.EditValue = Dt;
+                        var DateFlds = Input.MinDate.DesignValue.Split('-');
+                        if (DateFlds.Length == 3)
+                        {
+                            DateTime Dt = new DateTime(GlobalHelpers.SafeInt(DateFlds[0]), GlobalHelpers.SafeInt(DateFlds[1]), 
+                                GlobalHelpers.SafeInt(DateFlds[2]));
+                            deMinDate.EditValue = Dt;
+                        }
+                        else deMinDate.EditValue = null;
                     }
                     else deMinDate.EditValue = null;
-                }
-                else deMinDate.EditValue = null;
 
-                // Load Max Date
-                if (!string.IsNullOrWhiteSpace(Input.MaxDate.DesignValue))
-                {
-                    var DateFlds = Input.MaxDate.DesignValue.Split('-');
-                    if (DateFlds.Length == 3)
+                    // Load Max Date
+                    if (!string.IsNullOrWhiteSpace(Input.MaxDate.DesignValue))
                     {
-                        DateTime Dt = new DateTime(GlobalHelpers.SafeInt(DateFlds[0]), GlobalHelpers.SafeInt(DateFlds[1]), 
-                            GlobalHelpers.SafeInt(DateFlds[2]));
-                        deMaxDate.EditValue = Dt;
+                        var DateFlds = Input.MaxDate.DesignValue.Split('-');
+                        if (DateFlds.Length == 3)
+                        {
+                            DateTime Dt = new DateTime(GlobalHelpers.SafeInt(DateFlds[0]), GlobalHelpers.SafeInt(DateFlds[1]), 
+                                GlobalHelpers.SafeInt(DateFlds[2]));
+                            deMaxDate.EditValue = Dt;
+                        }
+                        else deMaxDate.EditValue = null;
                     }
                     else deMaxDate.EditValue = null;
                 }
-                else deMaxDate.EditValue = null;
+            }
+            finally
+            {
+                _bFormLoading = bWasLoading;
             }
 
             // Every editor is enabled or disabled through this one flag.

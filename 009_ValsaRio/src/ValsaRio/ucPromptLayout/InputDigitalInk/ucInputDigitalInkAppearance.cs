@@ -116,7 +116,7 @@ namespace ValsaRio.ucPromptLayout.InputDigitalInk
 
         /// <summary>
         /// Reloads the shared custom colours into every picker and copies each property's
-        /// DesignValue into its editor. Only the Load handler calls it with _bFormLoading raised.
+        /// DesignValue into its editor, with _bFormLoading raised so the handlers ignore the writes.
         /// </summary>
         public void UpdateStatus()
         {
@@ -134,6 +134,8 @@ namespace ValsaRio.ucPromptLayout.InputDigitalInk
             colorFocusedBorder.Properties.CustomColors = GlobalHelpers.LoadCustomColors();
 
             ITInputDigitalInk Ink = _Element as ITInputDigitalInk;
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
             if (Ink != null)
             {
                 // The image index chooses between the two images in ilFunction (plain function
@@ -166,6 +168,7 @@ namespace ValsaRio.ucPromptLayout.InputDigitalInk
                 colorFocusedBorder.Color = Ink.FocusedBorderColor.DesignValue;
                 trackFocusedBorder.Value = Ink.FocusedBorderWidth.DesignValue;
             }
+            _bFormLoading = bWasLoading;
 
             // Always false here, so every editor stays enabled.
             bool bFormReadOnly = false;

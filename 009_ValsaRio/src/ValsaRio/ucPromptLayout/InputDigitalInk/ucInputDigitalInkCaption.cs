@@ -76,6 +76,8 @@ namespace ValsaRio.ucPromptLayout.InputDigitalInk
         // -------------------------------------
         public override void UpdateStatus()
         {
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
             try
             {
                 if (_Element is EvneNex.Elements.ITInputDigitalInk inputDigitalInk)
@@ -132,6 +134,7 @@ namespace ValsaRio.ucPromptLayout.InputDigitalInk
             {
                 NorsaTec.ErrorLogging.LogException(ex);
             }
+            _bFormLoading = bWasLoading;
         }
 
         // ------------------------------

@@ -15,6 +15,7 @@ public partial class ucInputTextData : DevExpress.XtraEditors.XtraUserControl {
 
     ITElement _Element = null;
     protected frmPromptLayout _ParentForm = null;
+    bool _bFormLoading = false;
 
     /// <summary>
     /// This must be called before the control is shown. Every handler and UpdateStatus read
@@ -54,6 +55,8 @@ public partial class ucInputTextData : DevExpress.XtraEditors.XtraUserControl {
     /// button's image.
     /// </summary>
     public void UpdateStatus() {
+        bool bWasLoading = _bFormLoading;
+        _bFormLoading = true;
         if (_Element is ITInputText inputText) {
             cbValidationFile.Properties.Items.Clear();
             // The blank first entry lets the user clear the choice and have no validation file.
@@ -88,6 +91,7 @@ public partial class ucInputTextData : DevExpress.XtraEditors.XtraUserControl {
 
             cbValidationType.EditValue = inputText.ValidationType.DesignValue;
         }
+        _bFormLoading = bWasLoading;
 
         bool def = false;
         cbValidationFile.Enabled = !def;
@@ -127,6 +131,7 @@ public partial class ucInputTextData : DevExpress.XtraEditors.XtraUserControl {
     }
 
     private void cbValidationFile_SelectedIndexChanged(object sender, EventArgs e) {
+        if (_bFormLoading) return;
         try {
             if (_Element is ITInputText inputText) {
                 // The undo entry is recorded before the assignment, so it still holds the old
@@ -150,6 +155,7 @@ public partial class ucInputTextData : DevExpress.XtraEditors.XtraUserControl {
     }
 
     private void cbValidationType_SelectedIndexChanged(object sender, EventArgs e) {
+        if (_bFormLoading) return;
         try {
             if (_Element is ITInputText inputText) {
                 // The cast expects EditValue to hold a ValidationTypes value. If it does not, the
@@ -171,6 +177,7 @@ public partial class ucInputTextData : DevExpress.XtraEditors.XtraUserControl {
     }
 
     private void cbValidationDataField_SelectedIndexChanged(object sender, EventArgs e) {
+        if (_bFormLoading) return;
         try {
             if (_Element is ITInputText inputText) {
                 GlobalCore.MainForm?.RecordUndoProperty(inputText.ValidationField, inputText.ValidationField.DesignValue, GlobalHelpers.SafeString(cbValidationDataField.EditValue));
@@ -189,6 +196,7 @@ public partial class ucInputTextData : DevExpress.XtraEditors.XtraUserControl {
     }
 
     private void cbValidationLookupField_SelectedIndexChanged(object sender, EventArgs e) {
+        if (_bFormLoading) return;
         try {
             if (_Element is ITInputText inputText) {
                 GlobalCore.MainForm?.RecordUndoProperty(inputText.LookupField, inputText.LookupField.DesignValue, GlobalHelpers.SafeString(cbValidationLookupField.EditValue));

@@ -89,6 +89,8 @@ namespace ValsaRio.ucPromptLayout.InputText
         public void UpdateStatus()
         {
             ITInputText oInput = _Element as ITInputText;
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
             if (oInput != null)
             {
                 fnInputMask.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(oInput.InputMask);
@@ -109,6 +111,7 @@ namespace ValsaRio.ucPromptLayout.InputText
                 tbLowestResponse.EditValue = oInput.LowestResponse.DesignValue;
                 chkValidateOnLoseFocus.Checked = oInput.ValidateOnLoseFocus.DesignValue;
             }
+            _bFormLoading = bWasLoading;
 
             // Runs after the range boxes are filled. During loading the edit handlers return early
             // and never reach their own range check.

@@ -118,6 +118,8 @@ namespace ValsaRio.ucPromptLayout.StaticShape
             // further down are still assigned when it is not.
             var element = (_Element as ITStaticShape);
 
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
             if (element != null)
             {
                 // Picks the function button image for each property from ilFunction: index 0 is
@@ -174,6 +176,7 @@ namespace ValsaRio.ucPromptLayout.StaticShape
                 // border locations only apply to square/rounded rectangle
                 grpBorderLocations.Visible = element.ShapeType.DesignValue == ITStaticShape.ShapeTypes.SquareRectangle || element.ShapeType.DesignValue == ITStaticShape.ShapeTypes.RoundedRectangle;
             }
+            _bFormLoading = bWasLoading;
 
             // check for read-only status always
             bool bIsReadOnly = false;

@@ -113,6 +113,8 @@ namespace ValsaRio.ucPromptLayout.StaticStatus
             colorCritical.Properties.CustomColors = GlobalHelpers.LoadCustomColors();
 
             ITStaticStatus ele = _Element as ITStaticStatus;
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
             if (ele != null)
             {
                 // The function button image reflects whether the property has a script. ilFunction
@@ -157,6 +159,7 @@ namespace ValsaRio.ucPromptLayout.StaticStatus
                 colorCritical.Visible = enableWarningCritical;
                 fnCritical.Visible = enableWarningCritical;
             }
+            _bFormLoading = bWasLoading;
 
             bool ro = false;
 

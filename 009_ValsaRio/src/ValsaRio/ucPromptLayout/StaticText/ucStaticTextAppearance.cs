@@ -99,6 +99,8 @@ namespace ValsaRio.ucPromptLayout.StaticText
             colorShadow.Properties.CustomColors = GlobalHelpers.LoadCustomColors();
 
             ITStaticText ITST = _Element as ITStaticText;
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
             if (ITST != null)
             {
                 // The function button image comes from the state of the property. ilFunction holds
@@ -119,6 +121,7 @@ namespace ValsaRio.ucPromptLayout.StaticText
                 colorShadow.Color = (Color)ITST.ShadowColor.DesignValue;
                 trackbarOffset.Value = (int)ITST.ShadowOffset.DesignValue;
             }
+            _bFormLoading = bWasLoading;
 
             bool bIsReadOnly = false;
             colorBackground.Enabled = !bIsReadOnly;

@@ -94,6 +94,8 @@ namespace ValsaRio.ucPromptLayout.StaticTextlist
             colorBackgroundDisabled.Properties.CustomColors = NorsaTec.GlobalHelpers.LoadCustomColors();
 
             Prompt = _Element as ITStaticTextlist;
+            bool bWasLoading = _bFormLoading;
+            _bFormLoading = true;
             if (Prompt != null)
             {
                 // The image index is derived from each colour property, so the button shows
@@ -110,6 +112,7 @@ namespace ValsaRio.ucPromptLayout.StaticTextlist
                 colorBackgroundEnabled.Color = Prompt.BackgroundColor.DesignValue;
                 colorBackgroundDisabled.Color = Prompt.DisabledBackgroundColor.DesignValue;
             }
+            _bFormLoading = bWasLoading;
             IsSubform = false;
             colorTextEnabled.Enabled = !IsSubform;
             colorTextDisabled.Enabled = !IsSubform;
