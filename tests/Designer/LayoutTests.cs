@@ -130,6 +130,32 @@ namespace Tests.Designer
         }
 
         [Fact]
+        public void SelectingAnElementLeavesTheProgramUnchanged()
+        {
+            TestHelpers.OnUiThread(() =>
+            {
+                using (var d = new DesignerWindow())
+                {
+                    frmPromptLayout frm = d.OpenLayout(0);
+                    var undo = (System.Collections.IList)Field(typeof(frmMain), "_UndoList").GetValue(d.Main);
+                    foreach (string kind in new[] { "Label", "Textbox", "Checkbox", "Calendar", "DateTime", "DigitalInk", "Shape", "Textlist", "Status", "Button", "Gridview", "Listview", "Combobox", "Listbox" })
+                    {
+                        d.Click("navBarItem" + kind + "_LinkClicked");
+                        ITElement el = Prompt(0).listElements.GetAt(Prompt(0).listElements.GetCount() - 1);
+                        if (el is ITInputCheckbox cb) cb.CheckboxStyle.DesignValue = ITInputCheckbox.CheckboxStyles.PushButton;
+                        frm.ElementSelected(null);
+                        d.Set("_bChangesMade", false);
+                        int steps = undo.Count;
+                        frm.ElementSelected(el);
+                        Pump();
+                        Assert.False(d.Get<bool>("_bChangesMade"), kind + " marked changed");
+                        Assert.True(steps == undo.Count, kind + " recorded undo steps");
+                    }
+                }
+            });
+        }
+
+        [Fact]
         public void LayoutsAreAddedPerScreenSizeAndDrawnInEachDeviceSkin()
         {
             string dir = TestHelpers.NewFolder(), cwd = Environment.CurrentDirectory;
