@@ -73,60 +73,60 @@ namespace ValsaRio.ucPromptLayout.InputCalendar
             _bFormLoading = true;
             try
             {
-                if (PromptInputCalendar != null)
+            if (PromptInputCalendar != null)
+            {
+                fnDefaultMode.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(PromptInputCalendar.DefaultMode);
+                fnDefaultResponse.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(PromptInputCalendar.DefaultResponse);
+                fnValidateOnLoseFocus.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(PromptInputCalendar.ValidateOnLoseFocus);
+
+                cbDefaultMode.EditValue = PromptInputCalendar.DefaultMode.DesignValue;
+                tbDefaultResponse.EditValue  = PromptInputCalendar.DefaultResponse.DesignValue;
+                chkValidateOnLoseFocus.Checked = PromptInputCalendar.ValidateOnLoseFocus.DesignValue;
+
+                //minimum date
+                if (!string.IsNullOrWhiteSpace(PromptInputCalendar.MinDate.DesignValue))
                 {
-                    fnDefaultMode.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(PromptInputCalendar.DefaultMode);
-                    fnDefaultResponse.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(PromptInputCalendar.DefaultResponse);
-                    fnValidateOnLoseFocus.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(PromptInputCalendar.ValidateOnLoseFocus);
-
-                    cbDefaultMode.EditValue = PromptInputCalendar.DefaultMode.DesignValue;
-                    tbDefaultResponse.EditValue  = PromptInputCalendar.DefaultResponse.DesignValue;
-                    chkValidateOnLoseFocus.Checked = PromptInputCalendar.ValidateOnLoseFocus.DesignValue;
-
-                    //minimum date
-                    if (!string.IsNullOrWhiteSpace(PromptInputCalendar.MinDate.DesignValue))
+                    string[] TempYearMonthDay = PromptInputCalendar.MinDate.DesignValue.Split('-');
+                    if(TempYearMonthDay.Length == 3)
                     {
-                        string[] TempYearMonthDay = PromptInputCalendar.MinDate.DesignValue.Split('-');
-                        if(TempYearMonthDay.Length == 3)
-                        {
-                            // The stored form is "yyyy-MM-dd", as written by
-                            // deMinDate_EditValueChanged, so "2024-03-15" splits into 2024, 3 and 15.
-                            // A part that gives an out-of-range number, such as a month of 0 or 13,
-                            // makes the DateTime constructor throw instead of clearing the editor.
-                            DateTime TempMinDate = new DateTime(TempYearMonthDay[0].SafeInt(), TempYearMonthDay[1].SafeInt(), TempYearMonthDay[2].SafeInt());
-                            deMinDate.EditValue = TempMinDate;
-                        }
-                        else
-                        {
-                            deMinDate.EditValue = null;
-                        }
+                        // The stored form is "yyyy-MM-dd", as written by
+                        // deMinDate_EditValueChanged, so "2024-03-15" splits into 2024, 3 and 15.
+                        // A part that gives an out-of-range number, such as a month of 0 or 13,
+                        // makes the DateTime constructor throw instead of clearing the editor.
+                        DateTime TempMinDate = new DateTime(TempYearMonthDay[0].SafeInt(), TempYearMonthDay[1].SafeInt(), TempYearMonthDay[2].SafeInt());
+                        deMinDate.EditValue = TempMinDate;
                     }
                     else
                     {
                         deMinDate.EditValue = null;
                     }
+                }
+                else
+                {
+                    deMinDate.EditValue = null;
+                }
 
-                    //max date
-                    if (!string.IsNullOrWhiteSpace(PromptInputCalendar.MaxDate.DesignValue))
+                //max date
+                if (!string.IsNullOrWhiteSpace(PromptInputCalendar.MaxDate.DesignValue))
+                {
+                    string[] TempYearMonthDay = PromptInputCalendar.MaxDate.DesignValue.Split('-');
+                    if (TempYearMonthDay.Length == 3)
                     {
-                        string[] TempYearMonthDay = PromptInputCalendar.MaxDate.DesignValue.Split('-');
-                        if (TempYearMonthDay.Length == 3)
-                        {
-                            // Parsed the same way as the minimum date, with the same rule that an
-                            // out-of-range part throws rather than clearing the editor.
-                            DateTime TempMaxDate = new DateTime(TempYearMonthDay[0].SafeInt(), TempYearMonthDay[1].SafeInt(), TempYearMonthDay[2].SafeInt());
-                            deMaxDate.EditValue = TempMaxDate;
-                        }
-                        else
-                        {
-                            deMaxDate.EditValue = null;
-                        }
+                        // Parsed the same way as the minimum date, with the same rule that an
+                        // out-of-range part throws rather than clearing the editor.
+                        DateTime TempMaxDate = new DateTime(TempYearMonthDay[0].SafeInt(), TempYearMonthDay[1].SafeInt(), TempYearMonthDay[2].SafeInt());
+                        deMaxDate.EditValue = TempMaxDate;
                     }
                     else
                     {
                         deMaxDate.EditValue = null;
                     }
                 }
+                else
+                {
+                    deMaxDate.EditValue = null;
+                }
+            }
             }
             finally
             {

@@ -78,45 +78,45 @@ namespace ValsaRio.ucPromptLayout.InputDateTimePicker
             _bFormLoading = true;
             try
             {
-                if (Input != null)
-                {
-                    // Update Fn buttons
-                    fnDefaultMode.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(Input.DefaultMode);
-                    fnDefaultResponse.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(Input.DefaultResponse);
-                    fnValidateOnLoseFocus.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(Input.ValidateOnLoseFocus);
+            if (Input != null)
+            {
+                // Update Fn buttons
+                fnDefaultMode.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(Input.DefaultMode);
+                fnDefaultResponse.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(Input.DefaultResponse);
+                fnValidateOnLoseFocus.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(Input.ValidateOnLoseFocus);
 
-                    // Set controls
-                    cbDefaultMode.EditValue = Input.DefaultMode.DesignValue;
-                    tbDefaultResponse.EditValue = Input.DefaultResponse.DesignValue;
-                    chkValidateOnLoseFocus.Checked = Input.ValidateOnLoseFocus.DesignValue;
-                    // Load Min Date
-                    if (!string.IsNullOrWhiteSpace(Input.MinDate.DesignValue))
+                // Set controls
+                cbDefaultMode.EditValue = Input.DefaultMode.DesignValue;
+                tbDefaultResponse.EditValue = Input.DefaultResponse.DesignValue;
+                chkValidateOnLoseFocus.Checked = Input.ValidateOnLoseFocus.DesignValue;
+                // Load Min Date
+                if (!string.IsNullOrWhiteSpace(Input.MinDate.DesignValue))
+                {
+                    var DateFlds = Input.MinDate.DesignValue.Split('-');
+                    if (DateFlds.Length == 3)
                     {
-                        var DateFlds = Input.MinDate.DesignValue.Split('-');
-                        if (DateFlds.Length == 3)
-                        {
-                            DateTime Dt = new DateTime(GlobalHelpers.SafeInt(DateFlds[0]), GlobalHelpers.SafeInt(DateFlds[1]), 
-                                GlobalHelpers.SafeInt(DateFlds[2]));
-                            deMinDate.EditValue = Dt;
-                        }
-                        else deMinDate.EditValue = null;
+                        DateTime Dt = new DateTime(GlobalHelpers.SafeInt(DateFlds[0]), GlobalHelpers.SafeInt(DateFlds[1]), 
+                            GlobalHelpers.SafeInt(DateFlds[2]));
+                        deMinDate.EditValue = Dt;
                     }
                     else deMinDate.EditValue = null;
+                }
+                else deMinDate.EditValue = null;
 
-                    // Load Max Date
-                    if (!string.IsNullOrWhiteSpace(Input.MaxDate.DesignValue))
+                // Load Max Date
+                if (!string.IsNullOrWhiteSpace(Input.MaxDate.DesignValue))
+                {
+                    var DateFlds = Input.MaxDate.DesignValue.Split('-');
+                    if (DateFlds.Length == 3)
                     {
-                        var DateFlds = Input.MaxDate.DesignValue.Split('-');
-                        if (DateFlds.Length == 3)
-                        {
-                            DateTime Dt = new DateTime(GlobalHelpers.SafeInt(DateFlds[0]), GlobalHelpers.SafeInt(DateFlds[1]), 
-                                GlobalHelpers.SafeInt(DateFlds[2]));
-                            deMaxDate.EditValue = Dt;
-                        }
-                        else deMaxDate.EditValue = null;
+                        DateTime Dt = new DateTime(GlobalHelpers.SafeInt(DateFlds[0]), GlobalHelpers.SafeInt(DateFlds[1]), 
+                            GlobalHelpers.SafeInt(DateFlds[2]));
+                        deMaxDate.EditValue = Dt;
                     }
                     else deMaxDate.EditValue = null;
                 }
+                else deMaxDate.EditValue = null;
+            }
             }
             finally
             {
