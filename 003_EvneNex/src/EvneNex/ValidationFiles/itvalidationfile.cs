@@ -89,6 +89,11 @@ namespace EvneNex.ValidationFiles
         /// </summary>
         public ITValidationFile()
         {
+            AddSaveLoadProperties();
+        }
+
+        private void AddSaveLoadProperties()
+        {
             listSaveLoadProperties.Add(FileType);
             listSaveLoadProperties.Add(FileName);
             listSaveLoadProperties.Add(FileNameOverrideScript);
@@ -130,21 +135,7 @@ namespace EvneNex.ValidationFiles
             AssemblyFile = new ITPropertyType<string>(old.AssemblyFile);
             AssemblyMethod = new ITPropertyType<string>(old.AssemblyMethod);
 
-            listSaveLoadProperties.Add(FileType);
-            listSaveLoadProperties.Add(FileName);
-            listSaveLoadProperties.Add(FileNameOverrideScript);
-            listSaveLoadProperties.Add(FieldDelimiter);
-            listSaveLoadProperties.Add(FieldDelimiterOther);
-            listSaveLoadProperties.Add(TextQualifier);
-            listSaveLoadProperties.Add(TextQualifierOther);
-            listSaveLoadProperties.Add(FirstLineIsHeader);
-            listSaveLoadProperties.Add(SendWithProgramLoad);
-            listSaveLoadProperties.Add(ServerLookups);
-            listSaveLoadProperties.Add(ManualGeneration);
-            listSaveLoadProperties.Add(ConnectionString);
-            listSaveLoadProperties.Add(SQLQuery);
-            listSaveLoadProperties.Add(AssemblyFile);
-            listSaveLoadProperties.Add(AssemblyMethod);
+            AddSaveLoadProperties();
 
             listFields = new ITValidationFileFieldList(old.listFields);
             listIndexes = new ITValidationFileIndexList(old.listIndexes);
