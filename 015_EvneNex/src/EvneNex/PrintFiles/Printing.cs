@@ -72,7 +72,7 @@ namespace EvneNex.PrintFiles
                 {
                     string strPrintData = ConvertTextLine(Program, GlobalVariables, printFile.PrintFileData.DesignValue);
                     strPrintData = ConvertASCII(strPrintData);
-                    result = System.Text.Encoding.ASCII.GetBytes(strPrintData);
+                    result = System.Text.Encoding.GetEncoding(28591).GetBytes(strPrintData);
                 }
             }
             catch (System.Exception ex)
