@@ -309,8 +309,8 @@ namespace EvneNex.Reports
             // Every font height is scaled by 0.75 before it is sent. For example, a 12 pt design
             // height goes out as "9.0".
             dFontPt *= 0.75;
-            // The height uses one decimal place, formatted with the current culture.
-            pcl.EscapedWrite(string.Format("(s{0}V", dFontPt.ToString("0.0")));
+            // The height uses one decimal place, formatted with the invariant culture.
+            pcl.EscapedWrite(string.Format("(s{0}V", dFontPt.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture)));
             pcl.EscapedWrite(string.Format("(s{0}B", (Text.FontBold.RunningValue)?3:0));
             pcl.EscapedWrite(string.Format("(s{0}S", (Text.FontItalic.RunningValue)?1:0));
             // Underline is turned on or explicitly off for every object, so the setting never
@@ -864,7 +864,7 @@ namespace EvneNex.Reports
                             break;
                     }
                     dFontPt *= 0.75;
-                    pcl.EscapedWrite(string.Format("(s{0}V", dFontPt.ToString("0.0")));
+                    pcl.EscapedWrite(string.Format("(s{0}V", dFontPt.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture)));
                     pcl.EscapedWrite(string.Format("(s{0}B", (Cell.FontBold.RunningValue) ? 3 : 0));
                     pcl.EscapedWrite(string.Format("(s{0}S", (Cell.FontItalic.RunningValue) ? 1 : 0));
                     if (Cell.FontUnderline.RunningValue)
