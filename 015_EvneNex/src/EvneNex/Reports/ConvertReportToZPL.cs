@@ -144,7 +144,7 @@ namespace EvneNex.Reports
                     // Loop through the report to output the image file
                     int iImageNumber = 0;
                     // First pass: download every image as ~DGIMG<n> before ^XA opens the label.
-                    // Images inside subreports are included, but only one subreport level deep.
+                    // Images inside subreports are included, at every nesting level.
                     for (int i = 0; i < Report.listReportObjects.Count; i++)
                     {
                         ITReportObject_Image vImage = Report.listReportObjects.GetObjectAt(i) as ITReportObject_Image;
@@ -158,7 +158,8 @@ namespace EvneNex.Reports
                             ITReportObject_Subreport vSubreport = Report.listReportObjects.GetObjectAt(i) as ITReportObject_Subreport;
                             if (vSubreport != null)
                             {
-                                ITReport RptSubreport = Program.listReports.GetReportByName(vSubreport.ReportName.DesignValue);
+                                vSubreport.EvaluateProperties(Program, true);
+                                ITReport RptSubreport = vSubreport.ObjectHidden.RunningValue ? null : Program.listReports.GetReportByName(vSubreport.ReportName.DesignValue);
                                 if (RptSubreport != null)
                                 {
                                     for (int j = 0; j < RptSubreport.listReportObjects.Count; j++)
@@ -167,6 +168,10 @@ namespace EvneNex.Reports
                                         if (vImage2 != null)
                                         {
                                             OutputObject_ImageHeader(zplFile, Program, RptSubreport, iDPU, 0, 0, vImage2, ref iImageNumber);
+                                        }
+                                        else
+                                        {
+                                            OutputSubreportImageHeaders(zplFile, Program, RptSubreport.listReportObjects.GetObjectAt(j) as ITReportObject_Subreport, iDPU, ref iImageNumber);
                                         }
                                     }
                                 }
@@ -257,6 +262,39 @@ namespace EvneNex.Reports
             }
 
             return bRetValue;
+        }
+        /// <summary>
+        /// Downloads the images of a nested subreport and of any subreports within it, in the
+        /// order the drawing pass visits them. Hidden subreports are skipped.
+        /// </summary>
+        private static void OutputSubreportImageHeaders(StreamWriter zpl, ITProgramCore Program, ITReportObject_Subreport Subreport, int iDPU, ref int iImageNumber)
+        {
+            if (Subreport == null)
+            {
+                return;
+            }
+            Subreport.EvaluateProperties(Program, true);
+            if (Subreport.ObjectHidden.RunningValue)
+            {
+                return;
+            }
+            ITReport RptSubreport = Program.listReports.GetReportByName(Subreport.ReportName.DesignValue);
+            if (RptSubreport == null)
+            {
+                return;
+            }
+            for (int i = 0; i < RptSubreport.listReportObjects.Count; i++)
+            {
+                ITReportObject vObject = RptSubreport.listReportObjects.GetObjectAt(i);
+                if (vObject as ITReportObject_Image != null)
+                {
+                    OutputObject_ImageHeader(zpl, Program, RptSubreport, iDPU, 0, 0, vObject as ITReportObject_Image, ref iImageNumber);
+                }
+                else
+                {
+                    OutputSubreportImageHeaders(zpl, Program, vObject as ITReportObject_Subreport, iDPU, ref iImageNumber);
+                }
+            }
         }
         /// <summary>
         /// Dispatches on the runtime type. Any object type not listed here is silently skipped.
@@ -1305,6 +1343,7 @@ namespace EvneNex.Reports
                     zpl.Write("^BQN,2,");
                     zpl.Write(sw);
                     // For QR, the bar width is used as the magnification
+                    str = "QA," + str;
                     break;
                 case ITReportObject_Barcode.Symbologies.UPCA:
                     zpl.Write("^BUN,");
@@ -1337,10 +1376,10 @@ namespace EvneNex.Reports
             ITReport SubreportRef = Program.listReports.GetReportByName(Subreport.ReportName.DesignValue);
             if (SubreportRef != null)
             {
-                // This offset is passed to the child report as its origin. It does not include the
+                // This offset is passed to the child report as its origin. It includes the
                 // iXOrigin and iYOrigin of the parent.
-                int Left = UnitsToPixels(Subreport.Left.RunningValue, iDPU);
-                int Top = UnitsToPixels(Subreport.Top.RunningValue, iDPU);
+                int Left = UnitsToPixels(Subreport.Left.RunningValue, iDPU) + iXOrigin;
+                int Top = UnitsToPixels(Subreport.Top.RunningValue, iDPU) + iYOrigin;
                 if (Subreport.RelativeTo.DesignValue.Trim().Length > 0)
                 {
                     ITReportObject_Table RelativeTable = Report.listReportObjects.GetReportTableUsingScriptTable(Subreport.RelativeTo.DesignValue);
