@@ -172,7 +172,7 @@ namespace EvneNex.Tables
 					}
 
 					if (ITHardwareBase.GlobalHardware != null)
-						ITHardwareBase.GlobalHardware.ScriptTableUpdated(strSourceTableName);
+						ITHardwareBase.GlobalHardware.ScriptTableUpdated(strDestTableName);
 				}
 			}
 			catch (Exception ex)
@@ -214,7 +214,7 @@ namespace EvneNex.Tables
 					DestTable.Rows.Add(DestRow);
 
 					if (ITHardwareBase.GlobalHardware != null)
-						ITHardwareBase.GlobalHardware.ScriptTableUpdated(strSourceTableName);
+						ITHardwareBase.GlobalHardware.ScriptTableUpdated(strDestTableName);
 				}
 			}
 			catch (Exception ex)
