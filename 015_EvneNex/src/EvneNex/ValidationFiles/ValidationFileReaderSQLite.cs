@@ -106,7 +106,7 @@ namespace EvneNex.ValidationFiles
                             if (filter.FieldName.RunningValue.Trim().Length > 0)
                             {
                                 string filterValue = filter.FilterValue.RunningValue;
-                                if (iFilter > 0)
+                                if (!sqlBuilder.ToString().EndsWith(" WHERE "))
                                     sqlBuilder.Append(" AND ");
 
                                 switch (filter.FilterType.RunningValue)
@@ -516,10 +516,12 @@ namespace EvneNex.ValidationFiles
                             if (dReader.Read())
                             {
                                 StringBuilder sbResult = new StringBuilder(256);
+                                bool firstField = true;
                                 foreach (ITValidationFileField field in _ValFile.listFields)
                                 {
-                                    if (sbResult.Length > 0)
+                                    if (!firstField)
                                         sbResult.Append('\t');
+                                    firstField = false;
                                     // A design field that has no column in the table is skipped
                                     // instead of failing the whole lookup.
                                     try
@@ -842,7 +844,7 @@ namespace EvneNex.ValidationFiles
                             cmd.Parameters.AddWithValue("@Update_"+ _ValFile.listFields[iField].FieldName.DesignValue.Replace('.', '_'), delimStr[iField]);
 
                         foreach (ITValidationMatchParam matchParam in MatchList)
-                            cmd.Parameters.AddWithValue(matchParam.Key.Replace('.', '_'), matchParam.Value);
+                            cmd.Parameters.AddWithValue("@" + matchParam.Key.Replace('.', '_'), matchParam.Value);
 
                         val = GlobalHelpers.SafeInt(cmd.ExecuteNonQuery());
                     }
@@ -922,7 +924,7 @@ namespace EvneNex.ValidationFiles
                                 cmd.Parameters.AddWithValue("@Update_" + listPairs[iField].Key.Replace('.', '_'), listPairs[iField].Value);
 
                             foreach (ITValidationMatchParam matchParam in MatchList)
-                                cmd.Parameters.AddWithValue(matchParam.Key.Replace('.', '_'), matchParam.Value);
+                                cmd.Parameters.AddWithValue("@" + matchParam.Key.Replace('.', '_'), matchParam.Value);
 
                             val = GlobalHelpers.SafeInt(cmd.ExecuteNonQuery());
                         }
