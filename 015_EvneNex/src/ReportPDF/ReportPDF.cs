@@ -111,8 +111,8 @@ namespace ReportPDF
             if (File.Exists(strFileName))
             {
                 PdfContentByte cb = w.DirectContent;
-                // The existing output is read before it is overwritten. The reader keeps it open
-                // until the final delete, and a failed delete makes File.Move throw.
+                // The existing output is read before it is overwritten. The reader is released
+                // once its pages are copied, so the final delete can remove the target.
                 PdfReader reader = new PdfReader(strFileName);
 
                 for (int pageN = 1; pageN < reader.NumberOfPages + 1; pageN++)
@@ -143,6 +143,8 @@ namespace ReportPDF
                         cb.AddTemplate(page, 1f, 0, 0, 1f, 0, 0);
                     }
                 }
+                w.FreeReader(reader);
+                reader.Close();
             }
 
 
