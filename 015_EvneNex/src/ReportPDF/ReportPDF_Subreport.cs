@@ -25,14 +25,14 @@ namespace ReportPDF
                 // Figure out the scaling factors, from the page size in the report
                 // to the actual size of the target image
                 double dScaleX = rectBounds.Width / Report.ReportWidth.DesignValue;
-                // Unlike the other objects, rectBounds.Left and Bottom are not added here, so the
-                // position is relative to the page origin.
+                // As with the other objects, rectBounds.Left and Bottom are added below, so the
+                // position is relative to the bounds.
                 double dScaleY = rectBounds.Height / Report.ReportHeight.DesignValue;
 
                 // Adjust for the size of the actual bitmap in the report (since it's
                 // designed with arbitrary width and height defined by the designer)
-                int iLeft = (int)(subreport.Left.RunningValue * dScaleX);
-                int iBottom = (int)((Report.ReportHeight.DesignValue - subreport.Top.RunningValue) * dScaleY);
+                int iLeft = (int)(rectBounds.Left + subreport.Left.RunningValue * dScaleX);
+                int iBottom = (int)(rectBounds.Bottom + (Report.ReportHeight.DesignValue - subreport.Top.RunningValue) * dScaleY);
                 int iWidth = (int)(subreport.Width.RunningValue * dScaleX);
                 int iHeight = (int)(subreport.Height.RunningValue * dScaleY);
 
