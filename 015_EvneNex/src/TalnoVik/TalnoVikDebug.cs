@@ -85,13 +85,13 @@ namespace TalnoVik
 		private Stack _PropertyStack = new Stack();
 
 		/// <summary>
-		/// Saves the current property on the stack and loads the breakpoint list for that property,
-		/// not for the one being pushed, before switching to the new one.
+		/// Saves the current property on the stack and loads the breakpoint list for the one being
+		/// pushed, before switching to it.
 		/// </summary>
 		public void PushProperty(EvneNex.ITProperty Property)
 		{
 			_PropertyStack.Push(_Property);
-			_listBreakpoints = Program.listBreakpoints.GetBreakpointList(_Property);
+			_listBreakpoints = Program.listBreakpoints.GetBreakpointList(Property);
 			_Property = Property;
 		}
 
