@@ -99,8 +99,8 @@ namespace VeldeZo.GridView
 
         #region Private Methods
         /// <summary>
-        /// Moves the sizing label so the scrollable height matches the item rows. With integer
-        /// division a partial last row is dropped, e.g. 5 items in 2 columns gives 2 rows, not 3.
+        /// Moves the sizing label so the scrollable height matches the item rows. A partial last
+        /// row counts as a full row, e.g. 5 items in 2 columns gives 3 rows.
         /// </summary>
         private void SetAutoscrollSize()
         {
@@ -113,7 +113,7 @@ namespace VeldeZo.GridView
             if (columns == 0)
                 columns = 1;
             else
-                rows = _listItems.Count / columns;
+                rows = (_listItems.Count + columns - 1) / columns;
             _ScrollLabel.Top = rows * (_CellSize.Height + _CellSpacing.Height);
         }
         #endregion Private Methods
@@ -455,15 +455,20 @@ namespace VeldeZo.GridView
         }
 
         /// <summary>
-        /// Scrolls so one item shows above the target. Setting _ScrollNotSelect makes the next
+        /// Scrolls so one row shows above the target. Setting _ScrollNotSelect makes the next
         /// click be ignored until a mouse down resets it.
         /// </summary>
         public void ScrollToIndex(int iIndex)
         {
-            if (iIndex > 0)
-                iIndex--;
+            int Cols = 1;
+            if (_CellSize.Width + _CellSpacing.Width > 0)
+                Cols = this.ClientSize.Width / (_CellSize.Width + _CellSpacing.Width);
+            if (Cols == 0)
+                Cols = 1;
+            if (iIndex >= Cols)
+                iIndex -= Cols;
             int CellHeight = _CellSize.Height + _CellSpacing.Height;
-            int YOffset = iIndex * CellHeight;
+            int YOffset = (iIndex / Cols) * CellHeight;
             this.AutoScrollPosition = new Point(this.AutoScrollPosition.X, YOffset);
             _ScrollNotSelect = true;
         }
