@@ -150,10 +150,10 @@ public class CategorizedCompletionListBox : CompletionListBox,
             return false;
         }
 
-        // Without a categorized provider, the result is false even when the base check passed.
+        // Without a categorized provider, the base result is kept.
         if (CategorizedProvider is not ICategorizedCodeCompletionProvider completionProvider)
         {
-            return false;
+            return true;
         }
 
         // With no categories selected, every item the base passes is kept.
