@@ -1146,9 +1146,10 @@ namespace MfgMotorolaNativeWCE50
                         Marshal.SizeOf(typeof(SCAN_FINDINFO));
                     // If the search fails, the default name "SCN1:" is used to open the scanner
                     // instead.
+                    IntPtr findHandle = IntPtr.Zero;
                     int iResult = SCAN_FindFirst(
                         ref findInfo,
-                        ref _ScannerHandle);
+                        ref findHandle);
 
                     if (iResult == E_SCN_SUCCESS)
                     {
