@@ -123,6 +123,8 @@ namespace ConfigUtilityLib
                                                         if (strAdditionalFilesPath != "" && strAdditionalFilesFiles != "")
                                                         {
                                                             LoadAdditionalFiles(device, strAdditionalFilesPath, strAdditionalFilesFiles);
+                                                            strAdditionalFilesPath = "";
+                                                            strAdditionalFilesFiles = "";
                                                         }
 
                                                         break;
