@@ -62,8 +62,8 @@ namespace ConfigUtilityLib
                             }
                             else
                             {
-                                // Just write the WindowState if not normal.
-                                rkForm.SetValue("WindowState", frmForm.WindowState, RegistryValueKind.DWord);
+                                // Just write the WindowState if not normal. A minimized form is stored as normal.
+                                rkForm.SetValue("WindowState", frmForm.WindowState == FormWindowState.Minimized ? FormWindowState.Normal : frmForm.WindowState, RegistryValueKind.DWord);
                             }
                             rkForm.Close();
                         }
