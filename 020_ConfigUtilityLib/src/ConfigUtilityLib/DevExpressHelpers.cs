@@ -86,7 +86,7 @@ namespace ConfigUtilityLib
                     else
                     {
                         // Just write the WindowState if not normal.
-                        rkForm.SetValue("WindowState", frmForm.WindowState, RegistryValueKind.DWord);
+                        rkForm.SetValue("WindowState", frmForm.WindowState == FormWindowState.Minimized ? FormWindowState.Normal : frmForm.WindowState, RegistryValueKind.DWord);
                     }
                     rkForm.Close();
                 }
