@@ -654,10 +654,8 @@ namespace ConfigUtilityLib
                 if (existingFile != null)
                     device.DeleteFile(existingFile);
 
-                // The target id is taken from the first entry of the root listing, so this throws
-                // when the root holds no files; the catch then logs it and the user sees an empty
-                // result.
-                device.TransferContentToDevice(Path.Combine(stateObj.strClientFolder, stateObj.strAPKFileName), rootFolder.Files[0].Id);
+                // The APK is copied into the root folder itself.
+                device.TransferContentToDevice(Path.Combine(stateObj.strClientFolder, stateObj.strAPKFileName), rootFolder.Id);
                 device.Disconnect();
 
                 // This text is set only after the transfer and disconnect both succeed; any
