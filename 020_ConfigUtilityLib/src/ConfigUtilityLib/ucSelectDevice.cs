@@ -108,7 +108,10 @@ namespace ConfigUtilityLib
                 {
                     _selectedDevice = _listDeviceCfg.GetDeviceFromDeviceType(0);
                 }
-                SelectDevice(_selectedDevice);
+                if (strClientSetting != "")
+                {
+                    SelectDevice(_selectedDevice);
+                }
             }
             catch (Exception ex)
             {
