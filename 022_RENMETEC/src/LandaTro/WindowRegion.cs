@@ -43,6 +43,7 @@ namespace LandaTro
 			if (_hRgn != IntPtr.Zero)
 			{
 				DeleteObject(_hRgn);
+				_hRgn = IntPtr.Zero;
 			}
 		}
 		public void AddRectangleToRegion(int iX, int iY, int iWidth, int iHeight)
@@ -67,7 +68,11 @@ namespace LandaTro
 		public void  SetWindowRgn(IntPtr hWindowHandle)
 		{
 			// If no rectangle was added, this passes a zero handle.
-			SetWindowRgn(hWindowHandle, _hRgn, true);
+			if (SetWindowRgn(hWindowHandle, _hRgn, true) != 0)
+			{
+				// The system now owns the region.
+				_hRgn = IntPtr.Zero;
+			}
 	   }
     }
 }
