@@ -69,6 +69,7 @@ namespace RENMETEC
 			}
 			catch( Exception e )
 			{
+				MessageBox.Show( e.ToString() );
 			}
 		}
 	}
