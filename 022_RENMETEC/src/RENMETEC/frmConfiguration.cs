@@ -177,7 +177,6 @@ namespace RENMETEC
 				
 				ConfigurationSettingsFile.SaveSettings();
 				DialogResult = DialogResult.OK;
-				Close();
 			}
 		}
 
