@@ -65,6 +65,7 @@ namespace RENMETEC
 
         private void frmImageCapture_Closing(object sender, CancelEventArgs e)
         {
+            timerRotate.Enabled = false;
             StopPreview();
         }
 
@@ -528,6 +529,10 @@ namespace RENMETEC
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (timerRotate != null))
+            {
+                timerRotate.Dispose();
             }
             base.Dispose(disposing);
         }
