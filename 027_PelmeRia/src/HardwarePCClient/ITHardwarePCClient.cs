@@ -112,6 +112,7 @@ namespace HardwarePCClient
             }
             catch
             {
+                ret = ITHardwareBase.OmniUpdateClientReturn.Error;
             }
             Cursor.Current = Cursors.Default;
 
