@@ -359,7 +359,7 @@ namespace SolriNex
     /// main form</param>
     public void ShutdownDataCollection(bool bUsePassword, bool bRestart)
     {
-        // The flag is not reset afterwards, so it also governs any later user close of this form.
+        // The flag is set back after a restart, so a later user close of this form is prompted again.
         _bPromptOnClose = bUsePassword;
         if (bRestart)
         {
@@ -367,6 +367,7 @@ namespace SolriNex
             // form stays open.
             ucCollect.ShutdownDataCollection(false, false);
             LoadAndCollect(_ProgramRunning);
+            _bPromptOnClose = true;
         }
         else
         {
