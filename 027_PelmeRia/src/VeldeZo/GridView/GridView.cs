@@ -437,6 +437,8 @@ namespace VeldeZo.GridView
 
             iRet = ix * iCellsWide;
             iRet += iy;
+            if (iy >= iCellsWide || iRet >= _listItems.Count)
+                iRet = -1;
 
             return iRet;
         }
