@@ -128,6 +128,16 @@ namespace PCClientUpdater
                                         WriteToLogFile("Update File", e.FileName + " Skipped : entry path is outside the client folder");
                                         break;
                                     }
+                                    if (e.IsDirectory)
+                                    {
+                                        Directory.CreateDirectory(strTarget);
+                                        break;
+                                    }
+                                    string strTargetDir = Path.GetDirectoryName(strTarget);
+                                    if (string.IsNullOrEmpty(strTargetDir) == false)
+                                    {
+                                        Directory.CreateDirectory(strTargetDir);
+                                    }
                                     using (FileStream fw = File.Create(strTarget))
                                     {
                                         e.Extract(fw);
