@@ -31,6 +31,10 @@ namespace ConfigUtilityLib
         /// own reload. A single BindGrid runs once all filters are reset.
         /// </summary>
         private bool _ClearingFilters = false;
+        /// <summary>
+        /// Raised by each BindGrid. Only the load whose number still matches is bound to the grid.
+        /// </summary>
+        private int _BindGeneration = 0;
 
         public ucLogViewer()
         {
@@ -276,25 +280,28 @@ namespace ConfigUtilityLib
             object[] arrFilters = { this.tbLogFilesFolder.Text, lbFiles.SelectedItem.SafeString(),
                 dtpStartTime.EditValue != null ? (object)dtpStartTime.Time : null,
                 dtpEndTime.EditValue != null ? (object)dtpEndTime.Time : null,
-                this.chkLogLevelInfo.Checked, this.chkLogLevelWarning.Checked, this.chkLogLevelError.Checked, IntegerLogLevels };
+                this.chkLogLevelInfo.Checked, this.chkLogLevelWarning.Checked, this.chkLogLevelError.Checked, IntegerLogLevels, ++_BindGeneration };
             ThreadPool.QueueUserWorkItem(new WaitCallback(BindGridThread), arrFilters);
         }
 
-        private delegate void BindGridInvokeDelegate(DataTable dtLogData);
+        private delegate void BindGridInvokeDelegate(DataTable dtLogData, int intGeneration);
         /// <summary>
         /// Called from the worker thread. It re-enters itself through Invoke so the grid's data
         /// source is set on the UI thread.
         /// </summary>
-        private void BindGridInvoke(DataTable dtLogData)
+        private void BindGridInvoke(DataTable dtLogData, int intGeneration)
         {
             // Mono's InvokeRequired (and so Invoke, which then runs the call in place) is false until the
             // handle is fully created, and Load, whose read can end first, runs while it is being created:
             // the worker thread's call is always posted to the UI thread.
             if (InvokeRequired || Thread.CurrentThread.IsThreadPoolThread)
             {
-                EndInvoke(BeginInvoke(new BindGridInvokeDelegate(BindGridInvoke), dtLogData));
+                EndInvoke(BeginInvoke(new BindGridInvokeDelegate(BindGridInvoke), dtLogData, intGeneration));
                 return;
             }
+            // A load started after this one binds its own result and closes the wait form.
+            if (intGeneration != _BindGeneration)
+                return;
             gcLogEntries.DataSource = dtLogData;
             try
             {
@@ -454,7 +461,13 @@ namespace ConfigUtilityLib
             {
                 string strError = ex.Message;
             }
-            BindGridInvoke(dtLogData);
+            try
+            {
+                BindGridInvoke(dtLogData, (int)((object[])state)[8]);
+            }
+            // The control was closed while the file was read.
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { }
         }
 
         /// <summary>
