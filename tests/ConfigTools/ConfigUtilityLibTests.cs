@@ -126,6 +126,83 @@ namespace Tests.ConfigTools
             }
         }
 
+        // An APK already on the phone (a copy made before) is replaced by the new one.
+        [Fact]
+        public void ApkCopiedAgainReplacesTheOneOnThePhone()
+        {
+            string dir = TestHelpers.NewFolder(), devices = Path.Combine(dir, "wpd"), phone = Path.Combine(devices, "Phone"), client = Path.Combine(dir, "Clients", "Android");
+            Directory.CreateDirectory(phone);
+            Directory.CreateDirectory(client);
+            File.WriteAllText(Path.Combine(phone, "Client.apk"), "old");
+            File.WriteAllText(Path.Combine(client, "ClientConfig.cfgx"), "<ClientConfig><Device><Name>Phone</Name><DeviceType>925</DeviceType><Mfg>Test</Mfg><OS>Android</OS>" +
+                "<ScreenType>7</ScreenType><InstallFile>Client.apk</InstallFile><ParentClientID>0</ParentClientID></Device></ClientConfig>");
+            File.WriteAllText(Path.Combine(client, "Client.apk"), "new");
+            new CustomFormSettings("SolviLin").PersistCustomFormSetting("Client", "SelectedClient", "925");
+
+            string oldDir = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            Environment.SetEnvironmentVariable("WPD_DEVICES_FOLDER", devices);
+            try
+            {
+                TestHelpers.OnUiThread(() =>
+                {
+                    using (var form = new Form())
+                    {
+                        var install = new ucClientInstallControl { Dock = DockStyle.Fill };
+                        form.Controls.Add(install);
+                        form.Show();
+                        Assert.Equal("Phone", Get<ComboBoxEdit>(install, "cbCopyAPKTo").Text);
+                        Get<SimpleButton>(install, "btnAPK").PerformClick();
+                        var result = Get<LabelControl>(install, "lbResult");
+                        Assert.True(Pump(() => result.Visible, 60000));
+                        Assert.Equal("Use a File Manager on the device to execute the APK", result.Text);
+                    }
+                });
+            }
+            finally
+            {
+                Environment.CurrentDirectory = oldDir;
+                Environment.SetEnvironmentVariable("WPD_DEVICES_FOLDER", null);
+            }
+            Assert.Equal("new", File.ReadAllText(Path.Combine(phone, "Client.apk")));
+        }
+
+        // Each Path=/Files= pair of [AdditionalFiles] adds only its own files.
+        [Fact]
+        public void EachAdditionalFilesPairAddsOnlyItsOwnFiles()
+        {
+            string client = TestHelpers.NewFolder();
+            Directory.CreateDirectory(Path.Combine(client, "Extra1"));
+            Directory.CreateDirectory(Path.Combine(client, "Extra2"));
+            File.WriteAllText(Path.Combine(client, "Extra1", "a.txt"), "a");
+            File.WriteAllText(Path.Combine(client, "Extra2", "b.txt"), "b");
+            File.WriteAllText(Path.Combine(client, "Extra2", "c.dat"), "c");
+            File.WriteAllText(Path.Combine(client, "ClientInstaller.ini"), "[AdditionalFiles]\r\nPath=Extra1\r\nFiles=*.txt\r\nPath=Extra2\r\nFiles=*.dat\r\n");
+            object installer = Activator.CreateInstance(typeof(ucSelectDevice).Assembly.GetType("ConfigUtilityLib.ClientInstallerFile"), true);
+            Call(installer, "LoadDeviceClientInstallerFile", new NorsaTec.ITDeviceConfig { ClientFolder = client });
+            Assert.Equal(new[] { "a.txt", "c.dat" }, Get<System.Collections.IList>(installer, "listFiles").Cast<object>().Select(f => Get<string>(f, "FileName")));
+        }
+
+        // With no device chosen yet, nothing is selected and no selection is announced.
+        [Fact]
+        public void NoDeviceIsSelectedBeforeOneIsChosen()
+        {
+            TestHelpers.OnUiThread(() =>
+            {
+                using (var form = new Form())
+                {
+                    var select = new ucSelectDevice();
+                    form.Controls.Add(select);
+                    form.Show();
+                    int selected = 0;
+                    select.DeviceSelected += (s, e) => selected++;
+                    select.Initialize("ConfigUtilityLibTests" + Guid.NewGuid().ToString("N"));
+                    Assert.Null(select.SelectedDevice);
+                    Assert.Equal(0, selected);
+                }
+            });
+        }
+
         static string NewProgram(string password)
         {
             string file = Path.Combine(TestHelpers.NewFolder(), "Job.itbx");
