@@ -78,8 +78,9 @@ namespace WCE50ClientCore
                     Application2.Run(new frmMain(args));
                 }
             }
-            catch
+            catch (Exception e)
             {
+                MessageBox.Show(e.ToString());
             }
         }
 

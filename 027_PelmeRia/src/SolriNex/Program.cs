@@ -80,8 +80,9 @@ namespace SolriNex
 					}
 				}
 			}
-			catch
+			catch (Exception e)
 			{
+				System.Windows.Forms.MessageBox.Show(e.ToString());
 			}
 		}
 	}
