@@ -119,8 +119,8 @@ namespace RENMETEC
         /// <param name="bRestart"></param>
         public void ShutdownDataCollection(bool bUsePassword, bool bRestart)
         {
-            // The flag persists: after a call with false, every later close also skips the
-            // password.
+            // The flag is set back after a restart, so a later user close of this form is prompted
+            // again.
             _bPromptOnClose = bUsePassword;
 
             if (bRestart)
@@ -130,6 +130,7 @@ namespace RENMETEC
                 ucCollectData.ShutdownDataCollection();
                 ucCollectData.Initialize(_ProgramRunning);
                 ucCollectData.CollectData();
+                _bPromptOnClose = true;
             }
             else
             {                
