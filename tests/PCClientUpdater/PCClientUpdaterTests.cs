@@ -48,6 +48,24 @@ namespace Tests
         }
 
         [Fact]
+        public void WritesFilesOfASubfolderNotYetInTheClientFolder()
+        {
+            string dir = TestHelpers.NewFolder();
+            string zip = Path.Combine(dir, "update.zip");
+            using (var z = new ZipFile())
+            {
+                z.AddDirectoryByName("empty");
+                z.AddEntry("sub/c.txt", "three");
+                z.Save(zip);
+            }
+
+            RunUpdater(Path.Combine(dir, "client.exe"), zip);
+
+            Assert.Equal("three", File.ReadAllText(Path.Combine(dir, "sub", "c.txt")));
+            Assert.True(Directory.Exists(Path.Combine(dir, "empty")));
+        }
+
+        [Fact]
         public void MissingZipIsLoggedAndNothingIsExtracted()
         {
             string dir = TestHelpers.NewFolder();
