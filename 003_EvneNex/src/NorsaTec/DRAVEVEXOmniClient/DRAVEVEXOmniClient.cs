@@ -625,8 +625,8 @@ namespace NorsaTec.DRAVEVEXOmniClient
 												}
 												catch (Exception e)
 												{
-													//Assume this is not fatal
 													ErrorLogging.LogException("HelperGetFileBulk - MoveFile - " + strTempDownloadFileLocation, e);
+													throw;
 												}
 
 												//After Rename Delete temporary file
@@ -874,7 +874,7 @@ namespace NorsaTec.DRAVEVEXOmniClient
 									}
 								}
 							}
-							while (iBytesRemaining > 0);
+							while (iBytesRemaining > 0 && !bHalt);
 						}
 					}
 					iFileNumber++;

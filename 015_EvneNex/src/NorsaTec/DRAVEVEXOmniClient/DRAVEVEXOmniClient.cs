@@ -583,7 +583,7 @@ namespace NorsaTec.DRAVEVEXOmniClient
                                             try { if (File.Exists(strMove)) File.Delete(strMove); }
                                             catch (Exception ex) { ErrorLogging.LogException("HelperGetFileBulk - DeleteFile - " + strMove, ex); }
                                             try { if (File.Exists(strUploadTempFile)) File.Move(strUploadTempFile, strMove); }
-                                            catch (Exception ex) { ErrorLogging.LogException("HelperGetFileBulk - MoveFile - " + strUploadTempFile, ex); }
+                                            catch (Exception ex) { ErrorLogging.LogException("HelperGetFileBulk - MoveFile - " + strUploadTempFile, ex); throw; }
                                             try { if (File.Exists(strUploadTempFile)) File.Delete(strUploadTempFile); }
                                             catch (Exception ex) { ErrorLogging.LogException("HelperGetFileBulk - DeleteTempFile - " + strUploadTempFile, ex); }
                                         }
@@ -834,7 +834,7 @@ namespace NorsaTec.DRAVEVEXOmniClient
                                         }
                                     }
 
-                                } while (lBytesRemaining > 0);
+                                } while (lBytesRemaining > 0 && !bStopIt);
                             } //using (FileStream fs ...)
                         } //if (File.Exists(entry.strFileNameFullPath))
                     }
