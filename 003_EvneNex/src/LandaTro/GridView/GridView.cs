@@ -117,15 +117,15 @@ namespace LandaTro.GridView
         void SetAutoscrollSize()
         {
             // Uses at least one column, so that narrow panels still lay out. The rows are Count ÷
-            // columns rounded down, so a partly filled last row adds no scroll height. For
-            // example, 7 items in 3 columns give a scroll height of 2 rows.
+            // columns rounded up, so a partly filled last row adds a row of scroll height. For
+            // example, 7 items in 3 columns give a scroll height of 3 rows.
             int columns = this.ClientSize.Width / (_CellSize.Width + _CellSpacing.Width);
             if (columns < 1)
                 columns = 1;
             int Rows = 0;
             if (columns > 0)
             {
-                Rows = _listItems.Count / columns;
+                Rows = (_listItems.Count + columns - 1) / columns;
             }
             _ScrollLabel.Top = Rows * (_CellSize.Height + _CellSpacing.Height);
         }
@@ -370,8 +370,7 @@ namespace LandaTro.GridView
             if (_LastMouse.X >= 0 && _LastMouse.Y >= 0)
             {
                 int iIndex = GetClickItem(_LastMouse);
-                // The hit index is not checked against the item count, so a tap below the last
-                // item can set an index that has no item.
+                // A tap below the last item sets -1, nothing selected.
                 _SelectedIndex = iIndex;
                 Refresh();
                 OnSelectedIndexChanged();
@@ -471,11 +470,12 @@ namespace LandaTro.GridView
                 if (ColCount < 1)
                     ColCount = 1;
                 // Rows are converted back to item indices using the same scroll offset as
-                // painting. X is not clamped, so a tap to the right of the last column can wrap
-                // onto the next row.
+                // painting. A tap to the right of the last column or past the last item gives -1.
                 Rows = (ptMouse.Y + RowOffset) / (_CellSize.Height + _CellSpacing.Height) + Rows;
                 Cols = ptMouse.X / (_CellSize.Width + _CellSpacing.Width);
                 CurItem = Rows * ColCount + Cols;
+                if (Cols >= ColCount || CurItem >= _listItems.Count)
+                    CurItem = -1;
             }
             catch { }
 

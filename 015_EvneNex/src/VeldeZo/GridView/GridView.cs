@@ -15,8 +15,7 @@ namespace VeldeZo.GridView
         private System.Windows.Forms.Label _ScrollLabel;
         private List<GridViewItem> _listItems = new List<GridViewItem>();
         /// <summary>
-        /// -1 means nothing selected; clicks can also store an index past the last item, since
-        /// GetClickItem does not clamp.
+        /// -1 means nothing selected, also after a click on no item.
         /// </summary>
         private int _SelectedIndex = -1;
         private bool _ScrollNotSelect;
@@ -392,8 +391,8 @@ namespace VeldeZo.GridView
             base.OnMouseUp(e);
         }
         /// <summary>
-        /// Converts a client point to a list index using the scroll offset; the result is not
-        /// clamped, so it can be at or beyond Count.
+        /// Converts a client point to a list index using the scroll offset; a point on no item
+        /// gives -1.
         /// </summary>
         private int GetClickItem(Point ptMouse)
         {
@@ -406,6 +405,8 @@ namespace VeldeZo.GridView
             // pitch 34 gives first row 1 and offset 6; y 30 gives row (36 / 34) + 1 = 2.
             int Row = (ptMouse.Y + FirstRowOffset) / (_CellSize.Height + _CellSpacing.Height) + FirstRow;
             int Col = ptMouse.X / (_CellSize.Width + _CellSpacing.Width);
+            if (Col >= Cols || Row * Cols + Col >= _listItems.Count)
+                return -1;
             return Row * Cols + Col;
         }
         /// <summary>
