@@ -236,6 +236,49 @@ namespace Tests.PCClient
 
         static void BeginInvoke(Control c, Action a) => c.BeginInvoke(a);
 
+        // The list's rows are a little narrower than it: a tap in that strip right of the first
+        // row is on no program, and must not run the one in the next row.
+        [Fact]
+        public void TapRightOfFirstProgramRunsNone()
+        {
+            string dir = TestHelpers.NewFolder();
+            PC.Program(dir, "a.itbx", "First");
+            PC.Program(dir, "b.itbx", "Second");
+            string ran = null;
+            bool tapped = false;
+            using (new PC.Settings(dir))
+            {
+                PC.Play(() => PC.Main(), null,
+                    () =>
+                    {
+                        SolriNex.frmMain main = PC.Open<SolriNex.frmMain>();
+                        if (main == null) return false;
+                        var list = PC.Get<LandaTro.ucSelectProgram.ucSelectProgram>(main, "ucSelectProgram");
+                        var at = new MouseEventArgs(MouseButtons.Left, 1, list.ClientSize.Width - 1, 5, 0);
+                        BeginInvoke(main, () =>
+                        {
+                            foreach (string m in new[] { "OnMouseDown", "OnClick", "OnMouseUp" })
+                                typeof(Control).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { m == "OnClick" ? EventArgs.Empty : at });
+                            tapped = true;
+                        });
+                        return true;
+                    },
+                    () =>
+                    {
+                        SolriNex.frmCollectData f = PC.Open<SolriNex.frmCollectData>();
+                        if (f != null && PC.Get<ITProgramCore>(f, "_progCollect")?.ClientActivePrompt != null)
+                        {
+                            ran = f.Text;
+                            f.ShutdownDataCollection(false, false);
+                        }
+                        if (!tapped) return false;
+                        PC.Open<SolriNex.frmMain>().Close();
+                        return true;
+                    });
+            }
+            Assert.Null(ran);
+        }
+
         [Fact]
         public void CollectsRecordsAndRefusesEmptyRequiredName()
         {
@@ -304,6 +347,39 @@ namespace Tests.PCClient
             Assert.Contains("Incorrect password.", seenLocked);
             Assert.DoesNotContain("Do you want to close the program?", seenLocked);
             Assert.Equal(2, seenOpen.Count(t => t == "Do you want to close the program?"));
+        }
+
+        [Fact]
+        public void CloseAfterRestartStillAsksExitPassword()
+        {
+            string dir = TestHelpers.NewFolder();
+            string locked = PC.Program(dir, "locked.itbx", "Locked", "9");
+            SolriNex.frmCollectData form = null;
+            bool restarted = false, asked = false;
+            using (new PC.Settings(dir))
+                PC.Play(() => Application.Run(form = new SolriNex.frmCollectData(locked)), null,
+                    () =>
+                    {
+                        if (form == null || PC.Get<ITProgramCore>(form, "_progCollect").ClientActivePrompt == null) return false;
+                        form.BeginInvoke((Action)(() => { form.ShutdownDataCollection(false, true); restarted = true; }));
+                        return true;
+                    },
+                    () =>
+                    {
+                        if (!restarted || PC.Get<ITProgramCore>(form, "_progCollect").ClientActivePrompt == null) return false;
+                        form.BeginInvoke((Action)(() => form.Close()));
+                        return true;
+                    },
+                    () =>
+                    {
+                        var prompt = PC.Open<SolriNex.frmExitPassword>();
+                        if (prompt == null) return false;
+                        asked = true;
+                        PC.Get<TextBox>(prompt, "tbPassword").Text = "9";
+                        PC.Get<Button>(prompt, "btnOK").PerformClick();
+                        return true;
+                    });
+            Assert.True(asked);
         }
 
         [Fact]
