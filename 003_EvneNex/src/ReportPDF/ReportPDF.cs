@@ -130,14 +130,16 @@ namespace ReportPDF
                     }   
                     
                 }
+                writer.FreeReader(reader);
+                reader.Close();
             }            
             // The new report page always begins on a fresh page after the copied ones. On that
             // page the paper size given by ePaperSize applies, or whatever size was last set from
             // the source.
             doc.NewPage();
             RenderToPDF(doc, writer.DirectContent, new Rectangle(0,0,iWidth, iHeight), Program, true, null);
-            // Close finishes the document. The source reader is never closed, which can keep
-            // strFileName open and make the delete below fail quietly; the Move would then throw.
+            // Close finishes the document. The source reader was closed above, so strFileName is
+            // no longer held open and the delete below can remove it.
             doc.Close();
 
             try
