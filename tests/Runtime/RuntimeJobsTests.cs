@@ -383,6 +383,92 @@ namespace Tests.Runtime
             Assert.True(TextY(3) < TextY(1), "a text below a three-row table is not lower than below a one-row table");
         }
 
+        // PCL takes a point as the decimal mark whatever the system's language.
+        [Fact]
+        public void PclFontHeightsKeepAPointUnderACommaDecimalLocale()
+        {
+            string dir = TestHelpers.NewFolder();
+            ITProgramCore prog = ReportProgram(dir);
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("1", Survey.Run(prog, "ReportConvertToPCL(\"R1\", \"r.pcl\")"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            string pcl = File.ReadAllText(Path.Combine(dir, "r.pcl"));
+            Assert.Matches(@"\(s\d+\.\dV", pcl);
+            Assert.DoesNotMatch(@"\(s\d+,\dV", pcl);
+        }
+
+        // R1 holds a subreport of "Middle" at (0.5, 4) in, which holds one of "Inner" at (1, 1) in,
+        // which holds the text "Deep" at (0.25, 0.25) in and an image; each subreport is its
+        // report's size, so the text lands 1.75 in from the left and 5.25 in from the top.
+        static ITProgramCore NestedSubreportProgram(string dir)
+        {
+            ITProgramCore prog = ReportProgram(dir);
+            using (var bmp = new Bitmap(8, 8))
+                bmp.Save(Path.Combine(dir, "dot.png"), System.Drawing.Imaging.ImageFormat.Png);
+            ITReport inner = new ITReport("Inner"), middle = new ITReport("Middle");
+            inner.ReportWidth.DesignValue = 2; inner.ReportHeight.DesignValue = 1;
+            middle.ReportWidth.DesignValue = 3; middle.ReportHeight.DesignValue = 2;
+            var deep = new ITReportObject_Text();
+            deep.FixedText.DesignValue = "Deep";
+            var image = new ITReportObject_Image();
+            image.ImageFile.DesignValue = "dot.png";
+            ITReportObject_Subreport toInner = new ITReportObject_Subreport(), toMiddle = new ITReportObject_Subreport();
+            toInner.ReportName.DesignValue = "Inner";
+            toMiddle.ReportName.DesignValue = "Middle";
+            foreach (var (report, obj, id, left, top, width, height) in new (ITReport, ITReportObject, string, double, double, double, double)[] {
+                (inner, deep, "D1", 0.25, 0.25, 1, 0.5), (inner, image, "I1", 1.5, 0.25, 0.25, 0.25),
+                (middle, toInner, "S2", 1, 1, 2, 1), (prog.listReports[0], toMiddle, "S1", 0.5, 4, 3, 2) })
+            {
+                obj.ObjectName.DesignValue = id;
+                obj.Left.DesignValue = left; obj.Top.DesignValue = top; obj.Width.DesignValue = width; obj.Height.DesignValue = height;
+                report.listReportObjects.Add(obj);
+            }
+            prog.listReports.Add(inner);
+            prog.listReports.Add(middle);
+            return prog;
+        }
+
+        [Fact]
+        public void ReportInASubreportOfASubreportIsPlacedByBothOffsetsInThePdf()
+        {
+            string dir = TestHelpers.NewFolder();
+            ITProgramCore prog = NestedSubreportProgram(dir);
+            Assert.Equal("1", Survey.Run(prog, "ReportConvertToPDF(\"R1\", \"r.pdf\")"));
+            string content = System.Text.Encoding.ASCII.GetString(new iTextSharp.text.pdf.PdfReader(Path.Combine(dir, "r.pdf")).GetPageContent(1));
+            var moves = System.Text.RegularExpressions.Regex.Matches(content.Substring(0, content.IndexOf("(Deep)Tj")), @"(-?[\d.]+) (-?[\d.]+) T[dm]");
+            double x = double.Parse(moves[moves.Count - 1].Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
+            Assert.InRange(x, 1.75 * 72 - 2, 1.75 * 72 + 4);
+        }
+
+        [Fact]
+        public void ReportInASubreportOfASubreportIsPlacedByBothOffsetsAndItsImageDownloadedInTheZpl()
+        {
+            string dir = TestHelpers.NewFolder();
+            ITProgramCore prog = NestedSubreportProgram(dir);
+            Assert.Equal("1", Survey.Run(prog, "ReportConvertToZPL(\"R1\", \"r.zpl\", \"\", \"\", \"\", \"\", \"\")"));
+            string zpl = File.ReadAllText(Path.Combine(dir, "r.zpl"));
+            Assert.Contains("^XGIMG0,", zpl);
+            Assert.Contains("~DGIMG0,", zpl);
+            Assert.Matches(@"\^FO525,\d+\^A[^\n]*\n?\^FDDeep\^FS", zpl);
+        }
+
+        [Fact]
+        public void QrBarcodeInTheZplKeepsItsWholeText()
+        {
+            string dir = TestHelpers.NewFolder();
+            ITProgramCore prog = ReportProgram(dir);
+            ((ITReportObject_Barcode)prog.listReports[0].listReportObjects.GetObjectByName("C1")).Symbology.DesignValue = ITReportObject_Barcode.Symbologies.QRCode;
+            Assert.Equal("1", Survey.Run(prog, "ReportConvertToZPL(\"R1\", \"r.zpl\", \"\", \"\", \"\", \"\", \"\")"));
+            Assert.Contains("^FDQA,ABC123^FS", File.ReadAllText(Path.Combine(dir, "r.zpl")));
+        }
+
         [Theory]
         [InlineData(LanguageFile.Language.English, null, "Ten records have been saved. An unregistered program cannot save more.")]
         [InlineData(LanguageFile.Language.CanadianFrench, null, "Ten records have been saved. An unregistered program cannot save more.")]
