@@ -167,9 +167,9 @@ namespace EvneNex
 		/// <summary>
 		/// Copy constructor. Each property gets its own copy, while gpsTrackingCfg is assigned from
 		/// the old object rather than copied. Prompts are rebuilt with this object as their
-		/// program. Subprompts, reports, the string table and the script state are not carried
-		/// over. The save list is rebuilt from the new property objects, so it must come after
-		/// them.
+		/// program, as are subprompts; reports are copied and the string table is shared. The
+		/// script state is not carried over. The save list is rebuilt from the new property
+		/// objects, so it must come after them.
 		/// </summary>
 		public ITProgramCore(ITProgramCore old)
 		{
@@ -236,6 +236,9 @@ namespace EvneNex
 			License = new License.ITLicense(this,old.License);
             gpsTrackingCfg = old.gpsTrackingCfg;
             listPrompts = new ITPromptList(old.listPrompts, this);
+            listSubPrompts = new ITPromptList(old.listSubPrompts, this);
+            listReports = new ITReportList(old.listReports);
+            stringTable = old.stringTable;
             listValFiles = new ITValidationFileList(old.listValFiles);
             listSupportFiles = new ITSupportFileList(old.listSupportFiles);
             listPrintFiles = new ITPrintFileList(old.listPrintFiles);

@@ -440,10 +440,13 @@ namespace EvneNex
 			License = new ITLicense(this, old.License);
 			oemLicense = new EvneNex.OEMLicense.ITOEMLicense(this, old.oemLicense);
 			// gpsTrackingCfg is assigned by reference, not rebuilt as the other members are, so
-			// both programs share the same object. Sub-prompts, reports, the string table and
-			// breakpoints are not copied and keep their field initialisers.
+			// both programs share the same object, as they share the string table. Breakpoints are
+			// not copied and keep their field initialisers.
 			gpsTrackingCfg = old.gpsTrackingCfg;
 			listPrompts = new ITPromptList(old.listPrompts, this);
+			listSubPrompts = new ITPromptList(old.listSubPrompts, this);
+			listReports = new ITReportList(old.listReports);
+			stringTable = old.stringTable;
 			listValFiles = new ITValidationFileList(old.listValFiles);
 			listSupportFiles = new ITSupportFileList(old.listSupportFiles);
 			listPrintFiles = new ITPrintFileList(old.listPrintFiles);

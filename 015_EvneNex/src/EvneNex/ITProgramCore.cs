@@ -454,6 +454,9 @@ namespace EvneNex
 			#endregion
 			#region Prompts
 			this.listPrompts = new ITPromptList(old.listPrompts, this);
+			this.listSubPrompts = new ITPromptList(old.listSubPrompts, this);
+			this.listReports = new ITReportList(old.listReports);
+			this.stringTable = old.stringTable;
 			#endregion
 			#region Validation Files
 			this.listValFiles = new ITValidationFileList(old.listValFiles);
