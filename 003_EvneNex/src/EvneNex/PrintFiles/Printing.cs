@@ -67,7 +67,7 @@ namespace EvneNex.PrintFiles
                 {
                     string strStringToSend = ConvertTextLine(Program, GlobalVariables, pFile.PrintFileData.DesignValue);
                     strStringToSend = ConvertASCII(strStringToSend);
-                    rawdata = System.Text.Encoding.ASCII.GetBytes(strStringToSend);
+                    rawdata = System.Text.Encoding.GetEncoding(28591).GetBytes(strStringToSend);
                 }
             }
             catch (Exception err)

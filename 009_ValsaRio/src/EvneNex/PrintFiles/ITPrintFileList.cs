@@ -342,7 +342,7 @@ namespace EvneNex.PrintFiles
           // Chk to see if we got any ASCII codes for specialized ASCII characters
           strConvertedFile = ConvertASCII(strConvertedFile);
           // convert the file to ASCII
-          bResult = System.Text.Encoding.ASCII.GetBytes(strConvertedFile);
+          bResult = System.Text.Encoding.GetEncoding(28591).GetBytes(strConvertedFile);
         }
       }
       catch (Exception ex)
