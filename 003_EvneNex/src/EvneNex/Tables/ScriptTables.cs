@@ -211,10 +211,8 @@ namespace EvneNex.Tables
                         _ScriptTables.Add(strDestTable, oDestTable);
                     }
 
-                    // The notification is raised for the source name even though the destination
-                    // is the table that changed.
                     if (ITHardwareBase.GlobalHardware != null)
-                        ITHardwareBase.GlobalHardware.ScriptTableUpdated(strSourceTableName);
+                        ITHardwareBase.GlobalHardware.ScriptTableUpdated(strDestTableName);
                 }
 
             }
@@ -288,10 +286,8 @@ namespace EvneNex.Tables
                     // add the row to the table
                     oDestTable.Rows.Add(DestRow);
 
-                    // The notification names the source even though the row was added to the
-                    // destination.
                     if (ITHardwareBase.GlobalHardware != null)
-                        ITHardwareBase.GlobalHardware.ScriptTableUpdated(strSourceTableName);
+                        ITHardwareBase.GlobalHardware.ScriptTableUpdated(strDestTableName);
 
                 }
 

@@ -200,8 +200,7 @@ namespace EvneNex.Tables
                     }
                     if (ITHardwareBase.GlobalHardware != null)
                     {
-                        // The notification names the source table, not the destination.
-                        ITHardwareBase.GlobalHardware.ScriptTableUpdated(strSourceTableName);
+                        ITHardwareBase.GlobalHardware.ScriptTableUpdated(strDestTableName);
                     }
                 }
             }
@@ -251,7 +250,7 @@ namespace EvneNex.Tables
 
                     if (ITHardwareBase.GlobalHardware != null)
                     {
-                        ITHardwareBase.GlobalHardware.ScriptTableUpdated(strSourceTableName);
+                        ITHardwareBase.GlobalHardware.ScriptTableUpdated(strDestTableName);
                     }
                 }
             }
