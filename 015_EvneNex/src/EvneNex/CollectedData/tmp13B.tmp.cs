@@ -86,7 +86,8 @@ namespace EvneNex.CollectedData
 		}
 
 		/// <summary>
-		/// Only sets the target program and folder and empties the pending fields. Nothing touches
+		/// Sets the target program and folder, empties the pending fields, and drops the cached
+		/// INSERT when the program or folder differs from the previous one. Nothing touches
 		/// the file until FinishCollectedDataRecord runs.
 		/// </summary>
 		public void StartCollectedDataRecord(string strProgramName, string strITBPath)
