@@ -49,9 +49,9 @@ namespace TalnoVik
 		public void PushProperty( ITProperty Property )
 		{
 			// The current property is pushed before the breakpoint list is refreshed, so the list
-			// loaded here belongs to the outgoing property, not the one being entered.
+			// loaded here belongs to the property being entered.
 			_PropertyStack.Push( _Property );
-			_listBreakpoints = _Program.listBreakpoints.GetBreakpointList( _Property );
+			_listBreakpoints = _Program.listBreakpoints.GetBreakpointList( Property );
 			_Property = Property;
 		}
 
