@@ -292,6 +292,60 @@ namespace Tests.Runtime
             Assert.Equal("3", Survey.Run(loaded, "CountValidation(\"cust.csv\")"));
         }
 
+        // A record whose first field is empty keeps its places, and an update by a match list
+        // changes the matching row.
+        [Fact]
+        public void ValidationRecordKeepsEmptyFieldsAndUpdatesByMatch()
+        {
+            string dir = TestHelpers.NewFolder(), file = Path.Combine(dir, "upd.itbx");
+            File.WriteAllText(Path.Combine(dir, "cust.csv"), "Code,Name,City\r\nA1,Alice,Oslo\r\n,Dan,Bergen\r\n");
+            ITProgramCore prog = Survey.Build("upd");
+            var valFile = new ITValidationFile();
+            valFile.FileName.DesignValue = "cust.csv";
+            foreach (string field in new[] { "Code", "Name", "City" })
+            {
+                var f = new ITValidationFileField();
+                f.FieldName.DesignValue = field;
+                valFile.listFields.Add(f);
+            }
+            prog.listValFiles.Add(valFile);
+            Assert.True(prog.Save(file, false, out string err), err);
+            ITHardwareBase.GlobalHardware = new ITHardwareBase();
+            var loaded = new ITProgramCore();
+            Assert.True(loaded.Load(file, false));
+            Assert.Equal("1", Survey.Run(loaded, "InitializeValidation(\"cust.csv\", 1)"));
+
+            Assert.True(ITValidationFile.LookupValidationRecord(loaded, "cust.csv", new ITValidationMatchList { new ITValidationMatchParam("Name", "Dan") }, out string record));
+            Assert.Equal("Bergen", ITValidationFile.ParseValidationField(loaded, "cust.csv", "City", record));
+            Assert.Equal(1, ITValidationFile.UpdateValidationRecord(loaded, "cust.csv", "A1\tAlicia\tOslo", new ITValidationMatchList { new ITValidationMatchParam("Code", "A1") }));
+            Assert.Equal("Alicia", Survey.Run(loaded, "LookupValidation(\"cust.csv\", \"Name\", \"Code\", \"A1\")"));
+        }
+
+        // A print file's <hh> code above 7F reaches the network printer as that byte.
+        [Fact]
+        public void PrintFileHexCodeAbove127ReachesThePrinterAsThatByte()
+        {
+            var printer = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            printer.Start();
+            try
+            {
+                ITProgramCore prog = Survey.Build("print");
+                prog.listPrintFiles.AddUniqueFile("label", "A<E9>B");
+                var accepted = printer.AcceptTcpClientAsync();
+                Assert.Equal("1", Survey.Run(prog, "RFPrtPrint(\"127.0.0.1\", " + ((System.Net.IPEndPoint)printer.LocalEndpoint).Port + ", \"label\")"));
+                using (var link = accepted.Result)
+                using (var data = new MemoryStream())
+                {
+                    link.GetStream().CopyTo(data);
+                    Assert.Equal(new byte[] { 0x41, 0xE9, 0x42 }, data.ToArray());
+                }
+            }
+            finally
+            {
+                printer.Stop();
+            }
+        }
+
         // The report: fixed text, text from a response, a box and a Code 39 barcode, in inches.
         static ITProgramCore ReportProgram(string dir)
         {
