@@ -206,8 +206,8 @@ namespace WCE50ClientCore
                         _Client.Connect(_Endpoint);
 
                     NetworkStream stream = _Client.GetStream();
-                    // ASCII encoding, so characters outside it are sent as '?'.
-                    Byte[] buffer = System.Text.Encoding.ASCII.GetBytes(sData);
+                    // Latin-1 encoding, so each character up to 255 is sent as that byte.
+                    Byte[] buffer = System.Text.Encoding.GetEncoding(28591).GetBytes(sData);
                     stream.Write(buffer, 0, buffer.Length);
                     iBytesWritten = buffer.Length;
                 }

@@ -152,7 +152,7 @@ namespace WCE50ClientCore
         /// </summary>
         internal override bool SendToBluetoothSPP(string strPrinterName, byte[] baData)
         {
-            return BluetoothSPPPorts.Write(strPrinterName, System.Text.Encoding.ASCII.GetString(baData)) == baData.Length;
+            return BluetoothSPPPorts.Write(strPrinterName, System.Text.Encoding.GetEncoding(28591).GetString(baData)) == baData.Length;
         }
 
         /// <summary>

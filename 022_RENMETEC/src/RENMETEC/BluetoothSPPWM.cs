@@ -213,9 +213,9 @@ namespace RENMETEC
                     }
                                         
                     Stream s = _Client.GetStream();
-                    // ASCII encoding: characters outside 7-bit ASCII go out as '?'. Returns the
+                    // Latin-1 encoding: each character up to 255 goes out as that byte. Returns the
                     // byte count, or 0 on failure.
-                    byte[] data = System.Text.Encoding.ASCII.GetBytes(sData);
+                    byte[] data = System.Text.Encoding.GetEncoding(28591).GetBytes(sData);
                     s.Write(data, 0, data.Length);
                     iStringLength = data.Length;
                 }
