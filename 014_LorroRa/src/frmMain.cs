@@ -56,7 +56,7 @@ namespace LorroRa
                 {
                     string bezierPallete = cfSettings.GetCustomFormSetting("Settings", "BezierPallete", "");
 
-                    ISkinProvider skinProvider = UserLookAndFeel.Default as ISkinProvider;
+                    ISkinProvider skinProvider = UserLookAndFeel.Default;
                     Skin skin = CommonSkins.GetSkin(skinProvider);
                     // Any failure in this block is swallowed, and the skin keeps its default
                     // palette.

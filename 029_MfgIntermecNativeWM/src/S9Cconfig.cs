@@ -123,7 +123,7 @@ namespace MfgIntermecNativeWM
                 Byte[] b2 = new Byte[uiByteCounter];
 
                 for (int j = 0; j < uiByteCounter; j++)
-                    b2[j] = (Byte)rgbCommandReply[j];
+                    b2[j] = rgbCommandReply[j];
 
 
 
@@ -166,7 +166,7 @@ namespace MfgIntermecNativeWM
                 // the allocation throws, and "" is returned.
                 Byte[] b2 = new Byte[uiByteCounter - 4];
                 for (int j = 0; j < uiByteCounter - 4; j++)
-                    b2[j] = (Byte)rgbCommandReply[j + 4];
+                    b2[j] = rgbCommandReply[j + 4];
 
 
                 Byte[] b1 = new Byte[uiByteCounter - 4];
@@ -257,7 +257,7 @@ namespace MfgIntermecNativeWM
                     Byte[] b2 = new Byte[uiByteCount];
 
                     for (int j = 0; j < uiByteCount; j++)
-                        b2[j] = (Byte)rgbCommandReply[j];
+                        b2[j] = rgbCommandReply[j];
 
 
 
@@ -316,7 +316,7 @@ namespace MfgIntermecNativeWM
 
                         Byte[] b2 = new Byte[uiByteCounter - 4];
                         for (int i = 0; i < uiByteCounter - 4; i++)
-                            b2[i] = (Byte)rgbCommandReply[i + 4];
+                            b2[i] = rgbCommandReply[i + 4];
 
                         // Holds the whole payload after the header, which may be longer than the
                         // iLength characters returned.
@@ -365,7 +365,7 @@ namespace MfgIntermecNativeWM
                         if (iLength == 0) return;
                         Byte[] b2 = new Byte[uiByteCounter - 4];
                         for (int i = 0; i < uiByteCounter; i++)
-                            b2[i] = (Byte)rgbCommandReply[i];
+                            b2[i] = rgbCommandReply[i];
                         b2.CopyTo(_bPostamble, 0);
                     }
                     catch (Exception ex) { }
@@ -396,7 +396,7 @@ namespace MfgIntermecNativeWM
 
                         Byte[] b2 = new Byte[uiByteCounter - 4];
                         for (int i = 0; i < uiByteCounter - 4; i++)
-                            b2[i] = (Byte)rgbCommandReply[i + 4];
+                            b2[i] = rgbCommandReply[i + 4];
 
                         // Holds the whole payload after the header, which may be longer than the
                         // iLength characters returned.
@@ -447,7 +447,7 @@ namespace MfgIntermecNativeWM
 
                         Byte[] b2 = new Byte[uiByteCounter - 4];
                         for (int i = 0; i < uiByteCounter; i++)
-                            b2[i] = (Byte)rgbCommandReply[i];
+                            b2[i] = rgbCommandReply[i];
                         b2.CopyTo(_bPreamble, 0);
 
                     }

@@ -289,12 +289,12 @@ namespace MfgIntermecNativeWM
                 switch (Symbology)
                 {
                     case SymbologyHelpersBase.Symbologies.AustralianPostal:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.AUSTRALIA_POST, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.AUSTRALIA_POST, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.Aztec:
                         if (bEnabled)
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, (byte)0x40, 1);
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, 0x40, 1);
                             if (Options != null)
                             {
                                 // Any IntOption7 above 0 sends three triples: the mode byte 0x02,
@@ -304,41 +304,41 @@ namespace MfgIntermecNativeWM
                                 if (Options.IntOption7 > 0)
                                 {
                                     IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, 0x02);
-                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, (byte)0x90, (byte)Options.IntOption7);
-                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, (byte)0x91, (byte)Options.IntOption6);
+                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, 0x90, (byte)Options.IntOption7);
+                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, 0x91, (byte)Options.IntOption6);
                                 }
                                 else
                                 {
                                     IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, 0x00);
-                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, (byte)0x90, (byte)0x00);
+                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, 0x90, 0x00);
                                 }
                             }
                             else
                             {
                                 IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, (byte)0x90, (byte)0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, 0x90, 0x00);
                             }
                         }
                         else
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, (byte)0x40, 0);
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_AZTEC, 0x40, 0);
                         }
                         break;
                     case SymbologyHelpersBase.Symbologies.BritishPostal:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.BRITISH_POST, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.BRITISH_POST, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.CanadianPostal:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.CANADIAN_POST, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.CANADIAN_POST, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.Codabar:
                         if (bEnabled)
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, (byte)0x40, 0x01);
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, 0x40, 0x01);
                             if (Options != null)
                             {
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, (byte)0x4C, GetBitOpt(Options.IntOption0));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, (byte)0x54, GetBitOpt(Options.IntOption1));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, (byte)0x58, GetBitOpt(Options.IntOption2));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, 0x4C, GetBitOpt(Options.IntOption0));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, 0x54, GetBitOpt(Options.IntOption1));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, 0x58, GetBitOpt(Options.IntOption2));
                                 // A length value is sent only when IntOption4 equals IntOption3,
                                 // and the value written is that number plus 2. For example, 10 and
                                 // 10 give 0x53 = 1 and 0x50 = 12. When the two differ, both are
@@ -346,131 +346,131 @@ namespace MfgIntermecNativeWM
                                 // is sent as 0.
                                 if (Options.IntOption4 == Options.IntOption3)
                                 {
-                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, (byte)0x53, 0x01);
-                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, (byte)0x50, (byte)(Options.IntOption4 + 2));
+                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, 0x53, 0x01);
+                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, 0x50, (byte)(Options.IntOption4 + 2));
                                 }
                                 else
                                 {
-                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, (byte)0x53, 0x00);
-                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, (byte)0x50, 0x00);
+                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, 0x53, 0x00);
+                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, 0x50, 0x00);
                                 }
                             }
                             else
                             {
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, (byte)0x58, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, (byte)0x4C, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, (byte)0x54, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, (byte)0x53, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, (byte)0x50, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, 0x58, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, 0x4C, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, 0x54, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, 0x53, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, 0x50, 0x00);
                             }
                         }
                         else
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, (byte)0x40, 0x00);
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABAR, 0x40, 0x00);
                         }
                         break;
                     case SymbologyHelpersBase.Symbologies.Codablock:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABLOCK, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABLOCK, 0x40, (byte)(bEnabled ? 1 : 0));
                         // Both Codablock parameters follow the same on/off value.
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABLOCK, (byte)0x41, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODABLOCK, 0x41, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.Code11:
                         if (bEnabled)
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, (byte)0x40, 0x01);
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, 0x40, 0x01);
                             if (Options != null)
                             {
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, (byte)0x54, GetBitOpt(Options.IntOption1));
-                                IntAddParam(msCfg,(byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11,(byte)0x53, 0x00 );
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, (byte)0x50, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, 0x54, GetBitOpt(Options.IntOption1));
+                                IntAddParam(msCfg,(byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, 0x53, 0x00 );
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, 0x50, 0x00);
                             }
                             else
                             {
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, (byte)0x54, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, (byte)0x53, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, (byte)0x50, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, 0x54, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, 0x53, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, 0x50, 0x00);
                             }
                         }
                         else
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, (byte)0x40, 0x00);
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE11, 0x40, 0x00);
                         }
                         break;
                     case SymbologyHelpersBase.Symbologies.Code128:
                         if (bEnabled)
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, (byte)0x40, 0x01); 
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, 0x40, 0x01); 
                             if (Options != null)
                             {
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, (byte)0x54, GetBitOpt(Options.IntOption1));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, (byte)0x53, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, (byte)0x50, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, 0x54, GetBitOpt(Options.IntOption1));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, 0x53, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, 0x50, 0x00);
                             }
                             else
                             {
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, (byte)0x54, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, (byte)0x53, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, (byte)0x50, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, 0x54, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, 0x53, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, 0x50, 0x00);
                             }
                         }
                         else
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, (byte)0x40, 0x00);
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE128, 0x40, 0x00);
                         }
                         break;
                     case SymbologyHelpersBase.Symbologies.Code16K:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE16K, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE16K, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.Code39:
                         if (bEnabled)
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x40, 0x01);
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, 0x40, 0x01);
                             if (Options != null)
                             {
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x5A, GetBitOpt(Options.IntOption3));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x58, GetBitOpt(Options.IntOption2));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x4C, GetBitOpt(Options.IntOption0));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x54, GetBitOpt(Options.IntOption1));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, 0x5A, GetBitOpt(Options.IntOption3));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, 0x58, GetBitOpt(Options.IntOption2));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, 0x4C, GetBitOpt(Options.IntOption0));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, 0x54, GetBitOpt(Options.IntOption1));
                                 // Same rule as Codabar, using IntOption6 and IntOption5. For
                                 // example, 8 and 8 send 0x50 = 10, and unequal values send 0x53 =
                                 // 0 and 0x50 = 0.
                                 if (Options.IntOption6 == Options.IntOption5)
                                 {
-                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x53, 0x01);
-                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x50, (byte)(Options.IntOption6 + 2));
+                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, 0x53, 0x01);
+                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, 0x50, (byte)(Options.IntOption6 + 2));
                                 }
                                 else
                                 {
-                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x53, 0x00);
-                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x50, 0x00);
+                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, 0x53, 0x00);
+                                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, 0x50, 0x00);
                                 }
                             }
                             else
                             {
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x5A, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x58, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x4C, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x54, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x53, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x50, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, 0x5A, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, 0x58, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, 0x4C, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, 0x54, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, 0x53, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, 0x50, 0x00);
                             }
                         }
                         else
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, (byte)0x40, 0x00);
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE39, 0x40, 0x00);
                         }
                         break;
                     case SymbologyHelpersBase.Symbologies.Code49:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE49, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE49, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.Code93:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE93, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_CODE93, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.DataMatrix:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_DATAMATRIX, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_DATAMATRIX, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.DutchPostal:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.DUTCH_POST, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.DUTCH_POST, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.EAN13:
                         if (bEnabled)
@@ -480,118 +480,118 @@ namespace MfgIntermecNativeWM
                             // Parameters 0x45, 0x46, 0x5D and 0x54 are shared among them, so when
                             // more than one is enabled, the same parameter appears several times
                             // in one stream.
-                            IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x43, 0x01 );
+                            IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x43, 0x01 );
                             if ( Options != null )
                             {
-                                IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x57, GetBitOpt( Options.IntOption0 ) );
-                                IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x45, GetBitOpt( Options.IntOption1 ) );
-                                IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x46, GetBitOpt( Options.IntOption2 ) );
-                                IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x5D, GetBitOpt( Options.IntOption3 ) );
+                                IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x57, GetBitOpt( Options.IntOption0 ) );
+                                IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x45, GetBitOpt( Options.IntOption1 ) );
+                                IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x46, GetBitOpt( Options.IntOption2 ) );
+                                IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x5D, GetBitOpt( Options.IntOption3 ) );
                             }
                             else
                             {
-                                IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x57, 0x01 );
-                                IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x45, 0x00 );
-                                IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x46, 0x00 );
-                                IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x5D, 0x00 );
+                                IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x57, 0x01 );
+                                IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x45, 0x00 );
+                                IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x46, 0x00 );
+                                IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x5D, 0x00 );
                             }
                         }
                         else
                         {
-                            IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x43, 0x00 );
+                            IntAddParam( msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x43, 0x00 );
                         }
                         break;
                     case SymbologyHelpersBase.Symbologies.EAN8:
                         if (bEnabled)
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x42, 0x01);
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x42, 0x01);
                             if ( Options != null)
                             {
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x56, GetBitOpt(Options.IntOption0));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x45, GetBitOpt(Options.IntOption1));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x46, GetBitOpt(Options.IntOption2));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x5D, GetBitOpt(Options.IntOption3));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x56, GetBitOpt(Options.IntOption0));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x45, GetBitOpt(Options.IntOption1));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x46, GetBitOpt(Options.IntOption2));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x5D, GetBitOpt(Options.IntOption3));
                             }
                             else
                             {
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x56, 0x01);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x45, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x46, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x5D, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x56, 0x01);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x45, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x46, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x5D, 0x00);
                             }
                         }
                         else
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x42, 0x00);
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x42, 0x00);
                         }
                         break;
                     case SymbologyHelpersBase.Symbologies.I25:
                         if (bEnabled)
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, (byte)0x40, 0x01); 
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, 0x40, 0x01); 
                             if (Options != null)
                             {
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, (byte)0x4C, GetBitOpt(Options.IntOption0));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, (byte)0x54, GetBitOpt(Options.IntOption1));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, (byte)0x53, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, (byte)0x50, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, 0x4C, GetBitOpt(Options.IntOption0));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, 0x54, GetBitOpt(Options.IntOption1));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, 0x53, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, 0x50, 0x00);
                             }
                             else
                             {
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, (byte)0x4C, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, (byte)0x54, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, (byte)0x53, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, (byte)0x50, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, 0x4C, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, 0x54, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, 0x53, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, 0x50, 0x00);
                             }
                         }
                         else
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, (byte)0x40, 0x00);
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_INTERLEAVED_2OF5, 0x40, 0x00);
                         }
                         break;
                     case SymbologyHelpersBase.Symbologies.JapanesePostal:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.JAPAN_POST, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.JAPAN_POST, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.Matrix25:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_MATRIX_2OF5, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_MATRIX_2OF5, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.Maxicode:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_MAXICODE, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_MAXICODE, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.MSI:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_MSICODE, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_MSICODE, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.PDF417:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_PDF417, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_PDF417, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.Planet:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.PLANET, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.PLANET, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.Plessey:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_PLESSYCODE, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_PLESSYCODE, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.Postnet:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.POSTNET, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.POSTNET, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.QR:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_QRCODE, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_QRCODE, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.RSS:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_RSS, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_RSS, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.Telepen:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_TELEPEN, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_TELEPEN, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.TLCode39:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_TLC39, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_TLC39, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.ECCUCC:
-                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UCCCOMPISITE, (byte)0x40, (byte)(bEnabled ? 1 : 0));
+                        IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UCCCOMPISITE, 0x40, (byte)(bEnabled ? 1 : 0));
                         break;
                     case SymbologyHelpersBase.Symbologies.UPCA:
                         if (bEnabled)
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x40, 0x01);
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x40, 0x01);
                             if (Options != null)
                             {
                                 // Each flag is set when IntOption6 or its own option is nonzero.
@@ -599,32 +599,32 @@ namespace MfgIntermecNativeWM
                                 // 0 still gives btA = 1 and btB = 1.
                                 byte btA = (Options.IntOption6 != 0 || Options.IntOption0 != 0) ? (byte)0x1 : (byte)0x0;
                                 byte btB = (Options.IntOption6 != 0 || Options.IntOption1 != 0) ? (byte)0x1 : (byte)0x0;
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x54, btA);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x58, btB);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x45, GetBitOpt(Options.IntOption2));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x46, GetBitOpt(Options.IntOption3));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x5D, GetBitOpt(Options.IntOption4));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x5A, 0x00 );
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x54, btA);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x58, btB);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x45, GetBitOpt(Options.IntOption2));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x46, GetBitOpt(Options.IntOption3));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x5D, GetBitOpt(Options.IntOption4));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x5A, 0x00 );
                             }
                             else
                             {
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x54, 0x01);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x58, 0x01);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x45, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x46, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x5D, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x5A, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x54, 0x01);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x58, 0x01);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x45, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x46, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x5D, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x5A, 0x00);
                             }
                         }
                         else
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x40, 0x00);
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x40, 0x00);
                         }
                         break;
                     case SymbologyHelpersBase.Symbologies.UPCE:
                         if (bEnabled)
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x41, 0x01); 
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x41, 0x01); 
                             if (Options != null)
                             {
                                 // Same rule as for UPC-A, with IntOption7 acting as the shared
@@ -632,26 +632,26 @@ namespace MfgIntermecNativeWM
                                 // IntOption1 = 0 give btA = 1 and btB = 0.
                                 byte btA = (Options.IntOption7 != 0 || Options.IntOption0 != 0) ? (byte)0x1 : (byte)0x0;
                                 byte btB = (Options.IntOption7 != 0 || Options.IntOption1 != 0) ? (byte)0x1 : (byte)0x0;
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x54, btA);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x59, btB);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x45, GetBitOpt(Options.IntOption2));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x46, GetBitOpt(Options.IntOption3));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x5D, GetBitOpt(Options.IntOption4));
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x5B, GetBitOpt(Options.IntOption6));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x54, btA);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x59, btB);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x45, GetBitOpt(Options.IntOption2));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x46, GetBitOpt(Options.IntOption3));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x5D, GetBitOpt(Options.IntOption4));
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x5B, GetBitOpt(Options.IntOption6));
                             }
                             else
                             {
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x54, 0x01);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x59, 0x01);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x45, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x46, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x5D, 0x00);
-                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x5B, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x54, 0x01);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x59, 0x01);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x45, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x46, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x5D, 0x00);
+                                IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x5B, 0x00);
                             }
                         }
                         else
                         {
-                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, (byte)0x41, 0x00);
+                            IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_UPC_EAN, 0x41, 0x00);
                         }
                         break;
                     case SymbologyHelpersBase.Symbologies.UCCEAN128:
@@ -675,7 +675,7 @@ namespace MfgIntermecNativeWM
                 using (System.IO.MemoryStream msCfg = new System.IO.MemoryStream())
                 {
                     // The message format setting always goes first, before any symbology triples.
-                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_MESSAGE_FORMAT, (byte)0x40, 0x00);
+                    IntAddParam(msCfg, (byte)tagISCPSetupGroup.ITC_ISCP_SETUP_GROUP_MESSAGE_FORMAT, 0x40, 0x00);
                     // NONE means configure from the list or the default set. Any other value
                     // enables only that one symbology with default options, and everything else is
                     // turned off by the pass below.
@@ -686,7 +686,7 @@ namespace MfgIntermecNativeWM
                             // Specialized
                             foreach (KeyValuePair<SymbologyHelpersBase.Symbologies, SymbologySettingsBase> kvp in SymbologyConfigList.List)
                             {
-                                SymbologySettingsBase s = (SymbologySettingsBase)kvp.Value;
+                                SymbologySettingsBase s = kvp.Value;
                                 // Only enabled entries are written here. Entries with Enabled
                                 // false fall through to the disable pass below, which writes their
                                 // off setting.
@@ -774,7 +774,7 @@ namespace MfgIntermecNativeWM
         /// <returns></returns>
         internal static byte ConvertSymbologyToIntermec( SymbologyHelpersBase.Symbologies eSymbology )
         {
-            byte b = (byte)0;
+            byte b = 0;
 
             // Returns the IntermecID of the first entry with this symbology, or 0 when none
             // matches.

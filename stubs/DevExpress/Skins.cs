@@ -205,7 +205,7 @@ namespace DevExpress.XtraEditors.ColorWheel
         private Color? Pick(Color current)
         {
             using (var dlg = new ColorDialog { Color = current, FullOpen = true })
-                return dlg.ShowDialog(this) == DialogResult.OK ? dlg.Color : (Color?)null;
+                return dlg.ShowDialog(this) == DialogResult.OK ? dlg.Color : null;
         }
     }
 }

@@ -197,7 +197,7 @@ namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
             tabStrip.Visible = parent.MdiChildren.Length > 0;
         }
 
-        private void BeginRefresh() { if (parent.IsHandleCreated) parent.BeginInvoke((Action)Refresh); }
+        private void BeginRefresh() { if (parent.IsHandleCreated) parent.BeginInvoke(Refresh); }
     }
 }
 

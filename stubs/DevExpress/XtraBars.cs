@@ -253,7 +253,7 @@ namespace DevExpress.XtraBars
 
         internal override IEnumerable<ToolStripItem> CreateItems(BarItemLink link, BarPlace place)
         {
-            ToolStripDropDownItem item = place == BarPlace.Menu ? new ToolStripMenuItem() : (ToolStripDropDownItem)new ToolStripDropDownButton();
+            ToolStripDropDownItem item = place == BarPlace.Menu ? new ToolStripMenuItem() : new ToolStripDropDownButton();
             BarStrip.Fill(item.DropDownItems, ItemLinks, BarPlace.Menu);
             item.DropDownOpening += (s, e) => { Popup?.Invoke(this, EventArgs.Empty); BarStrip.Fill(item.DropDownItems, ItemLinks, BarPlace.Menu); };
             yield return Track(item, link, place);
@@ -285,7 +285,7 @@ namespace DevExpress.XtraBars
 
         internal override IEnumerable<ToolStripItem> CreateItems(BarItemLink link, BarPlace place)
         {
-            ToolStripDropDownItem item = place == BarPlace.Menu ? new ToolStripMenuItem() : (ToolStripDropDownItem)new ToolStripDropDownButton();
+            ToolStripDropDownItem item = place == BarPlace.Menu ? new ToolStripMenuItem() : new ToolStripDropDownButton();
             item.DropDownOpening += (s, e) => FillGallery(item);
             FillGallery(item);
             yield return Track(item, link, place);
@@ -378,7 +378,7 @@ namespace DevExpress.XtraBars
             foreach (BarItemLink link in links)
             {
                 if (link.BeginGroup && target.Count > 0)
-                    target.Add(place == BarPlace.Status ? (ToolStripItem)new ToolStripStatusLabel("|") { ForeColor = SystemColors.GrayText } : new ToolStripSeparator());
+                    target.Add(place == BarPlace.Status ? new ToolStripStatusLabel("|") { ForeColor = SystemColors.GrayText } : new ToolStripSeparator());
                 foreach (var item in link.Item.CreateItems(link, place)) target.Add(item);
             }
         }

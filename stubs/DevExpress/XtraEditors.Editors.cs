@@ -282,7 +282,7 @@ namespace DevExpress.XtraEditors
         protected override void ApplyProperties()
         {
             base.ApplyProperties();
-            var p = Properties as RepositoryItemButtonEdit;
+            var p = Properties;
             if (p == null) return;
             if (textControl is TextBox tb)
             {
@@ -809,7 +809,7 @@ namespace DevExpress.XtraEditors
                     else d = Convert.ToDecimal(value, CultureInfo.InvariantCulture);
                     value = d;
                 }
-                base.EditValue = value == null ? null : (object)Clamp((decimal)(value == DBNull.Value ? 0m : value));
+                base.EditValue = value == null ? null : Clamp((decimal)(value == DBNull.Value ? 0m : value));
             }
         }
 
@@ -880,7 +880,7 @@ namespace DevExpress.XtraEditors
             get { return base.EditValue; }
             set
             {
-                if (value is string s) value = DateTime.TryParse(s, out var d) ? d : (object)null;
+                if (value is string s) value = DateTime.TryParse(s, out var d) ? d : null;
                 base.EditValue = value == DBNull.Value ? null : value;
             }
         }
@@ -935,7 +935,7 @@ namespace DevExpress.XtraEditors
             set
             {
                 if (value is TimeSpan ts) value = DateTime.Today + ts;
-                else if (value is string s) value = DateTime.TryParse(s, out var d) ? d : (object)null;
+                else if (value is string s) value = DateTime.TryParse(s, out var d) ? d : null;
                 base.EditValue = value == DBNull.Value ? null : value;
             }
         }

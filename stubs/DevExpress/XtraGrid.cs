@@ -220,7 +220,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (e.RowIndex == newRowIndex) newRowIndex = -1;
                 object row = e.RowIndex < grid.Rows.Count ? grid.Rows[e.RowIndex].DataBoundItem : null;
                 if (RowUpdated != null && grid.IsHandleCreated)
-                    grid.BeginInvoke((Action)(() => RowUpdated?.Invoke(this, new RowObjectEventArgs(handle, row))));
+                    grid.BeginInvoke(() => RowUpdated?.Invoke(this, new RowObjectEventArgs(handle, row)));
                 else RowUpdated?.Invoke(this, new RowObjectEventArgs(handle, row));
             };
             grid.UserDeletingRow += (s, e) =>

@@ -105,7 +105,7 @@ namespace DevExpress.BarCodes
             set
             {
                 symbology = value;
-                generator = value == Symbology.QRCode ? new QRCodeGenerator() : value == Symbology.DataMatrix ? new DataMatrixGenerator() : (BarCodeGeneratorBase)new Code128Generator();
+                generator = value == Symbology.QRCode ? new QRCodeGenerator() : value == Symbology.DataMatrix ? new DataMatrixGenerator() : new Code128Generator();
             }
         }
 

@@ -88,7 +88,7 @@ namespace TalnoVik
 						{
 							// The index text goes through SafeInt and is narrowed to int before it
 							// reaches the element.
-							int iIndex = (int)strIndex.SafeInt();
+							int iIndex = strIndex.SafeInt();
 							int iRet = promptElement.ElementDeleteItem(strPromptElementName, iIndex);
 							oResult = iRet.ToString();
 						}
@@ -136,7 +136,7 @@ namespace TalnoVik
 						ITElement promptElement = GetElementFromPromptElementName(eng, strPromptElementName);
 						if(promptElement != null)
 						{
-							int iIndex = (int)strIndex.SafeInt();
+							int iIndex = strIndex.SafeInt();
 
 							int iRet = promptElement.ElementInsertItem(strPromptElementName, iIndex, strNewItem, strNewItemData);
 							oResult = iRet.ToString();
@@ -186,7 +186,7 @@ namespace TalnoVik
 						ITElement promptElement = GetElementFromPromptElementName(eng, strPromptElementName);
 						if(promptElement != null)
 						{
-							int iRow = (int)strRow.SafeInt();
+							int iRow = strRow.SafeInt();
 
 							Color textColor = strTextColor.RGBStringToColor();
 							Color rowColor = strRowColor.RGBStringToColor();
@@ -240,7 +240,7 @@ namespace TalnoVik
 						ITElement promptElement = GetElementFromPromptElementName(eng, strPromptElementName);
 						if(promptElement != null)
 						{
-							int iRow = (int)strRow.SafeInt();
+							int iRow = strRow.SafeInt();
 
 							Color backgroundColor = strBackgroundColor.RGBStringToColor();
 							// Null tells the element that no alternate colour was given. Passing a
@@ -362,7 +362,7 @@ namespace TalnoVik
 						int iIndex = 0;
 						eng.Evaluate(listParams[(int)Definitions.ItScrollToIndexParamCount.ElementName], ref strPromptElementName);
 						eng.Evaluate(listParams[(int)Definitions.ItScrollToIndexParamCount.Index], ref strIndex);
-						iIndex = (int)strIndex.SafeInt();
+						iIndex = strIndex.SafeInt();
 						ITElement promptElement = GetElementFromPromptElementName(eng, strPromptElementName);
 						if(promptElement != null)
 						{

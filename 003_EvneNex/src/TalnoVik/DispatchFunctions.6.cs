@@ -736,7 +736,7 @@ namespace TalnoVik
 						// A negative digit count rounds to the left of the decimal point. With -2
 						// the factor is 100, so 1250 becomes 12.5, rounds to 13, and comes back as
 						// 1300.
-						int iFactor = GlobalHelpers.SafeInt((object)Math.Pow(10, Math.Abs(iDigitsRight)));
+						int iFactor = GlobalHelpers.SafeInt(Math.Pow(10, Math.Abs(iDigitsRight)));
 						// The guard only matters if the factor fails to convert, because the cap
 						// above leaves the count bounded only from above. A factor of 0 skips the
 						// scaling and rounds to the nearest whole number.
@@ -769,7 +769,7 @@ namespace TalnoVik
 		private decimal RoundAwayFromZero(decimal startValue, int digits)
 		{
             decimal decDigit = (decimal)Math.Pow(10, digits);
-			decimal decTemp = (decimal)startValue * (decDigit);
+			decimal decTemp = startValue * (decDigit);
 			long lTemp;
 			// The first digit after the scaled decimal point, taken as its absolute value so that
 			// negative inputs use the same threshold of 5 as positive ones.
@@ -780,7 +780,7 @@ namespace TalnoVik
 			// Round away from zero, Truncate towards zero
 			lTemp = (long)decTemp;
 			if (lRoundDigit >= 5) lTemp += System.Math.Sign(startValue);
-			decimal decResult = (decimal)lTemp / (decDigit);
+			decimal decResult = lTemp / (decDigit);
 
 			return decResult;
 		}

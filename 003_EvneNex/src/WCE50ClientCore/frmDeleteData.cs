@@ -38,8 +38,8 @@ namespace WCE50ClientCore
         {
             try
             {
-                int width = this.Owner.Width * (int)90 / 100;
-                int height = this.Owner.Height * (int)80 / 100;
+                int width = this.Owner.Width * 90 / 100;
+                int height = this.Owner.Height * 80 / 100;
                 Point PointOnScreen = this.Owner.PointToScreen(new Point(0, 0));
 
                 this.Left = (this.Owner.Width - width) / 2 + PointOnScreen.X;

@@ -31,7 +31,7 @@ namespace WCE50ClientCore
             // style is written back unchanged.
             IntPtr hWnd = Win32Window.FindWindow(null, this.Text);
             int lExStyle = Win32Window.GetWindowLong(hWnd, GWL.STYLE);
-            lExStyle = (int)(lExStyle);
+            lExStyle = lExStyle;
             Win32Window.SetWindowLong(hWnd, GWL.STYLE, lExStyle);
         }
 

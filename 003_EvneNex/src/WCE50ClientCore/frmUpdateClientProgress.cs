@@ -25,7 +25,7 @@ namespace WCE50ClientCore
             // replaces it. The style is written back unchanged.
             IntPtr hWnd = Win32Window.FindWindow(null, this.Text);
             int lExStyle = Win32Window.GetWindowLong(hWnd, GWL.STYLE);
-            lExStyle = (int)(lExStyle);
+            lExStyle = lExStyle;
             Win32Window.SetWindowLong(hWnd, GWL.STYLE, lExStyle);
         }
 

@@ -141,11 +141,11 @@ namespace JalvoVan
             try
             {
                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                    (Enum)LogEntryID.LogEntryIDs.RemoteScriptRequestDetails,
+                    LogEntryID.LogEntryIDs.RemoteScriptRequestDetails,
                     "Remote Script Program: " + Request.ProgramName);
 
                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                    (Enum)LogEntryID.LogEntryIDs.RemoteScriptRequestDetails,
+                    LogEntryID.LogEntryIDs.RemoteScriptRequestDetails,
                     "Remote Script Name: " + Request.RemoteScriptName);
 
                 // A null parameter array throws here; the outer catch logs it and the call returns
@@ -153,7 +153,7 @@ namespace JalvoVan
                 for (int i = 0; i < Request.saParameters.GetLength(0); i++)
                 {
                     LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                        (Enum)LogEntryID.LogEntryIDs.RemoteScriptRequestDetails,
+                        LogEntryID.LogEntryIDs.RemoteScriptRequestDetails,
                         "Param" + (i + 1).ToString() + ": " + Request.saParameters[i]);
                 } // end for i
 
@@ -168,8 +168,8 @@ namespace JalvoVan
                 // An empty path means no program is configured under this name.
                 if (sFullITBXPath.Length > 0)
                 {
-                    LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information, 
-                        (Enum)LogEntryID.LogEntryIDs.FullITBXPath, "Full ITBX Path: " + sFullITBXPath);
+                    LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
+                        LogEntryID.LogEntryIDs.FullITBXPath, "Full ITBX Path: " + sFullITBXPath);
 
                     if (File.Exists(sFullITBXPath))
                     {
@@ -177,8 +177,8 @@ namespace JalvoVan
 
                         if (rsts.Program != null)
                         {
-                            LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information, 
-                                (Enum)LogEntryID.LogEntryIDs.ITBXLoaded, "ITBX Loaded");
+                            LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
+                                LogEntryID.LogEntryIDs.ITBXLoaded, "ITBX Loaded");
 
 
                             // A fresh GUID for each request keeps tokens from clashing between
@@ -187,7 +187,7 @@ namespace JalvoVan
 
                             // Log the response token
                             LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                                (Enum)LogEntryID.LogEntryIDs.RequestTokenCreated,
+                                LogEntryID.LogEntryIDs.RequestTokenCreated,
                                 "Request Token Created: " + Response.ResponseToken);
 
 
@@ -214,7 +214,7 @@ namespace JalvoVan
                                 // RemoteScriptComplete removes it.
                                 Response.Response = rsts.Response;
                                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                                    (Enum)LogEntryID.LogEntryIDs.RemoteScriptResponseReady,
+                                    LogEntryID.LogEntryIDs.RemoteScriptResponseReady,
                                     "Response is ready");
 
                                 rsrcRet = RemoteScriptReturnCodes.SuccessResponseReady;
@@ -222,7 +222,7 @@ namespace JalvoVan
                             else
                             {
                                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                                    (Enum)LogEntryID.LogEntryIDs.RemoteScriptResponseNotReady,
+                                    LogEntryID.LogEntryIDs.RemoteScriptResponseNotReady,
                                     "Response is not ready");
 
                                 rsrcRet = RemoteScriptReturnCodes.SuccessResponseNotReady;
@@ -230,22 +230,22 @@ namespace JalvoVan
                         }
                         else
                         {
-                            LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning, 
-                                (Enum)LogEntryID.LogEntryIDs.ITBXNotLoaded, "Unable to load the ITBX");
+                            LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning,
+                                LogEntryID.LogEntryIDs.ITBXNotLoaded, "Unable to load the ITBX");
                             rsrcRet = RemoteScriptReturnCodes.UnableToLoadProgram;
                         } // end if / else if program was loaded
                     }
                     else
                     {
-                        LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning, 
-                            (Enum)LogEntryID.LogEntryIDs.ITBXDoesNotExist, "ITBX does not exist");
+                        LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning,
+                            LogEntryID.LogEntryIDs.ITBXDoesNotExist, "ITBX does not exist");
                         rsrcRet = RemoteScriptReturnCodes.ProgramNotFound;
                     } // end if / else if the full path exists
                 }
                 else
                 {
-                    LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning, 
-                        (Enum)LogEntryID.LogEntryIDs.ServerNotConfiguredForProgram, "Server not configured for program");
+                    LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning,
+                        LogEntryID.LogEntryIDs.ServerNotConfiguredForProgram, "Server not configured for program");
                     rsrcRet = RemoteScriptReturnCodes.ServerNotConfiguredForProgram;
                 } // end if we had a program file name                
             }
@@ -273,21 +273,21 @@ namespace JalvoVan
             try
             {
                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                    (Enum)LogEntryID.LogEntryIDs.RemoteScriptFileRequestDetails,
+                    LogEntryID.LogEntryIDs.RemoteScriptFileRequestDetails,
                     "Remote Script File Program: " + Request.ProgramName);
 
                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                    (Enum)LogEntryID.LogEntryIDs.RemoteScriptFileRequestDetails,
+                    LogEntryID.LogEntryIDs.RemoteScriptFileRequestDetails,
                     "Remote Script File: " + Request.RemoteScriptFile);
 
                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                    (Enum)LogEntryID.LogEntryIDs.RemoteScriptFileRequestDetails,
+                    LogEntryID.LogEntryIDs.RemoteScriptFileRequestDetails,
                     "Remote Script File Function: " + Request.FunctionName);
 
                 for (int i = 0; i < Request.saParameters.GetLength(0); i++)
                 {
                     LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                        (Enum)LogEntryID.LogEntryIDs.RemoteScriptFileRequestDetails,
+                        LogEntryID.LogEntryIDs.RemoteScriptFileRequestDetails,
                         "Param" + (i + 1).ToString() + ": " + Request.saParameters[i]);
                 } // end for i
 
@@ -302,7 +302,7 @@ namespace JalvoVan
                         sScriptPath = Path.Combine(sScriptPath, Request.RemoteScriptFile);
 
                         LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                            (Enum)LogEntryID.LogEntryIDs.RemoteScriptFileFullScriptFilePath, "Full Script File Path: " + sScriptPath);
+                            LogEntryID.LogEntryIDs.RemoteScriptFileFullScriptFilePath, "Full Script File Path: " + sScriptPath);
 
                         RemoteScriptThreadState rsts = new RemoteScriptThreadState();
 
@@ -311,7 +311,7 @@ namespace JalvoVan
                         if (rsts.Program != null)
                         {
                             LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                                (Enum)LogEntryID.LogEntryIDs.ITBXLoaded, "ITBX Loaded");
+                                LogEntryID.LogEntryIDs.ITBXLoaded, "ITBX Loaded");
 
                             rsts.Authentication = Authentication;
                             rsts.RemoteScriptName = Request.FunctionName;
@@ -331,7 +331,7 @@ namespace JalvoVan
 
                                 // Log the response token
                                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                                    (Enum)LogEntryID.LogEntryIDs.RequestTokenCreated,
+                                    LogEntryID.LogEntryIDs.RequestTokenCreated,
                                     "Response Token Created: " + Response.ResponseToken);
 
                                 rsts.ResponseToken = Response.ResponseToken;
@@ -345,7 +345,7 @@ namespace JalvoVan
                                 {
                                     Response.Response = rsts.Response;
                                     LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                                        (Enum)LogEntryID.LogEntryIDs.RemoteScriptFileResponseReady,
+                                        LogEntryID.LogEntryIDs.RemoteScriptFileResponseReady,
                                         "Response is ready");
 
                                     rsrcRet = RemoteScriptReturnCodes.SuccessResponseReady;
@@ -353,7 +353,7 @@ namespace JalvoVan
                                 else
                                 {
                                     LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                                        (Enum)LogEntryID.LogEntryIDs.RemoteScriptFileResponseNotReady,
+                                        LogEntryID.LogEntryIDs.RemoteScriptFileResponseNotReady,
                                         "Response is not ready");
 
                                     rsrcRet = RemoteScriptReturnCodes.SuccessResponseNotReady;
@@ -362,28 +362,28 @@ namespace JalvoVan
                             else
                             {
                                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning,
-                                    (Enum)LogEntryID.LogEntryIDs.RemoteScriptFileScriptFileDoesNotExist, "Script File does not exist");
+                                    LogEntryID.LogEntryIDs.RemoteScriptFileScriptFileDoesNotExist, "Script File does not exist");
                                 rsrcRet = RemoteScriptReturnCodes.ProgramNotFound;
                             } // end if / else if script file exists
                         }
                         else
                         {
                             LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning,
-                                (Enum)LogEntryID.LogEntryIDs.ITBXNotLoaded, "Unable to load the ITBX");
+                                LogEntryID.LogEntryIDs.ITBXNotLoaded, "Unable to load the ITBX");
                             rsrcRet = RemoteScriptReturnCodes.UnableToLoadProgram;
                         } // end if / else if program was loaded
                     }
                     else
                     {
                         LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning,
-                            (Enum)LogEntryID.LogEntryIDs.ITBXDoesNotExist, "ITBX does not exist");
+                            LogEntryID.LogEntryIDs.ITBXDoesNotExist, "ITBX does not exist");
                         rsrcRet = RemoteScriptReturnCodes.ProgramNotFound;
                     } // end if / else if the full path exists
                 }
                 else
                 {
                     LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning,
-                        (Enum)LogEntryID.LogEntryIDs.ServerNotConfiguredForProgram, "Server not configured for program");
+                        LogEntryID.LogEntryIDs.ServerNotConfiguredForProgram, "Server not configured for program");
                     rsrcRet = RemoteScriptReturnCodes.ServerNotConfiguredForProgram;
                 } // end if we had a program file name                
             }
@@ -411,17 +411,17 @@ namespace JalvoVan
             try
             {
                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                    (Enum)LogEntryID.LogEntryIDs.RemoteScriptReturnFileRequestDetails,
+                    LogEntryID.LogEntryIDs.RemoteScriptReturnFileRequestDetails,
                     "Remote Script ReturnFile Program: " + Request.ProgramName);
 
                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                    (Enum)LogEntryID.LogEntryIDs.RemoteScriptReturnFileRequestDetails,
+                    LogEntryID.LogEntryIDs.RemoteScriptReturnFileRequestDetails,
                     "Remote Script ReturnFile Function: " + Request.FunctionName);
 
                 for (int i = 0; i < Request.saParameters.GetLength(0); i++)
                 {
                     LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                        (Enum)LogEntryID.LogEntryIDs.RemoteScriptReturnFileRequestDetails,
+                        LogEntryID.LogEntryIDs.RemoteScriptReturnFileRequestDetails,
                         "Param" + (i + 1).ToString() + ": " + Request.saParameters[i]);
                 } // end for i
 
@@ -438,7 +438,7 @@ namespace JalvoVan
                 if (sFullITBXPath.Length > 0)
                 {
                     LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                        (Enum)LogEntryID.LogEntryIDs.FullITBXPath, "Full ITBX Path: " + sFullITBXPath);
+                        LogEntryID.LogEntryIDs.FullITBXPath, "Full ITBX Path: " + sFullITBXPath);
 
                     if (File.Exists(sFullITBXPath))
                     {
@@ -447,13 +447,13 @@ namespace JalvoVan
                         if (rsts.Program != null)
                         {
                             LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                                (Enum)LogEntryID.LogEntryIDs.ITBXLoaded, "ITBX Loaded");
+                                LogEntryID.LogEntryIDs.ITBXLoaded, "ITBX Loaded");
 
                             Response.ResponseToken = Guid.NewGuid().ToString();
 
                             // Log the response token
                             LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                                (Enum)LogEntryID.LogEntryIDs.RequestTokenCreated,
+                                LogEntryID.LogEntryIDs.RequestTokenCreated,
                                 "Request Token Created: " + Response.ResponseToken);
 
                             rsts.ResponseToken = Response.ResponseToken;
@@ -469,7 +469,7 @@ namespace JalvoVan
                             {
                                 Response.Response = rsts.Response;
                                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                                    (Enum)LogEntryID.LogEntryIDs.RemoteScriptReturnFileResponseReady,
+                                    LogEntryID.LogEntryIDs.RemoteScriptReturnFileResponseReady,
                                     "File is ready");
 
                                 rsrcRet = RemoteScriptReturnCodes.SuccessResponseReady;
@@ -477,7 +477,7 @@ namespace JalvoVan
                             else
                             {
                                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                                    (Enum)LogEntryID.LogEntryIDs.RemoteScriptReturnFileResponseNotReady,
+                                    LogEntryID.LogEntryIDs.RemoteScriptReturnFileResponseNotReady,
                                     "File is not ready");
 
                                 rsrcRet = RemoteScriptReturnCodes.SuccessResponseNotReady;
@@ -486,21 +486,21 @@ namespace JalvoVan
                         else
                         {
                             LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning,
-                                (Enum)LogEntryID.LogEntryIDs.ITBXNotLoaded, "Unable to load the ITBX");
+                                LogEntryID.LogEntryIDs.ITBXNotLoaded, "Unable to load the ITBX");
                             rsrcRet = RemoteScriptReturnCodes.UnableToLoadProgram;
                         } // end if / else if program was loaded
                     }
                     else
                     {
                         LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning,
-                            (Enum)LogEntryID.LogEntryIDs.ITBXDoesNotExist, "ITBX does not exist");
+                            LogEntryID.LogEntryIDs.ITBXDoesNotExist, "ITBX does not exist");
                         rsrcRet = RemoteScriptReturnCodes.ProgramNotFound;
                     } // end if / else if the full path exists
                 }
                 else
                 {
                     LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning,
-                        (Enum)LogEntryID.LogEntryIDs.ServerNotConfiguredForProgram, "Server not configured for program");
+                        LogEntryID.LogEntryIDs.ServerNotConfiguredForProgram, "Server not configured for program");
                     rsrcRet = RemoteScriptReturnCodes.ServerNotConfiguredForProgram;
                 } // end if we had a program file name                
             }
@@ -528,21 +528,21 @@ namespace JalvoVan
             try
             {
                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                    (Enum)LogEntryID.LogEntryIDs.RemoteAssemblyCallRequestDetails,
+                    LogEntryID.LogEntryIDs.RemoteAssemblyCallRequestDetails,
                     "Remote Assembly Call Program: " + Request.ProgramName);
 
                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                    (Enum)LogEntryID.LogEntryIDs.RemoteAssemblyCallRequestDetails,
+                    LogEntryID.LogEntryIDs.RemoteAssemblyCallRequestDetails,
                     "Remote Assembly Call Assembly: " + Request.AssemblyName);
 
                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                    (Enum)LogEntryID.LogEntryIDs.RemoteAssemblyCallRequestDetails,
+                    LogEntryID.LogEntryIDs.RemoteAssemblyCallRequestDetails,
                     "Remote Assembly Call Method: " + Request.MethodName);
 
                 for (int i = 0; i < Request.saParameters.GetLength(0); i++)
                 {
                     LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                        (Enum)LogEntryID.LogEntryIDs.RemoteAssemblyCallRequestDetails,
+                        LogEntryID.LogEntryIDs.RemoteAssemblyCallRequestDetails,
                         "Param" + (i + 1).ToString() + ": " + Request.saParameters[i]);
                 } // end for i
 
@@ -560,7 +560,7 @@ namespace JalvoVan
                 if (sFullITBXPath.Length > 0)
                 {
                     LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                        (Enum)LogEntryID.LogEntryIDs.FullITBXPath, "Full ITBX Path: " + sFullITBXPath);
+                        LogEntryID.LogEntryIDs.FullITBXPath, "Full ITBX Path: " + sFullITBXPath);
 
                     if (File.Exists(sFullITBXPath))
                     {
@@ -569,13 +569,13 @@ namespace JalvoVan
                         if (rsts.Program != null)
                         {
                             LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                                (Enum)LogEntryID.LogEntryIDs.ITBXLoaded, "ITBX Loaded");
+                                LogEntryID.LogEntryIDs.ITBXLoaded, "ITBX Loaded");
 
                             Response.ResponseToken = Guid.NewGuid().ToString();
 
                             // Log the response token
                             LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                                (Enum)LogEntryID.LogEntryIDs.RequestTokenCreated,
+                                LogEntryID.LogEntryIDs.RequestTokenCreated,
                                 "Request Token Created: " + Response.ResponseToken);
 
                             rsts.ResponseToken = Response.ResponseToken;
@@ -591,7 +591,7 @@ namespace JalvoVan
                             {
                                 Response.Response = rsts.Response;
                                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                                    (Enum)LogEntryID.LogEntryIDs.RemoteAssemblyCallResponseReady,
+                                    LogEntryID.LogEntryIDs.RemoteAssemblyCallResponseReady,
                                     "Response is ready");
 
                                 rsrcRet = RemoteScriptReturnCodes.SuccessResponseReady;
@@ -599,7 +599,7 @@ namespace JalvoVan
                             else
                             {
                                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                                    (Enum)LogEntryID.LogEntryIDs.RemoteAssemblyCallResponseNotReady,
+                                    LogEntryID.LogEntryIDs.RemoteAssemblyCallResponseNotReady,
                                     "Response is not ready");
 
                                 rsrcRet = RemoteScriptReturnCodes.SuccessResponseNotReady;
@@ -608,21 +608,21 @@ namespace JalvoVan
                         else
                         {
                             LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning,
-                                (Enum)LogEntryID.LogEntryIDs.ITBXNotLoaded, "Unable to load the ITBX");
+                                LogEntryID.LogEntryIDs.ITBXNotLoaded, "Unable to load the ITBX");
                             rsrcRet = RemoteScriptReturnCodes.UnableToLoadProgram;
                         } // end if / else if program was loaded
                     }
                     else
                     {
                         LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning,
-                            (Enum)LogEntryID.LogEntryIDs.ITBXDoesNotExist, "ITBX does not exist");
+                            LogEntryID.LogEntryIDs.ITBXDoesNotExist, "ITBX does not exist");
                         rsrcRet = RemoteScriptReturnCodes.ProgramNotFound;
                     } // end if / else if the full path exists
                 }
                 else
                 {
                     LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning,
-                        (Enum)LogEntryID.LogEntryIDs.ServerNotConfiguredForProgram, "Server not configured for program");
+                        LogEntryID.LogEntryIDs.ServerNotConfiguredForProgram, "Server not configured for program");
                     rsrcRet = RemoteScriptReturnCodes.ServerNotConfiguredForProgram;
                 } // end if we had a program file name                
             }
@@ -679,7 +679,7 @@ namespace JalvoVan
             try
             {   
                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                    (Enum)LogEntryID.LogEntryIDs.RemoteScriptPollReadyRequestDetails,
+                    LogEntryID.LogEntryIDs.RemoteScriptPollReadyRequestDetails,
                     "Request Token: " + Request.RequestToken);
 
                 // Token exists but no result means the worker is still running, since the worker
@@ -694,22 +694,22 @@ namespace JalvoVan
                         // returns TokenNotFound.
                         GlobalResults.Instance.RemoveResult(Request.RequestToken);
 
-                        LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information, 
-                            (Enum)LogEntryID.LogEntryIDs.RemoteScriptPollResponseReady, 
+                        LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
+                            LogEntryID.LogEntryIDs.RemoteScriptPollResponseReady, 
                             "Result: " + Response.Response);
                         rsprrcRet = RemoteScriptPollReadyReturnCodes.SuccessResponseReady;
                     }
                     else
                     {
                         LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                            (Enum)LogEntryID.LogEntryIDs.RemoteScriptPollReadyResponseNotReady, "Response is not ready");
+                            LogEntryID.LogEntryIDs.RemoteScriptPollReadyResponseNotReady, "Response is not ready");
                         rsprrcRet = RemoteScriptPollReadyReturnCodes.SuccessResponseNotReady;
                     } // end if / else if result is ready
                 }
                 else
                 {
                     LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning,
-                        (Enum)LogEntryID.LogEntryIDs.InvalidRequestToken, "Invalid Token");
+                        LogEntryID.LogEntryIDs.InvalidRequestToken, "Invalid Token");
                     rsprrcRet = RemoteScriptPollReadyReturnCodes.TokenNotFound;
                 } // end if / else if token exists
             }
@@ -752,12 +752,12 @@ namespace JalvoVan
             try
             {
                 LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                    (Enum)LogEntryID.LogEntryIDs.RemoteScriptCompleteRequestDetails, "Upload Token: " + Request.ResponseToken);
+                    LogEntryID.LogEntryIDs.RemoteScriptCompleteRequestDetails, "Upload Token: " + Request.ResponseToken);
 
                 // The folder name is the token itself, so it is checked against the root before
                 // anything is deleted.
                 string sUploadFolder = Path.Combine(_TokenRootDirectory, Request.ResponseToken);
-                LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information, (Enum)LogEntryID.LogEntryIDs.RemoteScriptCompleteUploadFolder, "Upload folder: " + sUploadFolder);
+                LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information, LogEntryID.LogEntryIDs.RemoteScriptCompleteUploadFolder, "Upload folder: " + sUploadFolder);
 
                 try
                 {
@@ -774,12 +774,12 @@ namespace JalvoVan
 
                     _ServerConfig.DeleteTokenFolder(sUploadFolder);
 
-                    LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information, (Enum)LogEntryID.LogEntryIDs.RemoteScriptCompleteFolderRemoved, "Folder removed");
+                    LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information, LogEntryID.LogEntryIDs.RemoteScriptCompleteFolderRemoved, "Folder removed");
                     rsrcRet = RemoteScriptCompleteReturnCodes.Success;
                 }
                 catch (Exception e)
                 {
-                    LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning, (Enum)LogEntryID.LogEntryIDs.RemoteScriptCompleteUnableToRemoveFolder, "Unable to remove folder: " + e.Message);
+                    LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Warning, LogEntryID.LogEntryIDs.RemoteScriptCompleteUnableToRemoveFolder, "Unable to remove folder: " + e.Message);
                     rsrcRet = RemoteScriptCompleteReturnCodes.UnableToDeleteFolder;
                 } // end try / catch
             }
@@ -852,14 +852,14 @@ namespace JalvoVan
                 catch (Exception e)
                 {
                     LogActivity.LogEvent(rsts_ThreadState.Authentication, _ServerConfig, LogActivity.LogEntryType.Warning,
-                        (Enum)LogEntryID.LogEntryIDs.RemoteScriptThreadProcScriptError, e.Message);
+                        LogEntryID.LogEntryIDs.RemoteScriptThreadProcScriptError, e.Message);
                 } // end try / catch
 
                 // Save the result
                 GlobalResults.Instance.AddResult(rsts_ThreadState.ResponseToken, rsts_ThreadState.Response);
 
                 LogActivity.LogEvent(rsts_ThreadState.Authentication, _ServerConfig, LogActivity.LogEntryType.Information,
-                    (Enum)LogEntryID.LogEntryIDs.RemoteScriptThreadProcCompleted, "Remote Script Complete");
+                    LogEntryID.LogEntryIDs.RemoteScriptThreadProcCompleted, "Remote Script Complete");
 
                 // Set only after AddResult, so a caller woken here and a later poll both see the
                 // same stored result.

@@ -285,7 +285,7 @@ namespace ValsaRio
                                                             // field and returns the size of the whole block.
                                                             // That block is placed first, and then each line is
                                                             // aligned within it.
-                                                            textRenderer.SplitText(graf, (int)fieldRect.Width, (int)fieldRect.Height, res, out textSize, out textLines);
+                                                            textRenderer.SplitText(graf, fieldRect.Width, fieldRect.Height, res, out textSize, out textLines);
 
                                                             // UpperLeft and any unlisted alignment leave the
                                                             // text at the field's top-left corner. When the text
@@ -294,32 +294,32 @@ namespace ValsaRio
                                                             switch (fieldLayout.TextAlignment.DesignValue)
                                                             {
                                                                 case ITElement.ElementAlignment.UpperCenter:
-                                                                    xPos += (int)((fieldRect.Width - textSize.Width) / 2);
+                                                                    xPos += (fieldRect.Width - textSize.Width) / 2;
                                                                     break;
                                                                 case ITElement.ElementAlignment.UpperRight:
-                                                                    xPos += (int)(fieldRect.Width - textSize.Width);
+                                                                    xPos += fieldRect.Width - textSize.Width;
                                                                     break;
                                                                 case ITElement.ElementAlignment.MiddleLeft:
-                                                                    yPos += (int)((fieldRect.Height - textSize.Height) / 2);
+                                                                    yPos += (fieldRect.Height - textSize.Height) / 2;
                                                                     break;
                                                                 case ITElement.ElementAlignment.Center:
-                                                                    xPos += (int)((fieldRect.Width - textSize.Width) / 2);
-                                                                    yPos += (int)((fieldRect.Height - textSize.Height) / 2);
+                                                                    xPos += (fieldRect.Width - textSize.Width) / 2;
+                                                                    yPos += (fieldRect.Height - textSize.Height) / 2;
                                                                     break;
                                                                 case ITElement.ElementAlignment.MiddleRight:
-                                                                    xPos += (int)(fieldRect.Width - textSize.Width);
-                                                                    yPos += (int)((fieldRect.Height - textSize.Height) / 2);
+                                                                    xPos += fieldRect.Width - textSize.Width;
+                                                                    yPos += (fieldRect.Height - textSize.Height) / 2;
                                                                     break;
                                                                 case ITElement.ElementAlignment.LowerLeft:
-                                                                    yPos += (int)(fieldRect.Height - textSize.Height);
+                                                                    yPos += fieldRect.Height - textSize.Height;
                                                                     break;
                                                                 case ITElement.ElementAlignment.LowerCenter:
-                                                                    xPos += (int)((fieldRect.Width - textSize.Width) / 2);
-                                                                    yPos += (int)(fieldRect.Height - textSize.Height);
+                                                                    xPos += (fieldRect.Width - textSize.Width) / 2;
+                                                                    yPos += fieldRect.Height - textSize.Height;
                                                                     break;
                                                                 case ITElement.ElementAlignment.LowerRight:
-                                                                    xPos += (int)(fieldRect.Width - textSize.Width);
-                                                                    yPos += (int)(fieldRect.Height - textSize.Height);
+                                                                    xPos += fieldRect.Width - textSize.Width;
+                                                                    yPos += fieldRect.Height - textSize.Height;
                                                                     break;
                                                             }
 
@@ -337,15 +337,15 @@ namespace ValsaRio
                                                                     // label appears between the other cases, but its
                                                                     // position has no effect on which case matches.
                                                                     default:
-                                                                        widthCounter = (int)((textSize.Width - line.TextSize.Width) / 2);
+                                                                        widthCounter = (textSize.Width - line.TextSize.Width) / 2;
                                                                         break;
                                                                     case ITElement.ElementAlignment.UpperRight:
                                                                     case ITElement.ElementAlignment.MiddleRight:
                                                                     case ITElement.ElementAlignment.LowerRight:
-                                                                        widthCounter = (int)(textSize.Width - line.TextSize.Width);
+                                                                        widthCounter = textSize.Width - line.TextSize.Width;
                                                                         break;
                                                                 }
-                                                                textRenderer.DrawText(graf, line.Text, (int)(xPos + widthCounter), (int)(yPos + heightCounter), fieldForeColor, fieldClip);
+                                                                textRenderer.DrawText(graf, line.Text, xPos + widthCounter, yPos + heightCounter, fieldForeColor, fieldClip);
                                                                 heightCounter += line.TextSize.Height;
                                                             }
                                                         }

@@ -392,7 +392,7 @@ namespace ValsaRio
 
                     MSDASC.DataLinks UIPromptDataLinks = (MSDASC.DataLinks)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("2206CDB2-19C1-11D1-89E0-00C04FD7A829")));
                     // Grab the window handle so we can make this dialog a child
-                    UIPromptDataLinks.hWnd = (int)(IntPtr)Handle;
+                    UIPromptDataLinks.hWnd = (int)Handle;
 
                     oConnection.ConnectionString = tbConnectionString.Text;
                     // An empty string gets a default provider, so the data link dialog opens with

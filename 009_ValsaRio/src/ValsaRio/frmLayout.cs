@@ -154,7 +154,7 @@ namespace ValsaRio
 			// Scale so the full height fills the preview box. Example: a 165-pixel box and a
 			// 320-high screen give a scale of 0.515625, so 240x320 draws as 123x165. The spin
 			// editors have a minimum of 1, so the height is not expected to be zero.
-			zoomscale = (float)pbScreen.ClientSize.Height / (float)ScreenHeight;
+			zoomscale = pbScreen.ClientSize.Height / (float)ScreenHeight;
 			h = (int)(ScreenHeight * zoomscale);
 			w = (int)(ScreenWidth * zoomscale);
 			// If scaling to the height makes the drawing wider than the box, scale to the width
@@ -162,7 +162,7 @@ namespace ValsaRio
 			// a 234x165 box gives 264 wide by height, so it is redone by width as 234x146.
 			if (w > pbScreen.ClientSize.Width)
 			{
-				zoomscale = (float)pbScreen.ClientSize.Width / (float)ScreenWidth;
+				zoomscale = pbScreen.ClientSize.Width / (float)ScreenWidth;
 				h = (int)(ScreenHeight * zoomscale);
 				w = (int)(ScreenWidth * zoomscale);
 			}

@@ -237,10 +237,10 @@ namespace ValsaRio
                         numericRangeControlClientWidth.Minimum = 0d;
                         // The ruler maximum is the page size itself and the selection always spans
                         // the whole ruler from zero.
-                        numericRangeControlClientWidth.Maximum = (double)_report.ReportWidth.DesignValue;
+                        numericRangeControlClientWidth.Maximum = _report.ReportWidth.DesignValue;
                         numericRangeControlClientWidth.RulerDelta = 0.5;
 
-                        rangeWidth.SelectedRange.Maximum = (double)_report.ReportWidth.DesignValue;
+                        rangeWidth.SelectedRange.Maximum = _report.ReportWidth.DesignValue;
                         rangeWidth.SelectedRange.Minimum = 0;
 
                         break;
@@ -266,10 +266,10 @@ namespace ValsaRio
                     case ITReport.ReportUnitsEnum.Inches:
                     case ITReport.ReportUnitsEnum.Centimeters:
                         numericRangeControlClientHeight.Minimum = 0d;
-                        numericRangeControlClientHeight.Maximum = (double)_report.ReportHeight.DesignValue;
+                        numericRangeControlClientHeight.Maximum = _report.ReportHeight.DesignValue;
                         numericRangeControlClientHeight.RulerDelta = 0.5;
 
-                        rangeHeight.SelectedRange.Maximum = (double)_report.ReportHeight.DesignValue;
+                        rangeHeight.SelectedRange.Maximum = _report.ReportHeight.DesignValue;
                         rangeHeight.SelectedRange.Minimum = 0d;
                         break;
                     default:

@@ -103,7 +103,7 @@ namespace ValsaRio
                         // The entry text is built from the size, e.g. 240x320 becomes "240x320".
                         // This is the value compared against LastSimulatorLayout and written back
                         // when the selection changes.
-                        ITPromptLayout.LayoutItem newItem = new ITPromptLayout.LayoutItem(szLayout, szLayout.Width + "x" + szLayout.Height, layout.LayoutName.DesignValue as string);
+                        ITPromptLayout.LayoutItem newItem = new ITPromptLayout.LayoutItem(szLayout, szLayout.Width + "x" + szLayout.Height, layout.LayoutName.DesignValue);
                         cbLayout.Properties.Items.Add(newItem);
                     }
                 }
@@ -431,7 +431,7 @@ namespace ValsaRio
         {
             if (_progSimulator != null && _progSimulator.ClientActivePrompt != null)
             {
-                lbPromptName.Text = _progSimulator.ClientActivePrompt.PromptName.DesignValue as string;
+                lbPromptName.Text = _progSimulator.ClientActivePrompt.PromptName.DesignValue;
 
                 PromptRenderer renderer = new PromptRenderer(_progSimulator.ClientActivePrompt);
                 if (renderer != null)
@@ -445,7 +445,7 @@ namespace ValsaRio
                     if (_progSimulator.ClientActivePrompt.listPromptLayouts.DetermineLayoutFromScreenSize(szScreen, ref SelectedLayout, ref scale) == true)
                     {
                         DisplaySkins.DisplaySkin skin = DisplaySkins.DisplaySkin.ClassFactory(GlobalCore.MainForm.SelectedDevice.DeviceScreenType, SelectedLayout, false);
-                        skin.PromptName = _progSimulator.ClientActivePrompt.PromptName.DesignValue as string;
+                        skin.PromptName = _progSimulator.ClientActivePrompt.PromptName.DesignValue;
                         // SetScale takes a whole percentage, e.g. a scale of 1.5 becomes 150.
                         // Fractions below 1 percent are truncated.
                         skin.SetScale((int)(scale.Width * 100)); // Percentage
@@ -641,7 +641,7 @@ namespace ValsaRio
         private void btnRefresh_Click(object sender, EventArgs e)
         {
             // This also fixes pinned Grid State issue
-            GlobalCore.Program.ClientGoToPrompt(GlobalCore.Program.ClientActivePrompt.PromptName.DesignValue as string, false);
+            GlobalCore.Program.ClientGoToPrompt(GlobalCore.Program.ClientActivePrompt.PromptName.DesignValue, false);
         }
     }
 }

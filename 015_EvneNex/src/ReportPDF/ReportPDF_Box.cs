@@ -87,13 +87,13 @@ namespace ReportPDF
                             cb.Stroke();
                             break;
                         case ITReportObject_Box.BoxTypes.HorzLine:
-                            cb.MoveTo(rectBox.Left, (float)iMidY);
-                            cb.LineTo(rectBox.Right, (float)iMidY);
+                            cb.MoveTo(rectBox.Left, iMidY);
+                            cb.LineTo(rectBox.Right, iMidY);
                             cb.Stroke();
                             break;
                         case ITReportObject_Box.BoxTypes.VertLine:
-                            cb.MoveTo((float)iMidX, rectBox.Top);
-                            cb.LineTo((float)iMidX, rectBox.Bottom);
+                            cb.MoveTo(iMidX, rectBox.Top);
+                            cb.LineTo(iMidX, rectBox.Bottom);
                             cb.Stroke();
                             break;
                     }

@@ -75,7 +75,7 @@ namespace ReportPDF
                     // log below.
                     try
                     {
-                        Image imgJPG = (Image)Image.GetInstance(strActualFile);
+                        Image imgJPG = Image.GetInstance(strActualFile);
                         // ScaleToFit keeps the aspect ratio, so the image can fill less than the
                         // full rectangle.
                         imgJPG.ScaleToFit(rectImage.Width, rectImage.Height);

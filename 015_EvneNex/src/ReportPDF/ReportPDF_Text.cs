@@ -196,7 +196,7 @@ namespace ReportPDF
 
                 // After lining up all the lines as they're wrapped by the word wrap code, figure out the proper text size, base on
                 // the built in deltas for ascender and descender (spaces below base line and above max cap height)
-                SysG.Size sizeTotalText = new SysG.Size((int)(sizeText.Width * 72 / 300), (int)(sizeText.Height * 72 / 300));
+                SysG.Size sizeTotalText = new SysG.Size(sizeText.Width * 72 / 300, sizeText.Height * 72 / 300);
 
                 // Get total height and begin padding
                 int iStartY = 0;
@@ -217,7 +217,7 @@ namespace ReportPDF
                     case ITElement.ElementAlignment.LowerCenter:
                     case ITElement.ElementAlignment.LowerRight:
                         // An empty value draws no lines, whatever the alignment.
-                        iStartY = iBottom - (iHeight - sizeTotalText.Height - ((int)sizeTotalText.Height / 2));
+                        iStartY = iBottom - (iHeight - sizeTotalText.Height - (sizeTotalText.Height / 2));
                         break;
                 }
 

@@ -278,8 +278,8 @@ namespace ConfigUtilityLib
                 }
             }
             object[] arrFilters = { this.tbLogFilesFolder.Text, lbFiles.SelectedItem.SafeString(),
-                dtpStartTime.EditValue != null ? (object)dtpStartTime.Time : null,
-                dtpEndTime.EditValue != null ? (object)dtpEndTime.Time : null,
+                dtpStartTime.EditValue != null ? dtpStartTime.Time : null,
+                dtpEndTime.EditValue != null ? dtpEndTime.Time : null,
                 this.chkLogLevelInfo.Checked, this.chkLogLevelWarning.Checked, this.chkLogLevelError.Checked, IntegerLogLevels, ++_BindGeneration };
             ThreadPool.QueueUserWorkItem(new WaitCallback(BindGridThread), arrFilters);
         }

@@ -55,7 +55,7 @@ namespace RENMETEC
         {
             // Inverse of the decimal constructor, e.g. 12 + 30/60 + 45/3600 = 12.5125, negated
             // when not positive.
-            double result = this.degrees + (this.minutes / 60.0) + ((double)this.seconds / 3600.0);
+            double result = this.degrees + (this.minutes / 60.0) + (seconds / 3600.0);
             result = this.isPositive ? result : result * -1;
             return result;
         }

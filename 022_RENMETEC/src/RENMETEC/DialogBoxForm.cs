@@ -73,7 +73,7 @@ namespace RENMETEC
 
             // The window is found by its title, which here is still the designer text. Load
             // replaces the title, so this lookup must run before then.
-            IntPtr h = (IntPtr)Win32Window.FindWindow(null, this.Text);
+            IntPtr h = Win32Window.FindWindow(null, this.Text);
             int style = Win32Window.GetWindowLong(h, GWL.STYLE);
 
             // A border is always added. A caption is added only for a non-empty caption text.

@@ -51,7 +51,7 @@ namespace RENMETEC
             {
                 // The task bar is found by window class. Zero means no such window, and then only
                 // the form flags are applied.
-                IntPtr h = (IntPtr)Win32Window.FindWindow("HHTaskBar", null);
+                IntPtr h = Win32Window.FindWindow("HHTaskBar", null);
 
                 if (!h.Equals(IntPtr.Zero))
                 {
@@ -90,7 +90,7 @@ namespace RENMETEC
         {
             try
             {
-                IntPtr h = (IntPtr)Win32Window.FindWindow("HHTaskBar", null);
+                IntPtr h = Win32Window.FindWindow("HHTaskBar", null);
 
                 if (!h.Equals(IntPtr.Zero))             
                 {

@@ -137,7 +137,7 @@ namespace EvneNex.PromptLayout {
                         layoutResult = layoutFavorite;
                         // Both axes get the same factor, the smaller of the two scales, so the
                         // layout keeps its proportions.
-                        szScaling = new SizeF((float)Math.Min(iLargestWidthScale, iLargestHeightScale), (float)Math.Min(iLargestWidthScale, iLargestHeightScale));
+                        szScaling = new SizeF(Math.Min(iLargestWidthScale, iLargestHeightScale), Math.Min(iLargestWidthScale, iLargestHeightScale));
                         bRetVal = true;
                     }
 
@@ -172,7 +172,7 @@ namespace EvneNex.PromptLayout {
                     }
                     if (layoutFavorite != null) {
                         layoutResult = layoutFavorite;
-                        szScaling = new SizeF((float)Math.Min(iLargestWidthScale, iLargestHeightScale), (float)Math.Min(iLargestWidthScale, iLargestHeightScale));
+                        szScaling = new SizeF(Math.Min(iLargestWidthScale, iLargestHeightScale), Math.Min(iLargestWidthScale, iLargestHeightScale));
                         bRetVal = true;
                     }
 

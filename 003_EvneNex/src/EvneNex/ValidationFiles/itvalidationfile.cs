@@ -179,7 +179,7 @@ namespace EvneNex.ValidationFiles
                     {
                         // A name found in the property list reads its value straight from this
                         // archive.
-                        ITProperty FoundProperty = (ITProperty)listSaveLoadProperties.GetPropertyByName(sLine);
+                        ITProperty FoundProperty = listSaveLoadProperties.GetPropertyByName(sLine);
 
                         if (FoundProperty != null)
                         {

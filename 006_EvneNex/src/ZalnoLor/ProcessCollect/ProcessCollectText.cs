@@ -155,7 +155,7 @@ namespace ZalnoLor.ProcessCollect
                     LogActivity.LogEvent(Authentication, ServerConfig, LogActivity.LogEntryType.Information, LogEntryID.LogEntryIDs.ProcessCollectTextDestinationFilePath, "Destination File Path: " + this._OutputFileName);
                     // The header is written only for the with-header format and only at position
                     // 0. Appending to a file that already has data adds no second header.
-                    if ((Program.TextFileFormat.DesignValue == ITGlobalEnums.TextFileFormat.CommaDelimitedWithHeader) && (stream.Position == ((long) 0L)))
+                    if ((Program.TextFileFormat.DesignValue == ITGlobalEnums.TextFileFormat.CommaDelimitedWithHeader) && (stream.Position == 0L))
                     {
                         // Disposing the writer also closes the stream. The Close and Dispose calls
                         // after it are repeats and have no effect.

@@ -1620,7 +1620,7 @@ namespace EvneNex.Elements
             bool bRet = false;
             try
             {
-                ePropIterator = eEnumerator as IEnumerator;
+                ePropIterator = eEnumerator;
                 if (ePropIterator.MoveNext())
                 {
                     Property = ePropIterator.Current as ITProperty;

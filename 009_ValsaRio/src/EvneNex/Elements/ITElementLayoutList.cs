@@ -29,7 +29,7 @@ namespace EvneNex.Elements
             foreach (ITElementLayout lOld in old)
             {
                 ITElementLayout newLayout = lOld.CreateNewCopy(lOld, _Parent);
-                Add((ITLayoutBase)newLayout);
+                Add(newLayout);
             }
         }
     }

@@ -57,50 +57,50 @@ namespace EvneNex.Elements
     {
       base.InitializeMembers();
       this.listFields = new ITInputListviewFieldList(this);
-      this.ResponseLen = new ITPropertyType<int>("ResponseLength", 3, (object) this);
-      this.DoNotFillUntilRefresh = new ITPropertyType<bool>("DoNotFillUntilRefresh", false, (object) this);
-      this.InputSource = new ITPropertyType<ITInput.InputSources>("InputSource", ITInput.InputSources.EitherKeyboardOrScanner, (object) this);
-      this.BarcodeScanner = new ITPropertyType<ITInput.BarcodeScanners>("BarcodeScanner", ITInput.BarcodeScanners.HardwareScanner, (object) this);
-      this.Symbology = new ITPropertyType<SymbologyHelpersBase.Symbologies>("Symbology", SymbologyHelpersBase.Symbologies.Any, (object) this);
-      this.BorderWidth = new ITPropertyType<int>("BorderWidth", 1, (object) this);
-      this.BorderColor = new ITPropertyType<Color>("BorderColor", Color.Black, (object) this);
-      this.DataSource = new ITPropertyType<ITInput.DataSources>("DataSource", ITInput.DataSources.ValidationFile, (object) this);
-      this.ValidationFile = new ITPropertyType<string>("ValidationFile", "", (object) this);
-      this.ItemDataField = new ITPropertyType<string>("ItemDataField", "", (object) this);
-      this.SQLQuery = new ITPropertyType<string>("SQLQuery", "", (object) this);
-      this.SQLQueryOverrideScript = new ITPropertyType<string>("SQLQueryOverrideScript", "", (object) this);
-      this.SQLQueryAppendScript = new ITPropertyType<string>("SQLQueryAppendScript", "", (object) this);
-      this.UniqueDataOnly = new ITPropertyType<bool>("UniqueDataOnly", false, (object) this);
-      this.FillReverse = new ITPropertyType<bool>("FillReverse", false, (object) this);
-      this.OverrideDisplayField = new ITPropertyType<string>("OverrideDisplayField", "", (object) this);
-      this.listRowLayouts = new ITInputListviewRowLayoutList((ITElement) this);
+      this.ResponseLen = new ITPropertyType<int>("ResponseLength", 3, this);
+      this.DoNotFillUntilRefresh = new ITPropertyType<bool>("DoNotFillUntilRefresh", false, this);
+      this.InputSource = new ITPropertyType<ITInput.InputSources>("InputSource", ITInput.InputSources.EitherKeyboardOrScanner, this);
+      this.BarcodeScanner = new ITPropertyType<ITInput.BarcodeScanners>("BarcodeScanner", ITInput.BarcodeScanners.HardwareScanner, this);
+      this.Symbology = new ITPropertyType<SymbologyHelpersBase.Symbologies>("Symbology", SymbologyHelpersBase.Symbologies.Any, this);
+      this.BorderWidth = new ITPropertyType<int>("BorderWidth", 1, this);
+      this.BorderColor = new ITPropertyType<Color>("BorderColor", Color.Black, this);
+      this.DataSource = new ITPropertyType<ITInput.DataSources>("DataSource", ITInput.DataSources.ValidationFile, this);
+      this.ValidationFile = new ITPropertyType<string>("ValidationFile", "", this);
+      this.ItemDataField = new ITPropertyType<string>("ItemDataField", "", this);
+      this.SQLQuery = new ITPropertyType<string>("SQLQuery", "", this);
+      this.SQLQueryOverrideScript = new ITPropertyType<string>("SQLQueryOverrideScript", "", this);
+      this.SQLQueryAppendScript = new ITPropertyType<string>("SQLQueryAppendScript", "", this);
+      this.UniqueDataOnly = new ITPropertyType<bool>("UniqueDataOnly", false, this);
+      this.FillReverse = new ITPropertyType<bool>("FillReverse", false, this);
+      this.OverrideDisplayField = new ITPropertyType<string>("OverrideDisplayField", "", this);
+      this.listRowLayouts = new ITInputListviewRowLayoutList(this);
       this.FilterList = new ITValidationFileFilterList();
       // SymbologyConfig is created only when absent, so an existing configuration is not replaced
       // on re-initialization.
       if (this.SymbologyConfig != null)
         return;
-      this.SymbologyConfig = new SymbologyConfigList((ITElement) this);
+      this.SymbologyConfig = new SymbologyConfigList(this);
     }
 
     protected override void AddPropertiesToSaveList()
     {
       base.AddPropertiesToSaveList();
-      this.listSaveLoadProperties.Add((ITProperty) this.ResponseLen);
-      this.listSaveLoadProperties.Add((ITProperty) this.DoNotFillUntilRefresh);
-      this.listSaveLoadProperties.Add((ITProperty) this.InputSource);
-      this.listSaveLoadProperties.Add((ITProperty) this.BarcodeScanner);
-      this.listSaveLoadProperties.Add((ITProperty) this.Symbology);
-      this.listSaveLoadProperties.Add((ITProperty) this.BorderColor);
-      this.listSaveLoadProperties.Add((ITProperty) this.BorderWidth);
-      this.listSaveLoadProperties.Add((ITProperty) this.DataSource);
-      this.listSaveLoadProperties.Add((ITProperty) this.ValidationFile);
-      this.listSaveLoadProperties.Add((ITProperty) this.ItemDataField);
-      this.listSaveLoadProperties.Add((ITProperty) this.SQLQuery);
-      this.listSaveLoadProperties.Add((ITProperty) this.SQLQueryOverrideScript);
-      this.listSaveLoadProperties.Add((ITProperty) this.SQLQueryAppendScript);
-      this.listSaveLoadProperties.Add((ITProperty) this.UniqueDataOnly);
-      this.listSaveLoadProperties.Add((ITProperty) this.FillReverse);
-      this.listSaveLoadProperties.Add((ITProperty) this.OverrideDisplayField);
+      this.listSaveLoadProperties.Add(ResponseLen);
+      this.listSaveLoadProperties.Add(DoNotFillUntilRefresh);
+      this.listSaveLoadProperties.Add(InputSource);
+      this.listSaveLoadProperties.Add(BarcodeScanner);
+      this.listSaveLoadProperties.Add(Symbology);
+      this.listSaveLoadProperties.Add(BorderColor);
+      this.listSaveLoadProperties.Add(BorderWidth);
+      this.listSaveLoadProperties.Add(DataSource);
+      this.listSaveLoadProperties.Add(ValidationFile);
+      this.listSaveLoadProperties.Add(ItemDataField);
+      this.listSaveLoadProperties.Add(SQLQuery);
+      this.listSaveLoadProperties.Add(SQLQueryOverrideScript);
+      this.listSaveLoadProperties.Add(SQLQueryAppendScript);
+      this.listSaveLoadProperties.Add(UniqueDataOnly);
+      this.listSaveLoadProperties.Add(FillReverse);
+      this.listSaveLoadProperties.Add(OverrideDisplayField);
     }
 
     protected override void CopyElementData(ITElement old)
@@ -119,7 +119,7 @@ namespace EvneNex.Elements
       base.SaveStart(save);
       this.listRowLayouts.Save(save);
       this.listFields.Save(save);
-      this.FilterList.Save(save, (ITElement) this);
+      this.FilterList.Save(save, this);
       this.StaticItemList.Save(save);
       // The SQL lists are written only when non-empty. Loading simply finds no node for them, and
       // they stay empty.
@@ -136,7 +136,7 @@ namespace EvneNex.Elements
       // Each saved sub-list is recognised by its node name. An unknown node returns false, so the
       // caller can try other handlers.
       if (strNode == this.listRowLayouts.sLayoutListNode)
-        flag = this.listRowLayouts.Load(load, (ITElement) this);
+        flag = this.listRowLayouts.Load(load, this);
       else if (strNode == "FieldList")
         flag = this.listFields.Load(load, this);
       else if (strNode == "ValidationFileFilterList")
@@ -154,7 +154,7 @@ namespace EvneNex.Elements
     {
       // A fresh renderer is created on each designer draw.
       this.ElementRenderer = new ValsaRio.LayoutRendererInputListview();
-      this.ElementRenderer.DrawElement(graf, (ITElement) this, szScale, ClientDimensions, strLayoutName);
+      this.ElementRenderer.DrawElement(graf, this, szScale, ClientDimensions, strLayoutName);
     }
 
     public override void UpdateLayouts(List<string> listLayoutNames)
@@ -180,12 +180,12 @@ namespace EvneNex.Elements
               // A new prompt layout starts as a copy of the first existing row layout, renamed.
               // Its styling is inherited, and defaults are used only when no row layout exists
               // yet.
-              inputListviewRowLayout = new ITInputListviewRowLayout((ITElementLayout) (ITInputListviewRowLayout) this.listRowLayouts[0], (object) this);
+              inputListviewRowLayout = new ITInputListviewRowLayout((ITInputListviewRowLayout)this.listRowLayouts[0], this);
               inputListviewRowLayout.LayoutName.DesignValue = strLayoutName;
             }
             else
-              inputListviewRowLayout = new ITInputListviewRowLayout((object) this, strLayoutName);
-            this.listRowLayouts.Add((ITLayoutBase) inputListviewRowLayout);
+              inputListviewRowLayout = new ITInputListviewRowLayout(this, strLayoutName);
+            this.listRowLayouts.Add(inputListviewRowLayout);
           }
         }
         // Field layouts are kept in step with the same layout names after the row layouts.
@@ -218,12 +218,12 @@ namespace EvneNex.Elements
               ITInputListviewFieldLayout fieldLayout;
               if (listField.listLayouts.Count > 0)
               {
-                fieldLayout = new ITInputListviewFieldLayout((ITElementLayout) (ITInputListviewFieldLayout) listField.listLayouts[0], (object) this);
+                fieldLayout = new ITInputListviewFieldLayout((ITInputListviewFieldLayout)listField.listLayouts[0], this);
                 fieldLayout.LayoutName.DesignValue = strLayoutName;
               }
               else
-                fieldLayout = new ITInputListviewFieldLayout((object) this, strLayoutName);
-              listField.listLayouts.Add((ITLayoutBase) fieldLayout);
+                fieldLayout = new ITInputListviewFieldLayout(this, strLayoutName);
+              listField.listLayouts.Add(fieldLayout);
             }
           }
         }
@@ -292,7 +292,7 @@ namespace EvneNex.Elements
             layoutByName1 = this.listRowLayouts[0] as ITInputListviewRowLayout;
           if (layoutByName1 != null)
           {
-            ITInputListviewRowLayout layoutByName2 = (ITInputListviewRowLayout) null;
+            ITInputListviewRowLayout layoutByName2 = null;
             // A source with exactly one row layout supplies the style for every target layout.
             if (itInputListview.listRowLayouts.Count == 1)
             {
@@ -370,7 +370,7 @@ namespace EvneNex.Elements
       {
         this._CurrentBarcodeScanner.EnableScanner(false);
         this._CurrentBarcodeScanner.RemoveScanEvent();
-        this._CurrentBarcodeScanner = (BarcodeScannerBase) null;
+        this._CurrentBarcodeScanner = null;
       }
       base.DestroyControl();
     }
@@ -689,7 +689,7 @@ namespace EvneNex.Elements
         control.Focus();
       // When the hardware scanner is active, it is disabled and unhooked first so that it does not
       // deliver scans alongside the camera.
-      if (this._CurrentBarcodeScanner != null && this._CurrentBarcodeScanner.Equals((object) NorsaTec.ITHardwareBase.ITHardwareBase.GlobalHardware.HardwareScanner))
+      if (this._CurrentBarcodeScanner != null && this._CurrentBarcodeScanner.Equals(ITHardwareBase.GlobalHardware.HardwareScanner))
       {
         this._CurrentBarcodeScanner.EnableScanner(false);
         this._CurrentBarcodeScanner.RemoveScanEvent();
@@ -738,7 +738,7 @@ namespace EvneNex.Elements
         return;
       this._CurrentBarcodeScanner.EnableScanner(false);
       this._CurrentBarcodeScanner.RemoveScanEvent();
-      this._CurrentBarcodeScanner = (BarcodeScannerBase) null;
+      this._CurrentBarcodeScanner = null;
     }
 
     internal override void MultiSetFocus()
@@ -876,7 +876,7 @@ namespace EvneNex.Elements
         // Filters and field scripts are evaluated once per fill, before reading, so every record
         // is tested against the same filter values.
         this.FilterList.EvaluateProperties(this._Parent.Program, this._Parent);
-        this.listFields.Activate(this.Parent.Program, this._Parent, (ITValidationFileReader) null);
+        this.listFields.Activate(this.Parent.Program, this._Parent, null);
         ValidationFileReaderSQLite validationFileReader = new ValidationFileReaderSQLite(validationFileByName, this.FilterList);
         if (validationFileReader == null)
           return;
@@ -911,7 +911,7 @@ namespace EvneNex.Elements
                 }
                 else
                 {
-                  listField.FixedText.EvaluateProperty(this._Parent.Program, this._Parent, (ITValidationFileReader) validationFileReader);
+                  listField.FixedText.EvaluateProperty(this._Parent.Program, this._Parent, validationFileReader);
                   Data[index] = listField.FixedText.RunningValue;
                 }
                 ++index;
@@ -926,7 +926,7 @@ namespace EvneNex.Elements
                 // row. It must be lowered again before the next record, or later script writes
                 // would be swallowed.
                 this._RunningOverrideScript = true;
-                this.OverrideDisplayField.EvaluateProperty(this._Parent.Program, this._Parent, (ITValidationFileReader) validationFileReader);
+                this.OverrideDisplayField.EvaluateProperty(this._Parent.Program, this._Parent, validationFileReader);
                 // A non-zero script result drops this record from the list. Zero, or text that
                 // SafeInt reads as zero, keeps it. For example, a script returning "1" hides the
                 // row and "0" shows it.
@@ -939,7 +939,7 @@ namespace EvneNex.Elements
                 {
                   int indexOfField = this.listFields.GetIndexOfField(overrideScriptValue.Key);
                   if (indexOfField >= 0 && indexOfField <= Data.Length)
-                    Data[indexOfField] = (object) overrideScriptValue.Value;
+                    Data[indexOfField] = overrideScriptValue.Value;
                 }
                 this._RunningOverrideScript = false;
                 // The captured values are cleared after every record, so an override set for one
@@ -979,7 +979,7 @@ namespace EvneNex.Elements
         if (!(this.Control is ITInputListview_Control control))
           return;
         control.ClearItemList();
-        this.listFields.Activate(this.Parent.Program, this._Parent, (ITValidationFileReader) null);
+        this.listFields.Activate(this.Parent.Program, this._Parent, null);
         for (int iIndex = 0; iIndex < this.StaticItemList.Count; ++iIndex)
         {
           object[] objArray = new object[this.listFields.Count];
@@ -1000,7 +1000,7 @@ namespace EvneNex.Elements
             }
             else
             {
-              listField.FixedText.EvaluateProperty(this._Parent.Program, this._Parent, (ITValidationFileReader) itValidationFileReader);
+              listField.FixedText.EvaluateProperty(this._Parent.Program, this._Parent, itValidationFileReader);
               objArray[index] = listField.FixedText.RunningValue;
             }
             ++index;
@@ -1026,7 +1026,7 @@ namespace EvneNex.Elements
           return;
         control.ClearItemList();
         this.FilterList.EvaluateProperties(this._Parent.Program, this._Parent);
-        this.listFields.Activate(this.Parent.Program, this._Parent, (ITValidationFileReader) null);
+        this.listFields.Activate(this.Parent.Program, this._Parent, null);
         ValidationFileReaderCollect validationFileReader = new ValidationFileReaderCollect(this.FilterList);
         if (validationFileReader == null)
           return;
@@ -1055,7 +1055,7 @@ namespace EvneNex.Elements
                 }
                 else
                 {
-                  listField.FixedText.EvaluateProperty(this._Parent.Program, this._Parent, (ITValidationFileReader) validationFileReader);
+                  listField.FixedText.EvaluateProperty(this._Parent.Program, this._Parent, validationFileReader);
                   Data[index] = listField.FixedText.RunningValue;
                 }
                 ++index;
@@ -1069,14 +1069,14 @@ namespace EvneNex.Elements
                 // let a non-zero result skip the row, apply the captures, then clear them per
                 // record.
                 this._RunningOverrideScript = true;
-                this.OverrideDisplayField.EvaluateProperty(this._Parent.Program, this._Parent, (ITValidationFileReader) validationFileReader);
+                this.OverrideDisplayField.EvaluateProperty(this._Parent.Program, this._Parent, validationFileReader);
                 if (this.OverrideDisplayField.RunningValue.SafeInt() != 0)
                   flag = false;
                 foreach (KeyValuePair<string, string> overrideScriptValue in this._OverrideScriptValues)
                 {
                   int indexOfField = this.listFields.GetIndexOfField(overrideScriptValue.Key);
                   if (indexOfField >= 0 && indexOfField <= Data.Length)
-                    Data[indexOfField] = (object) overrideScriptValue.Value;
+                    Data[indexOfField] = overrideScriptValue.Value;
                 }
                 this._RunningOverrideScript = false;
                 this._OverrideScriptValues.Clear();
@@ -1111,13 +1111,13 @@ namespace EvneNex.Elements
           return;
         control.ClearItemList();
         string cmdText = this.SQLQuery.DesignValue;
-        this.listFields.Activate(this.Parent.Program, this._Parent, (ITValidationFileReader) null);
+        this.listFields.Activate(this.Parent.Program, this._Parent, null);
         // A non-empty result from the override script replaces the designed query completely. An
         // empty result keeps SQLQuery.
-        string str1 = this._Parent.Program.ClientExecutePropertyScript((ITProperty) this.SQLQueryOverrideScript, this._Parent);
+        string str1 = this._Parent.Program.ClientExecutePropertyScript(SQLQueryOverrideScript, this._Parent);
         if (!string.IsNullOrEmpty(str1))
           cmdText = str1;
-        string str2 = this._Parent.Program.ClientExecutePropertyScript((ITProperty) this.SQLQueryAppendScript, this._Parent);
+        string str2 = this._Parent.Program.ClientExecutePropertyScript(SQLQueryAppendScript, this._Parent);
         // The append script's result is added after one space. For example, "SELECT * FROM T" plus
         // "WHERE A = 1" gives "SELECT * FROM T WHERE A = 1".
         if (!string.IsNullOrEmpty(str2))
@@ -1147,7 +1147,7 @@ namespace EvneNex.Elements
               }
               else
               {
-                listField.FixedText.EvaluateProperty(this._Parent.Program, this._Parent, (ITValidationFileReader) validationFileReader);
+                listField.FixedText.EvaluateProperty(this._Parent.Program, this._Parent, validationFileReader);
                 Data[index] = listField.FixedText.RunningValue;
               }
               ++index;
@@ -1160,7 +1160,7 @@ namespace EvneNex.Elements
                 // is the only way a record is skipped, because this source has no UniqueDataOnly
                 // check.
                 this._RunningOverrideScript = true;
-                this.OverrideDisplayField.EvaluateProperty(this._Parent.Program, this._Parent, (ITValidationFileReader) validationFileReader);
+                this.OverrideDisplayField.EvaluateProperty(this._Parent.Program, this._Parent, validationFileReader);
                 if (this.OverrideDisplayField.RunningValue.SafeInt() != 0)
                   flag = false;
                 foreach (KeyValuePair<string, string> overrideScriptValue in this._OverrideScriptValues)
@@ -1168,7 +1168,7 @@ namespace EvneNex.Elements
                   int indexOfField = this.listFields.GetIndexOfField(overrideScriptValue.Key);
                   // Captured keys that match no field give a negative index and are ignored.
                   if (indexOfField >= 0 && indexOfField <= Data.Length)
-                    Data[indexOfField] = (object) overrideScriptValue.Value;
+                    Data[indexOfField] = overrideScriptValue.Value;
                 }
                 this._RunningOverrideScript = false;
                 this._OverrideScriptValues.Clear();
@@ -1203,7 +1203,7 @@ namespace EvneNex.Elements
         return;
       // The selected value is written under the element name, followed by the row list, so both
       // can be restored together.
-      save.WriteValue(this.ElementName.DesignValue, control.Value, "", "", (string) null);
+      save.WriteValue(this.ElementName.DesignValue, control.Value, "", "", null);
       control.SaveItemList(save, this.Parent.PromptName.DesignValue, this.ElementName.DesignValue);
     }
 

@@ -164,7 +164,7 @@ namespace EvneNex.Elements
             // is Unknown.
             foreach (ITInputRadiobuttonItem rbi in listButtons)
             {
-                eHandleLocation = resize.HitTest(ptMouse, (ITElement)rbi, szScale, ClientDimensions, strLayoutName);
+                eHandleLocation = resize.HitTest(ptMouse, rbi, szScale, ClientDimensions, strLayoutName);
                 if (eHandleLocation != ElementResize.HandleLocations.Unknown)
                 {
                     elSelected = rbi;

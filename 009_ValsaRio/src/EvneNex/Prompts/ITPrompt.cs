@@ -382,7 +382,7 @@ namespace EvneNex.Prompts
 
 			foreach ( PromptLayout.ITPromptLayout layout in listPromptLayouts )
 			{
-				( layout as PromptLayout.ITPromptLayout ).SearchScriptsForText( listMatches, strSearchTextUppercase );
+				 layout .SearchScriptsForText( listMatches, strSearchTextUppercase );
 			}
 
 			foreach ( PromptScripts.ITPromptScript readonlyProp in listPromptScripts )
@@ -647,7 +647,7 @@ namespace EvneNex.Prompts
 					{
 						// The script's result is matched against display names, not internal
 						// layout names.
-						PromptLayout.ITPromptLayout layout = listPromptLayouts.GetLayoutByNameDisplay( strResult ) as PromptLayout.ITPromptLayout;
+						PromptLayout.ITPromptLayout layout = listPromptLayouts.GetLayoutByNameDisplay( strResult );
 						if ( layout != null )
 						{
 							// Integer division, so a 480-wide screen on a 320-wide layout gives 1

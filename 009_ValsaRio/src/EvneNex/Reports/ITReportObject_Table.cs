@@ -81,7 +81,7 @@ namespace EvneNex.Reports
         internal override ITReportObject HitTestObjectContained(System.Drawing.Point ptMouse, ITReport Report, Rectangle ClientDimensions)
         {
             ITReportObject ObjHit = null;
-            double dblScaleFactorW = (double)ClientDimensions.Width / Report.ReportWidth.DesignValue;
+            double dblScaleFactorW = ClientDimensions.Width / Report.ReportWidth.DesignValue;
 
             int iLeft = (int)(Left.DesignValue * dblScaleFactorW);
 
@@ -108,7 +108,7 @@ namespace EvneNex.Reports
         internal override ITReportObject CheckObjectContainedResize(System.Drawing.Point ptMouse, ITReport Report, Rectangle ClientDimensions)
         {
             ITReportObject ObjResize = null;
-            double dblScaleFactorW = (double)ClientDimensions.Width / Report.ReportWidth.DesignValue;
+            double dblScaleFactorW = ClientDimensions.Width / Report.ReportWidth.DesignValue;
             if (listCells.Count >= 2)
             {
 

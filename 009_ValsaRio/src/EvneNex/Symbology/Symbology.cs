@@ -224,7 +224,7 @@ namespace EvneNex.Symbology
                         }
                         else
                         {
-                            ArchiverLoad childload = load.CreateFromElement() as ArchiverLoad;
+                            ArchiverLoad childload = load.CreateFromElement();
                             SymbologyConfig sCfg = this._SymbologyList[strElement] as SymbologyConfig;
                             if (sCfg != null)
                             {

@@ -282,7 +282,7 @@ namespace ValsaRio.ucPromptLayout
 			if (_bAntiRecursion)
 				return;
 
-			ImageComboBoxItem cbItem = cbElements.SelectedItem as ImageComboBoxItem;
+			ImageComboBoxItem cbItem = cbElements.SelectedItem;
 			if (cbItem != null)
 			{
 				EvneNex.Elements.ITElement el = cbItem.Value as EvneNex.Elements.ITElement;

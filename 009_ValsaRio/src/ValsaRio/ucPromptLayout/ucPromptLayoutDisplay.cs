@@ -1018,7 +1018,7 @@ namespace ValsaRio.ucPromptLayout
 							while (element.GetNextContainedElement (ref iElementNested, ref elementNested)) {
 								// Compared by reference so the primary element is never aligned
 								// against itself.
-								if ((object)_ParentForm.listSelectedElements [0] != (object)elementNested) {
+								if (_ParentForm.listSelectedElements[0] != elementNested) {
 									ITElementLayout ElementLayout = elementNested.listElementLayouts.GetLayoutByName (layoutPrompt.LayoutName.DesignValue) as ITElementLayout;
 									if (ElementLayout != null) {
 										//-- test alt key
@@ -1222,7 +1222,7 @@ namespace ValsaRio.ucPromptLayout
 							foreach (ITElement el in multiPrompt.listElements) {
 								foreach (ITElement elementContained in _ParentForm.listSelectedElements) {
 									var elementParent = elementContained.ContainerElement ();
-									if ((object)el == (object)elementParent) {
+									if (el == elementParent) {
 										// The break leaves the inner loop once a container is
 										// added, so each container is stored once even when
 										// several of its children are selected.

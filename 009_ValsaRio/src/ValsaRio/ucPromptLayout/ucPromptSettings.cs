@@ -115,9 +115,9 @@ namespace ValsaRio.ucPromptLayout
             {
                 // Each item pairs a display text from resources with the enum name as its data,
                 // which SelectedLayoutChanged uses to select the current option.
-                this.cbBackgroundImageOptions.Properties.Items.Add((object) new GlobalHelpers.ComboBoxItemData(Properties.Resources.PromptSettings_BackgroundImageOptions_Stretched, GlobalHelpers.SafeEnumToString((object) ITGlobalEnums.BackgroundImageOption.Stretched)));
-                this.cbBackgroundImageOptions.Properties.Items.Add((object) new GlobalHelpers.ComboBoxItemData(Properties.Resources.PromptSettings_BackgroundImageOptions_Centered, GlobalHelpers.SafeEnumToString((object) ITGlobalEnums.BackgroundImageOption.Centered)));
-                this.cbBackgroundImageOptions.Properties.Items.Add((object) new GlobalHelpers.ComboBoxItemData(Properties.Resources.PromptSettings_BackgroundImageOptions_Tiled, GlobalHelpers.SafeEnumToString((object) ITGlobalEnums.BackgroundImageOption.Tiled)));
+                this.cbBackgroundImageOptions.Properties.Items.Add(new GlobalHelpers.ComboBoxItemData(Properties.Resources.PromptSettings_BackgroundImageOptions_Stretched, GlobalHelpers.SafeEnumToString(ITGlobalEnums.BackgroundImageOption.Stretched)));
+                this.cbBackgroundImageOptions.Properties.Items.Add(new GlobalHelpers.ComboBoxItemData(Properties.Resources.PromptSettings_BackgroundImageOptions_Centered, GlobalHelpers.SafeEnumToString(ITGlobalEnums.BackgroundImageOption.Centered)));
+                this.cbBackgroundImageOptions.Properties.Items.Add(new GlobalHelpers.ComboBoxItemData(Properties.Resources.PromptSettings_BackgroundImageOptions_Tiled, GlobalHelpers.SafeEnumToString(ITGlobalEnums.BackgroundImageOption.Tiled)));
                 // AddEnum fills the combo from the enum, so EditValue carries the enum value
                 // itself, which the rotation handler casts straight back.
                 this.cbForceRotation.Properties.Items.AddEnum(typeof(ITGlobalEnums.ForceScreenOrientations));
@@ -156,7 +156,7 @@ namespace ValsaRio.ucPromptLayout
             this.UpdateStatus();
             // Called by hand with null arguments so the Up and Down buttons start in the right
             // state; the handler uses neither argument.
-            this.lbTabOrder_SelectedIndexChanged((object)null, (EventArgs)null);
+            this.lbTabOrder_SelectedIndexChanged(null, null);
             // The flag is cleared outside the try block so a logged exception cannot leave the
             // handlers switched off for good.
             this._bFormLoading = false;
@@ -202,19 +202,19 @@ namespace ValsaRio.ucPromptLayout
                     this.cbEscapePrompt.Properties.Items.Clear();
                     foreach (ITPrompt listPrompt in GlobalCore.Program.listPrompts)
                     {
-                        this.cbNextPrompt.Properties.Items.Add((object)listPrompt.PromptName.DesignValue);
-                        this.cbEscapePrompt.Properties.Items.Add((object)listPrompt.PromptName.DesignValue);
+                        this.cbNextPrompt.Properties.Items.Add(listPrompt.PromptName.DesignValue);
+                        this.cbEscapePrompt.Properties.Items.Add(listPrompt.PromptName.DesignValue);
                     }
                 }
                 this.ucRTE.RichText = this._Prompt.PromptNotes.DesignValue;
                 // An empty name clears the selection (-1) instead of trying to select an empty
                 // item that is not in the list.
                 if (index.Length > 0)
-                    this.cbNextPrompt.SelectedItem = (object)index;
+                    this.cbNextPrompt.SelectedItem = index;
                 else
                     this.cbNextPrompt.SelectedIndex = -1;
                 if (str.Length > 0)
-                    this.cbEscapePrompt.SelectedItem = (object)str;
+                    this.cbEscapePrompt.SelectedItem = str;
                 else
                     this.cbEscapePrompt.SelectedIndex = -1;
                 bool flag1 = false;
@@ -222,9 +222,9 @@ namespace ValsaRio.ucPromptLayout
                 // this prompt is the last one in the program.
                 if (GlobalCore.Program.listPrompts.Count > 0)
                     flag1 = GlobalCore.Program.listPrompts[GlobalCore.Program.listPrompts.Count - 1]
-                        .Equals((object)this._Prompt);
+                        .Equals(_Prompt);
                 this.cbNextPrompt.Enabled = flag1;
-                this.cbForceRotation.EditValue = (object)this._Prompt.ForceScreenOrientation.DesignValue;
+                this.cbForceRotation.EditValue = _Prompt.ForceScreenOrientation.DesignValue;
                 this.chkSkipPrompt.Checked = this._Prompt.PromptHidden.DesignValue;
                 this.chkDoNotStore.Checked = this._Prompt.DoNotStore.DesignValue;
                 this.chkPreventClose.Checked = this._Prompt.PreventCloseOnEscape.DesignValue;
@@ -301,7 +301,7 @@ namespace ValsaRio.ucPromptLayout
                         this.fnBackgroundImageOptions.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(this._Layout.BackgroundImageOption);
                         // The combo items hold the enum name as their data, so the option is
                         // selected by that string rather than by index.
-                        GlobalHelpers.SafeSelectComboItemData(this.cbBackgroundImageOptions, GlobalHelpers.SafeEnumToString((object)this._Layout.BackgroundImageOption.DesignValue));
+                        GlobalHelpers.SafeSelectComboItemData(this.cbBackgroundImageOptions, GlobalHelpers.SafeEnumToString(_Layout.BackgroundImageOption.DesignValue));
                         this.cbBackgroundImageOptions.Enabled = this.chkUseBackgroundImage.Checked;
                         this.fnBackgroundColor.SetProperty(this._Layout.BackgroundColor);
                         this.fnStatusBarColor.SetProperty(this._Layout.StatusBarColor);
@@ -337,7 +337,7 @@ namespace ValsaRio.ucPromptLayout
             {
                 ITInput itInput = element as ITInput;
                 if (itInput != null && itInput.TabStop.DesignValue)
-                    this.lbTabOrder.Items.Add((object)itInput.ElementName.DesignValue);
+                    this.lbTabOrder.Items.Add(itInput.ElementName.DesignValue);
             }
         }
 
@@ -349,7 +349,7 @@ namespace ValsaRio.ucPromptLayout
             // The undo step records the old value before it is overwritten. A null selection is
             // still recorded but leaves the property unchanged.
             if (GlobalCore.MainForm != null)
-                GlobalCore.MainForm.RecordUndoProperty((ITProperty)this._Prompt.NextPrompt, (object)this._Prompt.NextPrompt.DesignValue, (object)designValue);
+                GlobalCore.MainForm.RecordUndoProperty(_Prompt.NextPrompt, _Prompt.NextPrompt.DesignValue, designValue);
             // A null selection, such as after SelectedIndex is set to -1, leaves the stored next
             // prompt as it was.
             if (designValue != null)
@@ -369,7 +369,7 @@ namespace ValsaRio.ucPromptLayout
                 return;
             // Function buttons open the script editor for the bound property instead of changing
             // its design value here.
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Prompt.NextPrompt, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Prompt.NextPrompt, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void cbEscapePrompt_SelectedIndexChanged(object sender, EventArgs e)
@@ -378,7 +378,7 @@ namespace ValsaRio.ucPromptLayout
                 return;
             string designValue = this.cbEscapePrompt.SelectedItem as string;
             if (GlobalCore.MainForm != null)
-                GlobalCore.MainForm.RecordUndoProperty((ITProperty)this._Prompt.ExitPrompt, (object)this._Prompt.ExitPrompt.DesignValue, (object)designValue);
+                GlobalCore.MainForm.RecordUndoProperty(_Prompt.ExitPrompt, _Prompt.ExitPrompt.DesignValue, designValue);
             // As for the next prompt, a null selection does not clear the stored escape prompt.
             if (designValue != null)
                 this._Prompt.ExitPrompt.DesignValue = designValue;
@@ -393,7 +393,7 @@ namespace ValsaRio.ucPromptLayout
         {
             if (GlobalCore.MainForm == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Prompt.ExitPrompt, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Prompt.ExitPrompt, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void chkSkipPrompt_CheckedChanged(object sender, EventArgs e)
@@ -401,7 +401,7 @@ namespace ValsaRio.ucPromptLayout
             if (this._bFormLoading)
                 return;
             if (GlobalCore.MainForm != null)
-                GlobalCore.MainForm.RecordUndoProperty((ITProperty)this._Prompt.PromptHidden, (object)this._Prompt.PromptHidden.DesignValue, (object)this.chkSkipPrompt.Checked);
+                GlobalCore.MainForm.RecordUndoProperty(_Prompt.PromptHidden, _Prompt.PromptHidden.DesignValue, chkSkipPrompt.Checked);
             // Unlike the combo handlers, the check state is always written, since a check box has
             // no null state.
             this._Prompt.PromptHidden.DesignValue = this.chkSkipPrompt.Checked;
@@ -414,7 +414,7 @@ namespace ValsaRio.ucPromptLayout
         {
             if (GlobalCore.MainForm == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Prompt.PromptHidden, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Prompt.PromptHidden, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void chkDoNotStore_CheckedChanged(object sender, EventArgs e)
@@ -422,7 +422,7 @@ namespace ValsaRio.ucPromptLayout
             if (this._bFormLoading)
                 return;
             if (GlobalCore.MainForm != null)
-                GlobalCore.MainForm.RecordUndoProperty((ITProperty)this._Prompt.DoNotStore, (object)this._Prompt.DoNotStore.DesignValue, (object)this.chkDoNotStore.Checked);
+                GlobalCore.MainForm.RecordUndoProperty(_Prompt.DoNotStore, _Prompt.DoNotStore.DesignValue, chkDoNotStore.Checked);
             this._Prompt.DoNotStore.DesignValue = this.chkDoNotStore.Checked;
             if (GlobalCore.MainForm == null)
                 return;
@@ -433,49 +433,49 @@ namespace ValsaRio.ucPromptLayout
         {
             if (GlobalCore.MainForm == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Prompt.DoNotStore, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Prompt.DoNotStore, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void btnBeforePrompting_Click(object sender, EventArgs e)
         {
             if (GlobalCore.MainForm == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Prompt.BeforePromptingScript, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Prompt.BeforePromptingScript, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void btnAfterDisplay_Click(object sender, EventArgs e)
         {
             if (GlobalCore.MainForm == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Prompt.AfterDisplayScript, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Prompt.AfterDisplayScript, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void btnAfterPrompting_Click(object sender, EventArgs e)
         {
             if (GlobalCore.MainForm == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Prompt.AfterPromptingScript, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Prompt.AfterPromptingScript, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void btnAfterValidation_Click(object sender, EventArgs e)
         {
             if (GlobalCore.MainForm == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Prompt.AfterValidationScript, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Prompt.AfterValidationScript, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void btnLayoutChange_Click(object sender, EventArgs e)
         {
             if (GlobalCore.MainForm == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Prompt.LayoutChangeScript, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Prompt.LayoutChangeScript, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void btnAfterLayoutChange_Click(object sender, EventArgs e)
         {
             if (GlobalCore.MainForm == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Prompt.AfterLayoutChangeScript, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Prompt.AfterLayoutChangeScript, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void ceBackgroundColor_EditValueChanged(object sender, EventArgs e)
@@ -498,7 +498,7 @@ namespace ValsaRio.ucPromptLayout
             // Layout-bound buttons also need a current layout, because the property belongs to it.
             if (GlobalCore.MainForm == null || this._Layout == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Layout.BackgroundColor, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Layout.BackgroundColor, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void chkUseBackgroundImage_CheckedChanged(object sender, EventArgs e)
@@ -520,14 +520,14 @@ namespace ValsaRio.ucPromptLayout
         {
             if (GlobalCore.MainForm == null || this._Layout == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Layout.UseBackgroundImage, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Layout.UseBackgroundImage, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void fnBackgroundImage_Click(object sender, EventArgs e)
         {
             if (GlobalCore.MainForm == null || this._Layout == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Layout.BackgroundImage, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Layout.BackgroundImage, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void cbBackgroundImageOptions_SelectedIndexChanged(object sender, EventArgs e)
@@ -556,7 +556,7 @@ namespace ValsaRio.ucPromptLayout
         {
             if (GlobalCore.MainForm == null || this._Layout == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Layout.BackgroundImageOption, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Layout.BackgroundImageOption, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         /// <summary>
@@ -575,7 +575,7 @@ namespace ValsaRio.ucPromptLayout
         {
             // Only the script buttons supply tooltips; for any other control the default behaviour
             // is kept.
-            if (!(((ToolTipControllerEventArgsBase)e).SelectedObject is PropertyScriptToolTipButton selectedObject))
+            if (!(e.SelectedObject is PropertyScriptToolTipButton selectedObject))
                 return;
             SuperToolTip toolTip = selectedObject.GetToolTip();
             if (toolTip == null)
@@ -624,7 +624,7 @@ namespace ValsaRio.ucPromptLayout
             if (this._bFormLoading)
                 return;
             if (GlobalCore.MainForm != null)
-                GlobalCore.MainForm.RecordUndoProperty((ITProperty)this._Prompt.ForceScreenOrientation, (object)this._Prompt.ForceScreenOrientation.DesignValue, this.cbForceRotation.EditValue);
+                GlobalCore.MainForm.RecordUndoProperty(_Prompt.ForceScreenOrientation, _Prompt.ForceScreenOrientation.DesignValue, this.cbForceRotation.EditValue);
             // EditValue holds the enum value placed by AddEnum, so the direct cast matches the
             // undo value recorded above.
             this._Prompt.ForceScreenOrientation.DesignValue = (ITGlobalEnums.ForceScreenOrientations)this.cbForceRotation.EditValue;
@@ -639,14 +639,14 @@ namespace ValsaRio.ucPromptLayout
         {
             if (GlobalCore.MainForm == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Prompt.ForceScreenOrientation, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Prompt.ForceScreenOrientation, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void btnEscapePrompt_Click(object sender, EventArgs e)
         {
             if (GlobalCore.MainForm == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Prompt.PromptEscapeScript, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Prompt.PromptEscapeScript, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void chkPreventClose_CheckedChanged(object sender, EventArgs e)
@@ -654,7 +654,7 @@ namespace ValsaRio.ucPromptLayout
             if (this._bFormLoading)
                 return;
             if (GlobalCore.MainForm != null)
-                GlobalCore.MainForm.RecordUndoProperty((ITProperty)this._Prompt.PreventCloseOnEscape, (object)this._Prompt.PreventCloseOnEscape.DesignValue, (object)this.chkPreventClose.Checked);
+                GlobalCore.MainForm.RecordUndoProperty(_Prompt.PreventCloseOnEscape, _Prompt.PreventCloseOnEscape.DesignValue, chkPreventClose.Checked);
             this._Prompt.PreventCloseOnEscape.DesignValue = this.chkPreventClose.Checked;
             if (GlobalCore.MainForm == null)
                 return;
@@ -695,7 +695,7 @@ namespace ValsaRio.ucPromptLayout
                     // After the move the element sits one row higher, so the selection follows it
                     // and repeated clicks keep moving the same element.
                     this.lbTabOrder.SelectedIndex = selectedIndex - 1;
-                    this.lbTabOrder_SelectedIndexChanged((object)null, (EventArgs)null);
+                    this.lbTabOrder_SelectedIndexChanged(null, null);
                     if (GlobalCore.MainForm == null)
                         return;
                     GlobalCore.MainForm.SetChangeFlag();
@@ -733,7 +733,7 @@ namespace ValsaRio.ucPromptLayout
                     // After the move the element sits one row lower, so the selection follows it
                     // and repeated clicks keep moving the same element.
                     this.lbTabOrder.SelectedIndex = selectedIndex + 1;
-                    this.lbTabOrder_SelectedIndexChanged((object)null, (EventArgs)null);
+                    this.lbTabOrder_SelectedIndexChanged(null, null);
                     if (GlobalCore.MainForm == null)
                         return;
                     GlobalCore.MainForm.SetChangeFlag();
@@ -769,7 +769,7 @@ namespace ValsaRio.ucPromptLayout
         {
             if (GlobalCore.MainForm == null || this._Layout == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)this._Layout.StatusBarColor, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(_Layout.StatusBarColor, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         /// <summary>
@@ -783,7 +783,7 @@ namespace ValsaRio.ucPromptLayout
             this.lvPromptScripts.Items.Clear();
             foreach (ITPromptScript listPromptScript in this._Prompt.listPromptScripts)
             {
-                System.Windows.Forms.ListViewItem listViewItem = new System.Windows.Forms.ListViewItem((string)listPromptScript.Property.DesignValue);
+                System.Windows.Forms.ListViewItem listViewItem = new System.Windows.Forms.ListViewItem(listPromptScript.Property.DesignValue);
                 this.lvPromptScripts.Items.Add(listViewItem);
             }
             this.lvPromptScripts.Sorting = SortOrder.Ascending;
@@ -806,7 +806,7 @@ namespace ValsaRio.ucPromptLayout
                 GlobalCore.MainForm.UpdateScriptParsers();
             if (GlobalCore.MainForm == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)itPromptScript.Property, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(itPromptScript.Property, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void btnPromptScriptEdit_Click(object sender, EventArgs e)
@@ -819,13 +819,13 @@ namespace ValsaRio.ucPromptLayout
             ITPromptScript scriptByName = this._Prompt.listPromptScripts.FindScriptByName(selectedItem.Text);
             if (scriptByName == null || GlobalCore.MainForm == null)
                 return;
-            GlobalCore.MainForm.AddScriptEditorForm((ITProperty)scriptByName.Property, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
+            GlobalCore.MainForm.AddScriptEditorForm(scriptByName.Property, ITGlobalEnums.ScriptLanguage.DRAVEVEXScriptLanguage);
         }
 
         private void lvPromptScripts_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             // Double-clicking reuses the edit path, which checks for a selection itself.
-            this.btnPromptScriptEdit_Click((object)null, (EventArgs)null);
+            this.btnPromptScriptEdit_Click(null, null);
         }
 
         /// <summary>
@@ -857,7 +857,7 @@ namespace ValsaRio.ucPromptLayout
             scriptByName.Property.PropertyName = ITPromptScript.GetPromptScriptName(promptScriptsName.strPromptScriptName);
             scriptByName.Property.DesignValue = promptScriptsName.strPromptScriptName;
             scriptByName.Property.RunningValue = promptScriptsName.strPromptScriptName;
-            string scriptParameters = ITPromptScript.GetPromptScriptParameters((string)scriptByName.Property.DesignValue);
+            string scriptParameters = ITPromptScript.GetPromptScriptParameters(scriptByName.Property.DesignValue);
             // Parameters come back wrapped in one opening and one closing character, which
             // Substring(1, Length - 2) strips. Example: "(a,b)" has length 5, so Substring(1, 3)
             // gives "a,b", which splits into "a" and "b". An empty result means there are no
@@ -1049,7 +1049,7 @@ namespace ValsaRio.ucPromptLayout
             this.groupControl3.SuspendLayout();
             this.xtraTabPageNotes.SuspendLayout();
             this.SuspendLayout();
-            this.xtraScrollablePromptSettings.Controls.Add((Control)this.xtraTabControl);
+            this.xtraScrollablePromptSettings.Controls.Add(xtraTabControl);
             this.xtraScrollablePromptSettings.Dock = DockStyle.Fill;
             this.xtraScrollablePromptSettings.Location = new System.Drawing.Point(0, 0);
             this.xtraScrollablePromptSettings.Name = "xtraScrollablePromptSettings";
@@ -1069,15 +1069,15 @@ namespace ValsaRio.ucPromptLayout
               this.xtraTabPageAction,
               this.xtraTabPageNotes
             });
-            this.xtraTabPageBasic.Controls.Add((Control)this.grpEscapeSettings);
-            this.xtraTabPageBasic.Controls.Add((Control)this.grpOutputOrder);
-            this.xtraTabPageBasic.Controls.Add((Control)this.grpPromptSettings);
-            this.xtraTabPageBasic.Controls.Add((Control)this.groupControl1);
+            this.xtraTabPageBasic.Controls.Add(grpEscapeSettings);
+            this.xtraTabPageBasic.Controls.Add(grpOutputOrder);
+            this.xtraTabPageBasic.Controls.Add(grpPromptSettings);
+            this.xtraTabPageBasic.Controls.Add(groupControl1);
             this.xtraTabPageBasic.Name = "xtraTabPageBasic";
             this.xtraTabPageBasic.Size = new System.Drawing.Size(469, 310);
             this.xtraTabPageBasic.Text = "Basic";
-            this.grpEscapeSettings.Controls.Add((Control)this.chkPreventClose);
-            this.grpEscapeSettings.Controls.Add((Control)this.labelControl8);
+            this.grpEscapeSettings.Controls.Add(chkPreventClose);
+            this.grpEscapeSettings.Controls.Add(labelControl8);
             this.grpEscapeSettings.Location = new System.Drawing.Point(3, 235);
             this.grpEscapeSettings.Name = "grpEscapeSettings";
             this.grpEscapeSettings.Size = new System.Drawing.Size(254, 64);
@@ -1094,9 +1094,9 @@ namespace ValsaRio.ucPromptLayout
             this.labelControl8.Size = new System.Drawing.Size(141, 13);
             this.labelControl8.TabIndex = 0;
             this.labelControl8.Text = "Prevent Exit on Escape/Back:";
-            this.grpOutputOrder.Controls.Add((Control)this.lbTabOrder);
-            this.grpOutputOrder.Controls.Add((Control)this.btnOutputDown);
-            this.grpOutputOrder.Controls.Add((Control)this.btnOutputUp);
+            this.grpOutputOrder.Controls.Add(lbTabOrder);
+            this.grpOutputOrder.Controls.Add(btnOutputDown);
+            this.grpOutputOrder.Controls.Add(btnOutputUp);
             this.grpOutputOrder.Location = new System.Drawing.Point(263, 3);
             this.grpOutputOrder.Name = "grpOutputOrder";
             this.grpOutputOrder.Size = new System.Drawing.Size(197, 296);
@@ -1110,7 +1110,7 @@ namespace ValsaRio.ucPromptLayout
             this.lbTabOrder.TabIndex = 3;
             this.lbTabOrder.SelectedIndexChanged += new System.EventHandler(this.lbTabOrder_SelectedIndexChanged);
             this.btnOutputDown.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right | AnchorStyles.Top);
-            this.btnOutputDown.ImageOptions.Image = (System.Drawing.Image)Properties.Resources.MoveDown_16;
+            this.btnOutputDown.ImageOptions.Image = Properties.Resources.MoveDown_16;
             this.btnOutputDown.ImageOptions.Location = DevExpress.XtraEditors.ImageLocation.MiddleRight;
             this.btnOutputDown.Location = new System.Drawing.Point(108, 265);
             this.btnOutputDown.Name = "btnOutputDown";
@@ -1119,28 +1119,28 @@ namespace ValsaRio.ucPromptLayout
             this.btnOutputDown.Text = "Down";
             this.btnOutputDown.Click += new System.EventHandler(this.btnOutputDown_Click);
             this.btnOutputUp.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Top);
-            this.btnOutputUp.ImageOptions.Image = (System.Drawing.Image)Properties.Resources.MoveUp_16;
+            this.btnOutputUp.ImageOptions.Image = Properties.Resources.MoveUp_16;
             this.btnOutputUp.Location = new System.Drawing.Point(25, 265);
             this.btnOutputUp.Name = "btnOutputUp";
             this.btnOutputUp.Size = new System.Drawing.Size(62, 23);
             this.btnOutputUp.TabIndex = 1;
             this.btnOutputUp.Text = "Up";
             this.btnOutputUp.Click += new System.EventHandler(this.btnOutputUp_Click);
-            this.grpPromptSettings.Controls.Add((Control)this.cbForceRotation);
-            this.grpPromptSettings.Controls.Add((Control)this.fnForceRotation);
-            this.grpPromptSettings.Controls.Add((Control)this.labelControl7);
-            this.grpPromptSettings.Controls.Add((Control)this.fnDoNotStore);
-            this.grpPromptSettings.Controls.Add((Control)this.labelControl5);
-            this.grpPromptSettings.Controls.Add((Control)this.chkDoNotStore);
-            this.grpPromptSettings.Controls.Add((Control)this.fnSkip);
-            this.grpPromptSettings.Controls.Add((Control)this.labelControl4);
-            this.grpPromptSettings.Controls.Add((Control)this.chkSkipPrompt);
-            this.grpPromptSettings.Controls.Add((Control)this.fnEscapePrompt);
-            this.grpPromptSettings.Controls.Add((Control)this.cbEscapePrompt);
-            this.grpPromptSettings.Controls.Add((Control)this.labelControl3);
-            this.grpPromptSettings.Controls.Add((Control)this.fnNextPrompt);
-            this.grpPromptSettings.Controls.Add((Control)this.cbNextPrompt);
-            this.grpPromptSettings.Controls.Add((Control)this.labelControl2);
+            this.grpPromptSettings.Controls.Add(cbForceRotation);
+            this.grpPromptSettings.Controls.Add(fnForceRotation);
+            this.grpPromptSettings.Controls.Add(labelControl7);
+            this.grpPromptSettings.Controls.Add(fnDoNotStore);
+            this.grpPromptSettings.Controls.Add(labelControl5);
+            this.grpPromptSettings.Controls.Add(chkDoNotStore);
+            this.grpPromptSettings.Controls.Add(fnSkip);
+            this.grpPromptSettings.Controls.Add(labelControl4);
+            this.grpPromptSettings.Controls.Add(chkSkipPrompt);
+            this.grpPromptSettings.Controls.Add(fnEscapePrompt);
+            this.grpPromptSettings.Controls.Add(cbEscapePrompt);
+            this.grpPromptSettings.Controls.Add(labelControl3);
+            this.grpPromptSettings.Controls.Add(fnNextPrompt);
+            this.grpPromptSettings.Controls.Add(cbNextPrompt);
+            this.grpPromptSettings.Controls.Add(labelControl2);
             this.grpPromptSettings.Location = new System.Drawing.Point(3, 65);
             this.grpPromptSettings.Name = "grpPromptSettings";
             this.grpPromptSettings.Size = new System.Drawing.Size(254, 164);
@@ -1267,16 +1267,16 @@ namespace ValsaRio.ucPromptLayout
             this.labelControl2.Size = new System.Drawing.Size(64, 13);
             this.labelControl2.TabIndex = 0;
             this.labelControl2.Text = "Next Prompt:";
-            this.groupControl1.Controls.Add((Control)this.btnChangePromptName);
-            this.groupControl1.Controls.Add((Control)this.labelControl1);
-            this.groupControl1.Controls.Add((Control)this.tbPromptName);
+            this.groupControl1.Controls.Add(btnChangePromptName);
+            this.groupControl1.Controls.Add(labelControl1);
+            this.groupControl1.Controls.Add(tbPromptName);
             this.groupControl1.Location = new System.Drawing.Point(3, 3);
             this.groupControl1.Name = "groupControl1";
             this.groupControl1.Size = new System.Drawing.Size(254, 56);
             this.groupControl1.TabIndex = 0;
             this.groupControl1.Text = "Name";
             this.btnChangePromptName.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.UltraFlat;
-            this.btnChangePromptName.ImageOptions.Image = (System.Drawing.Image)Properties.Resources.Rename_16;
+            this.btnChangePromptName.ImageOptions.Image = Properties.Resources.Rename_16;
             this.btnChangePromptName.Location = new System.Drawing.Point(229, 31);
             this.btnChangePromptName.Name = "btnChangePromptName";
             this.btnChangePromptName.Size = new System.Drawing.Size(20, 16);
@@ -1295,14 +1295,14 @@ namespace ValsaRio.ucPromptLayout
             this.tbPromptName.Properties.ReadOnly = true;
             this.tbPromptName.Size = new System.Drawing.Size(121, 20);
             this.tbPromptName.TabIndex = 0;
-            this.xtraTabPageLayout.Controls.Add((Control)this.grpStatusBarColor);
-            this.xtraTabPageLayout.Controls.Add((Control)this.groupControl6);
-            this.xtraTabPageLayout.Controls.Add((Control)this.groupControl5);
+            this.xtraTabPageLayout.Controls.Add(grpStatusBarColor);
+            this.xtraTabPageLayout.Controls.Add(groupControl6);
+            this.xtraTabPageLayout.Controls.Add(groupControl5);
             this.xtraTabPageLayout.Name = "xtraTabPageLayout";
             this.xtraTabPageLayout.Size = new System.Drawing.Size(469, 310);
             this.xtraTabPageLayout.Text = "Layout";
-            this.grpStatusBarColor.Controls.Add((Control)this.fnStatusBarColor);
-            this.grpStatusBarColor.Controls.Add((Control)this.ceStatusBarColor);
+            this.grpStatusBarColor.Controls.Add(fnStatusBarColor);
+            this.grpStatusBarColor.Controls.Add(ceStatusBarColor);
             this.grpStatusBarColor.Location = new System.Drawing.Point(3, 199);
             this.grpStatusBarColor.Name = "grpStatusBarColor";
             this.grpStatusBarColor.Size = new System.Drawing.Size(254, 58);
@@ -1318,7 +1318,7 @@ namespace ValsaRio.ucPromptLayout
             this.fnStatusBarColor.TabStop = false;
             this.fnStatusBarColor.ToolTipController = this.tooltipCtrl;
             this.fnStatusBarColor.Click += new System.EventHandler(this.fnStatusBarColor_Click);
-            this.ceStatusBarColor.EditValue = (object)Color.Empty;
+            this.ceStatusBarColor.EditValue = Color.Empty;
             this.ceStatusBarColor.Location = new System.Drawing.Point(25, 24);
             this.ceStatusBarColor.Name = "ceStatusBarColor";
             this.ceStatusBarColor.Properties.AutomaticColor = Color.Black;
@@ -1330,13 +1330,13 @@ namespace ValsaRio.ucPromptLayout
             this.ceStatusBarColor.Size = new System.Drawing.Size(184, 20);
             this.ceStatusBarColor.TabIndex = 1;
             this.ceStatusBarColor.EditValueChanged += new System.EventHandler(this.ceStatusBarColor_EditValueChanged);
-            this.groupControl6.Controls.Add((Control)this.fnBackgroundImageOptions);
-            this.groupControl6.Controls.Add((Control)this.labelControl6);
-            this.groupControl6.Controls.Add((Control)this.cbBackgroundImageOptions);
-            this.groupControl6.Controls.Add((Control)this.fnUseBackgroundImage);
-            this.groupControl6.Controls.Add((Control)this.chkUseBackgroundImage);
-            this.groupControl6.Controls.Add((Control)this.tbBackgroundImage);
-            this.groupControl6.Controls.Add((Control)this.fnBackgroundImage);
+            this.groupControl6.Controls.Add(fnBackgroundImageOptions);
+            this.groupControl6.Controls.Add(labelControl6);
+            this.groupControl6.Controls.Add(cbBackgroundImageOptions);
+            this.groupControl6.Controls.Add(fnUseBackgroundImage);
+            this.groupControl6.Controls.Add(chkUseBackgroundImage);
+            this.groupControl6.Controls.Add(tbBackgroundImage);
+            this.groupControl6.Controls.Add(fnBackgroundImage);
             this.groupControl6.Location = new System.Drawing.Point(3, 67);
             this.groupControl6.Name = "groupControl6";
             this.groupControl6.Size = new System.Drawing.Size(254, 126);
@@ -1403,8 +1403,8 @@ namespace ValsaRio.ucPromptLayout
             this.fnBackgroundImage.TabStop = false;
             this.fnBackgroundImage.ToolTipController = this.tooltipCtrl;
             this.fnBackgroundImage.Click += new System.EventHandler(this.fnBackgroundImage_Click);
-            this.groupControl5.Controls.Add((Control)this.fnBackgroundColor);
-            this.groupControl5.Controls.Add((Control)this.ceBackgroundColor);
+            this.groupControl5.Controls.Add(fnBackgroundColor);
+            this.groupControl5.Controls.Add(ceBackgroundColor);
             this.groupControl5.Location = new System.Drawing.Point(3, 3);
             this.groupControl5.Name = "groupControl5";
             this.groupControl5.Size = new System.Drawing.Size(254, 58);
@@ -1420,7 +1420,7 @@ namespace ValsaRio.ucPromptLayout
             this.fnBackgroundColor.TabStop = false;
             this.fnBackgroundColor.ToolTipController = this.tooltipCtrl;
             this.fnBackgroundColor.Click += new System.EventHandler(this.fnBackgroundColor_Click);
-            this.ceBackgroundColor.EditValue = (object)Color.Empty;
+            this.ceBackgroundColor.EditValue = Color.Empty;
             this.ceBackgroundColor.Location = new System.Drawing.Point(25, 24);
             this.ceBackgroundColor.Name = "ceBackgroundColor";
             this.ceBackgroundColor.Properties.AutomaticColor = Color.Black;
@@ -1432,14 +1432,14 @@ namespace ValsaRio.ucPromptLayout
             this.ceBackgroundColor.Size = new System.Drawing.Size(184, 20);
             this.ceBackgroundColor.TabIndex = 1;
             this.ceBackgroundColor.EditValueChanged += new System.EventHandler(this.ceBackgroundColor_EditValueChanged);
-            this.xtraTabPageScripts.Controls.Add((Control)this.btnPromptScriptSaveToFile);
-            this.xtraTabPageScripts.Controls.Add((Control)this.btnPromptScriptLoadFromFile);
-            this.xtraTabPageScripts.Controls.Add((Control)this.splitContainerControl1);
+            this.xtraTabPageScripts.Controls.Add(btnPromptScriptSaveToFile);
+            this.xtraTabPageScripts.Controls.Add(btnPromptScriptLoadFromFile);
+            this.xtraTabPageScripts.Controls.Add(splitContainerControl1);
             this.xtraTabPageScripts.Name = "xtraTabPageScripts";
             this.xtraTabPageScripts.Size = new System.Drawing.Size(469, 310);
             this.xtraTabPageScripts.Text = "Scripts";
             this.btnPromptScriptSaveToFile.Anchor = (AnchorStyles.Left | AnchorStyles.Bottom);
-            this.btnPromptScriptSaveToFile.ImageOptions.Image = (System.Drawing.Image)Properties.Resources.ScriptToFile_24;
+            this.btnPromptScriptSaveToFile.ImageOptions.Image = Properties.Resources.ScriptToFile_24;
             this.btnPromptScriptSaveToFile.Location = new System.Drawing.Point(3, 272);
             this.btnPromptScriptSaveToFile.Name = "btnPromptScriptSaveToFile";
             this.btnPromptScriptSaveToFile.Size = new System.Drawing.Size(117, 35);
@@ -1447,7 +1447,7 @@ namespace ValsaRio.ucPromptLayout
             this.btnPromptScriptSaveToFile.Text = "Save to File...";
             this.btnPromptScriptSaveToFile.Click += new System.EventHandler(this.btnPromptScriptSaveToFile_Click);
             this.btnPromptScriptLoadFromFile.Anchor = (AnchorStyles.Left | AnchorStyles.Bottom);
-            this.btnPromptScriptLoadFromFile.ImageOptions.Image = (System.Drawing.Image)Properties.Resources.ScriptFromFile_24;
+            this.btnPromptScriptLoadFromFile.ImageOptions.Image = Properties.Resources.ScriptFromFile_24;
             this.btnPromptScriptLoadFromFile.Location = new System.Drawing.Point(126, 272);
             this.btnPromptScriptLoadFromFile.Name = "btnPromptScriptLoadFromFile";
             this.btnPromptScriptLoadFromFile.Size = new System.Drawing.Size(117, 35);
@@ -1457,12 +1457,12 @@ namespace ValsaRio.ucPromptLayout
             this.splitContainerControl1.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top);
             this.splitContainerControl1.Location = new System.Drawing.Point(3, 3);
             this.splitContainerControl1.Name = "splitContainerControl1";
-            this.splitContainerControl1.Panel1.Controls.Add((Control)this.lvPromptScripts);
+            this.splitContainerControl1.Panel1.Controls.Add(lvPromptScripts);
             this.splitContainerControl1.Panel1.Text = "Panel1";
-            this.splitContainerControl1.Panel2.Controls.Add((Control)this.btnPromptScriptAdd);
-            this.splitContainerControl1.Panel2.Controls.Add((Control)this.btnPromptScriptEdit);
-            this.splitContainerControl1.Panel2.Controls.Add((Control)this.btnPromptScriptDelete);
-            this.splitContainerControl1.Panel2.Controls.Add((Control)this.btnPromptScriptRename);
+            this.splitContainerControl1.Panel2.Controls.Add(btnPromptScriptAdd);
+            this.splitContainerControl1.Panel2.Controls.Add(btnPromptScriptEdit);
+            this.splitContainerControl1.Panel2.Controls.Add(btnPromptScriptDelete);
+            this.splitContainerControl1.Panel2.Controls.Add(btnPromptScriptRename);
             this.splitContainerControl1.Panel2.Text = "Panel2";
             this.splitContainerControl1.Size = new System.Drawing.Size(463, 263);
             this.splitContainerControl1.SplitterPosition = 345;
@@ -1486,45 +1486,45 @@ namespace ValsaRio.ucPromptLayout
             this.lvPromptScripts.MouseDoubleClick += new MouseEventHandler(this.lvPromptScripts_MouseDoubleClick);
             this.colScript.Text = "Scripts";
             this.colScript.Width = 319;
-            this.btnPromptScriptAdd.ImageOptions.Image = (System.Drawing.Image)Properties.Resources.Add_16;
+            this.btnPromptScriptAdd.ImageOptions.Image = Properties.Resources.Add_16;
             this.btnPromptScriptAdd.Location = new System.Drawing.Point(1, 10);
             this.btnPromptScriptAdd.Name = "btnPromptScriptAdd";
             this.btnPromptScriptAdd.Size = new System.Drawing.Size(86, 23);
             this.btnPromptScriptAdd.TabIndex = 1;
             this.btnPromptScriptAdd.Text = "Add...";
             this.btnPromptScriptAdd.Click += new System.EventHandler(this.btnPromptScriptAdd_Click);
-            this.btnPromptScriptEdit.ImageOptions.Image = (System.Drawing.Image)Properties.Resources.Edit_16;
+            this.btnPromptScriptEdit.ImageOptions.Image = Properties.Resources.Edit_16;
             this.btnPromptScriptEdit.Location = new System.Drawing.Point(1, 39);
             this.btnPromptScriptEdit.Name = "btnPromptScriptEdit";
             this.btnPromptScriptEdit.Size = new System.Drawing.Size(86, 23);
             this.btnPromptScriptEdit.TabIndex = 2;
             this.btnPromptScriptEdit.Text = "Edit...";
             this.btnPromptScriptEdit.Click += new System.EventHandler(this.btnPromptScriptEdit_Click);
-            this.btnPromptScriptDelete.ImageOptions.Image = (System.Drawing.Image)Properties.Resources.Delete_16;
+            this.btnPromptScriptDelete.ImageOptions.Image = Properties.Resources.Delete_16;
             this.btnPromptScriptDelete.Location = new System.Drawing.Point(1, 136);
             this.btnPromptScriptDelete.Name = "btnPromptScriptDelete";
             this.btnPromptScriptDelete.Size = new System.Drawing.Size(86, 23);
             this.btnPromptScriptDelete.TabIndex = 4;
             this.btnPromptScriptDelete.Text = "Delete";
             this.btnPromptScriptDelete.Click += new System.EventHandler(this.btnPromptScriptDelete_Click);
-            this.btnPromptScriptRename.ImageOptions.Image = (System.Drawing.Image)Properties.Resources.Rename_16;
+            this.btnPromptScriptRename.ImageOptions.Image = Properties.Resources.Rename_16;
             this.btnPromptScriptRename.Location = new System.Drawing.Point(1, 68);
             this.btnPromptScriptRename.Name = "btnPromptScriptRename";
             this.btnPromptScriptRename.Size = new System.Drawing.Size(86, 23);
             this.btnPromptScriptRename.TabIndex = 3;
             this.btnPromptScriptRename.Text = "Rename...";
             this.btnPromptScriptRename.Click += new System.EventHandler(this.btnPromptScriptRename_Click);
-            this.xtraTabPageAction.Controls.Add((Control)this.groupControl3);
+            this.xtraTabPageAction.Controls.Add(groupControl3);
             this.xtraTabPageAction.Name = "xtraTabPageAction";
             this.xtraTabPageAction.Size = new System.Drawing.Size(469, 310);
             this.xtraTabPageAction.Text = "Action";
-            this.groupControl3.Controls.Add((Control)this.btnAfterLayoutChange);
-            this.groupControl3.Controls.Add((Control)this.btnEscapePrompt);
-            this.groupControl3.Controls.Add((Control)this.btnLayoutChange);
-            this.groupControl3.Controls.Add((Control)this.btnAfterValidation);
-            this.groupControl3.Controls.Add((Control)this.btnAfterPrompting);
-            this.groupControl3.Controls.Add((Control)this.btnAfterDisplay);
-            this.groupControl3.Controls.Add((Control)this.btnBeforePrompting);
+            this.groupControl3.Controls.Add(btnAfterLayoutChange);
+            this.groupControl3.Controls.Add(btnEscapePrompt);
+            this.groupControl3.Controls.Add(btnLayoutChange);
+            this.groupControl3.Controls.Add(btnAfterValidation);
+            this.groupControl3.Controls.Add(btnAfterPrompting);
+            this.groupControl3.Controls.Add(btnAfterDisplay);
+            this.groupControl3.Controls.Add(btnBeforePrompting);
             this.groupControl3.Location = new System.Drawing.Point(3, 3);
             this.groupControl3.Name = "groupControl3";
             this.groupControl3.Size = new System.Drawing.Size(171, 288);
@@ -1607,7 +1607,7 @@ namespace ValsaRio.ucPromptLayout
             this.btnBeforePrompting.Text = "Before Prompting";
             this.btnBeforePrompting.ToolTipController = this.tooltipCtrl;
             this.btnBeforePrompting.Click += new System.EventHandler(this.btnBeforePrompting_Click);
-            this.xtraTabPageNotes.Controls.Add((Control)this.ucRTE);
+            this.xtraTabPageNotes.Controls.Add(ucRTE);
             this.xtraTabPageNotes.Name = "xtraTabPageNotes";
             this.xtraTabPageNotes.Size = new System.Drawing.Size(469, 310);
             this.xtraTabPageNotes.Text = "Notes";
@@ -1620,7 +1620,7 @@ namespace ValsaRio.ucPromptLayout
             this.ucRTE.OnRichTextChanged += new ucRichTextEdit.RichTextChanged(this.ucRTE_OnTextChanged);
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((Control)this.xtraScrollablePromptSettings);
+            this.Controls.Add(xtraScrollablePromptSettings);
             this.Name = nameof(ucPromptSettings);
             this.Size = new System.Drawing.Size(475, 338);
             this.Load += new System.EventHandler(this.ucPromptSettings_Load);

@@ -19,19 +19,19 @@ namespace ValsaRio.ucReportEditor
             Rectangle rElement = Rectangle.Empty;
 
             // Calculate the ratio.
-            double dRatioWidth = (double)ClientDimensions.Width / (double)Report.ReportWidth.DesignValue;
+            double dRatioWidth = ClientDimensions.Width / Report.ReportWidth.DesignValue;
             // Design units map linearly onto the client area; a ReportWidth or ReportHeight of
             // zero makes the ratio infinite or NaN rather than throwing, so the casts below yield
             // meaningless pixel values.
-            double dRatioHeight = (double)ClientDimensions.Height / (double)Report.ReportHeight.DesignValue;
+            double dRatioHeight = ClientDimensions.Height / Report.ReportHeight.DesignValue;
 
             // Element UI coordinates.
-            int iElementLeftUi = (int)((double)Obj.Left.DesignValue * dRatioWidth) + ClientDimensions.Left;
-            int iElementTopUi = (int)((double)Obj.Top.DesignValue * dRatioHeight) + ClientDimensions.Top;
+            int iElementLeftUi = (int)(Obj.Left.DesignValue * dRatioWidth) + ClientDimensions.Left;
+            int iElementTopUi = (int)(Obj.Top.DesignValue * dRatioHeight) + ClientDimensions.Top;
             // Casting to int truncates toward zero; with a ratio of 0.5 an element 25 design units
             // wide becomes 12 pixels, not 13.
-            int iElementWidthUi = (int)((double)Obj.Width.DesignValue * dRatioWidth);
-            int iElementHeightUi = (int)((double)Obj.Height.DesignValue * dRatioHeight);
+            int iElementWidthUi = (int)(Obj.Width.DesignValue * dRatioWidth);
+            int iElementHeightUi = (int)(Obj.Height.DesignValue * dRatioHeight);
 
             rElement = new Rectangle(iElementLeftUi, iElementTopUi, iElementWidthUi, iElementHeightUi);
 

@@ -203,7 +203,7 @@ namespace ValsaRio.ucReportEditor
                                 // height-to-width ratio, e.g. a 400x200 picture gives 0.5, so a
                                 // width of 120 becomes a height of 60. No undo step is recorded
                                 // for this change.
-                                double dScale = (double)img.Height / (double)img.Width;
+                                double dScale = img.Height / (double)img.Width;
                                 Img.Height.DesignValue = Img.Width.DesignValue * dScale;
                             }
                         }

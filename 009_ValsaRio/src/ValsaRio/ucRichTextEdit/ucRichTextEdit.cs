@@ -195,7 +195,7 @@ namespace ValsaRio.ucRichTextEdit {
 
         // An unknown family or a size of 0 makes the Font constructor throw; the error is logged
         // and the selection is left as it was.
-        this.rteRichText.SelectionFont = new Font(sFont,(float)nFontSize,eDefaultFontStyle);
+        this.rteRichText.SelectionFont = new Font(sFont, nFontSize, eDefaultFontStyle);
         this.rteRichText.Focus();
         this.FireTextChanged(new EventArgs());
       }
@@ -216,7 +216,7 @@ namespace ValsaRio.ucRichTextEdit {
         else
           eDefaultFontStyle = FontStyle.Regular;
 
-        this.rteRichText.SelectionFont = new Font(sFont,(float)nFontSize,eDefaultFontStyle);
+        this.rteRichText.SelectionFont = new Font(sFont, nFontSize, eDefaultFontStyle);
         this.rteRichText.Focus();
         this.FireTextChanged(new EventArgs());
       }
@@ -270,7 +270,7 @@ namespace ValsaRio.ucRichTextEdit {
         // used.
         if(nFontSize <= 0)
           nFontSize = 10;
-        this.rteRichText.SelectionFont = new Font(sFont,(float)nFontSize,eDefaultFontStyle);
+        this.rteRichText.SelectionFont = new Font(sFont, nFontSize, eDefaultFontStyle);
         this.rteRichText.Focus();
         this.FireTextChanged(new EventArgs());
       }

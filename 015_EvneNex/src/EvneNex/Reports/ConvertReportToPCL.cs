@@ -294,10 +294,10 @@ namespace EvneNex.Reports
             switch (Report.ReportUnits.RunningValue)
             {
                 case ITReport.ReportUnitsEnum.Inches:
-                    dFontPt = (double)Text.FontHeight.RunningValue;
+                    dFontPt = Text.FontHeight.RunningValue;
                     break;
                 case ITReport.ReportUnitsEnum.Centimeters:
-                    dFontPt = (double)Text.FontHeight.RunningValue;
+                    dFontPt = Text.FontHeight.RunningValue;
                     break;
                 case ITReport.ReportUnitsEnum.Pixels:
                     // For pixel layouts the font height is taken as dots at 300 per inch and
@@ -854,10 +854,10 @@ namespace EvneNex.Reports
                     switch (Report.ReportUnits.RunningValue)
                     {
                         case ITReport.ReportUnitsEnum.Inches:
-                            dFontPt = (double)Cell.FontHeight.RunningValue;
+                            dFontPt = Cell.FontHeight.RunningValue;
                             break;
                         case ITReport.ReportUnitsEnum.Centimeters:
-                            dFontPt = (double)Cell.FontHeight.RunningValue;
+                            dFontPt = Cell.FontHeight.RunningValue;
                             break;
                         case ITReport.ReportUnitsEnum.Pixels:
                             dFontPt = (double)Cell.FontHeight.RunningValue * 72 / 300;

@@ -372,13 +372,13 @@ namespace EvneNex.Reports
             switch (Report.ReportUnits.RunningValue)
             {
                 case ITReport.ReportUnitsEnum.Inches:
-                    iFontHeight = ((int)(Text.FontHeight.RunningValue * iDPU)) / 72;
+                    iFontHeight = Text.FontHeight.RunningValue * iDPU / 72;
                     break;
                 case ITReport.ReportUnitsEnum.Centimeters:
-                    iFontHeight = ((int)(Text.FontHeight.RunningValue * iDPU)) / 28;
+                    iFontHeight = Text.FontHeight.RunningValue * iDPU / 28;
                     break;
                 case ITReport.ReportUnitsEnum.Pixels:
-                    iFontHeight = ((int)(Text.FontHeight.RunningValue * iDPU));
+                    iFontHeight = Text.FontHeight.RunningValue * iDPU;
                     break;
             }
             // The height is scaled to 85%, then the width is 12/15 of that. From 41: 348 / 10 = 34
@@ -1003,13 +1003,13 @@ namespace EvneNex.Reports
                     switch (Report.ReportUnits.RunningValue)
                     {
                         case ITReport.ReportUnitsEnum.Inches:
-                            iFontHeight = ((int)(vCell.FontHeight.RunningValue * iDPU)) / 72;
+                            iFontHeight = vCell.FontHeight.RunningValue * iDPU / 72;
                             break;
                         case ITReport.ReportUnitsEnum.Centimeters:
-                            iFontHeight = ((int)(vCell.FontHeight.RunningValue * iDPU)) / 28;
+                            iFontHeight = vCell.FontHeight.RunningValue * iDPU / 28;
                             break;
                         case ITReport.ReportUnitsEnum.Pixels:
-                            iFontHeight = ((int)(vCell.FontHeight.RunningValue * iDPU));
+                            iFontHeight = vCell.FontHeight.RunningValue * iDPU;
                             break;
                     }
                     iFontHeight = ((int)(iFontHeight * 8.5)) / 10;

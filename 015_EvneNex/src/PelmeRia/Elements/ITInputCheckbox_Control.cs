@@ -218,7 +218,7 @@ namespace PelmeRia.Elements
 							// Converts the scaled pixel height to points for the Font constructor.
 							// For example, 20 px at 96 dpi gives 20 * 72 / 96 = 15 pt, which
 							// becomes 13 pt after the 2-point reduction.
-							fFontHeight = ((float)_cb.CurrentScaleFactor.ScaleY(_cb.CurrentLayout.FontHeight.RunningValue) * 72.0f / gr.DpiX);
+							fFontHeight = (_cb.CurrentScaleFactor.ScaleY(_cb.CurrentLayout.FontHeight.RunningValue) * 72.0f / gr.DpiX);
 							fFontHeight -= 2.0f;
 						}
 						// Font rejects a size of zero or less, so very small heights are held at 1

@@ -124,7 +124,7 @@ namespace PelmeRia.Elements
 			// from the filled dot inside it.
 			if (bRegistered)
 			{
-				using (Pen p = new Pen(colorNormal, (float)_ScaleX2))
+				using (Pen p = new Pen(colorNormal, _ScaleX2))
 				{
 					graf.DrawEllipse(p, InnerCircle);
 				}
@@ -133,7 +133,7 @@ namespace PelmeRia.Elements
 			// Border
 			if (iBorderWidthScaled > 0)
 			{
-				using (Pen p = new Pen(colorBorder, (float)iBorderWidthScaled))
+				using (Pen p = new Pen(colorBorder, iBorderWidthScaled))
 				{
 					graf.DrawRectangle(p, r);
 				}
@@ -223,7 +223,7 @@ namespace PelmeRia.Elements
 			// Border
 			if (iBorderWidthScaled > 0)
 			{
-				using (Pen p = new Pen(colorBorder, (float)iBorderWidthScaled))
+				using (Pen p = new Pen(colorBorder, iBorderWidthScaled))
 				{
 					graf.DrawRectangle(p, r);
 				}
@@ -274,7 +274,7 @@ namespace PelmeRia.Elements
 			// Border
 			if (iBorderWidthScaled > 0)
 			{
-				using (Pen p = new Pen(colorBorder, (float)iBorderWidthScaled))
+				using (Pen p = new Pen(colorBorder, iBorderWidthScaled))
 				{
 					graf.DrawRectangle(p, r);
 				}

@@ -126,7 +126,7 @@ namespace PelmeRia.Elements
 			InnerTriangle[1] = new Point(iInvertedEnd, r.Bottom - 1);
 			InnerTriangle[2] = new Point(iInvertedEnd, iInvertedTop);
 
-			using (Pen p = new Pen(colorLevel, (float)_ScaleX2))
+			using (Pen p = new Pen(colorLevel, _ScaleX2))
 			{
 				// These two lines form the bottom and right edges of the outline triangle, so the
 				// full range stays visible even at a low level.
@@ -143,7 +143,7 @@ namespace PelmeRia.Elements
 			// Border
 			if (iBorderWidthScaled > 0)
 			{
-				using (Pen p = new Pen(colorBorder, (float)iBorderWidthScaled))
+				using (Pen p = new Pen(colorBorder, iBorderWidthScaled))
 				{
 					graf.DrawRectangle(p, r);
 				}
@@ -218,7 +218,7 @@ namespace PelmeRia.Elements
 			// Border
 			if (iBorderWidthScaled > 0)
 			{
-				using (Pen p = new Pen(colorBorder, (float)iBorderWidthScaled))
+				using (Pen p = new Pen(colorBorder, iBorderWidthScaled))
 				{
 					graf.DrawRectangle(p, r);
 				}
@@ -320,7 +320,7 @@ namespace PelmeRia.Elements
 			// Border
 			if (iBorderWidthScaled > 0)
 			{
-				using (Pen p = new Pen(colorBorder, (float)iBorderWidthScaled))
+				using (Pen p = new Pen(colorBorder, iBorderWidthScaled))
 				{
 					graf.DrawRectangle(p, r);
 				}
@@ -368,7 +368,7 @@ namespace PelmeRia.Elements
 			// Border
 			if (iBorderWidthScaled > 0)
 			{
-				using (Pen p = new Pen(colorBorder, (float)iBorderWidthScaled))
+				using (Pen p = new Pen(colorBorder, iBorderWidthScaled))
 				{
 					graf.DrawRectangle(p, r);
 				}

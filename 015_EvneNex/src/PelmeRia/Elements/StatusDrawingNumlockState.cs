@@ -151,7 +151,7 @@ namespace PelmeRia.Elements
             // Border
             if (iBorderWidthScaled > 0)
             {
-                using (Pen p = new Pen(colorBorder, (float)iBorderWidthScaled))
+                using (Pen p = new Pen(colorBorder, iBorderWidthScaled))
                 {
                     graf.DrawRectangle(p, r);
                 }
@@ -200,7 +200,7 @@ namespace PelmeRia.Elements
             // Border
             if (iBorderWidthScaled > 0)
             {
-                using (Pen p = new Pen(colorBorder, (float)iBorderWidthScaled))
+                using (Pen p = new Pen(colorBorder, iBorderWidthScaled))
                 {
                     graf.DrawRectangle(p, r);
                 }

@@ -218,7 +218,7 @@ namespace ValsaRio.ucPromptLayout.InputCheckbox
 				// ElementAlignment running 0 to 8 in the same order as the nine ilAlignment
 				// images, top-left through bottom-right. A value outside that range would show no
 				// image.
-				item.ImageIndex = (int)(((DevExpress.XtraEditors.Controls.ComboBoxItem)item).Value);
+				item.ImageIndex = (int)(item.Value);
 			}
 		}
 

@@ -101,14 +101,14 @@ namespace ValsaRio.ucPromptLayout.InputDigitalInk
                     txtCaptionText.Text = inputDigitalInk.CaptionText.DesignValue;
                     // Font heights are ints on the element. The spin editors hold decimals, so the
                     // value is widened here and cast back in the change handlers.
-                    spinCaptionFontHeight.Value = (decimal)inputDigitalInk.CaptionFontHeight.DesignValue;
+                    spinCaptionFontHeight.Value = inputDigitalInk.CaptionFontHeight.DesignValue;
                     chkCaptionFontBlack.Checked = inputDigitalInk.CaptionFontBlack.DesignValue;
                     chkCaptionFontTransparent.Checked = inputDigitalInk.CaptionFontTransparent.DesignValue;
 
                     cbTimestampPosition.EditValue = inputDigitalInk.TimestampPosition.DesignValue;
                     cbTimestampFormat.EditValue = inputDigitalInk.TimestampFormat.DesignValue;
                     txtTimestampCustomFormat.Text = inputDigitalInk.TimestampFormatCustom.DesignValue;
-                    spinTimestampFontHeight.Value = (decimal)inputDigitalInk.TimestampFontHeight.DesignValue;
+                    spinTimestampFontHeight.Value = inputDigitalInk.TimestampFontHeight.DesignValue;
                     chkTimestampFontBlack.Checked = inputDigitalInk.TimestampFontBlack.DesignValue;
                     chkTimestampFontTransparent.Checked = inputDigitalInk.TimestampFontTransparent.DesignValue;
                 }

@@ -176,8 +176,8 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                     // flag must stay set until every editor, including the Transparent removal
                     // below, has been touched.
                     _bFormLoading = true;
-                    spinCellHeight.Value = (decimal)cellLayout.CellHeight.DesignValue;
-                    spinCellWidth.Value = (decimal)cellLayout.CellWidth.DesignValue;
+                    spinCellHeight.Value = cellLayout.CellHeight.DesignValue;
+                    spinCellWidth.Value = cellLayout.CellWidth.DesignValue;
                     tbImageFile.Text = cellLayout.BackgroundImage.DesignValue;
                     colorBackgroundColor.EditValue = cellLayout.BackgroundColor.DesignValue;
                     colorSelectedColor.EditValue = cellLayout.SelectedColor.DesignValue;
@@ -295,7 +295,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                             // still the one in the model. The spin edit has IsFloatValue off and a
                             // maximum of 999, so the cast to int keeps the entered whole number
                             // unchanged.
-                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.CellHeight, (object)cellLayout.CellHeight.DesignValue, (object)(int)spinCellHeight.Value);
+                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.CellHeight, cellLayout.CellHeight.DesignValue, (int)spinCellHeight.Value);
                         }
                         // The spin value is decimal. Casting to int truncates any fraction,
                         // although the N00 mask and IsFloatValue make a fraction unlikely.
@@ -347,7 +347,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                         {
                             // The cast to Color is taken from EditValue as a System.Drawing.Color.
                             // Any other EditValue type would throw here.
-                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.BackgroundColor, (object)cellLayout.BackgroundColor.DesignValue, (object)(Color)colorBackgroundColor.EditValue);
+                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.BackgroundColor, cellLayout.BackgroundColor.DesignValue, (Color)colorBackgroundColor.EditValue);
                         }
                         cellLayout.BackgroundColor.DesignValue = (Color)colorBackgroundColor.EditValue;
                         if (GlobalCore.MainForm != null)
@@ -386,7 +386,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                     {
                         if (GlobalCore.MainForm != null)
                         {
-                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.SelectedColor, (object)cellLayout.SelectedColor.DesignValue, (object)(Color)colorSelectedColor.EditValue);
+                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.SelectedColor, cellLayout.SelectedColor.DesignValue, (Color)colorSelectedColor.EditValue);
                         }
                         cellLayout.SelectedColor.DesignValue = (Color)colorSelectedColor.EditValue;
                         if (GlobalCore.MainForm != null)
@@ -425,7 +425,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                     {
                         if (GlobalCore.MainForm != null)
                         {
-                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.DisabledColor, (object)cellLayout.DisabledColor.DesignValue, (object)(Color)colorDisabledColor.EditValue);
+                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.DisabledColor, cellLayout.DisabledColor.DesignValue, (Color)colorDisabledColor.EditValue);
                         }
                         cellLayout.DisabledColor.DesignValue = (Color)colorDisabledColor.EditValue;
                         if (GlobalCore.MainForm != null)
@@ -464,7 +464,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                     {
                         if (GlobalCore.MainForm != null)
                         {
-                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.TopGradientColor, (object)cellLayout.TopGradientColor.DesignValue, (object)(Color)colorTopGradient.EditValue);
+                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.TopGradientColor, cellLayout.TopGradientColor.DesignValue, (Color)colorTopGradient.EditValue);
                         }
                         cellLayout.TopGradientColor.DesignValue = (Color)colorTopGradient.EditValue;
                         if (GlobalCore.MainForm != null)
@@ -503,7 +503,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                     {
                         if (GlobalCore.MainForm != null)
                         {
-                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.BottomGradientColor, (object)cellLayout.BottomGradientColor.DesignValue, (object)(Color)colorBottomGradient.EditValue);
+                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.BottomGradientColor, cellLayout.BottomGradientColor.DesignValue, (Color)colorBottomGradient.EditValue);
                         }
                         cellLayout.BottomGradientColor.DesignValue = (Color)colorBottomGradient.EditValue;
                         if (GlobalCore.MainForm != null)
@@ -546,11 +546,11 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                             // one for the top and one for the bottom. Each captures its old value
                             // before either property is overwritten below. Moving the assignments
                             // above these calls would record the new value as the old one.
-                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.GradientRangeTop, (object)cellLayout.GradientRangeTop.DesignValue, (object)rangeGradientRange.Value.Maximum);
+                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.GradientRangeTop, cellLayout.GradientRangeTop.DesignValue, rangeGradientRange.Value.Maximum);
                         }
                         if (GlobalCore.MainForm != null)
                         {
-                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.GradientRangeBottom, (object)cellLayout.GradientRangeBottom.DesignValue, (object)rangeGradientRange.Value.Minimum);
+                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.GradientRangeBottom, cellLayout.GradientRangeBottom.DesignValue, rangeGradientRange.Value.Minimum);
                         }
                         // Top is taken from the range's Maximum and bottom from its Minimum,
                         // matching the order used when loading.
@@ -607,7 +607,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                     {
                         if (GlobalCore.MainForm != null)
                         {
-                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.CellBorderColor, (object)cellLayout.CellBorderColor.DesignValue, (object)(Color)colorCellBorderColor.EditValue);
+                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.CellBorderColor, cellLayout.CellBorderColor.DesignValue, (Color)colorCellBorderColor.EditValue);
                         }
                         cellLayout.CellBorderColor.DesignValue = (Color)colorCellBorderColor.EditValue;
                         if (GlobalCore.MainForm != null)
@@ -648,7 +648,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                         {
                             // The track bar's EditValue is unboxed straight to int. It is filled
                             // with the model's int value on load, so the type must stay int.
-                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.CellBorderThickness, (object)cellLayout.CellBorderThickness.DesignValue, (object)(int)trackCellBorderThickness.EditValue);
+                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.CellBorderThickness, cellLayout.CellBorderThickness.DesignValue, (int)trackCellBorderThickness.EditValue);
                         }
                         cellLayout.CellBorderThickness.DesignValue = (int)trackCellBorderThickness.EditValue;
                         if (GlobalCore.MainForm != null)
@@ -695,7 +695,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
             {
                 if (GlobalCore.MainForm != null)
                 {
-                    GlobalCore.MainForm.RecordUndoProperty(gridview.OSDefaultStyle, (object)gridview.OSDefaultStyle.DesignValue, (object)chkOSDefaultStyle.Checked);
+                    GlobalCore.MainForm.RecordUndoProperty(gridview.OSDefaultStyle, gridview.OSDefaultStyle.DesignValue, chkOSDefaultStyle.Checked);
                 }
                 // The new value is stored only after the undo entry has captured the previous one.
                 gridview.OSDefaultStyle.DesignValue = chkOSDefaultStyle.Checked;
@@ -732,7 +732,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                     {
                         if (GlobalCore.MainForm != null)
                         {
-                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.CellWidth, (object)cellLayout.CellWidth.DesignValue, (object)(int)spinCellWidth.Value);
+                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.CellWidth, cellLayout.CellWidth.DesignValue, (int)spinCellWidth.Value);
                         }
                         cellLayout.CellWidth.DesignValue = (int)spinCellWidth.Value;
                         if (GlobalCore.MainForm != null)
@@ -774,7 +774,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                             // The spacing track bars run from 0 to 32 as set in the designer. A
                             // stored value outside that range is shown clamped by the control on
                             // load.
-                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.CellSpacingHorizontal, (object)cellLayout.CellSpacingHorizontal.DesignValue, (object)(int)trackCellSpacingHorizontal.EditValue);
+                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.CellSpacingHorizontal, cellLayout.CellSpacingHorizontal.DesignValue, (int)trackCellSpacingHorizontal.EditValue);
                         }
                         cellLayout.CellSpacingHorizontal.DesignValue = (int)trackCellSpacingHorizontal.EditValue;
                         if (GlobalCore.MainForm != null)
@@ -813,7 +813,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
                     {
                         if (GlobalCore.MainForm != null)
                         {
-                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.CellSpacingVertical, (object)cellLayout.CellSpacingVertical.DesignValue, (object)(int)trackCellSpacingVertical.EditValue);
+                            GlobalCore.MainForm.RecordUndoProperty(cellLayout.CellSpacingVertical, cellLayout.CellSpacingVertical.DesignValue, (int)trackCellSpacingVertical.EditValue);
                         }
                         cellLayout.CellSpacingVertical.DesignValue = (int)trackCellSpacingVertical.EditValue;
                         if (GlobalCore.MainForm != null)

@@ -56,7 +56,7 @@ namespace ValsaRio.ucPromptLayout.InputGridview
             cbBarcodeScanner.Properties.Items.AddEnum(typeof(BarcodeScanners));
             cbDefaultMode.Properties.Items.AddEnum(typeof(DefaultModes));
 
-            ((RepositoryItemComboBox)cbSymbology.Properties).Sorted = true;
+            cbSymbology.Properties.Sorted = true;
 
             UpdateStatus();
             _bFormLoading = false;
@@ -77,10 +77,10 @@ namespace ValsaRio.ucPromptLayout.InputGridview
             {
                 // The image index comes from the property itself, so a scripted property shows the
                 // checked image from ilFunction.
-                fnInputSource.ImageIndex = (int)GlobalCore.GetFunctionButtonImageIndex(pInput.InputSource);
-                fnSymbology.ImageIndex = (int)GlobalCore.GetFunctionButtonImageIndex(pInput.Symbology);
-                fnDefaultMode.ImageIndex = (int)GlobalCore.GetFunctionButtonImageIndex(pInput.DefaultMode);
-                fnDefaultResponse.ImageIndex = (int)GlobalCore.GetFunctionButtonImageIndex(pInput.DefaultResponse);
+                fnInputSource.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(pInput.InputSource);
+                fnSymbology.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(pInput.Symbology);
+                fnDefaultMode.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(pInput.DefaultMode);
+                fnDefaultResponse.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(pInput.DefaultResponse);
                 cbInputSource.EditValue = pInput.InputSource.DesignValue;
                 // When customized symbologies are enabled the list shows Any instead of the stored
                 // Symbology value, and line 78 disables the list, so the user cannot overwrite the

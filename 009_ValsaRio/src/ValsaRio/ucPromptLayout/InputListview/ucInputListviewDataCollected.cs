@@ -105,8 +105,8 @@ namespace ValsaRio.ucPromptLayout.InputListview {
                     // The undo entry reads the old design value, so it must be recorded before the
                     // assignment below overwrites it. Without a main form the value still changes,
                     // but with no undo entry or change flag.
-                    if (GlobalCore.MainForm != null) GlobalCore.MainForm.RecordUndoProperty(M.ItemDataField, M.ItemDataField.DesignValue, GlobalHelpers.SafeString(((DevExpress.XtraEditors.BaseEdit)cbItemDataField).EditValue));
-                    M.ItemDataField.DesignValue = GlobalHelpers.SafeString(((DevExpress.XtraEditors.BaseEdit)cbItemDataField).EditValue);
+                    if (GlobalCore.MainForm != null) GlobalCore.MainForm.RecordUndoProperty(M.ItemDataField, M.ItemDataField.DesignValue, GlobalHelpers.SafeString(cbItemDataField.EditValue));
+                    M.ItemDataField.DesignValue = GlobalHelpers.SafeString(cbItemDataField.EditValue);
                     if (GlobalCore.MainForm != null) GlobalCore.MainForm.SetChangeFlag();
                 }
             } catch (Exception M) {

@@ -19,7 +19,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
 {
     public class ucInputListviewProperties : ucPromptPropertiesBase
     {
-        private IContainer components = (IContainer)null;
+        private IContainer components = null;
         private XtraScrollableControl xtraScrollableControlListviewProperties;
         private DevExpress.XtraTab.XtraTabControl xtraTabControl;
         private DevExpress.XtraTab.XtraTabPage xtraTabPageBasic;
@@ -163,7 +163,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
                 this.fnTabstop.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(itInputListview1.TabStop);
                 // The spin editor accepts whole numbers from 0 to 999, as set in
                 // InitializeComponent.
-                this.spinResponseLength.Value = (Decimal)itInputListview1.ResponseLen.DesignValue;
+                this.spinResponseLength.Value = itInputListview1.ResponseLen.DesignValue;
                 this.chkAllowBlank.Checked = itInputListview1.AllowBlank.DesignValue;
                 this.chkHidden.Checked = itInputListview1.ElementHidden.DesignValue;
                 this.chkDisabled.Checked = itInputListview1.ElementDisabled.DesignValue;
@@ -301,7 +301,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             if (itInputListview == null)
                 return;
             if (GlobalCore.MainForm != null)
-                GlobalCore.MainForm.RecordUndoProperty(itInputListview.ResponseLen, (object)itInputListview.ResponseLen.DesignValue, (object)(int)this.spinResponseLength.Value);
+                GlobalCore.MainForm.RecordUndoProperty(itInputListview.ResponseLen, itInputListview.ResponseLen.DesignValue, (int)this.spinResponseLength.Value);
             // The spin value is a decimal; the cast keeps the whole-number part, and the mask
             // already limits input to integers.
             itInputListview.ResponseLen.DesignValue = (int)this.spinResponseLength.Value;
@@ -318,7 +318,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             if (itInputListview == null)
                 return;
             if (GlobalCore.MainForm != null)
-                GlobalCore.MainForm.RecordUndoProperty(itInputListview.AllowBlank, (object)itInputListview.AllowBlank.DesignValue, (object)this.chkAllowBlank.Checked);
+                GlobalCore.MainForm.RecordUndoProperty(itInputListview.AllowBlank, itInputListview.AllowBlank.DesignValue, chkAllowBlank.Checked);
             itInputListview.AllowBlank.DesignValue = this.chkAllowBlank.Checked;
             if (GlobalCore.MainForm == null)
                 return;
@@ -343,7 +343,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             if (itInputListview == null)
                 return;
             if (GlobalCore.MainForm != null)
-                GlobalCore.MainForm.RecordUndoProperty(itInputListview.ElementHidden, (object)itInputListview.ElementHidden.DesignValue, (object)this.chkHidden.Checked);
+                GlobalCore.MainForm.RecordUndoProperty(itInputListview.ElementHidden, itInputListview.ElementHidden.DesignValue, chkHidden.Checked);
             itInputListview.ElementHidden.DesignValue = this.chkHidden.Checked;
             if (GlobalCore.MainForm == null)
                 return;
@@ -366,7 +366,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             if (itInputListview == null)
                 return;
             if (GlobalCore.MainForm != null)
-                GlobalCore.MainForm.RecordUndoProperty(itInputListview.ElementDisabled, (object)itInputListview.ElementDisabled.DesignValue, (object)this.chkDisabled.Checked);
+                GlobalCore.MainForm.RecordUndoProperty(itInputListview.ElementDisabled, itInputListview.ElementDisabled.DesignValue, chkDisabled.Checked);
             itInputListview.ElementDisabled.DesignValue = this.chkDisabled.Checked;
             if (GlobalCore.MainForm == null)
                 return;
@@ -389,7 +389,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             if (itInputListview == null)
                 return;
             if (GlobalCore.MainForm != null)
-                GlobalCore.MainForm.RecordUndoProperty(itInputListview.DoNotStore, (object)itInputListview.DoNotStore.DesignValue, (object)this.chkDoNotStore.Checked);
+                GlobalCore.MainForm.RecordUndoProperty(itInputListview.DoNotStore, itInputListview.DoNotStore.DesignValue, chkDoNotStore.Checked);
             itInputListview.DoNotStore.DesignValue = this.chkDoNotStore.Checked;
             if (GlobalCore.MainForm == null)
                 return;
@@ -404,7 +404,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             if (itInputListview == null)
                 return;
             if (GlobalCore.MainForm != null)
-                GlobalCore.MainForm.RecordUndoProperty(itInputListview.DoNotFillUntilRefresh, (object)itInputListview.DoNotFillUntilRefresh.DesignValue, (object)this.chkDoNotFillUntilRefresh.Checked);
+                GlobalCore.MainForm.RecordUndoProperty(itInputListview.DoNotFillUntilRefresh, itInputListview.DoNotFillUntilRefresh.DesignValue, chkDoNotFillUntilRefresh.Checked);
             itInputListview.DoNotFillUntilRefresh.DesignValue = this.chkDoNotFillUntilRefresh.Checked;
             if (GlobalCore.MainForm == null)
                 return;
@@ -416,7 +416,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             // Disabled here so a second refresh cannot start while a worker is still filling the
             // list.
             this.btnRefreshFields.Enabled = false;
-            ThreadPool.QueueUserWorkItem(new WaitCallback(this.FillFieldListsWorker), (object)null);
+            ThreadPool.QueueUserWorkItem(new WaitCallback(this.FillFieldListsWorker), null);
         }
 
         /// <summary>
@@ -481,7 +481,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             // the order the worker reads them.
             if (this.InvokeRequired)
             {
-                this.Invoke((Delegate)new ucInputListviewProperties.ClearFieldCombosDelegate(this.ClearFieldCombos));
+                this.Invoke(new ucInputListviewProperties.ClearFieldCombosDelegate(this.ClearFieldCombos));
             }
             else
             {
@@ -493,11 +493,11 @@ namespace ValsaRio.ucPromptLayout.InputListview
         {
             if (this.InvokeRequired)
             {
-                this.Invoke((Delegate)new ucInputListviewProperties.AddFieldCombosDelegate(this.AddFieldCombos), (object)strItem);
+                this.Invoke(new ucInputListviewProperties.AddFieldCombosDelegate(this.AddFieldCombos), strItem);
             }
             else
             {
-                this.cbFieldHeader.Properties.Items.Add((object)strItem);
+                this.cbFieldHeader.Properties.Items.Add(strItem);
             }
         }
 
@@ -509,7 +509,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
                 return;
             if (this.InvokeRequired)
             {
-                this.Invoke((Delegate)new ucInputListviewProperties.FinishFieldCombosDelegate(this.FinishFieldCombos));
+                this.Invoke(new ucInputListviewProperties.FinishFieldCombosDelegate(this.FinishFieldCombos));
             }
             else
             {
@@ -530,7 +530,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             if (itInputListview == null)
                 return;
             if (GlobalCore.MainForm != null)
-                GlobalCore.MainForm.RecordUndoProperty(itInputListview.DBField, itInputListview.DBField.DesignValue, (object)this.tbFieldHeader.Text);
+                GlobalCore.MainForm.RecordUndoProperty(itInputListview.DBField, itInputListview.DBField.DesignValue, tbFieldHeader.Text);
             // Text-file mode: each edit to the header name is written to the same DBField property
             // the database combo uses.
             itInputListview.DBField.DesignValue = this.tbFieldHeader.Text;
@@ -562,7 +562,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             if (itInputListview == null)
                 return;
             if (GlobalCore.MainForm != null)
-                GlobalCore.MainForm.RecordUndoProperty(itInputListview.TabStop, (object)itInputListview.TabStop.DesignValue, (object)this.chkTabstop.Checked);
+                GlobalCore.MainForm.RecordUndoProperty(itInputListview.TabStop, itInputListview.TabStop.DesignValue, chkTabstop.Checked);
             itInputListview.TabStop.DesignValue = this.chkTabstop.Checked;
             if (GlobalCore.MainForm == null)
                 return;
@@ -665,7 +665,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.xtraTabPageFilters.SuspendLayout();
             this.xtraTabPageAction.SuspendLayout();
             this.SuspendLayout();
-            this.xtraScrollableControlListviewProperties.Controls.Add((Control)this.xtraTabControl);
+            this.xtraScrollableControlListviewProperties.Controls.Add(xtraTabControl);
             this.xtraScrollableControlListviewProperties.Dock = DockStyle.Fill;
             this.xtraScrollableControlListviewProperties.Location = new Point(0, 0);
             this.xtraScrollableControlListviewProperties.Name = "xtraScrollableControlListviewProperties";
@@ -690,29 +690,29 @@ namespace ValsaRio.ucPromptLayout.InputListview
         this.xtraTabPageFilters,
         this.xtraTabPageAction
             });
-            this.xtraTabPageBasic.Controls.Add((Control)this.groupControl2);
-            this.xtraTabPageBasic.Controls.Add((Control)this.groupControl3);
-            this.xtraTabPageBasic.Controls.Add((Control)this.groupControl1);
+            this.xtraTabPageBasic.Controls.Add(groupControl2);
+            this.xtraTabPageBasic.Controls.Add(groupControl3);
+            this.xtraTabPageBasic.Controls.Add(groupControl1);
             this.xtraTabPageBasic.Name = "xtraTabPageBasic";
             this.xtraTabPageBasic.Size = new Size(497, 459);
             this.xtraTabPageBasic.Text = "Basic";
-            this.groupControl2.Controls.Add((Control)this.fnTabstop);
-            this.groupControl2.Controls.Add((Control)this.labelControl20);
-            this.groupControl2.Controls.Add((Control)this.chkTabstop);
-            this.groupControl2.Controls.Add((Control)this.btnRefreshFields);
-            this.groupControl2.Controls.Add((Control)this.tbFieldHeader);
-            this.groupControl2.Controls.Add((Control)this.cbFieldHeader);
-            this.groupControl2.Controls.Add((Control)this.lbFieldHeader);
-            this.groupControl2.Controls.Add((Control)this.labelControl3);
-            this.groupControl2.Controls.Add((Control)this.chkDoNotFillUntilRefresh);
-            this.groupControl2.Controls.Add((Control)this.labelControl7);
-            this.groupControl2.Controls.Add((Control)this.chkDoNotStore);
-            this.groupControl2.Controls.Add((Control)this.fnDisabled);
-            this.groupControl2.Controls.Add((Control)this.labelControl5);
-            this.groupControl2.Controls.Add((Control)this.chkDisabled);
-            this.groupControl2.Controls.Add((Control)this.fnHidden);
-            this.groupControl2.Controls.Add((Control)this.labelControl4);
-            this.groupControl2.Controls.Add((Control)this.chkHidden);
+            this.groupControl2.Controls.Add(fnTabstop);
+            this.groupControl2.Controls.Add(labelControl20);
+            this.groupControl2.Controls.Add(chkTabstop);
+            this.groupControl2.Controls.Add(btnRefreshFields);
+            this.groupControl2.Controls.Add(tbFieldHeader);
+            this.groupControl2.Controls.Add(cbFieldHeader);
+            this.groupControl2.Controls.Add(lbFieldHeader);
+            this.groupControl2.Controls.Add(labelControl3);
+            this.groupControl2.Controls.Add(chkDoNotFillUntilRefresh);
+            this.groupControl2.Controls.Add(labelControl7);
+            this.groupControl2.Controls.Add(chkDoNotStore);
+            this.groupControl2.Controls.Add(fnDisabled);
+            this.groupControl2.Controls.Add(labelControl5);
+            this.groupControl2.Controls.Add(chkDisabled);
+            this.groupControl2.Controls.Add(fnHidden);
+            this.groupControl2.Controls.Add(labelControl4);
+            this.groupControl2.Controls.Add(chkHidden);
             this.groupControl2.Location = new Point(2, 160);
             this.groupControl2.Name = "groupControl2";
             this.groupControl2.Size = new Size(319, 188);
@@ -742,7 +742,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.chkTabstop.Size = new Size(20, 19);
             this.chkTabstop.TabIndex = 43;
             this.chkTabstop.CheckedChanged += new EventHandler(this.chkTabstop_CheckedChanged);
-            this.btnRefreshFields.Image = (Image)Properties.Resources.Refresh_16;
+            this.btnRefreshFields.Image = Properties.Resources.Refresh_16;
             this.btnRefreshFields.ImageLocation = ImageLocation.MiddleCenter;
             this.btnRefreshFields.Location = new Point(270, 147);
             this.btnRefreshFields.Name = "btnRefreshFields";
@@ -834,11 +834,11 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.chkHidden.Size = new Size(20, 19);
             this.chkHidden.TabIndex = 22;
             this.chkHidden.CheckedChanged += new EventHandler(this.chkHidden_CheckedChanged);
-            this.groupControl3.Controls.Add((Control)this.fnAllowBlank);
-            this.groupControl3.Controls.Add((Control)this.chkAllowBlank);
-            this.groupControl3.Controls.Add((Control)this.labelControl6);
-            this.groupControl3.Controls.Add((Control)this.spinResponseLength);
-            this.groupControl3.Controls.Add((Control)this.labelControl2);
+            this.groupControl3.Controls.Add(fnAllowBlank);
+            this.groupControl3.Controls.Add(chkAllowBlank);
+            this.groupControl3.Controls.Add(labelControl6);
+            this.groupControl3.Controls.Add(spinResponseLength);
+            this.groupControl3.Controls.Add(labelControl2);
             this.groupControl3.Location = new Point(3, 65);
             this.groupControl3.Name = "groupControl3";
             this.groupControl3.Size = new Size(318, 89);
@@ -865,7 +865,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.labelControl6.Size = new Size(57, 13);
             this.labelControl6.TabIndex = 30;
             this.labelControl6.Text = "Allow Blank:";
-            this.spinResponseLength.EditValue = (object)new Decimal(new int[4]
+            this.spinResponseLength.EditValue = new Decimal(new int[4]
             {
         0,
         0,
@@ -895,16 +895,16 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.labelControl2.Size = new Size(87, 13);
             this.labelControl2.TabIndex = 24;
             this.labelControl2.Text = "Response Length:";
-            this.groupControl1.Controls.Add((Control)this.btnChangeElementName);
-            this.groupControl1.Controls.Add((Control)this.labelControl1);
-            this.groupControl1.Controls.Add((Control)this.tbElementName);
+            this.groupControl1.Controls.Add(btnChangeElementName);
+            this.groupControl1.Controls.Add(labelControl1);
+            this.groupControl1.Controls.Add(tbElementName);
             this.groupControl1.Location = new Point(3, 3);
             this.groupControl1.Name = "groupControl1";
             this.groupControl1.Size = new Size(318, 56);
             this.groupControl1.TabIndex = 5;
             this.groupControl1.Text = "Name";
             this.btnChangeElementName.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.HotFlat;
-            this.btnChangeElementName.Image = (Image)Properties.Resources.Rename_16;
+            this.btnChangeElementName.Image = Properties.Resources.Rename_16;
             this.btnChangeElementName.Location = new Point(291, 28);
             this.btnChangeElementName.Name = "btnChangeElementName";
             this.btnChangeElementName.Size = new Size(20, 16);
@@ -923,7 +923,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.tbElementName.Properties.ReadOnly = true;
             this.tbElementName.Size = new Size(152, 20);
             this.tbElementName.TabIndex = 0;
-            this.xtraTabPagePosition.Controls.Add((Control)this.ucElementPosition);
+            this.xtraTabPagePosition.Controls.Add(ucElementPosition);
             this.xtraTabPagePosition.Name = "xtraTabPagePosition";
             this.xtraTabPagePosition.Size = new Size(497, 459);
             this.xtraTabPagePosition.Text = "Position";
@@ -932,7 +932,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.ucElementPosition.Name = "ucElementPosition";
             this.ucElementPosition.Size = new Size(497, 459);
             this.ucElementPosition.TabIndex = 0;
-            this.xtraTabPageAppearance.Controls.Add((Control)this.ucInputListviewAppearance);
+            this.xtraTabPageAppearance.Controls.Add(ucInputListviewAppearance);
             this.xtraTabPageAppearance.Name = "xtraTabPageAppearance";
             this.xtraTabPageAppearance.Size = new Size(497, 459);
             this.xtraTabPageAppearance.Text = "Appearance";
@@ -941,7 +941,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.ucInputListviewAppearance.Name = "ucInputListviewAppearance";
             this.ucInputListviewAppearance.Size = new Size(497, 459);
             this.ucInputListviewAppearance.TabIndex = 0;
-            this.xtraTabPageInput.Controls.Add((Control)this.ucInputListviewInput);
+            this.xtraTabPageInput.Controls.Add(ucInputListviewInput);
             this.xtraTabPageInput.Name = "xtraTabPageInput";
             this.xtraTabPageInput.Size = new Size(497, 459);
             this.xtraTabPageInput.Text = "Input";
@@ -950,7 +950,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.ucInputListviewInput.Name = "ucInputListviewInput";
             this.ucInputListviewInput.Size = new Size(497, 459);
             this.ucInputListviewInput.TabIndex = 0;
-            this.xtraTabPageBarcode.Controls.Add((Control)this.ucElementCustomSymbology);
+            this.xtraTabPageBarcode.Controls.Add(ucElementCustomSymbology);
             this.xtraTabPageBarcode.Name = "xtraTabPageBarcode";
             this.xtraTabPageBarcode.Size = new Size(497, 459);
             this.xtraTabPageBarcode.Text = "Barcode";
@@ -959,7 +959,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.ucElementCustomSymbology.Name = "ucElementCustomSymbology";
             this.ucElementCustomSymbology.Size = new Size(497, 459);
             this.ucElementCustomSymbology.TabIndex = 0;
-            this.xtraTabPageData.Controls.Add((Control)this.ucInputListviewData);
+            this.xtraTabPageData.Controls.Add(ucInputListviewData);
             this.xtraTabPageData.Name = "xtraTabPageData";
             this.xtraTabPageData.Size = new Size(497, 459);
             this.xtraTabPageData.Text = "Data";
@@ -968,7 +968,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.ucInputListviewData.Name = "ucInputListviewData";
             this.ucInputListviewData.Size = new Size(497, 459);
             this.ucInputListviewData.TabIndex = 0;
-            this.xtraTabPageRow.Controls.Add((Control)this.ucInputListviewRow);
+            this.xtraTabPageRow.Controls.Add(ucInputListviewRow);
             this.xtraTabPageRow.Name = "xtraTabPageRow";
             this.xtraTabPageRow.Size = new Size(497, 459);
             this.xtraTabPageRow.Text = "Rows";
@@ -977,7 +977,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.ucInputListviewRow.Name = "ucInputListviewRow";
             this.ucInputListviewRow.Size = new Size(497, 459);
             this.ucInputListviewRow.TabIndex = 0;
-            this.xtraTabPageFields.Controls.Add((Control)this.ucInputListviewFields);
+            this.xtraTabPageFields.Controls.Add(ucInputListviewFields);
             this.xtraTabPageFields.Name = "xtraTabPageFields";
             this.xtraTabPageFields.Size = new Size(497, 459);
             this.xtraTabPageFields.Text = "Fields";
@@ -986,7 +986,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.ucInputListviewFields.Name = "ucInputListviewFields";
             this.ucInputListviewFields.Size = new Size(497, 459);
             this.ucInputListviewFields.TabIndex = 0;
-            this.xtraTabPageFilters.Controls.Add((Control)this.ucInputListviewFilters);
+            this.xtraTabPageFilters.Controls.Add(ucInputListviewFilters);
             this.xtraTabPageFilters.Name = "xtraTabPageFilters";
             this.xtraTabPageFilters.Size = new Size(497, 459);
             this.xtraTabPageFilters.Text = "Filters";
@@ -995,7 +995,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.ucInputListviewFilters.Name = "ucInputListviewFilters";
             this.ucInputListviewFilters.Size = new Size(497, 459);
             this.ucInputListviewFilters.TabIndex = 0;
-            this.xtraTabPageAction.Controls.Add((Control)this.ucInputListviewAction);
+            this.xtraTabPageAction.Controls.Add(ucInputListviewAction);
             this.xtraTabPageAction.Name = "xtraTabPageAction";
             this.xtraTabPageAction.Size = new Size(497, 459);
             this.xtraTabPageAction.Text = "Action";
@@ -1006,7 +1006,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.ucInputListviewAction.TabIndex = 0;
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((Control)this.xtraScrollableControlListviewProperties);
+            this.Controls.Add(xtraScrollableControlListviewProperties);
             this.Name = "ucInputListviewProperties";
             this.Size = new Size(503, 487);
             this.Load += new EventHandler(this.ucInputListviewProperties_Load);

@@ -134,10 +134,10 @@ namespace ValsaRio.ucPromptLayout.InputRadiobutton
                     }
                 }
 
-                (ucInputRadiobuttonCheckboxAppearance as ucInputRadiobuttonCheckboxAppearance).UpdateStatus();
-                (ucInputRadioButtonPushbutton as ucInputRadioButtonPushbutton).UpdateStatus();
-                (ucInputRadiobuttonPushbuttonAppearance as ucInputRadiobuttonPushbuttonAppearance).UpdateStatus();
-                (ucInputRadiobuttonPushbuttonColors as ucInputRadiobuttonPushbuttonColors).UpdateStatus();
+                ucInputRadiobuttonCheckboxAppearance.UpdateStatus();
+                ucInputRadioButtonPushbutton.UpdateStatus();
+                ucInputRadiobuttonPushbuttonAppearance.UpdateStatus();
+                ucInputRadiobuttonPushbuttonColors.UpdateStatus();
 
 
                 // Always false, so every editor stays enabled; Delete also needs a selected row.
@@ -317,12 +317,12 @@ namespace ValsaRio.ucPromptLayout.InputRadiobutton
                         fnPromptText.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(ib.PromptText);
                         fnSelectedValue.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(ib.SelectedValue);
 
-                        (ucElementPosition as ucElementPosition).Initialize(ib, _ParentForm, _ttc);
-                        (ucElementFont as ucElementFont).Initialize(ib, _ParentForm, _ttc);
-                        (ucInputRadiobuttonCheckboxAppearance as ucInputRadiobuttonCheckboxAppearance).Initialize(ib, _ParentForm, _ttc);
-                        (ucInputRadioButtonPushbutton as ucInputRadioButtonPushbutton).Initialize(ib, _ParentForm, _ttc);
-                        (ucInputRadiobuttonPushbuttonAppearance as ucInputRadiobuttonPushbuttonAppearance).Initialize(ib, _ParentForm, _ttc);
-                        (ucInputRadiobuttonPushbuttonColors as ucInputRadiobuttonPushbuttonColors).Initialize(ib, _ParentForm, _ttc);
+                        ucElementPosition.Initialize(ib, _ParentForm, _ttc);
+                        ucElementFont.Initialize(ib, _ParentForm, _ttc);
+                        ucInputRadiobuttonCheckboxAppearance.Initialize(ib, _ParentForm, _ttc);
+                        ucInputRadioButtonPushbutton.Initialize(ib, _ParentForm, _ttc);
+                        ucInputRadiobuttonPushbuttonAppearance.Initialize(ib, _ParentForm, _ttc);
+                        ucInputRadiobuttonPushbuttonColors.Initialize(ib, _ParentForm, _ttc);
                     }
 
                     btnSave.Visible = false;

@@ -109,7 +109,7 @@ namespace ValsaRio.ucPromptLayout.InputRadiobutton
 
 					// The spin editor rejects values above 999, so a larger stored length is
 					// clamped by the editor.
-					spinResponseLength.Value = (decimal)radio.ResponseLen.DesignValue;
+					spinResponseLength.Value = radio.ResponseLen.DesignValue;
 					cbRadiobuttonType.EditValue = radio.RadiobuttonStyle.DesignValue;
 
 					chkHidden.Checked = radio.ElementHidden.DesignValue;

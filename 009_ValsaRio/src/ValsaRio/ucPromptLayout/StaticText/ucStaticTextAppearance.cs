@@ -69,9 +69,9 @@ namespace ValsaRio.ucPromptLayout.StaticText
             {
                 // The picker's automatic colour is the property's default, so choosing it returns
                 // the element to its default look.
-                colorText.Properties.AutomaticColor = (Color)ITST.ForegroundColor.DefaultValue;
-                colorBackground.Properties.AutomaticColor = (Color)ITST.BackgroundColor.DefaultValue;
-                colorShadow.Properties.AutomaticColor = (Color)ITST.ShadowColor.DefaultValue;
+                colorText.Properties.AutomaticColor = ITST.ForegroundColor.DefaultValue;
+                colorBackground.Properties.AutomaticColor = ITST.BackgroundColor.DefaultValue;
+                colorShadow.Properties.AutomaticColor = ITST.ShadowColor.DefaultValue;
             }
 
             // Transparency is set through chkTransparent, so the Web palette offers no Transparent
@@ -114,12 +114,12 @@ namespace ValsaRio.ucPromptLayout.StaticText
 
                 // These casts expect DesignValue to hold a Color, bool or int that matches each
                 // editor. Any other type throws InvalidCastException.
-                colorText.Color = (Color)ITST.ForegroundColor.DesignValue;
-                colorBackground.Color = (Color)ITST.BackgroundColor.DesignValue;
-                chkTransparent.Checked = (bool)ITST.Transparent.DesignValue;
-                chkUseShadow.Checked = (bool)ITST.UseShadow.DesignValue;
-                colorShadow.Color = (Color)ITST.ShadowColor.DesignValue;
-                trackbarOffset.Value = (int)ITST.ShadowOffset.DesignValue;
+                colorText.Color = ITST.ForegroundColor.DesignValue;
+                colorBackground.Color = ITST.BackgroundColor.DesignValue;
+                chkTransparent.Checked = ITST.Transparent.DesignValue;
+                chkUseShadow.Checked = ITST.UseShadow.DesignValue;
+                colorShadow.Color = ITST.ShadowColor.DesignValue;
+                trackbarOffset.Value = ITST.ShadowOffset.DesignValue;
             }
             _bFormLoading = bWasLoading;
 

@@ -69,7 +69,7 @@ namespace ValsaRio.ucPromptLayout.StaticText
             cbTextAlignment.Properties.Items.AddEnum(typeof(ITElement.ElementAlignment));
             foreach (DevExpress.XtraEditors.Controls.ImageComboBoxItem item in cbTextAlignment.Properties.Items)
             {
-                item.ImageIndex = (int)(((DevExpress.XtraEditors.Controls.ComboBoxItem)item).Value);
+                item.ImageIndex = (int)(item.Value);
             }
         }
 
