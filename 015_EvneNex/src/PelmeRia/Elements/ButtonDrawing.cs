@@ -33,7 +33,7 @@ namespace PelmeRia.Elements {
 			// Rounds half the shadow distance up, so odd distances still shift the shadow: 5 gives
 			// 3, 4 gives 2, 1 gives 1, and 0 gives 0.
 			_HalfDropShadowDistance = (DropShadowDistance + 1) / 2;
-			// The one- and two-pixel offsets are scaled once here so every shape insets bridator
+			// The one- and two-pixel offsets are scaled once here so every shape insets its
 			// highlight and focus paths by the same amounts.
 			_ScaleX1 = _Scale.ScaleX(1);
 			_ScaleX2 = _Scale.ScaleX(2);
@@ -56,7 +56,7 @@ namespace PelmeRia.Elements {
 				ref GraphicsPath pathDropShadow
 				) {
 			// Each shape is traced clockwise. Each arc or line is appended in the same order to
-			// the outline and bridator inset copies, so every path stays one connected figure.
+			// the outline and its inset copies, so every path stays one connected figure.
 			switch (_Shape) {
 				default:
 					break;
@@ -189,7 +189,7 @@ namespace PelmeRia.Elements {
 						rectangle = new Rectangle(_LeftScaled + _WidthScaled - radius * 2, topOffset, radius * 2, radius * 2);
 						path.AddArc(rectangle, 270, 180);
 						rectangle.Offset(0, 0);
-						// A negative Inflate shrinks the box on both sides around bridator centre.
+						// A negative Inflate shrinks the box on both sides around its centre.
 						// The end caps therefore move in by one, then two, scaled pixels without
 						// drifting sideways.
 						rectangle.Inflate(_ScaleXMinus1, _ScaleYMinus1);
@@ -785,26 +785,26 @@ namespace PelmeRia.Elements {
 			//
 			graf.SmoothingMode = SmoothingMode.AntiAlias;
 			// The image is chosen in this order: pressed, then disabled, then focused, each only
-			// if bridator name is not empty. Otherwise the normal image is used.
-			string strButtonImagePathBRIDATOR = strButtonImage;
+			// if its name is not empty. Otherwise the normal image is used.
+			string strButtonImagePath = strButtonImage;
 			if (bPushed && strButtonPressedImage.Length > 0) {
-				strButtonImagePathBRIDATOR = strButtonPressedImage;
+				strButtonImagePath = strButtonPressedImage;
 			} else if (!bEnabled && strButtonDisabledImage.Length > 0) {
-				strButtonImagePathBRIDATOR = strButtonDisabledImage;
+				strButtonImagePath = strButtonDisabledImage;
 			} else if (bFocused && strButtonFocusedImage.Length > 0) {
-				strButtonImagePathBRIDATOR = strButtonFocusedImage;
+				strButtonImagePath = strButtonFocusedImage;
 			}
 			// The name is resolved with false first. Only if no such file exists is it resolved
 			// again with true.
-			string strButtonImageActiveBRIDATOR = Program.ConvertPathToITBPath(strButtonImagePathBRIDATOR, false);
-			if (!System.IO.File.Exists(strButtonImageActiveBRIDATOR)) {
-				strButtonImageActiveBRIDATOR = Program.ConvertPathToITBPath(strButtonImagePathBRIDATOR, true);
+			string strPath = Program.ConvertPathToITBPath(strButtonImagePath, false);
+			if (!System.IO.File.Exists(strPath)) {
+				strPath = Program.ConvertPathToITBPath(strButtonImagePath, true);
 			}
-			if (System.IO.File.Exists(strButtonImageActiveBRIDATOR)) {
+			if (System.IO.File.Exists(strPath)) {
 				try {
 					// The bitmap is disposed when drawing ends. A failed load is logged and the
 					// text is still drawn.
-					using (Image imgButton = new Bitmap(strButtonImageActiveBRIDATOR)) {
+					using (Image imgButton = new Bitmap(strPath)) {
 						Image imgGrayScale = null;
 						// A grayscale copy is made only when disabled and no disabled image is
 						// set. A separate disabled image is shown as it is.
@@ -896,7 +896,7 @@ namespace PelmeRia.Elements {
 						}
 						graf.DrawImage(image, imageLeft, imageTop, iImageWidth, iImageHeight);
 						// Only the grayscale copy is disposed here. The original bitmap is
-						// disposed by bridator using block.
+						// disposed by the using block.
 						if (imgGrayScale != null) {
 							imgGrayScale.Dispose();
 						}
@@ -1008,7 +1008,7 @@ namespace PelmeRia.Elements {
 					RectangleF ra = graf.ClipBounds;
 					Rectangle rClip = new Rectangle((int)ra.Left, (int)ra.Top, (int)ra.Width, (int)ra.Height);
 					textRenderer.DrawText(graf, tl.Text, textLeft + h2, textTop + h, colorForeground, rClip);
-					// Each line moves down by bridator own measured height, so lines of mixed
+					// Each line moves down by its own measured height, so lines of mixed
 					// height stack without overlapping.
 					h += tl.TextSize.Height;
 				}
