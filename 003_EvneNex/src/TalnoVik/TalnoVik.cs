@@ -398,8 +398,7 @@ namespace TalnoVik
         }
         internal bool TranslateConstant(string strExpression, ref string strResult)
         {
-            bool b = DispatchConstants.Instance.GetConstantValue(this, strExpression, ref strResult);
-            return b;
+            return DispatchConstants.Instance.GetConstantValue(this, strExpression, ref strResult);
         }
         /// <summary>
         /// Records the first error only. Later calls are ignored until ErrorCode is reset to

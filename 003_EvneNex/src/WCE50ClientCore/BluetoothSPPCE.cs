@@ -42,8 +42,8 @@ namespace WCE50ClientCore
                 //see if strBTName is an address or a name
                 if (strBTName.Contains(":"))
                 {
-                    string str = strBTName.Replace(":", "");
-                    address = InTheHand.Net.BluetoothAddress.Parse(str);
+                    string strAddress = strBTName.Replace(":", "");
+                    address = InTheHand.Net.BluetoothAddress.Parse(strAddress);
                 }
                 else
                 {

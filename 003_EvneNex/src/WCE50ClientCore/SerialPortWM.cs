@@ -15,18 +15,18 @@ namespace WCE50ClientCore
         {
             get
             {
-                bool flag = false;
+                bool bResult = false;
                 if ((_Port != null))
                 {
-                    flag = _Port.IsOpen;
+                    bResult = _Port.IsOpen;
                 }
-                return flag;
+                return bResult;
             }
         }
 
         public override bool Open(int iPort, int iBaud, string sParity, int iBits)
         {
-            bool flag = false;
+            bool bResult = false;
             // Port number becomes a COM name, e.g. 3 gives "COM3".
             string portName = ("COM" + iPort.ToString());
             // Only the first letter of sParity counts, case-insensitive: "E" means even, "O" odd,
@@ -55,14 +55,14 @@ namespace WCE50ClientCore
             }
             // Reports true whenever Open returns; a failure to open surfaces as an exception
             // rather than false.
-            flag = true;
-            return flag;
+            bResult = true;
+            return bResult;
         }
 
         public override bool Close()
         {
             // Always returns false, even after closing the port.
-            bool flag = false;
+            bool bResult = false;
             if ((_Port != null))
             {
                 if ((_Port.IsOpen == true))
@@ -72,19 +72,19 @@ namespace WCE50ClientCore
                 _Port.Dispose();
                 _Port = null;
             }
-            return flag;
+            return bResult;
         }
 
         public override bool Flush()
         {
             // Always returns false; only the input buffer is discarded.
-            bool flag = false;
+            bool bResult = false;
             if (((_Port != null) 
                         && (_Port.IsOpen == true)))
             {
                 _Port.DiscardInBuffer();
             }
-            return flag;
+            return bResult;
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace WCE50ClientCore
         /// </summary>
         public override bool Read(int iTimeout, string sEndOfLine, out string sResult)
         {
-            bool flag = false;
+            bool bResult = false;
             sResult = "";
             if (((_Port != null) 
                         && (_Port.IsOpen == true)))
@@ -115,14 +115,14 @@ namespace WCE50ClientCore
                     }
                 }
                 while (((DateTime.Now - now).TotalMilliseconds < iTimeout));
-                flag = true;
+                bResult = true;
             }
-            return flag;
+            return bResult;
         }
 
         public override int Write(string sData, int iTimeout)
         {
-            int num = 0;
+            int iResult = 0;
             if (((_Port != null) 
                         && (_Port.IsOpen == true)))
             {
@@ -130,22 +130,22 @@ namespace WCE50ClientCore
                 _Port.WriteTimeout = iTimeout;
                 _Port.Write(sData);
                 // Returns the character count written, not a byte count.
-                num = sData.Length;
+                iResult = sData.Length;
             }
-            return num;
+            return iResult;
         }
 
         public override int WriteBinary(byte[] baData, int iTimeout)
         {
-            int num = 0;
+            int iResult = 0;
             if (((_Port != null) 
                         && (_Port.IsOpen == true)))
             {
                 _Port.WriteTimeout = iTimeout;
                 _Port.Write(baData, 0, baData.Length);
-                num = baData.Length;
+                iResult = baData.Length;
             }
-            return num;
+            return iResult;
         }
 
         /// <summary>
@@ -154,7 +154,7 @@ namespace WCE50ClientCore
         /// </summary>
         public override bool WriteRead(string sData, int iTimeout, string sEndOfLine, out string sResult)
         {
-            bool flag = false;
+            bool bResult = false;
             sResult = "";
             if (((_Port != null) 
                         && (_Port.IsOpen == true)))
@@ -175,9 +175,9 @@ namespace WCE50ClientCore
                     }
                 }
                 while (((DateTime.Now - now).TotalMilliseconds < iTimeout));
-                flag = true;
+                bResult = true;
             }
-            return flag;
+            return bResult;
         }
     }
 }

@@ -140,13 +140,13 @@ namespace VeldeZo
                         if (iend < 0)
                             iend = strSourceText.Length;
                         // Each candidate runs from the line start, so the whole line is measured.
-                        String str1 = strSourceText.Substring(ibeg, iend - ibeg);
-                        sz = GetTextSize(graf, str1);
+                        String strLine = strSourceText.Substring(ibeg, iend - ibeg);
+                        sz = GetTextSize(graf, strLine);
                         if (boolLB)
                         {
-                            listLines.Add(new TextLine { Text = str1, TextSize = sz });
+                            listLines.Add(new TextLine { Text = strLine, TextSize = sz });
                             szTemp = sz;
-                            strTemp = str1;
+                            strTemp = strLine;
                             if (strSourceText[iend] == '\\')
                                 iend++;
                             iend++;
@@ -157,9 +157,9 @@ namespace VeldeZo
                         {
                             if (iLastPos == ibeg)
                             {
-                                listLines.Add(new TextLine { Text = str1, TextSize = sz });
+                                listLines.Add(new TextLine { Text = strLine, TextSize = sz });
                                 szTemp = sz;
-                                strTemp = str1;
+                                strTemp = strLine;
                             }
                             else
                             {
@@ -173,13 +173,13 @@ namespace VeldeZo
                         }
                         else if (iend >= strSourceText.Length)
                         {
-                            listLines.Add(new TextLine { Text = str1, TextSize = sz });
+                            listLines.Add(new TextLine { Text = strLine, TextSize = sz });
                         }
                         else
                         {
                             iLastPos = iend;
                             szTemp = sz;
-                            strTemp = str1;
+                            strTemp = strLine;
                             iend++;
                         }
                     }

@@ -186,13 +186,13 @@ namespace NorsaTec.DRAVEVEXOmniClient
 						if (i != null)
 						{
 							//ok reconstruct it
-							string str2 = u.Scheme + @"://" + i.AddressList[0].ToString();
+							string strPeerAddress = u.Scheme + @"://" + i.AddressList[0].ToString();
 							if (u.Authority.Contains(':'))
 							{
-								str2 += @":" + u.Port.ToString();
+								strPeerAddress += @":" + u.Port.ToString();
 							}
-							str2 += u.LocalPath;
-							ServerAddress = new EndpointAddress(str2);
+							strPeerAddress += u.LocalPath;
+							ServerAddress = new EndpointAddress(strPeerAddress);
 						}
 					}
 				}

@@ -132,22 +132,22 @@ namespace EvneNex.Elements
 
     internal override bool LoadSpecialObject(ArchiverLoad load, string strNode)
     {
-      bool flag = false;
+      bool bReturn = false;
       // Each saved sub-list is recognised by its node name. An unknown node returns false, so the
       // caller can try other handlers.
       if (strNode == this.listRowLayouts.sLayoutListNode)
-        flag = this.listRowLayouts.Load(load, this);
+        bReturn = this.listRowLayouts.Load(load, this);
       else if (strNode == "FieldList")
-        flag = this.listFields.Load(load, this);
+        bReturn = this.listFields.Load(load, this);
       else if (strNode == "ValidationFileFilterList")
-        flag = this.FilterList.Load(load);
+        bReturn = this.FilterList.Load(load);
       else if (strNode == "StaticList")
-        flag = this.StaticItemList.Load(load);
+        bReturn = this.StaticItemList.Load(load);
       else if (strNode == this.SQLQueryValFiles.sListNode)
-        flag = this.SQLQueryValFiles.Load(load);
+        bReturn = this.SQLQueryValFiles.Load(load);
       else if (strNode == this.SQLQueryFields.sListNode)
-        flag = this.SQLQueryFields.Load(load);
-      return flag;
+        bReturn = this.SQLQueryFields.Load(load);
+      return bReturn;
     }
 
     public override void DrawElementInDesigner(Graphics graf, SizeF szScale, Rectangle ClientDimensions, string strLayoutName)
@@ -242,12 +242,12 @@ namespace EvneNex.Elements
         {
           // Field layouts are renamed before row layouts. A missing row layout returns early, and
           // by then the fields are already done.
-          if (listField.listLayouts.GetLayoutByName(strOldLayoutName) is ITInputListviewFieldLayout layoutByName)
-            layoutByName.LayoutName.DesignValue = strNewLayoutName;
+          if (listField.listLayouts.GetLayoutByName(strOldLayoutName) is ITInputListviewFieldLayout fieldLayout)
+            fieldLayout.LayoutName.DesignValue = strNewLayoutName;
         }
-        if (!(this.listRowLayouts.GetLayoutByName(strOldLayoutName) is ITInputListviewRowLayout layoutByName1))
+        if (!(this.listRowLayouts.GetLayoutByName(strOldLayoutName) is ITInputListviewRowLayout rowLayout))
           return;
-        layoutByName1.LayoutName.DesignValue = strNewLayoutName;
+        rowLayout.LayoutName.DesignValue = strNewLayoutName;
       }
       catch (Exception ex)
       {
@@ -288,49 +288,49 @@ namespace EvneNex.Elements
         // that layout's name, the first row layout is used as the target.
         foreach (ITPromptLayout listPromptLayout in this.Parent.listPromptLayouts)
         {
-          if (!(this.listRowLayouts.GetLayoutByName(listPromptLayout.LayoutName.DesignValue) is ITInputListviewRowLayout layoutByName1))
-            layoutByName1 = this.listRowLayouts[0] as ITInputListviewRowLayout;
-          if (layoutByName1 != null)
+          if (!(this.listRowLayouts.GetLayoutByName(listPromptLayout.LayoutName.DesignValue) is ITInputListviewRowLayout rowLayout))
+            rowLayout = this.listRowLayouts[0] as ITInputListviewRowLayout;
+          if (rowLayout != null)
           {
-            ITInputListviewRowLayout layoutByName2 = null;
+            ITInputListviewRowLayout rowLayoutSource = null;
             // A source with exactly one row layout supplies the style for every target layout.
             if (itInputListview.listRowLayouts.Count == 1)
             {
-              layoutByName2 = itInputListview.listRowLayouts[0] as ITInputListviewRowLayout;
+              rowLayoutSource = itInputListview.listRowLayouts[0] as ITInputListviewRowLayout;
             }
             else
             {
               // With several source layouts, the source is searched for a prompt layout of the
               // same width and height. On a match, the source row layout is looked up by the
               // target layout's name. No size match means nothing is copied for this layout.
-              foreach (ITPromptLayout listPromptLayout1 in elSource.Parent.listPromptLayouts)
+              foreach (ITPromptLayout sourcePromptLayout in elSource.Parent.listPromptLayouts)
               {
-                if (listPromptLayout1.LayoutSize.DesignValue.Width == listPromptLayout.LayoutSize.DesignValue.Width && listPromptLayout1.LayoutSize.DesignValue.Height == listPromptLayout.LayoutSize.DesignValue.Height)
+                if (sourcePromptLayout.LayoutSize.DesignValue.Width == listPromptLayout.LayoutSize.DesignValue.Width && sourcePromptLayout.LayoutSize.DesignValue.Height == listPromptLayout.LayoutSize.DesignValue.Height)
                 {
-                  layoutByName2 = itInputListview.listRowLayouts.GetLayoutByName(listPromptLayout.LayoutName.DesignValue) as ITInputListviewRowLayout;
+                  rowLayoutSource = itInputListview.listRowLayouts.GetLayoutByName(listPromptLayout.LayoutName.DesignValue) as ITInputListviewRowLayout;
                   break;
                 }
               }
             }
-            if (layoutByName1 != null && layoutByName2 != null)
+            if (rowLayout != null && rowLayoutSource != null)
             {
-              layoutByName1.BackgroundColor.DesignValue = layoutByName2.BackgroundColor.DesignValue;
-              layoutByName1.BottomGradientColor.DesignValue = layoutByName2.BottomGradientColor.DesignValue;
-              layoutByName1.DisabledColor.DesignValue = layoutByName2.DisabledColor.DesignValue;
-              layoutByName1.FontBold.DesignValue = layoutByName2.FontBold.DesignValue;
-              layoutByName1.FontHeight.DesignValue = layoutByName2.FontHeight.DesignValue;
-              layoutByName1.FontItalic.DesignValue = layoutByName2.FontItalic.DesignValue;
-              layoutByName1.FontName.DesignValue = layoutByName2.FontName.DesignValue;
-              layoutByName1.FontStrikeout.DesignValue = layoutByName2.FontStrikeout.DesignValue;
-              layoutByName1.FontUnderline.DesignValue = layoutByName2.FontUnderline.DesignValue;
-              layoutByName1.FontWidth.DesignValue = layoutByName2.FontWidth.DesignValue;
-              layoutByName1.GradientRangeBottom.DesignValue = layoutByName2.GradientRangeBottom.DesignValue;
-              layoutByName1.GradientRangeTop.DesignValue = layoutByName2.GradientRangeTop.DesignValue;
-              layoutByName1.RowHeight.DesignValue = layoutByName2.RowHeight.DesignValue;
-              layoutByName1.RowSeparatorColor.DesignValue = layoutByName2.RowSeparatorColor.DesignValue;
-              layoutByName1.RowSeparatorThickness.DesignValue = layoutByName2.RowSeparatorThickness.DesignValue;
-              layoutByName1.SelectedColor.DesignValue = layoutByName2.SelectedColor.DesignValue;
-              layoutByName1.TopGradientColor.DesignValue = layoutByName2.TopGradientColor.DesignValue;
+              rowLayout.BackgroundColor.DesignValue = rowLayoutSource.BackgroundColor.DesignValue;
+              rowLayout.BottomGradientColor.DesignValue = rowLayoutSource.BottomGradientColor.DesignValue;
+              rowLayout.DisabledColor.DesignValue = rowLayoutSource.DisabledColor.DesignValue;
+              rowLayout.FontBold.DesignValue = rowLayoutSource.FontBold.DesignValue;
+              rowLayout.FontHeight.DesignValue = rowLayoutSource.FontHeight.DesignValue;
+              rowLayout.FontItalic.DesignValue = rowLayoutSource.FontItalic.DesignValue;
+              rowLayout.FontName.DesignValue = rowLayoutSource.FontName.DesignValue;
+              rowLayout.FontStrikeout.DesignValue = rowLayoutSource.FontStrikeout.DesignValue;
+              rowLayout.FontUnderline.DesignValue = rowLayoutSource.FontUnderline.DesignValue;
+              rowLayout.FontWidth.DesignValue = rowLayoutSource.FontWidth.DesignValue;
+              rowLayout.GradientRangeBottom.DesignValue = rowLayoutSource.GradientRangeBottom.DesignValue;
+              rowLayout.GradientRangeTop.DesignValue = rowLayoutSource.GradientRangeTop.DesignValue;
+              rowLayout.RowHeight.DesignValue = rowLayoutSource.RowHeight.DesignValue;
+              rowLayout.RowSeparatorColor.DesignValue = rowLayoutSource.RowSeparatorColor.DesignValue;
+              rowLayout.RowSeparatorThickness.DesignValue = rowLayoutSource.RowSeparatorThickness.DesignValue;
+              rowLayout.SelectedColor.DesignValue = rowLayoutSource.SelectedColor.DesignValue;
+              rowLayout.TopGradientColor.DesignValue = rowLayoutSource.TopGradientColor.DesignValue;
             }
           }
         }
@@ -505,10 +505,10 @@ namespace EvneNex.Elements
 
     internal override int ElementGetCount()
     {
-      int num = 0;
+      int iReturn = 0;
       if (this.Control is ITInputListview_Control control)
-        num = control.Count;
-      return num;
+        iReturn = control.Count;
+      return iReturn;
     }
 
     internal override void ElementSetSelectedIndex(int iSelectedIndex)
@@ -581,26 +581,26 @@ namespace EvneNex.Elements
 
     internal override int ElementAddItem(string strElementName, string strText, string strData)
     {
-      int num = -1;
+      int iReturn = -1;
       if (this.Control is ITInputListview_Control control)
-        num = control.AddItem(strText, strData);
-      return num;
+        iReturn = control.AddItem(strText, strData);
+      return iReturn;
     }
 
     internal override int ElementInsertItem(string strElementName, int iIndex, string strText, string strData)
     {
-      int num = 0;
+      int iReturn = 0;
       if (this.Control is ITInputListview_Control control)
-        num = control.InsertItem(iIndex, strText, strData);
-      return num;
+        iReturn = control.InsertItem(iIndex, strText, strData);
+      return iReturn;
     }
 
     internal override int ElementDeleteItem(string strElementName, int iIndex)
     {
-      int num = 0;
+      int iReturn = 0;
       if (this.Control is ITInputListview_Control control)
-        num = control.DeleteItem(iIndex);
-      return num;
+        iReturn = control.DeleteItem(iIndex);
+      return iReturn;
     }
 
     internal override void ElementSetGridCellColor(string strElementName, int iRow, string strField, Color cTextColor, Color cBackgroundColor)
@@ -750,7 +750,7 @@ namespace EvneNex.Elements
 
     internal override bool PostInPromptScripts(out string strValidationErrorMessage)
     {
-      bool flag = true;
+      bool bValid = true;
       strValidationErrorMessage = "";
       if (this.Control is ITInputListview_Control control)
       {
@@ -764,10 +764,10 @@ namespace EvneNex.Elements
         {
           strValidationErrorMessage = LanguageFile.GetLanguageString(this._Parent.Program, LanguageFile.LanguageStrings.MustNotBeBlank, NorsaTec.ITHardwareBase.ITHardwareBase.GlobalHardware.ClientLanguage);
           this._Parent.Program.ClientDebuggerMessage(this._Parent.PromptName.DesignValue + "." + this.ElementName.DesignValue + " : Validation Failed - AllowBlank - Message: " + strValidationErrorMessage);
-          flag = false;
+          bValid = false;
         }
       }
-      return flag;
+      return bValid;
     }
 
     internal override void DirectPaint(object PaintObject)
@@ -893,12 +893,12 @@ namespace EvneNex.Elements
             // ItemDataField names the record field that becomes the row's hidden data, which
             // becomes the response when the row is picked.
             string strItemData = validationFileReader.GetFieldValue(this.ItemDataField.DesignValue).SafeString();
-            bool flag = true;
+            bool bAddRecord = true;
             // With UniqueDataOnly, a record whose item data is already found in the list is
             // skipped.
             if (this.UniqueDataOnly.RunningValue && control.FindIndexByData(strItemData) >= 0)
-              flag = false;
-            if (flag)
+              bAddRecord = false;
+            if (bAddRecord)
             {
               int index = 0;
               foreach (ITInputListviewField listField in this.listFields)
@@ -917,7 +917,7 @@ namespace EvneNex.Elements
                 ++index;
               }
             }
-            if (flag)
+            if (bAddRecord)
             {
               if (this.OverrideDisplayField.HasScript())
               {
@@ -931,7 +931,7 @@ namespace EvneNex.Elements
                 // SafeInt reads as zero, keeps it. For example, a script returning "1" hides the
                 // row and "0" shows it.
                 if (this.OverrideDisplayField.RunningValue.SafeInt() != 0)
-                  flag = false;
+                  bAddRecord = false;
                 // Captured overrides replace the column values already built from the record or
                 // from FixedText. The key is matched against listFields by name to find the column
                 // slot.
@@ -946,7 +946,7 @@ namespace EvneNex.Elements
                 // row never leaks into the next.
                 this._OverrideScriptValues.Clear();
               }
-              if (flag)
+              if (bAddRecord)
               {
                 // With FillReverse, each record is inserted at index 0, so the list ends in
                 // reverse read order. Records A, B, C are shown as C, B, A.
@@ -982,7 +982,7 @@ namespace EvneNex.Elements
         this.listFields.Activate(this.Parent.Program, this._Parent, null);
         for (int iIndex = 0; iIndex < this.StaticItemList.Count; ++iIndex)
         {
-          object[] objArray = new object[this.listFields.Count];
+          object[] Data = new object[this.listFields.Count];
           StaticListItem listItemAt = this.StaticItemList.GetListItemAt(iIndex);
           // Each static item is loaded into a dictionary reader so FixedText scripts can read the
           // item's fields the same way they read validation-file records.
@@ -996,12 +996,12 @@ namespace EvneNex.Elements
           {
             if (listField.UseValFileField.RunningValue)
             {
-              objArray[index] = itValidationFileReader.GetFieldValue(listField.FieldName.DesignValue);
+              Data[index] = itValidationFileReader.GetFieldValue(listField.FieldName.DesignValue);
             }
             else
             {
               listField.FixedText.EvaluateProperty(this._Parent.Program, this._Parent, itValidationFileReader);
-              objArray[index] = listField.FixedText.RunningValue;
+              Data[index] = listField.FixedText.RunningValue;
             }
             ++index;
           }
@@ -1009,7 +1009,7 @@ namespace EvneNex.Elements
           string strItemData = listItemAt.ItemData;
           // Static rows are always appended in list order. FillReverse, UniqueDataOnly and the
           // override script do not apply to this source.
-          control.CreateListviewItem(strItemData, objArray);
+          control.CreateListviewItem(strItemData, Data);
         }
       }
       catch (Exception ex)
@@ -1039,12 +1039,12 @@ namespace EvneNex.Elements
           {
             object[] Data = new object[this.listFields.Count];
             string strItemData = validationFileReader.GetFieldValue(this.ItemDataField.DesignValue).SafeString();
-            bool flag = true;
+            bool bAddRecord = true;
             // UniqueDataOnly is tested against rows already in the control, so earlier records win
             // over later duplicates.
             if (this.UniqueDataOnly.RunningValue && control.FindIndexByData(strItemData) >= 0)
-              flag = false;
-            if (flag)
+              bAddRecord = false;
+            if (bAddRecord)
             {
               int index = 0;
               foreach (ITInputListviewField listField in this.listFields)
@@ -1061,7 +1061,7 @@ namespace EvneNex.Elements
                 ++index;
               }
             }
-            if (flag)
+            if (bAddRecord)
             {
               if (this.OverrideDisplayField.HasScript())
               {
@@ -1071,7 +1071,7 @@ namespace EvneNex.Elements
                 this._RunningOverrideScript = true;
                 this.OverrideDisplayField.EvaluateProperty(this._Parent.Program, this._Parent, validationFileReader);
                 if (this.OverrideDisplayField.RunningValue.SafeInt() != 0)
-                  flag = false;
+                  bAddRecord = false;
                 foreach (KeyValuePair<string, string> overrideScriptValue in this._OverrideScriptValues)
                 {
                   int indexOfField = this.listFields.GetIndexOfField(overrideScriptValue.Key);
@@ -1081,7 +1081,7 @@ namespace EvneNex.Elements
                 this._RunningOverrideScript = false;
                 this._OverrideScriptValues.Clear();
               }
-              if (flag)
+              if (bAddRecord)
               {
                 if (this.FillReverse.DesignValue)
                   control.InsertListviewItem(0, strItemData, Data);
@@ -1114,14 +1114,14 @@ namespace EvneNex.Elements
         this.listFields.Activate(this.Parent.Program, this._Parent, null);
         // A non-empty result from the override script replaces the designed query completely. An
         // empty result keeps SQLQuery.
-        string str1 = this._Parent.Program.ClientExecutePropertyScript(SQLQueryOverrideScript, this._Parent);
-        if (!string.IsNullOrEmpty(str1))
-          cmdText = str1;
-        string str2 = this._Parent.Program.ClientExecutePropertyScript(SQLQueryAppendScript, this._Parent);
+        string strScriptSQL = this._Parent.Program.ClientExecutePropertyScript(SQLQueryOverrideScript, this._Parent);
+        if (!string.IsNullOrEmpty(strScriptSQL))
+          cmdText = strScriptSQL;
+        string strScriptAppend = this._Parent.Program.ClientExecutePropertyScript(SQLQueryAppendScript, this._Parent);
         // The append script's result is added after one space. For example, "SELECT * FROM T" plus
         // "WHERE A = 1" gives "SELECT * FROM T WHERE A = 1".
-        if (!string.IsNullOrEmpty(str2))
-          cmdText = cmdText + " " + str2;
+        if (!string.IsNullOrEmpty(strScriptAppend))
+          cmdText = cmdText + " " + strScriptAppend;
         ValidationFileReaderCollect validationFileReader = new ValidationFileReaderCollect(this.FilterList);
         if (validationFileReader == null)
           return;
@@ -1135,7 +1135,7 @@ namespace EvneNex.Elements
           {
             // This source has no UniqueDataOnly filter, so every returned record builds a row
             // unless the override script drops it.
-            bool flag = true;
+            bool bAddRecord = true;
             object[] Data = new object[this.listFields.Count];
             string strItemData = validationFileReader.GetFieldValue(this.ItemDataField.DesignValue).SafeString();
             int index = 0;
@@ -1152,7 +1152,7 @@ namespace EvneNex.Elements
               }
               ++index;
             }
-            if (flag)
+            if (bAddRecord)
             {
               if (this.OverrideDisplayField.HasScript())
               {
@@ -1162,7 +1162,7 @@ namespace EvneNex.Elements
                 this._RunningOverrideScript = true;
                 this.OverrideDisplayField.EvaluateProperty(this._Parent.Program, this._Parent, validationFileReader);
                 if (this.OverrideDisplayField.RunningValue.SafeInt() != 0)
-                  flag = false;
+                  bAddRecord = false;
                 foreach (KeyValuePair<string, string> overrideScriptValue in this._OverrideScriptValues)
                 {
                   int indexOfField = this.listFields.GetIndexOfField(overrideScriptValue.Key);
@@ -1173,7 +1173,7 @@ namespace EvneNex.Elements
                 this._RunningOverrideScript = false;
                 this._OverrideScriptValues.Clear();
               }
-              if (flag)
+              if (bAddRecord)
               {
                 // FillReverse here follows the design value, so a script change to its running
                 // value does not change the order.

@@ -169,8 +169,8 @@ namespace ValsaRio.ucPromptLayout
         /// </summary>
         public override void UpdateStatus()
         {
-            string index = "";
-            string str = "";
+            string strNextPrompt = "";
+            string strExitPrompt = "";
             this.ceBackgroundColor.Properties.CustomColors = GlobalHelpers.LoadCustomColors();
             this.ceStatusBarColor.Properties.CustomColors = GlobalHelpers.LoadCustomColors();
             // UpdateStatus can be called again later by other code, so it sets the loading flag
@@ -180,8 +180,8 @@ namespace ValsaRio.ucPromptLayout
             {
                 // The name box is read-only; renaming goes through the parent form.
                 this.tbPromptName.Text = this._Prompt.PromptName.DesignValue;
-                index = this._Prompt.NextPrompt.DesignValue;
-                str = this._Prompt.ExitPrompt.DesignValue;
+                strNextPrompt = this._Prompt.NextPrompt.DesignValue;
+                strExitPrompt = this._Prompt.ExitPrompt.DesignValue;
                 this.fnNextPrompt.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(this._Prompt.NextPrompt);
                 this.fnEscapePrompt.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(this._Prompt.ExitPrompt);
                 this.fnSkip.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(this._Prompt.PromptHidden);
@@ -209,39 +209,39 @@ namespace ValsaRio.ucPromptLayout
                 this.ucRTE.RichText = this._Prompt.PromptNotes.DesignValue;
                 // An empty name clears the selection (-1) instead of trying to select an empty
                 // item that is not in the list.
-                if (index.Length > 0)
-                    this.cbNextPrompt.SelectedItem = index;
+                if (strNextPrompt.Length > 0)
+                    this.cbNextPrompt.SelectedItem = strNextPrompt;
                 else
                     this.cbNextPrompt.SelectedIndex = -1;
-                if (str.Length > 0)
-                    this.cbEscapePrompt.SelectedItem = str;
+                if (strExitPrompt.Length > 0)
+                    this.cbEscapePrompt.SelectedItem = strExitPrompt;
                 else
                     this.cbEscapePrompt.SelectedIndex = -1;
-                bool flag1 = false;
+                bool bLastPrompt = false;
                 // The guard avoids indexing an empty prompt list; the result is true only when
                 // this prompt is the last one in the program.
                 if (GlobalCore.Program.listPrompts.Count > 0)
-                    flag1 = GlobalCore.Program.listPrompts[GlobalCore.Program.listPrompts.Count - 1]
+                    bLastPrompt = GlobalCore.Program.listPrompts[GlobalCore.Program.listPrompts.Count - 1]
                         .Equals(_Prompt);
-                this.cbNextPrompt.Enabled = flag1;
+                this.cbNextPrompt.Enabled = bLastPrompt;
                 this.cbForceRotation.EditValue = _Prompt.ForceScreenOrientation.DesignValue;
                 this.chkSkipPrompt.Checked = this._Prompt.PromptHidden.DesignValue;
                 this.chkDoNotStore.Checked = this._Prompt.DoNotStore.DesignValue;
                 this.chkPreventClose.Checked = this._Prompt.PreventCloseOnEscape.DesignValue;
                 this.SelectedLayoutChanged();
-                bool flag2 = false;
-                this.btnChangePromptName.Enabled = !flag2;
-                this.cbNextPrompt.Enabled = !flag2;
-                this.cbEscapePrompt.Enabled = !flag2;
-                this.chkDoNotStore.Enabled = !flag2;
-                this.chkSkipPrompt.Enabled = !flag2;
-                this.ceBackgroundColor.Enabled = !flag2;
-                this.ceStatusBarColor.Enabled = !flag2;
-                this.chkUseBackgroundImage.Enabled = !flag2;
-                this.tbBackgroundImage.Enabled = !flag2;
-                this.cbBackgroundImageOptions.Enabled = !flag2;
-                this.btnOutputUp.Enabled = !flag2;
-                this.btnOutputDown.Enabled = !flag2;
+                bool bReadOnly = false;
+                this.btnChangePromptName.Enabled = !bReadOnly;
+                this.cbNextPrompt.Enabled = !bReadOnly;
+                this.cbEscapePrompt.Enabled = !bReadOnly;
+                this.chkDoNotStore.Enabled = !bReadOnly;
+                this.chkSkipPrompt.Enabled = !bReadOnly;
+                this.ceBackgroundColor.Enabled = !bReadOnly;
+                this.ceStatusBarColor.Enabled = !bReadOnly;
+                this.chkUseBackgroundImage.Enabled = !bReadOnly;
+                this.tbBackgroundImage.Enabled = !bReadOnly;
+                this.cbBackgroundImageOptions.Enabled = !bReadOnly;
+                this.btnOutputUp.Enabled = !bReadOnly;
+                this.btnOutputDown.Enabled = !bReadOnly;
                 // For a sub-prompt the prompt settings and status bar groups are hidden, and the
                 // escape group is moved up into the space the hidden group leaves.
                 if (this._Prompt.SubPrompt.DesignValue)
@@ -538,9 +538,9 @@ namespace ValsaRio.ucPromptLayout
             {
                 // The item data is turned into an int and cast to the enum, so the values stored
                 // in the combo must convert to the enum's numeric values.
-                int num = GlobalHelpers.SafeInt(GlobalHelpers.SafeComboItemData(this.cbBackgroundImageOptions));
+                int iOption = GlobalHelpers.SafeInt(GlobalHelpers.SafeComboItemData(this.cbBackgroundImageOptions));
                 if (this._Layout != null)
-                    this._Layout.BackgroundImageOption.DesignValue = (ITGlobalEnums.BackgroundImageOption)num;
+                    this._Layout.BackgroundImageOption.DesignValue = (ITGlobalEnums.BackgroundImageOption)iOption;
                 this._ParentForm.UpdateStatus();
                 if (GlobalCore.MainForm == null)
                     return;
@@ -676,17 +676,17 @@ namespace ValsaRio.ucPromptLayout
                     // name in the prompt's element list. Non-tab-stop elements stay in that list,
                     // which is why indexes in the list box cannot be used directly as element
                     // positions.
-                    string name1 = GlobalHelpers.SafeString(this.lbTabOrder.Items[this.lbTabOrder.SelectedIndex]);
-                    string name2 = GlobalHelpers.SafeString(this.lbTabOrder.Items[this.lbTabOrder.SelectedIndex - 1]);
-                    ITElement elementByName1 = multiPrompt.listElements.GetElementByName(name1);
-                    multiPrompt.listElements.RemoveElement(elementByName1);
-                    ITElement elementByName2 = multiPrompt.listElements.GetElementByName(name2);
-                    int at = multiPrompt.listElements.IndexOf(elementByName2);
+                    string strMovedName = GlobalHelpers.SafeString(this.lbTabOrder.Items[this.lbTabOrder.SelectedIndex]);
+                    string strNeighbourName = GlobalHelpers.SafeString(this.lbTabOrder.Items[this.lbTabOrder.SelectedIndex - 1]);
+                    ITElement elMoved = multiPrompt.listElements.GetElementByName(strMovedName);
+                    multiPrompt.listElements.RemoveElement(elMoved);
+                    ITElement elNeighbour = multiPrompt.listElements.GetElementByName(strNeighbourName);
+                    int at = multiPrompt.listElements.IndexOf(elNeighbour);
                     // Removing first and then looking up the neighbour's index keeps the
                     // arithmetic simple: after removal the neighbour sits where the moved element
                     // must go, so inserting at its index places the moved element directly before
                     // it.
-                    multiPrompt.listElements.InsertElementAt(elementByName1, at);
+                    multiPrompt.listElements.InsertElementAt(elMoved, at);
                     // Rebuilding from the element list keeps the list box in step with the real
                     // order. The selection is then moved to follow the element, and the button
                     // states are refreshed by hand because setting SelectedIndex from code is done
@@ -719,16 +719,16 @@ namespace ValsaRio.ucPromptLayout
                 {
                     // Names are read before the list changes, because RemoveElement below shifts
                     // the positions of later elements.
-                    string name1 = GlobalHelpers.SafeString(this.lbTabOrder.Items[this.lbTabOrder.SelectedIndex]);
-                    string name2 = GlobalHelpers.SafeString(this.lbTabOrder.Items[this.lbTabOrder.SelectedIndex + 1]);
-                    ITElement elementByName1 = multiPrompt.listElements.GetElementByName(name1);
-                    multiPrompt.listElements.RemoveElement(elementByName1);
-                    ITElement elementByName2 = multiPrompt.listElements.GetElementByName(name2);
+                    string strMovedName = GlobalHelpers.SafeString(this.lbTabOrder.Items[this.lbTabOrder.SelectedIndex]);
+                    string strNeighbourName = GlobalHelpers.SafeString(this.lbTabOrder.Items[this.lbTabOrder.SelectedIndex + 1]);
+                    ITElement elMoved = multiPrompt.listElements.GetElementByName(strMovedName);
+                    multiPrompt.listElements.RemoveElement(elMoved);
+                    ITElement elNeighbour = multiPrompt.listElements.GetElementByName(strNeighbourName);
                     // The "+ 1" inserts after the neighbour. Example: with elements A, B, C and B
                     // moved down, removing B leaves A, C; C is at index 1, so B goes in at 2,
                     // giving A, C, B.
-                    int at = multiPrompt.listElements.IndexOf(elementByName2) + 1;
-                    multiPrompt.listElements.InsertElementAt(elementByName1, at);
+                    int at = multiPrompt.listElements.IndexOf(elNeighbour) + 1;
+                    multiPrompt.listElements.InsertElementAt(elMoved, at);
                     this.FillTabOrder();
                     // After the move the element sits one row lower, so the selection follows it
                     // and repeated clicks keep moving the same element.

@@ -262,20 +262,20 @@ namespace ValsaRio.ucReportEditor
 			FillRelativeCombo();
 			// While the simulator runs, the value editors are disabled. The script buttons and the
 			// relative-position list stay enabled.
-			bool flag = GlobalCore.MainForm != null && GlobalCore.MainForm.IsSimulatorActive();
-			rbDataType.Enabled = !flag;
-			popupFixedText.Enabled = !flag;
-			cbVariable.Enabled = !flag;
-			cbTextAlignment.Enabled = !flag;
-			colorText.Enabled = !flag;
-			colorBackground.Enabled = !flag;
-			colorBorderColor.Enabled = !flag;
-			trackbarBorderWidth.Enabled = !flag;
-			cbFontSelection.Enabled = !flag;
-			spinFontHeight.Enabled = !flag;
-			chkFontBold.Enabled = !flag;
-			chkFontItalic.Enabled = !flag;
-			chkFontUnderline.Enabled = !flag;
+			bool bSimulatorActive = GlobalCore.MainForm != null && GlobalCore.MainForm.IsSimulatorActive();
+			rbDataType.Enabled = !bSimulatorActive;
+			popupFixedText.Enabled = !bSimulatorActive;
+			cbVariable.Enabled = !bSimulatorActive;
+			cbTextAlignment.Enabled = !bSimulatorActive;
+			colorText.Enabled = !bSimulatorActive;
+			colorBackground.Enabled = !bSimulatorActive;
+			colorBorderColor.Enabled = !bSimulatorActive;
+			trackbarBorderWidth.Enabled = !bSimulatorActive;
+			cbFontSelection.Enabled = !bSimulatorActive;
+			spinFontHeight.Enabled = !bSimulatorActive;
+			chkFontBold.Enabled = !bSimulatorActive;
+			chkFontItalic.Enabled = !bSimulatorActive;
+			chkFontUnderline.Enabled = !bSimulatorActive;
 		}
 
 		/// <summary>
@@ -297,11 +297,11 @@ namespace ValsaRio.ucReportEditor
 				ITReportObject_Table iTReportObject_Table = _report.listReportObjects.GetObjectAt(i) as ITReportObject_Table;
 				if (iTReportObject_Table != null)
 				{
-					string text = iTReportObject_Table.TableName.DesignValue;
+					string strName = iTReportObject_Table.TableName.DesignValue;
 					// Table names that appear more than once are listed once.
-					if (!cbRelativeTo.Properties.Items.Contains(text))
+					if (!cbRelativeTo.Properties.Items.Contains(strName))
 					{
-						cbRelativeTo.Properties.Items.Add(text);
+						cbRelativeTo.Properties.Items.Add(strName);
 					}
 				}
 			}
@@ -396,9 +396,9 @@ namespace ValsaRio.ucReportEditor
 			}
 			if (!_bFormLoading && _object is ITReportObject_Text iTReportObject_Text)
 			{
-				bool flag = NorsaTec.GlobalHelpers.SafeString(rbDataType.EditValue) == "F";
-				GlobalCore.MainForm?.RecordUndoProperty(iTReportObject_Text.UseFixedText, iTReportObject_Text.UseFixedText.DesignValue, flag);
-				iTReportObject_Text.UseFixedText.DesignValue = flag;
+				bool bUseFixedText = NorsaTec.GlobalHelpers.SafeString(rbDataType.EditValue) == "F";
+				GlobalCore.MainForm?.RecordUndoProperty(iTReportObject_Text.UseFixedText, iTReportObject_Text.UseFixedText.DesignValue, bUseFixedText);
+				iTReportObject_Text.UseFixedText.DesignValue = bUseFixedText;
 				GlobalCore.MainForm?.SetChangeFlag();
 			}
 		}

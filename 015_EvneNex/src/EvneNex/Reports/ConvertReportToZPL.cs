@@ -352,10 +352,10 @@ namespace EvneNex.Reports
                 return;
             }
 
-            string str = "";
+            string strText = "";
             if (Text.UseFixedText.RunningValue)
             {
-                str = Text.FixedText.RunningValue;
+                strText = Text.FixedText.RunningValue;
             }
             else
             {
@@ -363,7 +363,7 @@ namespace EvneNex.Reports
                 // the current variable value is printed.
                 Text.VariableField.PropertyScript = Text.VariableField.DesignValue;
                 Text.VariableField.EvaluateProperty(Program, null);
-                str = Text.VariableField.RunningValue;
+                strText = Text.VariableField.RunningValue;
             }
 
             int iFontHeight = 0;
@@ -392,7 +392,7 @@ namespace EvneNex.Reports
             Size szTextSize = new Size();
 
             var RptImageReport = new ReportImage.ReportImage_Text();
-            List<ReportImage.ReportImage_Text.SplitLine> splitLines = RptImageReport.SplitTextIntoLines(Text, iFontHeight, iWidth, str, out szTextSize);
+            List<ReportImage.ReportImage_Text.SplitLine> splitLines = RptImageReport.SplitTextIntoLines(Text, iFontHeight, iWidth, strText, out szTextSize);
 
             // iXOrigin and iYOrigin are the subreport offset; they are 0 at the top level.
             int iCurrentX = (int)(Text.Left.RunningValue * iDPU);
@@ -1230,16 +1230,16 @@ namespace EvneNex.Reports
                 return;
             }
 
-            string str = "";
+            string strText = "";
             if (Barcode.UseFixedText.RunningValue)
             {
-                str = Barcode.FixedText.RunningValue;
+                strText = Barcode.FixedText.RunningValue;
             }
             else
             {
                 Barcode.VariableField.PropertyScript = Barcode.VariableField.DesignValue;
                 Barcode.VariableField.EvaluateProperty(Program, null);
-                str = Barcode.VariableField.RunningValue;
+                strText = Barcode.VariableField.RunningValue;
             }
 
             int Left = (int)(Barcode.Left.RunningValue * iDPU);
@@ -1343,7 +1343,7 @@ namespace EvneNex.Reports
                     zpl.Write("^BQN,2,");
                     zpl.Write(sw);
                     // For QR, the bar width is used as the magnification
-                    str = "QA," + str;
+                    strText = "QA," + strText;
                     break;
                 case ITReportObject_Barcode.Symbologies.UPCA:
                     zpl.Write("^BUN,");
@@ -1353,7 +1353,7 @@ namespace EvneNex.Reports
             }
 
             zpl.Write("^FD");
-            zpl.Write(str);
+            zpl.Write(strText);
             zpl.WriteLine("^FS");
         }
         /// <summary>

@@ -96,10 +96,10 @@ namespace ValsaRio.ucPromptLayout.InputCheckbox
       }
       // Always false, so the three editors are always enabled, including when the element is not
       // an ITInputCheckbox.
-      bool flag = false;
-      cbDefaultMode.Enabled = !flag;
-      chkDefaultResponse.Enabled = !flag;
-      chkValidateOnLoseFocus.Enabled = !flag;
+      bool bReadOnly = false;
+      cbDefaultMode.Enabled = !bReadOnly;
+      chkDefaultResponse.Enabled = !bReadOnly;
+      chkValidateOnLoseFocus.Enabled = !bReadOnly;
     }
 
     private void cbDefaultMode_SelectedIndexChanged(object sender, EventArgs e)

@@ -99,8 +99,8 @@ namespace ValsaRio.ucPromptLayout.InputDigitalInk
                 // through the undo and change-flag path with the same value.
                 this.cbAfterEnter.EditValue = element.AfterEnterAction.DesignValue;
             }
-            bool flag = false;
-            this.cbAfterEnter.Enabled = !flag;
+            bool bReadOnly = false;
+            this.cbAfterEnter.Enabled = !bReadOnly;
         }
 
         private void cbAfterEnter_SelectedIndexChanged(object sender, EventArgs e)

@@ -192,15 +192,15 @@ namespace ValsaRio.ucPromptLayout.InputGPS
                     // The connection string is worked out in steps. The MasterConnection override
                     // falls back to the program's database name. The Download override then falls
                     // back to that result, and the final value is decrypted.
-                    string str = OverrideINI.GetOverrideINIParameter("Program", "MasterConnection", GlobalCore.Program.DatabaseName.DesignValue, GlobalCore.Program.sProgramFullPath);
-                    str = OverrideINI.GetOverrideINIParameter("Program", "Download", str, GlobalCore.Program.sProgramFullPath);
-                    str = ValidationFiles.DecryptDecodeConnectionString(GlobalCore.Program, str);
+                    string strConnectionString = OverrideINI.GetOverrideINIParameter("Program", "MasterConnection", GlobalCore.Program.DatabaseName.DesignValue, GlobalCore.Program.sProgramFullPath);
+                    strConnectionString = OverrideINI.GetOverrideINIParameter("Program", "Download", strConnectionString, GlobalCore.Program.sProgramFullPath);
+                    strConnectionString = ValidationFiles.DecryptDecodeConnectionString(GlobalCore.Program, strConnectionString);
 
                     // An empty connection string skips the query, so the lists hold only the blank
                     // entry.
-                    if (str.Length > 0)
+                    if (strConnectionString.Length > 0)
                     {
-                        using (ITConnection connection = new ITConnection(str))
+                        using (ITConnection connection = new ITConnection(strConnectionString))
                         {
                             connection.Open();
 

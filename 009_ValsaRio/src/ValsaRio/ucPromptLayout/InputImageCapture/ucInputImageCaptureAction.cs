@@ -75,7 +75,7 @@ namespace ValsaRio.ucPromptLayout.InputImageCapture {
             }
             // The simulator state is read here but not used by anything in this method, so calling
             // it only has whatever side effects IsSimulatorActive itself has.
-            bool flag = (GlobalCore.MainForm == null) ? false : GlobalCore.MainForm.IsSimulatorActive();
+            bool bSimulatorActive = (GlobalCore.MainForm == null) ? false : GlobalCore.MainForm.IsSimulatorActive();
         }
 
         /// <summary>

@@ -58,7 +58,7 @@ namespace ValsaRio.ucPromptLayout.InputListbox
 		public override void UpdateStatus()
 		{
 			ITInputListbox elem = _Element as ITInputListbox;
-			bool flag = GlobalCore.MainForm != null && GlobalCore.MainForm.IsSimulatorActive();
+			bool bSimulatorActive = GlobalCore.MainForm != null && GlobalCore.MainForm.IsSimulatorActive();
 		}
 
 		private void dgvStatic_CellValueChanged(object sender, DataGridViewCellEventArgs e)

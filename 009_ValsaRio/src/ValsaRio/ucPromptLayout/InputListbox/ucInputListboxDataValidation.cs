@@ -119,10 +119,10 @@ namespace ValsaRio.ucPromptLayout.InputListbox
                     // Shows only the part after the last backslash. For example,
                     // "C:\Data\Parts.csv" appears as "Parts.csv", and a name with no backslash
                     // appears unchanged.
-                    string empty;
-                    int num = listValFile.FileName.DesignValue.LastIndexOf('\\');
-                    empty = ((num < 0) ? listValFile.FileName.DesignValue : listValFile.FileName.DesignValue.Substring(num + 1));
-                    cbValidationFile.Properties.Items.Add(empty);
+                    string strFileName;
+                    int iLastSlash = listValFile.FileName.DesignValue.LastIndexOf('\\');
+                    strFileName = ((iLastSlash < 0) ? listValFile.FileName.DesignValue : listValFile.FileName.DesignValue.Substring(iLastSlash + 1));
+                    cbValidationFile.Properties.Items.Add(strFileName);
                 }
                 // The item list holds bare file names, while EditValue is the full DesignValue. A
                 // stored value that contains a path will not match any listed item.
@@ -141,12 +141,12 @@ namespace ValsaRio.ucPromptLayout.InputListbox
             }
             _bFormLoading = bWasLoading;
             // The flag is always false here, so every editor stays enabled.
-            bool flag = false;
-            cbValidationFile.Enabled = !flag;
-            cbItemDataField.Enabled = !flag;
-            cbDisplayField.Enabled = !flag;
-            chkUniqueOnly.Enabled = !flag;
-            cbDisplayFormat.Enabled = !flag;
+            bool bReadOnly = false;
+            cbValidationFile.Enabled = !bReadOnly;
+            cbItemDataField.Enabled = !bReadOnly;
+            cbDisplayField.Enabled = !bReadOnly;
+            chkUniqueOnly.Enabled = !bReadOnly;
+            cbDisplayFormat.Enabled = !bReadOnly;
         }
 
         /// <summary>

@@ -118,10 +118,10 @@ namespace ValsaRio.ucPromptLayout.InputListview
             // Set again here because UpdateStatus is also called from outside Load. Every control
             // assignment below would otherwise be treated as a user edit.
             this._bFormLoading = true;
-            ITInputListview itInputListview1 = this._Element as ITInputListview;
-            if (itInputListview1 != null)
+            ITInputListview itInputListview = this._Element as ITInputListview;
+            if (itInputListview != null)
             {
-                this.tbElementName.Text = itInputListview1.ElementName.DesignValue;
+                this.tbElementName.Text = itInputListview.ElementName.DesignValue;
                 // How the bound field is edited depends on the download type. Database shows a
                 // column combo with a refresh button. A comma-delimited file with a header row
                 // shows a free-text header name. Any other text format hides the field controls.
@@ -134,7 +134,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
                     this.btnRefreshFields.Visible = true;
                     // The combo's text editor is disabled, so this shows the stored column name
                     // without the user being able to type one.
-                    this.cbFieldHeader.Text = itInputListview1.DBField.DesignValue;
+                    this.cbFieldHeader.Text = itInputListview.DBField.DesignValue;
                 }
                 else if (GlobalCore.Program.DownloadType.DesignValue == DownloadType.TextFile)
                 {
@@ -145,7 +145,7 @@ namespace ValsaRio.ucPromptLayout.InputListview
                         this.cbFieldHeader.Visible = false;
                         this.tbFieldHeader.Visible = true;
                         this.btnRefreshFields.Visible = false;
-                        this.tbFieldHeader.Text = itInputListview1.DBField.DesignValue;
+                        this.tbFieldHeader.Text = itInputListview.DBField.DesignValue;
                     }
                     else
                     {
@@ -157,23 +157,23 @@ namespace ValsaRio.ucPromptLayout.InputListview
                 }
                 // The function-button image reflects whether a script is attached to the property.
                 // It is refreshed together with the check boxes.
-                this.fnAllowBlank.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(itInputListview1.AllowBlank);
-                this.fnDisabled.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(itInputListview1.ElementDisabled);
-                this.fnHidden.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(itInputListview1.ElementHidden);
-                this.fnTabstop.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(itInputListview1.TabStop);
+                this.fnAllowBlank.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(itInputListview.AllowBlank);
+                this.fnDisabled.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(itInputListview.ElementDisabled);
+                this.fnHidden.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(itInputListview.ElementHidden);
+                this.fnTabstop.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(itInputListview.TabStop);
                 // The spin editor accepts whole numbers from 0 to 999, as set in
                 // InitializeComponent.
-                this.spinResponseLength.Value = itInputListview1.ResponseLen.DesignValue;
-                this.chkAllowBlank.Checked = itInputListview1.AllowBlank.DesignValue;
-                this.chkHidden.Checked = itInputListview1.ElementHidden.DesignValue;
-                this.chkDisabled.Checked = itInputListview1.ElementDisabled.DesignValue;
-                this.chkTabstop.Checked = itInputListview1.TabStop.DesignValue;
-                this.chkDoNotStore.Checked = itInputListview1.DoNotStore.DesignValue;
-                this.chkDoNotFillUntilRefresh.Checked = itInputListview1.DoNotFillUntilRefresh.DesignValue;
+                this.spinResponseLength.Value = itInputListview.ResponseLen.DesignValue;
+                this.chkAllowBlank.Checked = itInputListview.AllowBlank.DesignValue;
+                this.chkHidden.Checked = itInputListview.ElementHidden.DesignValue;
+                this.chkDisabled.Checked = itInputListview.ElementDisabled.DesignValue;
+                this.chkTabstop.Checked = itInputListview.TabStop.DesignValue;
+                this.chkDoNotStore.Checked = itInputListview.DoNotStore.DesignValue;
+                this.chkDoNotFillUntilRefresh.Checked = itInputListview.DoNotFillUntilRefresh.DesignValue;
                 bool visible = true;
                 // The Filters tab is hidden when the data source is Data or SQLQuery, and shown
                 // for every other source.
-                if (itInputListview1.DataSource.DesignValue == ITInput.DataSources.Static || itInputListview1.DataSource.DesignValue == ITInput.DataSources.SQLQuery)
+                if (itInputListview.DataSource.DesignValue == ITInput.DataSources.Static || itInputListview.DataSource.DesignValue == ITInput.DataSources.SQLQuery)
                     visible = false;
                 this.xtraTabPageFilters.PageVisible = visible;
             }
@@ -187,15 +187,15 @@ namespace ValsaRio.ucPromptLayout.InputListview
             this.ucInputListviewFields.UpdateStatus();
             this.ucInputListviewFilters.UpdateStatus();
             this.ucInputListviewAction.UpdateStatus();
-            bool flag = false;
-            this.btnChangeElementName.Enabled = !flag;
-            this.spinResponseLength.Enabled = !flag;
-            this.chkAllowBlank.Enabled = !flag;
-            this.chkHidden.Enabled = !flag;
-            this.chkDisabled.Enabled = !flag;
-            this.chkTabstop.Enabled = !flag;
-            this.chkDoNotStore.Enabled = !flag;
-            this.chkDoNotFillUntilRefresh.Enabled = !flag;
+            bool bReadOnly = false;
+            this.btnChangeElementName.Enabled = !bReadOnly;
+            this.spinResponseLength.Enabled = !bReadOnly;
+            this.chkAllowBlank.Enabled = !bReadOnly;
+            this.chkHidden.Enabled = !bReadOnly;
+            this.chkDisabled.Enabled = !bReadOnly;
+            this.chkTabstop.Enabled = !bReadOnly;
+            this.chkDoNotStore.Enabled = !bReadOnly;
+            this.chkDoNotFillUntilRefresh.Enabled = !bReadOnly;
             this._bFormLoading = false;
         }
 
@@ -227,17 +227,17 @@ namespace ValsaRio.ucPromptLayout.InputListview
         public override string GetCurrentlySelectedTab()
         {
             // Returns an empty string when no tab is selected or reading the selection fails.
-            string str = "";
+            string strTabName = "";
             try
             {
                 if (this.xtraTabControl.SelectedTabPage != null)
-                    str = this.xtraTabControl.SelectedTabPage.Text;
+                    strTabName = this.xtraTabControl.SelectedTabPage.Text;
             }
             catch (Exception ex)
             {
                 ErrorLogging.LogException(ex);
             }
-            return str;
+            return strTabName;
         }
 
         public override void SetCurrentlySelectedTab(string strTabName)

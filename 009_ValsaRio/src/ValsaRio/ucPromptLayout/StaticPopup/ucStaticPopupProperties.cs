@@ -23,8 +23,7 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 			// flag.
 			this._bFormLoading = true;
 			ITStaticPopup itStaticPopup = this._Element as ITStaticPopup;
-			bool flag = itStaticPopup != null;
-			if (flag)
+			if (itStaticPopup != null)
 			{
 				this.fnPopupCaption.SetProperty(itStaticPopup.Caption);
 				this.btnAcceptScript.SetProperty(itStaticPopup.AcceptScript);
@@ -58,8 +57,7 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 					this.cbChildPrompt.Properties.Items.Add(itprompt.PromptName.DesignValue);
 				}
 				ITStaticPopup itStaticPopup = this._Element as ITStaticPopup;
-				bool flag = itStaticPopup != null;
-				if (flag)
+				if (itStaticPopup != null)
 				{
 					this.tbElementName.Text = itStaticPopup.ElementName.DesignValue;
 					this.tbPopupCaption.Text = itStaticPopup.Caption.DesignValue;
@@ -73,20 +71,18 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 					// Index 0 is the fallback when no stored layout name matches an entry in the
 					// list.
 					this.cbSelectLayout.SelectedIndex = 0;
-					bool flag2 = masterChild != null;
-					if (flag2)
+					if (masterChild != null)
 					{
-						int num = 0;
-						while (num < this.cbSelectLayout.Properties.Items.Count)
+						int iIndex = 0;
+						while (iIndex < this.cbSelectLayout.Properties.Items.Count)
 						{
-							object obj = this.cbSelectLayout.Properties.Items[num];
-							ITPromptLayout.LayoutItem layoutItem = obj as ITPromptLayout.LayoutItem;
+							ITPromptLayout.LayoutItem layoutItem = this.cbSelectLayout.Properties.Items[iIndex] as ITPromptLayout.LayoutItem;
 							if (layoutItem != null && layoutItem.strLayoutName == masterChild.ChildLayoutName.DesignValue)
 							{
-								this.cbSelectLayout.SelectedIndex = num;
+								this.cbSelectLayout.SelectedIndex = iIndex;
 								break;
 							}
-							num++;
+							iIndex++;
 						}
 					}
 					else
@@ -96,11 +92,10 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 						// record or the change flag.
 						masterChild = new ITStaticSubpromptLayout(itStaticPopup);
 						masterChild.MasterLayoutName.DesignValue = masterLayoutName;
-						ITPromptLayout.LayoutItem layoutItem2 = this.cbSelectLayout.SelectedItem as ITPromptLayout.LayoutItem;
-						bool flag3 = layoutItem2 != null;
-						if (flag3)
+						ITPromptLayout.LayoutItem selectedLayoutItem = this.cbSelectLayout.SelectedItem as ITPromptLayout.LayoutItem;
+						if (selectedLayoutItem != null)
 						{
-							masterChild.ChildLayoutName.DesignValue = layoutItem2.strLayoutName;
+							masterChild.ChildLayoutName.DesignValue = selectedLayoutItem.strLayoutName;
 						}
 						itStaticPopup.MasterChildLayoutList.SetMasterChild(masterLayoutName, masterChild);
 					}
@@ -109,11 +104,11 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 					this.btnCancelScript.ImageIndex = GlobalCore.GetFunctionButtonImageIndex(itStaticPopup.CancelScript);
 				}
 				// The flag is always false, so these controls are always enabled here.
-				bool flag4 = false;
-				this.btnChangeElementName.Enabled = !flag4;
-				this.cbChildPrompt.Enabled = !flag4;
-				this.cbSelectLayout.Enabled = !flag4;
-				this.tbPopupCaption.Enabled = !flag4;
+				bool bReadOnly = false;
+				this.btnChangeElementName.Enabled = !bReadOnly;
+				this.cbChildPrompt.Enabled = !bReadOnly;
+				this.cbSelectLayout.Enabled = !bReadOnly;
+				this.tbPopupCaption.Enabled = !bReadOnly;
 			}
 			catch (Exception ex)
 			{
@@ -124,12 +119,10 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 
 		public override void SelectedLayoutChanged()
 		{
-			bool flag = this._ParentForm != null;
-			if (flag)
+			if (this._ParentForm != null)
 			{
 				this._Layout = this._ParentForm.GetCurrentlySelectedLayout();
-				bool flag2 = this._Layout != null;
-				if (flag2)
+				if (this._Layout != null)
 				{
 					// The panel is rebuilt only when the parent form has a selected layout,
 					// because the mapping is keyed by that layout's name.
@@ -141,18 +134,15 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 		private void btnChangeElementName_Click(object sender, EventArgs e)
 		{
 			ITStaticPopup itStaticPopup = this._Element as ITStaticPopup;
-			bool flag = itStaticPopup != null;
-			if (flag)
+			if (itStaticPopup != null)
 			{
 				frmRenameElement frmRenameElement = new frmRenameElement(itStaticPopup);
 				// The displayed name and the change flag update only when the rename dialog
 				// returns OK.
-				bool flag2 = frmRenameElement.ShowDialog() == DialogResult.OK;
-				if (flag2)
+				if (frmRenameElement.ShowDialog() == DialogResult.OK)
 				{
 					this.tbElementName.Text = itStaticPopup.ElementName.DesignValue;
-					bool flag3 = GlobalCore.MainForm != null;
-					if (flag3)
+					if (GlobalCore.MainForm != null)
 					{
 						GlobalCore.MainForm.SetChangeFlag();
 					}
@@ -163,12 +153,10 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 		private void tooltipCtrl_BeforeShow(object sender, ToolTipControllerShowEventArgs e)
 		{
 			PropertyScriptToolTipButton propertyScriptToolTipButton = e.SelectedObject as PropertyScriptToolTipButton;
-			bool flag = propertyScriptToolTipButton != null;
-			if (flag)
+			if (propertyScriptToolTipButton != null)
 			{
 				SuperToolTip toolTip = propertyScriptToolTipButton.GetToolTip();
-				bool flag2 = toolTip == null;
-				if (flag2)
+				if (toolTip == null)
 				{
 					// A button with no tooltip content shows nothing, rather than an empty tip.
 					e.Show = false;
@@ -187,12 +175,10 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 		private string GetMasterLayoutName()
 		{
 			string result = "";
-			bool flag = this._ParentForm != null;
-			if (flag)
+			if (this._ParentForm != null)
 			{
 				this._Layout = this._ParentForm.GetCurrentlySelectedLayout();
-				bool flag2 = this._Layout != null;
-				if (flag2)
+				if (this._Layout != null)
 				{
 					result = this._Layout.LayoutName.DesignValue;
 				}
@@ -211,30 +197,26 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 			try
 			{
 				this.cbSelectLayout.Properties.Items.Clear();
-				string value = this.cbChildPrompt.SelectedItem as string;
-				bool flag = value != null;
-				if (flag)
+				string strChildPrompt = this.cbChildPrompt.SelectedItem as string;
+				if (strChildPrompt != null)
 				{
-					ITPrompt itprompt = this._Prompt.Program.listSubPrompts.FindPromptByName(value);
-					bool flag2 = itprompt != null;
-					if (flag2)
+					ITPrompt itprompt = this._Prompt.Program.listSubPrompts.FindPromptByName(strChildPrompt);
+					if (itprompt != null)
 					{
 						foreach (ITPromptLayout itpromptLayout in itprompt.listPromptLayouts)
 						{
-							bool flag3 = false;
+							bool bSizeListed = false;
 							Size size = itpromptLayout.LayoutSize.DesignValue;
 							foreach (object obj in this.cbSelectLayout.Properties.Items)
 							{
 								ITPromptLayout.LayoutItem layoutItem = obj as ITPromptLayout.LayoutItem;
-								bool flag4 = layoutItem != null && size == layoutItem.szLayout;
-								if (flag4)
+								if (layoutItem != null && size == layoutItem.szLayout)
 								{
-									flag3 = true;
+									bSizeListed = true;
 									break;
 								}
 							}
-							bool flag5 = !flag3;
-							if (flag5)
+							if (!bSizeListed)
 							{
 								string strLayoutName = itpromptLayout.LayoutDisplayName.DesignValue + " (" + ITPromptLayout.DefaultLayoutDisplayName(size.Width, size.Height) + ")";
 								this.cbSelectLayout.Properties.Items.Add(new ITPromptLayout.LayoutItem(size, strLayoutName, itpromptLayout.LayoutName.DesignValue));
@@ -244,8 +226,7 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 				}
 				// An index is forced only when there are items and nothing is selected. An empty
 				// list leaves the selection at -1.
-				bool flag6 = this.cbSelectLayout.Properties.Items.Count > 0 && this.cbSelectLayout.SelectedIndex < 0;
-				if (flag6)
+				if (this.cbSelectLayout.Properties.Items.Count > 0 && this.cbSelectLayout.SelectedIndex < 0)
 				{
 					this.cbSelectLayout.SelectedIndex = 0;
 				}
@@ -258,26 +239,22 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 
 		private void cbChildPrompt_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			bool bFormLoading = this._bFormLoading;
-			if (!bFormLoading)
+			if (!this._bFormLoading)
 			{
 				ITStaticPopup itStaticPopup = this._Element as ITStaticPopup;
-				bool flag = itStaticPopup != null;
-				if (flag)
+				if (itStaticPopup != null)
 				{
-					string chileName = this.cbChildPrompt.SelectedItem as string;
-					bool flag2 = chileName != null;
-					if (flag2)
+					string strChildName = this.cbChildPrompt.SelectedItem as string;
+					if (strChildName != null)
 					{
-						itStaticPopup.ChildPrompt.DesignValue = chileName;
+						itStaticPopup.ChildPrompt.DesignValue = strChildName;
 					}
 					this.FillLayoutList();
 					// The selection is reset to the first layout of the new child. Because the
 					// loading flag is off, this can fire cbSelectLayout_SelectedIndexChanged,
 					// which stores the mapping.
 					this.cbSelectLayout.SelectedIndex = 0;
-					bool flag3 = GlobalCore.MainForm != null;
-					if (flag3)
+					if (GlobalCore.MainForm != null)
 					{
 						GlobalCore.MainForm.SetChangeFlag();
 					}
@@ -288,24 +265,20 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 
 		private void cbSelectLayout_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			bool bFormLoading = this._bFormLoading;
-			if (!bFormLoading)
+			if (!this._bFormLoading)
 			{
 				ITStaticPopup itStaticPopup = this._Element as ITStaticPopup;
-				bool flag = itStaticPopup != null;
-				if (flag)
+				if (itStaticPopup != null)
 				{
 					string masterLayoutName = this.GetMasterLayoutName();
 					// The child layout choice is stored per screen layout. A missing entry is
 					// created here and saved through SetMasterChild below.
 					ITStaticSubpromptLayout itstaticSubpromptLayout = itStaticPopup.MasterChildLayoutList.GetMasterChild(masterLayoutName);
-					bool flag2 = itstaticSubpromptLayout == null;
-					if (flag2)
+					if (itstaticSubpromptLayout == null)
 					{
 						itstaticSubpromptLayout = new ITStaticSubpromptLayout(itStaticPopup);
 					}
-					bool flag3 = GlobalCore.MainForm != null;
-					if (flag3)
+					if (GlobalCore.MainForm != null)
 					{
 						// The undo entry is recorded before the assignment, so it captures the old
 						// master layout name.
@@ -323,8 +296,7 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 					}
 					itStaticPopup.MasterChildLayoutList.SetMasterChild(masterLayoutName, itstaticSubpromptLayout);
 					this._ParentForm.RefreshDisplay();
-					bool flag4 = GlobalCore.MainForm != null;
-					if (flag4)
+					if (GlobalCore.MainForm != null)
 					{
 						GlobalCore.MainForm.SetChangeFlag();
 					}
@@ -335,8 +307,7 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 		private void btnAcceptScript_Click(object sender, EventArgs e)
 		{
 			ITStaticPopup itStaticPopup = this._Element as ITStaticPopup;
-			bool flag = itStaticPopup != null && GlobalCore.MainForm != null;
-			if (flag)
+			if (itStaticPopup != null && GlobalCore.MainForm != null)
 			{
 				GlobalCore.MainForm.AddScriptEditorForm(itStaticPopup.AcceptScript, ScriptLanguage.DRAVEVEXScriptLanguage);
 			}
@@ -345,8 +316,7 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 		private void btnCancelScript_Click(object sender, EventArgs e)
 		{
 			ITStaticPopup itStaticPopup = this._Element as ITStaticPopup;
-			bool flag = itStaticPopup != null && GlobalCore.MainForm != null;
-			if (flag)
+			if (itStaticPopup != null && GlobalCore.MainForm != null)
 			{
 				GlobalCore.MainForm.AddScriptEditorForm(itStaticPopup.CancelScript, ScriptLanguage.DRAVEVEXScriptLanguage);
 			}
@@ -359,11 +329,9 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 		private void tbPopupCaption_EditValueChanged(object sender, EventArgs e)
 		{
 			ITStaticPopup itStaticPopup = this._Element as ITStaticPopup;
-			bool flag = itStaticPopup != null;
-			if (flag)
+			if (itStaticPopup != null)
 			{
-				bool flag2 = GlobalCore.MainForm != null;
-				if (flag2)
+				if (GlobalCore.MainForm != null)
 				{
 					GlobalCore.MainForm.RecordUndoProperty(itStaticPopup.Caption, itStaticPopup.Caption.DesignValue, this.tbPopupCaption.Text);
 				}
@@ -371,8 +339,7 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 				// The string-table entry for the current language is kept in step with the
 				// caption's design value.
 				itStaticPopup.Parent.Program.stringTable.SetStringTableEntry(GlobalCore.CurrentLanguage, itStaticPopup.BuildTextPropertyName(""), this.tbPopupCaption.Text);
-				bool flag3 = !this._bFormLoading && GlobalCore.MainForm != null;
-				if (flag3)
+				if (!this._bFormLoading && GlobalCore.MainForm != null)
 				{
 					GlobalCore.MainForm.SetChangeFlag();
 				}
@@ -382,8 +349,7 @@ namespace ValsaRio.ucPromptLayout.StaticPopup
 		private void fnPopupCaption_Click(object sender, EventArgs e)
 		{
 			ITStaticPopup itStaticPopup = this._Element as ITStaticPopup;
-			bool flag = itStaticPopup != null && GlobalCore.MainForm != null;
-			if (flag)
+			if (itStaticPopup != null && GlobalCore.MainForm != null)
 			{
 				GlobalCore.MainForm.AddScriptEditorForm(itStaticPopup.Caption, ScriptLanguage.DRAVEVEXScriptLanguage);
 			}
