@@ -107,7 +107,7 @@ namespace MfgMotorolaNativeWCE50
                     while (this._ScannerEnabled == true && this._ReaderThread == Thread.CurrentThread)
                     {
                         string strReadString = "";
-                        SymbologyHelpersBase.Symbologies Symbology = 0;
+                        SymbologyHelpersBase.Symbologies Symbology = SymbologyHelpersBase.Symbologies.Any;
 
                         bResult = this._Scanner.WaitForScan(ref strReadString, ref Symbology);
 

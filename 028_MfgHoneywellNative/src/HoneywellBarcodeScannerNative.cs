@@ -276,16 +276,16 @@ namespace MfgHoneywellNative
             try
             {
                 //Set defaults for all symbologies:
-                ScannerWrapper.decSetSymbologyDefaults(100);
+                ScannerWrapper.decSetSymbologyDefaults(ScannerWrapper.SYM_ALL);
 
                 // Everything starts disabled here. Only the symbologies configured below end up
                 // enabled, and a symbology whose options say disabled is left untouched, so it
                 // stays off.
-                ScannerWrapper.decEnableDisableSymbology(100, false); // disable all symbologies(even though we just set them all to defaults)
+                ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_ALL, false); // disable all symbologies(even though we just set them all to defaults)
                 
                 // Zero means no specific symbology was requested. A nonzero value enables just
                 // that one with default options and ignores the list.
-                if (_SpecificSymbology == 0) // Apply all configurations
+                if (_SpecificSymbology == SymbologyHelpersBase.Symbologies.Any) // Apply all configurations
                 {
                     // If _SymbologyConfigList is null, for example on a second enable without
                     // reconfiguring, this throws. The catch swallows it and every symbology stays
@@ -334,7 +334,7 @@ namespace MfgHoneywellNative
 
             // The selection is used once. Call ConfigureScanEngineSymbologies again before the
             // next EnableScanner(true).
-            _SpecificSymbology = 0;
+            _SpecificSymbology = SymbologyHelpersBase.Symbologies.Any;
             _SymbologyConfigList = null;
 
         }
@@ -368,7 +368,7 @@ namespace MfgHoneywellNative
                         case SymbologyHelpersBase.Symbologies.AustralianPostal:
                             // The literal true matches bEnabled here, since this code is reached
                             // only when bEnabled is true.
-                            ScannerWrapper.decEnableDisableSymbology(25, true);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_AUSPOST, true);
                             break;
                         case SymbologyHelpersBase.Symbologies.Aztec:
                             // Every configurable case follows the same order: set the struct size,
@@ -377,11 +377,11 @@ namespace MfgHoneywellNative
                             // native side knows the struct length.
                             ScannerWrapper.SymFlagsRange stSymFlagsAztec = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsAztec.dwStructSize = Marshal.SizeOf(stSymFlagsAztec);
-                            stSymFlagsAztec.dwMask = 0x7;
+                            stSymFlagsAztec.dwMask = ScannerWrapper.SYM_MASK_ALL;
                             // The read takes 0 first and the symbology id second. The write takes
                             // only the id. Keep the id the same in the read, the write and the
                             // enable call.
-                            ScannerWrapper.decReadSymbologyConfig(0, 0, ref stSymFlagsAztec);
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_AZTEC, ref stSymFlagsAztec);
                             if (Options != null)
                             {
                                 // Aztec takes its lengths from IntOption6 and IntOption7, unlike
@@ -390,356 +390,356 @@ namespace MfgHoneywellNative
                                 stSymFlagsAztec.dwMaxLen = Options.IntOption6;
                                 stSymFlagsAztec.dwMinLen = Options.IntOption7;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(0, ref stSymFlagsAztec);
-                            ScannerWrapper.decEnableDisableSymbology(0, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_AZTEC, ref stSymFlagsAztec);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_AZTEC, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.BritishPostal:
-                            ScannerWrapper.decEnableDisableSymbology(23, bEnabled);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_BPO, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.CanadianPostal:
-                            ScannerWrapper.decEnableDisableSymbology(24, bEnabled);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_CANPOST, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.ChinaPostal:
-                            ScannerWrapper.decEnableDisableSymbology(38, bEnabled);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_CHINAPOST, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Codabar:
                             ScannerWrapper.SymFlagsRange stSymFlagsCodabar = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsCodabar.dwStructSize = Marshal.SizeOf(stSymFlagsCodabar);
-                            stSymFlagsCodabar.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 1, ref stSymFlagsCodabar);
+                            stSymFlagsCodabar.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_CODABAR, ref stSymFlagsCodabar);
                             if (Options != null)
                             {
                                 // Flags are only ORed in, never cleared. A bit already set in the
                                 // config read back stays set even when its option is 0.
                                 if (Options.IntOption0 != 0)
-                                    stSymFlagsCodabar.dwFlags |= 0x2;
+                                    stSymFlagsCodabar.dwFlags |= ScannerWrapper.SYMBOLOGY_CHECK_ENABLE;
                                 if (Options.IntOption1 != 0)
-                                    stSymFlagsCodabar.dwFlags |= 0x4;
+                                    stSymFlagsCodabar.dwFlags |= ScannerWrapper.SYMBOLOGY_CHECK_TRANSMIT;
                                 if (Options.IntOption2 != 0)
-                                    stSymFlagsCodabar.dwFlags |= 0x8;
+                                    stSymFlagsCodabar.dwFlags |= ScannerWrapper.SYMBOLOGY_START_STOP_XMIT;
                                 // Codabar lengths come from IntOption3 and IntOption4, after its
                                 // three flag options.
                                 stSymFlagsCodabar.dwMaxLen = Options.IntOption3;
                                 stSymFlagsCodabar.dwMinLen = Options.IntOption4;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(1, ref stSymFlagsCodabar);
-                            ScannerWrapper.decEnableDisableSymbology(1, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_CODABAR, ref stSymFlagsCodabar);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_CODABAR, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Codablock:
                             ScannerWrapper.SymFlagsRange stSymFlagsCodablock = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsCodablock.dwStructSize = Marshal.SizeOf(stSymFlagsCodablock);
-                            stSymFlagsCodablock.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 27, ref stSymFlagsCodablock);
+                            stSymFlagsCodablock.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_CODABLOCK, ref stSymFlagsCodablock);
                             if (Options != null)
                             {
                                 stSymFlagsCodablock.dwMaxLen = Options.IntOption0;
                                 stSymFlagsCodablock.dwMinLen = Options.IntOption1;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(27, ref stSymFlagsCodablock);
-                            ScannerWrapper.decEnableDisableSymbology(27, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_CODABLOCK, ref stSymFlagsCodablock);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_CODABLOCK, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Code11:
                             ScannerWrapper.SymFlagsRange stSymFlagsCode11 = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsCode11.dwStructSize = Marshal.SizeOf(stSymFlagsCode11);
-                            stSymFlagsCode11.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 2, ref stSymFlagsCode11);
+                            stSymFlagsCode11.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_CODE11, ref stSymFlagsCode11);
                             if (Options != null)
                             {
                                 // Code11 has one flag option, so its lengths shift to IntOption1
                                 // and IntOption2.
                                 if (Options.IntOption0 != 0)
-                                    stSymFlagsCode11.dwFlags |= 0x4;
+                                    stSymFlagsCode11.dwFlags |= ScannerWrapper.SYMBOLOGY_CHECK_TRANSMIT;
                                 stSymFlagsCode11.dwMaxLen = Options.IntOption1;
                                 stSymFlagsCode11.dwMinLen = Options.IntOption2;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(2, ref stSymFlagsCode11);
-                            ScannerWrapper.decEnableDisableSymbology(2, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_CODE11, ref stSymFlagsCode11);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_CODE11, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Code128:
                             ScannerWrapper.SymFlagsRange stSymFlagsCode128 = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsCode128.dwStructSize = Marshal.SizeOf(stSymFlagsCode128);
-                            stSymFlagsCode128.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 3, ref stSymFlagsCode128);
+                            stSymFlagsCode128.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_CODE128, ref stSymFlagsCode128);
                             if (Options != null)
                             {
                                 stSymFlagsCode128.dwMaxLen = Options.IntOption0;//iCode128MaxLength;
                                 stSymFlagsCode128.dwMinLen = Options.IntOption1;//iCode128MinLength;
 
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(3, ref stSymFlagsCode128);
-                            ScannerWrapper.decEnableDisableSymbology(3, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_CODE128, ref stSymFlagsCode128);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_CODE128, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Code16K:
                             ScannerWrapper.SymFlagsRange stSymFlagsCode16K = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsCode16K.dwStructSize = Marshal.SizeOf(stSymFlagsCode16K);
-                            stSymFlagsCode16K.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 41, ref stSymFlagsCode16K);
+                            stSymFlagsCode16K.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_CODE16K, ref stSymFlagsCode16K);
                             if (Options != null)
                             {
                                 stSymFlagsCode16K.dwMaxLen = Options.IntOption0;
                                 stSymFlagsCode16K.dwMinLen = Options.IntOption1;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(41, ref stSymFlagsCode16K);
-                            ScannerWrapper.decEnableDisableSymbology(41, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_CODE16K, ref stSymFlagsCode16K);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_CODE16K, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Code32:
-                            ScannerWrapper.decEnableDisableSymbology(34, bEnabled);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_CODE32, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Code39:
                             ScannerWrapper.SymFlagsRange stSymFlagsCode39 = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsCode39.dwStructSize = Marshal.SizeOf(stSymFlagsCode39);
-                            stSymFlagsCode39.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 4, ref stSymFlagsCode39);
+                            stSymFlagsCode39.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_CODE39, ref stSymFlagsCode39);
                             if (Options != null)
                             {
                                 // Code39 has five flag options in IntOption0 to IntOption4, so its
                                 // lengths come from IntOption5 and IntOption6. Note that
                                 // IntOption3 maps to 0x20 and IntOption4 maps to 0x10.
                                 if (Options.IntOption0 != 0)
-                                    stSymFlagsCode39.dwFlags |= 0x2;
+                                    stSymFlagsCode39.dwFlags |= ScannerWrapper.SYMBOLOGY_CHECK_ENABLE;
                                 if (Options.IntOption1 != 0)
-                                    stSymFlagsCode39.dwFlags |= 0x4;
+                                    stSymFlagsCode39.dwFlags |= ScannerWrapper.SYMBOLOGY_CHECK_TRANSMIT;
                                 if (Options.IntOption2 != 0)
-                                    stSymFlagsCode39.dwFlags |= 0x8;
+                                    stSymFlagsCode39.dwFlags |= ScannerWrapper.SYMBOLOGY_START_STOP_XMIT;
                                 if (Options.IntOption3 != 0)
-                                    stSymFlagsCode39.dwFlags |= 0x20;
+                                    stSymFlagsCode39.dwFlags |= ScannerWrapper.SYMBOLOGY_ENABLE_FULLASCII;
                                 if (Options.IntOption4 != 0)
-                                    stSymFlagsCode39.dwFlags |= 0x10;
+                                    stSymFlagsCode39.dwFlags |= ScannerWrapper.SYMBOLOGY_ENABLE_APPEND_MODE;
 
                                 stSymFlagsCode39.dwMaxLen = Options.IntOption5;
                                 stSymFlagsCode39.dwMinLen = Options.IntOption6;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(4, ref stSymFlagsCode39);
-                            ScannerWrapper.decEnableDisableSymbology(4, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_CODE39, ref stSymFlagsCode39);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_CODE39, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Code49:
                             ScannerWrapper.SymFlagsRange stSymFlagsCode49 = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsCode49.dwStructSize = Marshal.SizeOf(stSymFlagsCode49);
-                            stSymFlagsCode49.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 5, ref stSymFlagsCode49);
+                            stSymFlagsCode49.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_CODE49, ref stSymFlagsCode49);
                             if (Options != null)
                             {
                                 stSymFlagsCode49.dwMaxLen = Options.IntOption0;// iCode49MaxLength;
                                 stSymFlagsCode49.dwMinLen = Options.IntOption1;//iCode49MinLength;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(5, ref stSymFlagsCode49);
-                            ScannerWrapper.decEnableDisableSymbology(5, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_CODE49, ref stSymFlagsCode49);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_CODE49, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Code93:
                             ScannerWrapper.SymFlagsRange stSymFlagsCode93 = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsCode93.dwStructSize = Marshal.SizeOf(stSymFlagsCode93);
-                            stSymFlagsCode93.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 6, ref stSymFlagsCode93);
+                            stSymFlagsCode93.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_CODE93, ref stSymFlagsCode93);
                             if (Options != null)
                             {
                                 stSymFlagsCode93.dwMaxLen = Options.IntOption0;
                                 stSymFlagsCode93.dwMinLen = Options.IntOption1;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(6, ref stSymFlagsCode93);
-                            ScannerWrapper.decEnableDisableSymbology(6, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_CODE93, ref stSymFlagsCode93);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_CODE93, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.DataMatrix:
                             ScannerWrapper.SymFlagsRange stSymFlagsDataMatrix = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsDataMatrix.dwStructSize = Marshal.SizeOf(stSymFlagsDataMatrix);
-                            stSymFlagsDataMatrix.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 8, ref stSymFlagsDataMatrix);
+                            stSymFlagsDataMatrix.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_DATAMATRIX, ref stSymFlagsDataMatrix);
                             if (Options != null)
                             {
                                 stSymFlagsDataMatrix.dwMaxLen = Options.IntOption0;
                                 stSymFlagsDataMatrix.dwMinLen = Options.IntOption1;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(8, ref stSymFlagsDataMatrix);
-                            ScannerWrapper.decEnableDisableSymbology(8, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_DATAMATRIX, ref stSymFlagsDataMatrix);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_DATAMATRIX, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.DutchPostal:
-                            ScannerWrapper.decEnableDisableSymbology(30, bEnabled);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_DUTCHPOST, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.EAN13:
                             // EAN uses the flags-only struct and has no length fields. IntOption0
                             // to IntOption4 map to 0x4, 0x80, 0x100, 0x200 and 0x400.
                             ScannerWrapper.SymFlagsOnly stSymFlagsEAN13 = new ScannerWrapper.SymFlagsOnly();
                             stSymFlagsEAN13.dwStructSize = Marshal.SizeOf(stSymFlagsEAN13);
-                            stSymFlagsEAN13.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 10, ref stSymFlagsEAN13);
+                            stSymFlagsEAN13.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_EAN13, ref stSymFlagsEAN13);
                             if (Options != null)
                             {
                                 if (Options.IntOption0 != 0)
-                                    stSymFlagsEAN13.dwFlags |= 0x4;
+                                    stSymFlagsEAN13.dwFlags |= ScannerWrapper.SYMBOLOGY_CHECK_TRANSMIT;
                                 if (Options.IntOption1 != 0)
-                                    stSymFlagsEAN13.dwFlags |= 0x80;
+                                    stSymFlagsEAN13.dwFlags |= ScannerWrapper.SYMBOLOGY_2_DIGIT_ADDENDA;
                                 if (Options.IntOption2 != 0)
-                                    stSymFlagsEAN13.dwFlags |= 0x100;
+                                    stSymFlagsEAN13.dwFlags |= ScannerWrapper.SYMBOLOGY_5_DIGIT_ADDENDA;
                                 if (Options.IntOption3 != 0)
-                                    stSymFlagsEAN13.dwFlags |= 0x200;
+                                    stSymFlagsEAN13.dwFlags |= ScannerWrapper.SYMBOLOGY_ADDENDA_REQUIRED;
                                 if (Options.IntOption4 != 0)
-                                    stSymFlagsEAN13.dwFlags |= 0x400;
+                                    stSymFlagsEAN13.dwFlags |= ScannerWrapper.SYMBOLOGY_ADDENDA_SEPARATOR;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(10, ref stSymFlagsEAN13);
-                            ScannerWrapper.decEnableDisableSymbology(10, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_EAN13, ref stSymFlagsEAN13);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_EAN13, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.EAN8:
                             // EAN8 uses the same option-to-bit mapping as EAN13, under its own id.
                             ScannerWrapper.SymFlagsOnly stSymFlagsEAN8 = new ScannerWrapper.SymFlagsOnly();
                             stSymFlagsEAN8.dwStructSize = Marshal.SizeOf(stSymFlagsEAN8);
-                            stSymFlagsEAN8.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 9, ref stSymFlagsEAN8);
+                            stSymFlagsEAN8.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_EAN8, ref stSymFlagsEAN8);
                             if (Options != null)
                             {
                                 if (Options.IntOption0 != 0)
-                                    stSymFlagsEAN8.dwFlags |= 0x4;
+                                    stSymFlagsEAN8.dwFlags |= ScannerWrapper.SYMBOLOGY_CHECK_TRANSMIT;
                                 if (Options.IntOption1 != 0)
-                                    stSymFlagsEAN8.dwFlags |= 0x80;
+                                    stSymFlagsEAN8.dwFlags |= ScannerWrapper.SYMBOLOGY_2_DIGIT_ADDENDA;
                                 if (Options.IntOption2 != 0)
-                                    stSymFlagsEAN8.dwFlags |= 0x100;
+                                    stSymFlagsEAN8.dwFlags |= ScannerWrapper.SYMBOLOGY_5_DIGIT_ADDENDA;
                                 if (Options.IntOption3 != 0)
-                                    stSymFlagsEAN8.dwFlags |= 0x200;
+                                    stSymFlagsEAN8.dwFlags |= ScannerWrapper.SYMBOLOGY_ADDENDA_REQUIRED;
                                 if (Options.IntOption4 != 0)
-                                    stSymFlagsEAN8.dwFlags |= 0x400;
+                                    stSymFlagsEAN8.dwFlags |= ScannerWrapper.SYMBOLOGY_ADDENDA_SEPARATOR;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(9, ref stSymFlagsEAN8);
-                            ScannerWrapper.decEnableDisableSymbology(9, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_EAN8, ref stSymFlagsEAN8);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_EAN8, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.I25:
                             ScannerWrapper.SymFlagsRange stSymFlagsInterleaved2of5 = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsInterleaved2of5.dwStructSize = Marshal.SizeOf(stSymFlagsInterleaved2of5);
-                            stSymFlagsInterleaved2of5.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 11, ref stSymFlagsInterleaved2of5);
+                            stSymFlagsInterleaved2of5.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_INT25, ref stSymFlagsInterleaved2of5);
                             if (Options != null)
                             {
                                 // Interleaved 2 of 5 has two flag options, so its lengths come
                                 // from IntOption2 and IntOption3.
                                 if (Options.IntOption0 != 0)
-                                    stSymFlagsInterleaved2of5.dwFlags |= 0x2;
+                                    stSymFlagsInterleaved2of5.dwFlags |= ScannerWrapper.SYMBOLOGY_CHECK_ENABLE;
                                 if (Options.IntOption1 != 0)
-                                    stSymFlagsInterleaved2of5.dwFlags |= 0x4;
+                                    stSymFlagsInterleaved2of5.dwFlags |= ScannerWrapper.SYMBOLOGY_CHECK_TRANSMIT;
                                 stSymFlagsInterleaved2of5.dwMaxLen = Options.IntOption2;
                                 stSymFlagsInterleaved2of5.dwMinLen = Options.IntOption3;
 
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(11, ref stSymFlagsInterleaved2of5);
-                            ScannerWrapper.decEnableDisableSymbology(11, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_INT25, ref stSymFlagsInterleaved2of5);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_INT25, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.IATA25:
                             ScannerWrapper.SymFlagsRange stSymFlagsIATA2of5 = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsIATA2of5.dwStructSize = Marshal.SizeOf(stSymFlagsIATA2of5);
-                            stSymFlagsIATA2of5.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 26, ref stSymFlagsIATA2of5);
+                            stSymFlagsIATA2of5.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_IATA25, ref stSymFlagsIATA2of5);
                             if (Options != null)
                             {
                                 stSymFlagsIATA2of5.dwMaxLen = Options.IntOption0;
                                 stSymFlagsIATA2of5.dwMinLen = Options.IntOption1;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(26, ref stSymFlagsIATA2of5);
-                            ScannerWrapper.decEnableDisableSymbology(26, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_IATA25, ref stSymFlagsIATA2of5);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_IATA25, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.JapanesePostal:
-                            ScannerWrapper.decEnableDisableSymbology(28, bEnabled);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_JAPOST, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.KoreaPostal:
                             ScannerWrapper.SymFlagsRange stSymFlagsKoreaPost = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsKoreaPost.dwStructSize = Marshal.SizeOf(stSymFlagsKoreaPost);
-                            stSymFlagsKoreaPost.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 39, ref stSymFlagsKoreaPost);
+                            stSymFlagsKoreaPost.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_KOREAPOST, ref stSymFlagsKoreaPost);
                             if (Options != null)
                             {
                                 stSymFlagsKoreaPost.dwMaxLen = Options.IntOption0;
                                 stSymFlagsKoreaPost.dwMinLen = Options.IntOption1;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(39, ref stSymFlagsKoreaPost);
-                            ScannerWrapper.decEnableDisableSymbology(39, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_KOREAPOST, ref stSymFlagsKoreaPost);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_KOREAPOST, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Matrix25:
                             ScannerWrapper.SymFlagsRange stSymFlagsMatrix2of5 = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsMatrix2of5.dwStructSize = Marshal.SizeOf(stSymFlagsMatrix2of5);
-                            stSymFlagsMatrix2of5.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 36, ref stSymFlagsMatrix2of5);
+                            stSymFlagsMatrix2of5.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_MATRIX25, ref stSymFlagsMatrix2of5);
                             if (Options != null)
                             {
                                 stSymFlagsMatrix2of5.dwMaxLen = Options.IntOption0;
                                 stSymFlagsMatrix2of5.dwMinLen = Options.IntOption1;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(36, ref stSymFlagsMatrix2of5);
-                            ScannerWrapper.decEnableDisableSymbology(36, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_MATRIX25, ref stSymFlagsMatrix2of5);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_MATRIX25, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Maxicode:
                             ScannerWrapper.SymFlagsRange stSymFlagsMaxiCode = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsMaxiCode.dwStructSize = Marshal.SizeOf(stSymFlagsMaxiCode);
-                            stSymFlagsMaxiCode.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 12, ref stSymFlagsMaxiCode);
+                            stSymFlagsMaxiCode.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_MAXICODE, ref stSymFlagsMaxiCode);
                             if (Options != null)
                             {
                                 stSymFlagsMaxiCode.dwMaxLen = Options.IntOption0;
                                 stSymFlagsMaxiCode.dwMinLen = Options.IntOption1;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(12, ref stSymFlagsMaxiCode);
-                            ScannerWrapper.decEnableDisableSymbology(12, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_MAXICODE, ref stSymFlagsMaxiCode);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_MAXICODE, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.MicroPDF417:
                             ScannerWrapper.SymFlagsRange stSymFlagsMicroPDF = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsMicroPDF.dwStructSize = Marshal.SizeOf(stSymFlagsMicroPDF);
-                            stSymFlagsMicroPDF.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 13, ref stSymFlagsMicroPDF);
+                            stSymFlagsMicroPDF.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_MICROPDF, ref stSymFlagsMicroPDF);
                             if (Options != null)
                             {
                                 stSymFlagsMicroPDF.dwMaxLen = Options.IntOption0;//iMicroPdfMaxLength;
                                 stSymFlagsMicroPDF.dwMinLen = Options.IntOption1;//iMicroPdfMinLength;
 
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(13, ref stSymFlagsMicroPDF);
-                            ScannerWrapper.decEnableDisableSymbology(13, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_MICROPDF, ref stSymFlagsMicroPDF);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_MICROPDF, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.MSI:
                             ScannerWrapper.SymFlagsRange stSymFlagsMSI = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsMSI.dwStructSize = Marshal.SizeOf(stSymFlagsMSI);
-                            stSymFlagsMSI.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 31, ref stSymFlagsMSI);
+                            stSymFlagsMSI.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_MSI, ref stSymFlagsMSI);
                             if (Options != null)
                             {
                                 // MSI has one flag option, then its lengths in IntOption1 and
                                 // IntOption2.
                                 if (Options.IntOption0 != 0)
-                                    stSymFlagsMSI.dwFlags |= 0x4;
+                                    stSymFlagsMSI.dwFlags |= ScannerWrapper.SYMBOLOGY_CHECK_TRANSMIT;
                                 stSymFlagsMSI.dwMaxLen = Options.IntOption1;
                                 stSymFlagsMSI.dwMinLen = Options.IntOption2;
                                 
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(31, ref stSymFlagsMSI);
-                            ScannerWrapper.decEnableDisableSymbology(31, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_MSI, ref stSymFlagsMSI);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_MSI, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.PDF417:
                             ScannerWrapper.SymFlagsRange stSymFlagsPDF417 = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsPDF417.dwStructSize = Marshal.SizeOf(stSymFlagsPDF417);
-                            stSymFlagsPDF417.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 15, ref stSymFlagsPDF417);
+                            stSymFlagsPDF417.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_PDF417, ref stSymFlagsPDF417);
                             if (Options != null)
                             {
                                 stSymFlagsPDF417.dwMaxLen = Options.IntOption0;//iPdfMaxLength;
                                 stSymFlagsPDF417.dwMinLen = Options.IntOption1; ;//iPdfMinLength;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(15, ref stSymFlagsPDF417);
-                            ScannerWrapper.decEnableDisableSymbology(15, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_PDF417, ref stSymFlagsPDF417);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_PDF417, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Planet:
-                            ScannerWrapper.decEnableDisableSymbology(29, bEnabled);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_PLANET, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Plessey:
                             ScannerWrapper.SymFlagsRange stSymFlagsPlessey = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsPlessey.dwStructSize = Marshal.SizeOf(stSymFlagsPlessey);
-                            stSymFlagsPlessey.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 37, ref stSymFlagsPlessey);
+                            stSymFlagsPlessey.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_PLESSEY, ref stSymFlagsPlessey);
                             if (Options != null)
                             {
                                 stSymFlagsPlessey.dwMaxLen = Options.IntOption0;
                                 stSymFlagsPlessey.dwMinLen = Options.IntOption1;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(37, ref stSymFlagsPlessey);
-                            ScannerWrapper.decEnableDisableSymbology(37, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_PLESSEY, ref stSymFlagsPlessey);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_PLESSEY, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Posicode:
                             ScannerWrapper.SymFlagsRange stSymFlagsPosiCode = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsPosiCode.dwStructSize = Marshal.SizeOf(stSymFlagsPosiCode);
-                            stSymFlagsPosiCode.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 42, ref stSymFlagsPosiCode);
+                            stSymFlagsPosiCode.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_POSICODE, ref stSymFlagsPosiCode);
                             if (Options != null)
                             {
                                 stSymFlagsPosiCode.dwMaxLen = Options.IntOption0;
@@ -749,96 +749,96 @@ namespace MfgHoneywellNative
                                 // IntOption2 and IntOption3. These are high bits, separate from
                                 // the low bits used by the other cases.
                                 if (Options.IntOption2 != 0)
-                                    stSymFlagsPosiCode.dwFlags |= 0x8000000;
+                                    stSymFlagsPosiCode.dwFlags |= ScannerWrapper.SYMBOLOGY_POSICODE_LIMITED_1;
                                 if (Options.IntOption3 != 0)
-                                    stSymFlagsPosiCode.dwFlags |= 0x10000000;
+                                    stSymFlagsPosiCode.dwFlags |= ScannerWrapper.SYMBOLOGY_POSICODE_LIMITED_2;
 
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(42, ref stSymFlagsPosiCode);
-                            ScannerWrapper.decEnableDisableSymbology(42, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_POSICODE, ref stSymFlagsPosiCode);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_POSICODE, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Postnet:
                             ScannerWrapper.SymFlagsOnly stSymFlagsPostnet = new ScannerWrapper.SymFlagsOnly();
                             stSymFlagsPostnet.dwStructSize = Marshal.SizeOf(stSymFlagsPostnet);
-                            stSymFlagsPostnet.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 16, ref stSymFlagsPostnet);
+                            stSymFlagsPostnet.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_POSTNET, ref stSymFlagsPostnet);
                             // Postnet has only this flag. Null options leave the flags as read.
                             if ((Options != null) && (Options.IntOption0 != 0))
-                                stSymFlagsPostnet.dwFlags |= 0x4;
-                            ScannerWrapper.decWriteSymbologyConfig(16, ref stSymFlagsPostnet);
-                            ScannerWrapper.decEnableDisableSymbology(16, bEnabled);
+                                stSymFlagsPostnet.dwFlags |= ScannerWrapper.SYMBOLOGY_CHECK_TRANSMIT;
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_POSTNET, ref stSymFlagsPostnet);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_POSTNET, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.QR:
                             ScannerWrapper.SymFlagsRange stSymFlagsQRCode = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsQRCode.dwStructSize = Marshal.SizeOf(stSymFlagsQRCode);
-                            stSymFlagsQRCode.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 17, ref stSymFlagsQRCode);
+                            stSymFlagsQRCode.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_QR, ref stSymFlagsQRCode);
                             if (Options != null)
                             {
                                 stSymFlagsQRCode.dwMaxLen = Options.IntOption0;
                                 stSymFlagsQRCode.dwMinLen = Options.IntOption1;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(17, ref stSymFlagsQRCode);
-                            ScannerWrapper.decEnableDisableSymbology(17, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_QR, ref stSymFlagsQRCode);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_QR, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.RSS:
                             ScannerWrapper.SymFlagsRange stSymFlagsRSS = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsRSS.dwStructSize = Marshal.SizeOf(stSymFlagsRSS);
-                            stSymFlagsRSS.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 18, ref stSymFlagsRSS);
+                            stSymFlagsRSS.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_RSS, ref stSymFlagsRSS);
                             if (Options != null)
                             {
                                 stSymFlagsRSS.dwMaxLen = Options.IntOption0;
                                 stSymFlagsRSS.dwMinLen = Options.IntOption1;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(18, ref stSymFlagsRSS);
-                            ScannerWrapper.decEnableDisableSymbology(18, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_RSS, ref stSymFlagsRSS);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_RSS, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Strt25:
                             ScannerWrapper.SymFlagsRange stSymFlagsStraight2of5 = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsStraight2of5.dwStructSize = Marshal.SizeOf(stSymFlagsStraight2of5);
-                            stSymFlagsStraight2of5.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 35, ref stSymFlagsStraight2of5);
+                            stSymFlagsStraight2of5.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_STRT25, ref stSymFlagsStraight2of5);
                             if (Options != null)
                             {
                                 stSymFlagsStraight2of5.dwMaxLen = Options.IntOption0;
                                 stSymFlagsStraight2of5.dwMinLen = Options.IntOption1;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(35, ref stSymFlagsStraight2of5);
-                            ScannerWrapper.decEnableDisableSymbology(35, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_STRT25, ref stSymFlagsStraight2of5);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_STRT25, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Telepen:
                             ScannerWrapper.SymFlagsRange stSymFlagsTelepen = new ScannerWrapper.SymFlagsRange();
                             stSymFlagsTelepen.dwStructSize = Marshal.SizeOf(stSymFlagsTelepen);
-                            stSymFlagsTelepen.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 40, ref stSymFlagsTelepen);
+                            stSymFlagsTelepen.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_TELEPEN, ref stSymFlagsTelepen);
                             if (Options != null)
                             {
                                 // The Telepen flag comes first, then the lengths in IntOption1 and
                                 // IntOption2.
                                 if (Options.IntOption0 != 0)
-                                    stSymFlagsTelepen.dwFlags |= 0x4000000;
+                                    stSymFlagsTelepen.dwFlags |= ScannerWrapper.SYMBOLOGY_TELEPEN_OLD_STYLE;
 
                                 stSymFlagsTelepen.dwMaxLen = Options.IntOption1;
                                 stSymFlagsTelepen.dwMinLen = Options.IntOption2;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(40, ref stSymFlagsTelepen);
-                            ScannerWrapper.decEnableDisableSymbology(40, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_TELEPEN, ref stSymFlagsTelepen);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_TELEPEN, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.TLCode39:
-                            ScannerWrapper.decEnableDisableSymbology(32, bEnabled);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_TLCODE39, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.Trioptic:
-                            ScannerWrapper.decEnableDisableSymbology(33, bEnabled);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_TRIOPTIC, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.UCCEAN128:
-                            ScannerWrapper.decEnableDisableSymbology(47, bEnabled);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_GS1_128, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.UPCA:
                             ScannerWrapper.SymFlagsOnly stSymFlagsUPCEANGroupA = new ScannerWrapper.SymFlagsOnly();
                             stSymFlagsUPCEANGroupA.dwStructSize = Marshal.SizeOf(stSymFlagsUPCEANGroupA);
-                            stSymFlagsUPCEANGroupA.dwMask = 0x7;
-                            ScannerWrapper.decReadSymbologyConfig(0, 19, ref stSymFlagsUPCEANGroupA);
+                            stSymFlagsUPCEANGroupA.dwMask = ScannerWrapper.SYM_MASK_ALL;
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_UPCA, ref stSymFlagsUPCEANGroupA);
                             if (Options != null)
                             {
                                 // Only UPCA clears the flags before applying options, so here the
@@ -847,61 +847,61 @@ namespace MfgHoneywellNative
                                 stSymFlagsUPCEANGroupA.dwFlags = 0; // zero it first
 
                                 if (Options.IntOption0 != 0)
-                                    stSymFlagsUPCEANGroupA.dwFlags |= 0x4;
+                                    stSymFlagsUPCEANGroupA.dwFlags |= ScannerWrapper.SYMBOLOGY_CHECK_TRANSMIT;
 
                                 if (Options.IntOption1 != 0)
-                                    stSymFlagsUPCEANGroupA.dwFlags |= 0x40;
+                                    stSymFlagsUPCEANGroupA.dwFlags |= ScannerWrapper.SYMBOLOGY_NUM_SYS_TRANSMIT;
 
                                 if (Options.IntOption2 != 0)
-                                    stSymFlagsUPCEANGroupA.dwFlags |= 0x80;
+                                    stSymFlagsUPCEANGroupA.dwFlags |= ScannerWrapper.SYMBOLOGY_2_DIGIT_ADDENDA;
 
                                 if (Options.IntOption3 != 0)
-                                    stSymFlagsUPCEANGroupA.dwFlags |= 0x100;
+                                    stSymFlagsUPCEANGroupA.dwFlags |= ScannerWrapper.SYMBOLOGY_5_DIGIT_ADDENDA;
 
                                 if (Options.IntOption4 != 0)
-                                    stSymFlagsUPCEANGroupA.dwFlags |= 0x200;
+                                    stSymFlagsUPCEANGroupA.dwFlags |= ScannerWrapper.SYMBOLOGY_ADDENDA_REQUIRED;
                                 if (Options.IntOption5 != 0)
-                                   stSymFlagsUPCEANGroupA.dwFlags |= 0x400;
+                                   stSymFlagsUPCEANGroupA.dwFlags |= ScannerWrapper.SYMBOLOGY_ADDENDA_SEPARATOR;
                                 // 0x44 is the union of 0x4 and 0x40, so IntOption6 sets the same
                                 // bits as IntOption0 and IntOption1 together.
                                 if (Options.IntOption6 != 0)
                                     stSymFlagsUPCEANGroupA.dwFlags |= 0x44;
                             }
-                            ScannerWrapper.decWriteSymbologyConfig(19, ref stSymFlagsUPCEANGroupA);
-                            ScannerWrapper.decEnableDisableSymbology(19, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_UPCA, ref stSymFlagsUPCEANGroupA);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_UPCA, bEnabled);
                             break;
                         case SymbologyHelpersBase.Symbologies.UPCE:
                             // UPCE configures two ids, 20 and 21, from one set of options. Both
                             // receive identical flag bits.
                             ScannerWrapper.SymFlagsOnly stSymFlagsEnhanced = new ScannerWrapper.SymFlagsOnly();
                             stSymFlagsEnhanced.dwStructSize = Marshal.SizeOf(stSymFlagsEnhanced);
-                            stSymFlagsEnhanced.dwMask = 0x7;
+                            stSymFlagsEnhanced.dwMask = ScannerWrapper.SYM_MASK_ALL;
 
                             ScannerWrapper.SymFlagsOnly stSymFlagsEnhancedAddOn = new ScannerWrapper.SymFlagsOnly();
                             stSymFlagsEnhancedAddOn.dwStructSize = Marshal.SizeOf(stSymFlagsEnhancedAddOn);
-                            stSymFlagsEnhancedAddOn.dwMask = 0x7;
+                            stSymFlagsEnhancedAddOn.dwMask = ScannerWrapper.SYM_MASK_ALL;
 
                             // Both configs are read before either is changed. Each one keeps its
                             // own current bits, and the option bits are ORed on top.
-                            ScannerWrapper.decReadSymbologyConfig(0, 20, ref stSymFlagsEnhanced);
-                            ScannerWrapper.decReadSymbologyConfig(0, 21, ref stSymFlagsEnhancedAddOn);
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_UPCE0, ref stSymFlagsEnhanced);
+                            ScannerWrapper.decReadSymbologyConfig(ScannerWrapper.QueryType_Default, ScannerWrapper.SYM_UPCE1, ref stSymFlagsEnhancedAddOn);
 
                             if (Options != null)
                             {
                                 if (Options.IntOption0 != 0)
-                                    stSymFlagsEnhanced.dwFlags |= 0x4;
+                                    stSymFlagsEnhanced.dwFlags |= ScannerWrapper.SYMBOLOGY_CHECK_TRANSMIT;
                                 if (Options.IntOption1 != 0)
-                                    stSymFlagsEnhanced.dwFlags |= 0x40;
+                                    stSymFlagsEnhanced.dwFlags |= ScannerWrapper.SYMBOLOGY_NUM_SYS_TRANSMIT;
                                 if (Options.IntOption2 != 0)
-                                    stSymFlagsEnhanced.dwFlags |= 0x80;
+                                    stSymFlagsEnhanced.dwFlags |= ScannerWrapper.SYMBOLOGY_2_DIGIT_ADDENDA;
                                 if (Options.IntOption3 != 0)
-                                    stSymFlagsEnhanced.dwFlags |= 0x100;
+                                    stSymFlagsEnhanced.dwFlags |= ScannerWrapper.SYMBOLOGY_5_DIGIT_ADDENDA;
                                 if (Options.IntOption4 != 0)
-                                    stSymFlagsEnhanced.dwFlags |= 0x200;
+                                    stSymFlagsEnhanced.dwFlags |= ScannerWrapper.SYMBOLOGY_ADDENDA_REQUIRED;
                                 if (Options.IntOption5 != 0)
-                                    stSymFlagsEnhanced.dwFlags |= 0x400;
+                                    stSymFlagsEnhanced.dwFlags |= ScannerWrapper.SYMBOLOGY_ADDENDA_SEPARATOR;
                                 if (Options.IntOption6 != 0)
-                                    stSymFlagsEnhanced.dwFlags |= 0x800;
+                                    stSymFlagsEnhanced.dwFlags |= ScannerWrapper.SYMBOLOGY_EXPANDED_UPCE;
                                 // 0x44 again covers both 0x4 and 0x40.
                                 if (Options.IntOption7 != 0)
                                     stSymFlagsEnhanced.dwFlags |= 0x44;
@@ -911,19 +911,19 @@ namespace MfgHoneywellNative
                                 // These mirror the lines above bit for bit. Keep the two blocks in
                                 // step when changing either one.
                                 if (Options.IntOption0 != 0)
-                                    stSymFlagsEnhancedAddOn.dwFlags |= 0x4;
+                                    stSymFlagsEnhancedAddOn.dwFlags |= ScannerWrapper.SYMBOLOGY_CHECK_TRANSMIT;
                                 if (Options.IntOption1 != 0)
-                                    stSymFlagsEnhancedAddOn.dwFlags |= 0x40;
+                                    stSymFlagsEnhancedAddOn.dwFlags |= ScannerWrapper.SYMBOLOGY_NUM_SYS_TRANSMIT;
                                 if (Options.IntOption2 != 0)
-                                    stSymFlagsEnhancedAddOn.dwFlags |= 0x80;
+                                    stSymFlagsEnhancedAddOn.dwFlags |= ScannerWrapper.SYMBOLOGY_2_DIGIT_ADDENDA;
                                 if (Options.IntOption3 != 0)
-                                    stSymFlagsEnhancedAddOn.dwFlags |= 0x100;
+                                    stSymFlagsEnhancedAddOn.dwFlags |= ScannerWrapper.SYMBOLOGY_5_DIGIT_ADDENDA;
                                 if (Options.IntOption4 != 0)
-                                    stSymFlagsEnhancedAddOn.dwFlags |= 0x200;
+                                    stSymFlagsEnhancedAddOn.dwFlags |= ScannerWrapper.SYMBOLOGY_ADDENDA_REQUIRED;
                                 if (Options.IntOption5 != 0)
-                                    stSymFlagsEnhancedAddOn.dwFlags |= 0x400;
+                                    stSymFlagsEnhancedAddOn.dwFlags |= ScannerWrapper.SYMBOLOGY_ADDENDA_SEPARATOR;
                                 if (Options.IntOption6 != 0)
-                                    stSymFlagsEnhancedAddOn.dwFlags |= 0x800;
+                                    stSymFlagsEnhancedAddOn.dwFlags |= ScannerWrapper.SYMBOLOGY_EXPANDED_UPCE;
                                 if (Options.IntOption7 != 0)
                                     stSymFlagsEnhancedAddOn.dwFlags |= 0x44;
 
@@ -932,14 +932,14 @@ namespace MfgHoneywellNative
 
                             // Both configs are written before either is enabled, and the two ids
                             // are always enabled together.
-                            ScannerWrapper.decWriteSymbologyConfig(20, ref stSymFlagsEnhanced);
-                            ScannerWrapper.decWriteSymbologyConfig(21, ref stSymFlagsEnhancedAddOn);
-                            ScannerWrapper.decEnableDisableSymbology(20, bEnabled);
-                            ScannerWrapper.decEnableDisableSymbology(21, bEnabled);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_UPCE0, ref stSymFlagsEnhanced);
+                            ScannerWrapper.decWriteSymbologyConfig(ScannerWrapper.SYM_UPCE1, ref stSymFlagsEnhancedAddOn);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_UPCE0, bEnabled);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_UPCE1, bEnabled);
                             break;
 
                         case SymbologyHelpersBase.Symbologies.USPS4CB:
-                            ScannerWrapper.decEnableDisableSymbology(44, bEnabled);
+                            ScannerWrapper.decEnableDisableSymbology(ScannerWrapper.SYM_USPS4CB, bEnabled);
                             break;
 
                     }

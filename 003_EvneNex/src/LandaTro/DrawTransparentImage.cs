@@ -58,13 +58,13 @@ namespace LandaTro
 							// other value draws the image unrotated.
 							switch(iRotation)
 							{
-								case 1:
+								case (int)EvneNex.Elements.ITStaticImage.Rotations.VerticalUp:
 									outBitmap = OpenNETCF.Drawing.Imaging.ImageUtils.Rotate(bmp, OpenNETCF.Drawing.RotationAngle.Clockwise270);
 									break;
-								case 2:
+								case (int)EvneNex.Elements.ITStaticImage.Rotations.Inverted:
 									outBitmap = OpenNETCF.Drawing.Imaging.ImageUtils.Rotate(bmp, OpenNETCF.Drawing.RotationAngle.Clockwise180);
 									break;
-								case 3:
+								case (int)EvneNex.Elements.ITStaticImage.Rotations.VerticalDown:
 									outBitmap = OpenNETCF.Drawing.Imaging.ImageUtils.Rotate(bmp, OpenNETCF.Drawing.RotationAngle.Clockwise90);
 									break;
 							}                    

@@ -146,7 +146,7 @@ namespace ConfigUtilityLib
                         // parentDevice is whichever device supplied the cab, and its screen type
                         // picks the options.
                         String strOptions = "";
-                        if (parentDevice.DeviceScreenType != 1)
+                        if (parentDevice.DeviceScreenType != (int)OmniAdmin.Devices.Client.TypeOfClientDeviceScreen.Scanner)
                         {
                             // The device does NOT have Admin Prompts turned off
                             // The option "/silent" will let the install run without prompting

@@ -71,7 +71,7 @@ namespace EvneNex.Elements
 	        DoNotFillUntilRefresh = new ITPropertyType<bool>("DoNotFillUntilRefresh", false, this);
             InputSource = new ITPropertyType<InputSources>("InputSource", InputSources.EitherKeyboardOrScanner, this);
             BarcodeScanner = new ITPropertyType<BarcodeScanners>("BarcodeScanner", BarcodeScanners.HardwareScanner, this);
-	        Symbology = new ITPropertyType<SymbologyHelpersBase.Symbologies>("Symbology", 0, this);
+	        Symbology = new ITPropertyType<SymbologyHelpersBase.Symbologies>("Symbology", SymbologyHelpersBase.Symbologies.Any, this);
             DoNotAllowFirstItem = new ITPropertyType<bool>("DoNotAllowFirstItem", false, this);
 			ValidationFile = new ITPropertyType<String>("ValidationFile", "", this);
 	        ItemDataField = new ITPropertyType<String>("ItemDataField", "", this);

@@ -10,7 +10,7 @@ namespace NorsaTec.SerialPort
     {
         #region Variables
 
-        private SerialPortBase[] _Ports = new SerialPortBase[10];
+        private SerialPortBase[] _Ports = new SerialPortBase[_NumPorts];
         const int _NumPorts = 10;
 
         #endregion

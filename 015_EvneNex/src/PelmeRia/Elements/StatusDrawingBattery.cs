@@ -60,27 +60,27 @@ namespace PelmeRia.Elements
             // percentage text.
             switch (iDisplayType)
             {
-                case 1:
+                case (int)ITStaticStatus.BatteryStyles.Icon:
                     DrawBatteryIcon(graf, colorBackground, colorNormal, colorWarning, colorCritical, WarningLevel, CriticalLevel, Level, bShowAC, colorBorder, iBorderWidthScaled);
                     break;
 
-                case 2:
+                case (int)ITStaticStatus.BatteryStyles.Android2:
                     DrawBatteryAndroid2(graf, colorBackground, colorNormal, colorWarning, colorCritical, WarningLevel, CriticalLevel, Level, bShowAC, colorBorder, iBorderWidthScaled);
                     break;
 
-                case 3:
+                case (int)ITStaticStatus.BatteryStyles.Android4:
                     DrawBatteryAndroid4(graf, colorBackground, colorNormal, colorWarning, colorCritical, WarningLevel, CriticalLevel, Level, bShowAC, colorBorder, iBorderWidthScaled);
                     break;
 
-                case 4:
+                case (int)ITStaticStatus.BatteryStyles.WindowsMobile:
                     DrawBatteryWindowsMobile(graf, colorBackground, colorNormal, colorWarning, colorCritical, WarningLevel, CriticalLevel, Level, bShowAC, colorBorder, iBorderWidthScaled);
                     break;
 
-                case 6:
+                case (int)ITStaticStatus.BatteryStyles.iOS:
                     DrawBatteryIOS(graf, colorBackground, colorNormal, colorWarning, colorCritical, WarningLevel, CriticalLevel, Level, bShowAC, colorBorder, iBorderWidthScaled);
                     break;
 
-                case 9:
+                case (int)ITStaticStatus.BatteryStyles.CustomImage:
                     DrawBatteryCustomImage(graf, colorBackground, strCustomImage, colorBorder, iBorderWidthScaled, Program);
                     break;
 

@@ -61,13 +61,13 @@ namespace PelmeRia.Elements
                 default:
                     strDT = DateTime.Now.ToString("MM/dd/yyyy HH:mm");
                     break;
-                case 6: //Date only
+                case (int)EvneNex.Elements.ITStaticStatus.DateTimeStyles.Date: //Date only
                     strDT = DateTime.Now.ToString("MM/dd/yyyy");
                     break;
-                case 7: //Time only
+                case (int)EvneNex.Elements.ITStaticStatus.DateTimeStyles.Time: //Time only
                     strDT = DateTime.Now.ToString("HH:mm");
                     break;
-                case 9: //Custom string
+                case (int)EvneNex.Elements.ITStaticStatus.DateTimeStyles.Custom: //Custom string
                     // An invalid custom format leaves the string empty, so only background and
                     // border are drawn instead of the repaint failing.
                     try

@@ -50,16 +50,16 @@ namespace PelmeRia.Elements
         {
             switch (iDisplayType)
             {
-                case 1: //Icon
+                case (int)EvneNex.Elements.ITStaticStatus.FreeSpaceStyles.Icon: //Icon
                     DrawFreeSpaceIcon(graf, colorBackground, colorNormal, colorWarning, colorCritical, WarningLevel, CriticalLevel, Level, colorBorder, iBorderWidthScaled);
                     break;
 
-                case 5: //Text
+                case (int)EvneNex.Elements.ITStaticStatus.FreeSpaceStyles.Percent: //Text
                     DrawFreeSpacePercent(graf, colorBackground, colorNormal, colorWarning, colorCritical, WarningLevel, CriticalLevel, Level, colorBorder, iBorderWidthScaled,
                         FontName, FontHeight, FontWidth, FontBold, FontItalic, FontUnderline, FontStrikeout, TextAlignment);
                     break;
 
-                case 9: //Custom Image
+                case (int)EvneNex.Elements.ITStaticStatus.FreeSpaceStyles.CustomImage: //Custom Image
                     DrawFreeSpaceCustomImage(graf, colorBackground, strCustomImage, colorBorder, iBorderWidthScaled, Program);
                     break;
             }

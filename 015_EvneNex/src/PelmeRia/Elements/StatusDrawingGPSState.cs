@@ -48,16 +48,16 @@ namespace PelmeRia.Elements
         {
             switch (iDisplayType)
             {
-                case 1: //Icon
+                case (int)EvneNex.Elements.ITStaticStatus.GPSStyles.Icon: //Icon
                     DrawGPSIcon(graf, colorBackground, colorNormal, colorWarning, colorCritical, eFixType, colorBorder, iBorderWidthScaled);
                     break;
 
-                case 2: //Text
+                case (int)EvneNex.Elements.ITStaticStatus.GPSStyles.Text: //Text
                     DrawGPSText(graf, colorBackground, colorNormal, colorWarning, colorCritical, eFixType, colorBorder, iBorderWidthScaled,
                         FontName, FontHeight, FontWidth, FontBold, FontItalic, FontUnderline, FontStrikeout, TextAlignment);
                     break;
 
-                case 9: //Custom Image
+                case (int)EvneNex.Elements.ITStaticStatus.GPSStyles.CustomImage: //Custom Image
                     DrawGPSCustomImage(graf, colorBackground, strCustomImage,  colorBorder, iBorderWidthScaled, Program);
                     break;
             }

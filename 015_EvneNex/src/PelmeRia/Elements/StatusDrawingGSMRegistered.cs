@@ -57,13 +57,13 @@ namespace PelmeRia.Elements
 		{
 			switch (iDisplayType)
 			{
-				case 1: // Icon
+				case (int)ITStaticStatus.GSMRegistrationStyles.Icon: // Icon
 					DrawRegisteredIcon(graf, colorBackground, colorNormal, bRegistered, colorBorder, iBorderWidthScaled);
 					break;
-				case 4: // Display Y/N
+				case (int)ITStaticStatus.GSMRegistrationStyles.YN: // Display Y/N
 					DrawRegisteredYN(graf, colorBackground, colorNormal, bRegistered, colorBorder, iBorderWidthScaled, FontName, FontHeight, FontWidth, FontBold, FontItalic, FontUnderline, FontStrikeout, TextAlignment);
 					break;
-				case 9: // Custom Image
+				case (int)ITStaticStatus.GSMRegistrationStyles.CustomImage: // Custom Image
 					DrawRegisteredCustomImage(graf, colorBackground, strCustomImage, colorBorder, iBorderWidthScaled, Program);
 					break;
 				default:

@@ -57,17 +57,17 @@ namespace PelmeRia.Elements
 		{
 			switch (iDisplayType)
 			{
-				case 1: // Icon
+				case (int)ITStaticStatus.GSMSignalStrengthStyles.Icon: // Icon
 					DrawGSMSignalStrengthIcon(graf, colorBackground, colorNormal, colorWarning, colorCritical, WarningLevel, CriticalLevel, Level, colorBorder, iBorderWidthScaled);
 					break;
-				case 2: // Signal bars
+				case (int)ITStaticStatus.GSMSignalStrengthStyles.Bars: // Signal bars
 					DrawGSMSignalStrengthBars(graf, colorBackground, colorNormal, colorWarning, colorCritical, WarningLevel, CriticalLevel, Level, colorBorder, iBorderWidthScaled);
 					break;
-				case 5: // Percent
+				case (int)ITStaticStatus.GSMSignalStrengthStyles.Percent: // Percent
 					DrawGSMSignalStrengthPercent(graf, colorBackground, colorNormal, colorWarning, colorCritical, WarningLevel, CriticalLevel, Level, colorBorder, iBorderWidthScaled,
 					FontName, FontHeight, FontWidth, FontBold, FontItalic, FontUnderline, FontStrikeout, TextAlignment);
 					break;
-				case 9: // Custom Image
+				case (int)ITStaticStatus.GSMSignalStrengthStyles.CustomImage: // Custom Image
 					DrawGSMSignalStrengthCustomImage(graf, colorBackground, strCustomImage, colorBorder, iBorderWidthScaled, Program);
 					break;
 				default:

@@ -57,11 +57,11 @@ namespace PelmeRia.Elements
 		{
 			switch (iDisplayType)
 			{
-                case 1: // Icon
-                case 2:
+                case (int)ITStaticStatus.NumlockStateStyles.Icon: // Icon
+                case (int)ITStaticStatus.NumlockStateStyles.A1:
                     DrawNumlockStateIcon(graf, colorBackground, colorNormal, bLocked, colorBorder, iBorderWidthScaled, FontName, FontHeight, FontWidth, FontBold, FontItalic, FontUnderline, FontStrikeout, TextAlignment);
 					break;
-				case 9: // Custom Image
+				case (int)ITStaticStatus.NumlockStateStyles.CustomImage: // Custom Image
 					DrawNumlockStateCustomImage(graf, colorBackground, strCustomImage, colorBorder, iBorderWidthScaled, Program);
 					break;
 				default:

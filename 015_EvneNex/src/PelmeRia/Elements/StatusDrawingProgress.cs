@@ -99,7 +99,7 @@ namespace PelmeRia.Elements
 
             switch (iDisplayType)
             {
-                case 1:
+                case (int)EvneNex.Elements.ITStaticStatus.ProgressBarStyles.Rectangle:
                     {
                         path.AddRectangle(new Rectangle(_LeftScaled, _TopScaled, _WidthScaled, _HeightScaled));
 
@@ -115,7 +115,7 @@ namespace PelmeRia.Elements
                         }
                     }
                     break;
-                case 2:
+                case (int)EvneNex.Elements.ITStaticStatus.ProgressBarStyles.RoundedRectangle:
                     {
                         // The corner radius is capped at half of each side so the four arcs never
                         // overlap. It is kept at least 1 because a zero-size arc rectangle cannot
@@ -181,7 +181,7 @@ namespace PelmeRia.Elements
                         }
                     }
                     break;
-                case 3:
+                case (int)EvneNex.Elements.ITStaticStatus.ProgressBarStyles.HalfCircle:
                     {
                         if (bVertical)
                         {

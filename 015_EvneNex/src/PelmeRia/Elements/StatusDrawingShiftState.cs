@@ -53,13 +53,13 @@ namespace PelmeRia.Elements
         {
             switch (iDisplayType)
             {
-                case 1:
+                case (int)ITStaticStatus.ShiftStateStyles.Icon:
                     DrawShiftStateIcon(graf, colorBackground, colorNormal, bShifted, colorBorder, iBorderWidthScaled, FontName, FontHeight, FontWidth, FontBold, FontItalic, FontUnderline, FontStrikeout, TextAlignment);
                     break;
-                case 2:
+                case (int)ITStaticStatus.ShiftStateStyles.Aa:
                     DrawShiftStateIcon(graf, colorBackground, colorNormal, bShifted, colorBorder, iBorderWidthScaled, FontName, FontHeight, FontWidth, FontBold, FontItalic, FontUnderline, FontStrikeout, TextAlignment);
                     break;
-                case 9:
+                case (int)ITStaticStatus.ShiftStateStyles.CustomImage:
                     DrawShiftStateCustomImage(graf, colorBackground, strCustomImage, colorBorder, iBorderWidthScaled, Program);
                     break;
                 default:

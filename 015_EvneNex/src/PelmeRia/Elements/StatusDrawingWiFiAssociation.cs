@@ -52,13 +52,13 @@ namespace PelmeRia.Elements
         {
             switch (iDisplayType)
             {
-                case 1:
+                case (int)ITStaticStatus.AssociationStyles.Icon:
                     DrawAssociationIcon(graf, colorBackground, colorNormal, bAssociated, colorBorder, iBorderWidthScaled);
                     break;
-                case 4:
+                case (int)ITStaticStatus.AssociationStyles.YN:
                     DrawAssociationYN(graf, colorBackground, colorNormal, bAssociated, colorBorder, iBorderWidthScaled, FontName, FontHeight, FontWidth, FontBold, FontItalic, FontUnderline, FontStrikeout, TextAlignment);
                     break;
-                case 9:
+                case (int)ITStaticStatus.AssociationStyles.CustomImage:
                     DrawAssociationCustomImage(graf, colorBackground, strCustomImage, colorBorder, iBorderWidthScaled, Program);
                     break;
                 default:

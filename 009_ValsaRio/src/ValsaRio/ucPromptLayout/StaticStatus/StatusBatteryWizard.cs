@@ -15,33 +15,33 @@ namespace ValsaRio.ucPromptLayout.StaticStatus
             // and leaves every property as it was.
             switch (stat.DisplayType.DesignValue)
             {
-                case 1: // Icon
+                case (int)ITStaticStatus.BatteryStyles.Icon: // Icon
                     SetIconBattery(stat);
                     break;
 
-                case 2: // Android 2
+                case (int)ITStaticStatus.BatteryStyles.Android2: // Android 2
                     SetAndroid2Battery(stat);
                     break;
 
-                case 3: // Android 4
+                case (int)ITStaticStatus.BatteryStyles.Android4: // Android 4
                     SetAndroid4Battery(stat);
                     break;
 
-                case 4: // Windows Mobile
+                case (int)ITStaticStatus.BatteryStyles.WindowsMobile: // Windows Mobile
                     SetWindowsMobileBattery(stat);
                     break;
 
-                case 6: // iOS
+                case (int)ITStaticStatus.BatteryStyles.iOS: // iOS
                     SetIOSBattery(stat);
                     break;
 
                 // The case order does not matter because each case ends in break; code 5 is listed
                 // after 6 but maps to the percent style.
-                case 5: // Percent
+                case (int)ITStaticStatus.BatteryStyles.Percent: // Percent
                     SetPercentBattery(stat);
                     break;
 
-                case 9: // Custom Image
+                case (int)ITStaticStatus.BatteryStyles.CustomImage: // Custom Image
                     SetCustomImageBattery(stat);
                     break;
             }
