@@ -19,7 +19,7 @@ using static Tests.Designer.DesignerWindow;
 
 namespace Tests.Designer.Tools
 {
-    // Issue 7's jobs from the designer's main window: script editor and function reference, simulator and debugger,
+    // The tools reached from the designer's main window: script editor and function reference, simulator and debugger,
     // reports, validation files, compare, remote scripts, data processing, GPS tracking, print and support files.
     public class ToolsTests
     {
