@@ -80,7 +80,7 @@ namespace Tests
                 // A window left open (a modal dialog, say) would hold the UI thread for every later test: close them all.
                 Form open = null;
                 foreach (Form f in Application.OpenForms) if (f.IsHandleCreated) { open = f; break; }
-                open?.BeginInvoke((Action)(() => { foreach (Form f in new System.Collections.Generic.List<Form>(Application.OpenForms.Cast<Form>())) f.Close(); }));
+                open?.BeginInvoke(() => { foreach (Form f in new System.Collections.Generic.List<Form>(Application.OpenForms.Cast<Form>())) f.Close(); });
                 done.WaitOne(10000);
                 throw new TimeoutException("the UI job did not end");
             }

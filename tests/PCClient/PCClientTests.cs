@@ -153,12 +153,12 @@ namespace Tests.PCClient
             {
                 var p = tapped == i ? (ITMultiPrompt)Get<ITProgramCore>(form, "_progCollect")?.ClientActivePrompt : null;
                 if (p == null) return false;
-                form.BeginInvoke((Action)(() =>
+                form.BeginInvoke(() =>
                 {
                     Tests.Runtime.Survey.Tap(Get<LandaTro.ucCollectData.ucCollectData>(form, "ucCollect"), p.listElements.GetElementByName(name));
                     after?.Invoke();
                     tapped++;
-                }));
+                });
                 return true;
             })).ToList();
             steps.Add(() => { if (tapped < buttons.Length) return false; form.ShutdownDataCollection(false, false); return true; });
@@ -292,11 +292,11 @@ namespace Tests.PCClient
                 var p = (ITMultiPrompt)PC.Get<ITProgramCore>(form, "_progCollect").ClientActivePrompt;
                 if (p == null || counts.Count < (name == null ? 0 : name == "Alice" ? 1 : 2)) return false;
                 if (name != null) ((ComboBox)PC.Get<object>(p.listElements.GetElementByName("Name"), "Control")).SelectedIndex = name == "Alice" ? 0 : 1;
-                form.BeginInvoke((Action)(() =>
+                form.BeginInvoke(() =>
                 {
                     Tests.Runtime.Survey.Tap(PC.Get<LandaTro.ucCollectData.ucCollectData>(form, "ucCollect"), p.listElements.GetElementByName("Save"));
                     counts.Add(PC.Records(file));
-                }));
+                });
                 return true;
             };
             List<string> seen;
@@ -329,7 +329,7 @@ namespace Tests.PCClient
             Func<bool> close = () =>
             {
                 if (form == null || !form.Visible || PC.Get<ITProgramCore>(form, "_progCollect").ClientActivePrompt == null) return false;
-                form.BeginInvoke((Action)(() => { form.Close(); stillOpen.Add(form.Visible); }));
+                form.BeginInvoke(() => { form.Close(); stillOpen.Add(form.Visible); });
                 return true;
             };
             List<string> seenLocked, seenOpen;
@@ -361,13 +361,13 @@ namespace Tests.PCClient
                     () =>
                     {
                         if (form == null || PC.Get<ITProgramCore>(form, "_progCollect").ClientActivePrompt == null) return false;
-                        form.BeginInvoke((Action)(() => { form.ShutdownDataCollection(false, true); restarted = true; }));
+                        form.BeginInvoke(() => { form.ShutdownDataCollection(false, true); restarted = true; });
                         return true;
                     },
                     () =>
                     {
                         if (!restarted || PC.Get<ITProgramCore>(form, "_progCollect").ClientActivePrompt == null) return false;
-                        form.BeginInvoke((Action)(() => form.Close()));
+                        form.BeginInvoke(() => form.Close());
                         return true;
                     },
                     () =>
@@ -401,7 +401,7 @@ namespace Tests.PCClient
             Func<bool> configure = () =>
             {
                 if (form == null || PC.Get<ITProgramCore>(form, "_progCollect").ClientActivePrompt == null) return false;
-                form.BeginInvoke((Action)(() => PC.Key(form, Keys.Control | Keys.Shift | Keys.C)));
+                form.BeginInvoke(() => PC.Key(form, Keys.Control | Keys.Shift | Keys.C));
                 return true;
             };
             using (new PC.Settings(dir, "1"))
@@ -439,7 +439,7 @@ namespace Tests.PCClient
                     () =>
                     {
                         if (PC.Get<ITProgramCore>(form, "_progCollect").ClientActivePrompt == null) return false;
-                        form.BeginInvoke((Action)(() => PC.Key(form, Keys.Control | Keys.Shift | Keys.A)));
+                        form.BeginInvoke(() => PC.Key(form, Keys.Control | Keys.Shift | Keys.A));
                         return true;
                     },
                     () =>

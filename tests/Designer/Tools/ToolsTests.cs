@@ -26,7 +26,7 @@ namespace Tests.Designer.Tools
         static T Child<T>(DesignerWindow d) where T : Form => d.Main.MdiChildren.OfType<T>().Single();
 
         static object Member(object owner, string name) =>
-            (object)Field(owner.GetType(), name)?.GetValue(owner) ?? owner.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+            (Field(owner.GetType(), name)?.GetValue(owner)) ?? owner.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
 
         static Control Ctl(object owner, string name) => (Control)Member(owner, name);
 
@@ -133,7 +133,7 @@ namespace Tests.Designer.Tools
                     // The simulator builds the program's validation files as it starts.
                     Assert.Equal(new[] { "4006381333931|Pencils", "5012345678900|Paper" }, Tests.Server.ProgramTransferTests.Rows(Path.Combine(d.Dir, "items.csv.dbval")));
 
-                    sim.BeginInvoke((Action)(() => { ((Control)text.Control).Text = "Maria"; button.ElementClickedEvent(); }));
+                    sim.BeginInvoke(() => { ((Control)text.Control).Text = "Maria"; button.ElementClickedEvent(); });
                     Assert.True(Until(() => d.Main.IsSimulatorBroken()));
                     Assert.Equal(1, d.Main.GetCurrentExecutionLineForProperty(button.ClickedEvent));
                     Assert.NotNull(d.Main.FindScriptEditorFormForProperty(button.ClickedEvent));
@@ -154,12 +154,12 @@ namespace Tests.Designer.Tools
                     d.Click("barbtnRun_ItemClick");
                     Assert.True(Until(() => GlobalCore.Program.ClientActivePrompt == Prompt(1)));
 
-                    sim.BeginInvoke((Action)(() =>
+                    sim.BeginInvoke(() =>
                     {
                         Ctl(sim, "tbScanData").Text = "4006381333931";
                         ((BaseEdit)Ctl(sim, "cbScanSymbology")).EditValue = MfgBase.SymbologyHelpersBase.Symbologies.EAN13;
                         Press(sim, "btnScan");
-                    }));
+                    });
                     // The scan picks Pencils and accepts Prompt2: the record is stored and Prompt1 comes again.
                     Assert.True(Until(() => GlobalCore.Program.ClientActivePrompt == Prompt(0)));
                     Assert.Equal("Maria", new CollectedDataSQLite().LastCollect(null, "sim", d.Dir, "Prompt1.Text1"));
