@@ -29,6 +29,9 @@ namespace NorsaTec.GPS
             if ((_Thread == null) || (_IsAlive == false))
             {
                 _Program = Program;
+                // The event is reset before the thread starts so an earlier shutdown signal does
+                // not stop the new thread at once, and a shutdown right after this call is kept.
+                _ExitEvent.Reset();
                 _Thread = new Thread(new ThreadStart(CollectThread));
                 _Thread.Start();
             }
@@ -49,9 +52,6 @@ namespace NorsaTec.GPS
             // 10 second default poll, used whenever GPS is not live or a read fails.
             int iWaitInterval = 10000;
 
-            // The event is reset at thread start so an earlier shutdown signal does not stop the
-            // new thread at once.
-            _ExitEvent.Reset();
             _IsAlive = true;
             ITGPSTrackingCfg gpsTrackingCfg = _Program.gpsTrackingCfg;
             ITGPSFilter gpsFilter = new ITGPSFilter(_Program);

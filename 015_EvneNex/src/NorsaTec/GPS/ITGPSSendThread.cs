@@ -30,6 +30,7 @@ namespace NorsaTec.GPS
             if ((_Thread == null) || (_IsAlive == false))
             {
                 _Program = Program;
+                _ExitEvent.Reset();
                 _Thread = new Thread(new ThreadStart(SendThread));
                 _Thread.Start();
             }
@@ -48,7 +49,6 @@ namespace NorsaTec.GPS
             int iWaitInterval = 1000;
 
             _IsAlive = true;
-            _ExitEvent.Reset();
             ITGPSTrackingCfg gpsTrackingCfg = _Program.gpsTrackingCfg;
 
             try
