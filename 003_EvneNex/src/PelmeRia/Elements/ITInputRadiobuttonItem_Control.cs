@@ -171,6 +171,7 @@ namespace PelmeRia.Elements
         /// </summary>
         internal void ControlGotFocus()
         {
+            bFocused = true;
             if (_rbi.OSDefaultStyle.RunningValue)
             {
                 Focus();
@@ -183,7 +184,6 @@ namespace PelmeRia.Elements
                     ucParentContainer.SetFocusToFocusControl();
                 }
             }
-            bFocused = true;
 
             ForceRepaint();
         }

@@ -282,6 +282,7 @@ namespace PelmeRia.Elements
             // An OS-styled button is a real focusable control. A custom-drawn one gets no window
             // focus, so keyboard focus goes to the container's focus control and only bFocused
             // marks this item as focused for painting.
+            bFocused = true;
             if (_rbi.OSDefaultStyle.RunningValue)
             {
                 Focus();
@@ -293,7 +294,6 @@ namespace PelmeRia.Elements
                     ucCD.SetFocusToFocusControl();
             }
 
-            bFocused = true;
             ForceRepaint();
         }
 

@@ -173,6 +173,7 @@ namespace PelmeRia.Elements
         /// </summary>
         internal void ControlGotFocus()
         {
+            bFocused = true;
             if (_rbi.OSDefaultStyle.RunningValue)
             {
                 this.Focus();
@@ -186,7 +187,6 @@ namespace PelmeRia.Elements
                 }
             }
 
-            bFocused = true;
             ForceRepaint();
         }
 
