@@ -54,7 +54,7 @@ namespace Tests.Runtime
             return p;
         }
 
-        static ITElement Add(ITMultiPrompt p, ITElement.ElementTypes type, string name, int top)
+        internal static ITElement Add(ITMultiPrompt p, ITElement.ElementTypes type, string name, int top)
         {
             ITElement e = ITElement.ClassFactory(type, p);
             e.ElementName.DesignValue = name;
@@ -198,6 +198,71 @@ namespace Tests.Runtime
             Assert.Equal("Bob", data.LastCollect(null, "survey", dir, "P1.Name"));
             Assert.Equal("Y", data.LastCollect(null, "survey", dir, "P1.Ok"));
             Assert.Equal("B", data.LastCollect(null, "survey", dir, "P1.Pick"));
+        }
+
+        // A script's SetFocus on a radio button focuses its item and leaves the prompt's focus
+        // record to the prompt, for a native-styled item as for a drawn one.
+        [Fact]
+        public void ScriptFocusOnARadioButtonLeavesThePromptFocusWhateverTheStyle()
+        {
+            string dir = TestHelpers.NewFolder(), file = Path.Combine(dir, "radio.itbz");
+            ITProgramCore built = Survey.Build("radio");
+            var p1 = (ITMultiPrompt)built.listPrompts[0];
+            foreach (var (name, top) in new[] { ("Drawn", 250), ("Native", 300) })
+            {
+                var rb = (ITInputRadiobutton)Survey.Add(p1, ITElement.ElementTypes.RadioButton, name, top);
+                var item = new ITInputRadiobuttonItem(ITElement.ElementTypes.RadioButtonItem, p1);
+                item.ElementName.DesignValue = "A";
+                item.OSDefaultStyle.DesignValue = name == "Native";
+                item.UpdateLayouts(p1.listPromptLayouts.GetLayoutNames());
+                foreach (ITElementLayout l in item.listElementLayouts)
+                {
+                    l.Left.DesignValue = 10; l.Top.DesignValue = top; l.Width.DesignValue = 100; l.Height.DesignValue = 30;
+                }
+                rb.listButtons.AppendElement(item);
+                item.SetRadioButton(rb);
+            }
+            Assert.True(built.Save(file, true, out string err), err);
+
+            Survey.AnswerMessages(() =>
+            {
+                ITHardwareBase.GlobalHardware = new VeldeZo.ITHardwarePC(dir) { ScreenWidth = 320, ScreenHeight = 400 };
+                using (var form = new Form { ClientSize = new Size(320, 400) })
+                {
+                    var uc = new ucCollectData { Dock = DockStyle.Fill };
+                    form.Controls.Add(uc);
+                    ((VeldeZo.ITHardwarePC)ITHardwareBase.GlobalHardware).CollectForm = form;
+                    form.Show();
+                    Assert.True(uc.Initialize(file));
+                    uc.CollectData();
+                    ITProgramCore prog = uc.Program;
+                    var mp = (ITMultiPrompt)prog.ClientActivePrompt;
+                    foreach (string name in new[] { "Drawn", "Native" })
+                    {
+                        Survey.Run(prog, "SetFocus(\"P1." + name + "\")");
+                        Assert.True(((ITInputRadiobuttonItem)((ITInputRadiobutton)Survey.Element(prog, "P1", name)).listButtons.GetAt(0)).HasFocus(), name);
+                        Assert.Equal("Name", mp.GetFocus().ElementName.DesignValue);
+                    }
+                    uc.ShutdownDataCollection();
+                }
+            });
+        }
+
+        // A shutdown asked for right after the start ends the GPS threads.
+        [Fact]
+        public void GpsThreadsEndWhenShutDownRightAfterTheStart()
+        {
+            ITHardwareBase.GlobalHardware = new ITHardwareBase();
+            ITProgramCore prog = Survey.Build("gps");
+            var send = Enumerable.Range(0, 10).Select(i => new NorsaTec.GPS.ITGPSSendThread()).ToList();
+            var collect = Enumerable.Range(0, 10).Select(i => new NorsaTec.GPS.ITGPSCollectThread()).ToList();
+            send.ForEach(t => { t.StartThread(prog); t.ShutdownThread(); });
+            collect.ForEach(t => { t.StartThread(prog); t.ShutdownThread(); });
+            bool ended = send.Cast<object>().Concat(collect).All(t =>
+                ((System.Threading.Thread)t.GetType().GetField("_Thread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(t)).Join(5000));
+            send.ForEach(t => t.ShutdownThread());   // ends any thread that lost the first request
+            collect.ForEach(t => t.ShutdownThread());
+            Assert.True(ended, "a GPS thread kept running after its shutdown");
         }
 
         [Fact]
