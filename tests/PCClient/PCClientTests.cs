@@ -279,6 +279,32 @@ namespace Tests.PCClient
             Assert.Null(ran);
         }
 
+        class Grid : VeldeZo.GridView.GridView { public int Changes; public override void OnSelectedIndexChanged() => Changes++; }
+
+        // The program list's grid with 5 items in 2 columns: it scrolls to the third row, and a tap
+        // on the empty cell after the last item or right of the columns selects none.
+        [Fact]
+        public void GridScrollsToItsLastPartRowAndATapOnNoItemSelectsNone()
+        {
+            TestHelpers.OnUiThread(() =>
+            {
+                using (var form = new Form { ClientSize = new Size(260, 100) })
+                {
+                    var grid = new Grid { Bounds = new Rectangle(0, 0, 260, 100), Parent = form };
+                    grid.SetCellSize(new Size(100, 50));
+                    for (int i = 0; i < 5; i++) grid.AddItem(new VeldeZo.GridView.GridViewItem("i" + i, new object[] { "i" + i }));
+                    form.Show();
+                    grid.AutoScrollPosition = new Point(0, 1000);
+                    Assert.True(grid.AutoScrollPosition.Y <= -50, "scrolled " + grid.AutoScrollPosition.Y);
+                    foreach (var at in new[] { new MouseEventArgs(MouseButtons.Left, 1, 150, 75, 0), new MouseEventArgs(MouseButtons.Left, 1, 210, 25, 0) })
+                        foreach (string m in new[] { "OnMouseDown", "OnClick", "OnMouseUp" })
+                            typeof(Control).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { m == "OnClick" ? EventArgs.Empty : at });
+                    Assert.Equal(-1, grid.SelectedIndex);
+                    Assert.Equal(0, grid.Changes);
+                }
+            });
+        }
+
         [Fact]
         public void CollectsRecordsAndRefusesEmptyRequiredName()
         {
