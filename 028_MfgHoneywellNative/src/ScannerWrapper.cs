@@ -389,7 +389,8 @@ namespace MfgHoneywellNative
 
         /// <summary>
         /// Maps a shared symbology value back to a one-byte decoder code ID. Values with no case
-        /// return 0, including SYM_AZTEC and SYM_ALL.
+        /// return 0, including SYM_AZTEC and SYM_ALL, and so do those with no code ID in
+        /// ConvertHoneywellSymbology (Matrix 2 of 5, MaxiCode, OCR, Telepen).
         /// </summary>
         internal static Byte ConvertSymbologyToHoneywell(SymbologyHelpersBase.Symbologies eSymbology)
         {
@@ -441,7 +442,7 @@ namespace MfgHoneywellNative
                     bSymbology = 0x69;
                     break;
                 case (SymbologyHelpersBase.Symbologies)SYM_MATRIX25:
-                    bSymbology = 0x63;  // MATRIX2OF5 
+                    bSymbology = 0x00;  // MATRIX2OF5 
                     break;
                 case (SymbologyHelpersBase.Symbologies)SYM_UPCE1:
                     bSymbology = 0x77;  // UPC-E1
@@ -456,7 +457,7 @@ namespace MfgHoneywellNative
                     bSymbology = 0x44;  // ID Tag
                     break;
                 case (SymbologyHelpersBase.Symbologies)SYM_MAXICODE:
-                    bSymbology = 0x49;  // MaxiCode
+                    bSymbology = 0x00;  // MaxiCode
                     break;
                 case (SymbologyHelpersBase.Symbologies)SYM_CODE11:
                     bSymbology = 0x65;  // Code 11
@@ -465,7 +466,7 @@ namespace MfgHoneywellNative
                     bSymbology = 0x66;
                     break;
                 case (SymbologyHelpersBase.Symbologies)SYM_OCR:
-                    bSymbology = 0x6A;  // Raw OCR
+                    bSymbology = 0x00;  // Raw OCR
                     break;
                 case (SymbologyHelpersBase.Symbologies)SYM_CODABLOCK:
                     bSymbology = 0x4A;  // CODABLOCK
@@ -510,7 +511,7 @@ namespace MfgHoneywellNative
                     bSymbology = 0x79;  // UPC A
                     break;
                 case (SymbologyHelpersBase.Symbologies)SYM_TELEPEN:
-                    bSymbology = 0x66;  // TELEPEN
+                    bSymbology = 0x00;  // TELEPEN
                     break;
                 case (SymbologyHelpersBase.Symbologies)SYM_POSICODE:
                     bSymbology = 0x74;  //POSICODE
