@@ -51,5 +51,21 @@ namespace Tests.MobileClients
                 TestHelpers.OnUiThread(() => { scanner?.EnableScanner(false); scanner?.Disconnect(); });
             }
         }
+
+        // Each Honeywell symbology's decoder code ID reads back as that symbology (0: it has none).
+        [Fact]
+        public void HoneywellCodeIdReadsBackAsItsSymbology()
+        {
+            Type wrapper = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(typeof(DriverTests).Assembly.Location), "MfgHoneywellNative.dll"))
+                .GetType("MfgHoneywellNative.ScannerWrapper");
+            Func<string, object, object> call = (name, arg) => wrapper.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new[] { arg });
+            var names = (SymbologyHelpersBase.Symbologies[])wrapper.GetField("_SymIdToSymbology", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            for (int sym = 0; sym < names.Length; sym++)
+            {
+                byte code = (byte)call("ConvertSymbologyToHoneywell", (SymbologyHelpersBase.Symbologies)sym);
+                if (code != 0)
+                    Assert.Equal(names[sym], call("ConvertHoneywellSymbology", code));
+            }
+        }
     }
 }
