@@ -1431,12 +1431,14 @@ namespace ValsaRio.ucPromptLayout.InputListview
           int Index = lvFields.SelectedIndices[0];
           if (Index > 0)
           {
-            ListViewItem LVI = lvFields.Items[Index];
-            lvFields.Items.RemoveAt(Index);
-            lvFields.Items.Insert(Index - 1, LVI);
+            // The model entry moves first: reinserting the selected row fires the selection
+            // handler, which loads listFields at the row's new index.
             ITInputListviewField Field = InputListview.listFields[Index];
             InputListview.listFields.RemoveAt(Index);
             InputListview.listFields.Insert(Index - 1, Field);
+            ListViewItem LVI = lvFields.Items[Index];
+            lvFields.Items.RemoveAt(Index);
+            lvFields.Items.Insert(Index - 1, LVI);
             if (GlobalCore.MainForm != null)
             {
               GlobalCore.MainForm.SetChangeFlag();
@@ -1460,12 +1462,14 @@ namespace ValsaRio.ucPromptLayout.InputListview
           int Index = lvFields.SelectedIndices[0];
           if (Index < lvFields.Items.Count - 1)
           {
-            ListViewItem LVI = lvFields.Items[Index];
-            lvFields.Items.RemoveAt(Index);
-            lvFields.Items.Insert(Index + 1, LVI);
+            // The model entry moves first: reinserting the selected row fires the selection
+            // handler, which loads listFields at the row's new index.
             ITInputListviewField Field = InputListview.listFields[Index];
             InputListview.listFields.RemoveAt(Index);
             InputListview.listFields.Insert(Index + 1, Field);
+            ListViewItem LVI = lvFields.Items[Index];
+            lvFields.Items.RemoveAt(Index);
+            lvFields.Items.Insert(Index + 1, LVI);
             if (GlobalCore.MainForm != null)
             {
               GlobalCore.MainForm.SetChangeFlag();
