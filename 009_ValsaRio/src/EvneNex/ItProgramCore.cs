@@ -2439,6 +2439,10 @@ namespace EvneNex
 					archiver.ewhAllDone.Set();
 				}
 				archiver.ewhAllDone.WaitOne();
+				if (archiver.ScriptFileError != null)
+				{
+					throw archiver.ScriptFileError;
+				}
 				bOk = true;
 			}
 			catch (Exception ex)

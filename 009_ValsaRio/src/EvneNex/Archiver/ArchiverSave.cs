@@ -170,6 +170,11 @@ namespace EvneNex.Archiver
         /// ewhAllDone be set.
         /// </summary>
         public int ActiveCount = 1;
+        /// <summary>
+        /// Set by a worker whose script file could not be written; the saving thread reports it
+        /// once ewhAllDone is set.
+        /// </summary>
+        public Exception ScriptFileError;
 
         internal void StartObject(string strObjectType)
         {
@@ -226,8 +231,9 @@ namespace EvneNex.Archiver
                         {
                             File.WriteAllText(array[0].ToString(), array[1].ToString());
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            ScriptFileError = ex;
                         }
                         finally
                         {
