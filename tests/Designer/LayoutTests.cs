@@ -156,6 +156,47 @@ namespace Tests.Designer
         }
 
         [Fact]
+        public void AGridOrListviewFieldMovedUpOrDownStaysTheOneInTheEditors()
+        {
+            TestHelpers.OnUiThread(() =>
+            {
+                using (var d = new DesignerWindow())
+                {
+                    frmPromptLayout frm = d.OpenLayout(0);
+                    foreach (string kind in new[] { "Gridview", "Listview" })
+                    {
+                        d.Click("navBarItem" + kind + "_LinkClicked");
+                        ITElement el = Prompt(0).listElements.GetAt(Prompt(0).listElements.GetCount() - 1);
+                        frm.ElementSelected(null);
+                        frm.ElementSelected(el);
+                        Pump();
+                        Control panel2 = ((SplitContainer)Field(typeof(frmPromptLayout), "splitContainerControl").GetValue(frm)).Panel2;
+                        Control page = AllControls(panel2).Single(c => c.GetType().Name == "ucInput" + kind + "Fields");
+                        ((DevExpress.XtraTab.XtraTabControl)page.Parent.Parent).SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)page.Parent;
+                        Pump();
+                        var text = (DevExpress.XtraEditors.BaseEdit)Field(page.GetType(), "tbFixedText").GetValue(page);
+                        foreach (string t in new[] { "A", "B" })
+                        {
+                            Invoke(page, "btnAdd_Click", null, EventArgs.Empty);
+                            ((DevExpress.XtraEditors.BaseEdit)Field(page.GetType(), "rbUseValFileField").GetValue(page)).EditValue = false;
+                            text.Text = t;
+                        }
+                        var fields = (System.Collections.IList)Field(el.GetType(), "listFields").GetValue(el);
+                        object b = fields[1];
+                        foreach (string move in new[] { "Up", "Down" })
+                        {
+                            Invoke(page, "btnMoveField" + move + "_Click", null, EventArgs.Empty);
+                            Pump();
+                            Assert.Same(b, fields[move == "Up" ? 0 : 1]);
+                            Assert.Same(b, Field(el.GetType(), "SelectedField").GetValue(el));
+                            Assert.Equal("B", text.Text);
+                        }
+                    }
+                }
+            });
+        }
+
+        [Fact]
         public void LayoutsAreAddedPerScreenSizeAndDrawnInEachDeviceSkin()
         {
             string dir = TestHelpers.NewFolder(), cwd = Environment.CurrentDirectory;

@@ -106,6 +106,35 @@ namespace Tests.Designer
         }
 
         [Fact]
+        public void AProjectWhoseScriptFileCannotBeWrittenIsNotShownAsSaved()
+        {
+            TestHelpers.OnUiThread(() =>
+            {
+                using (var d = new DesignerWindow())
+                {
+                    string itbp = Path.Combine(d.Dir, "s.itbp");
+                    d.OpenLayout(0);
+                    d.Click("navBarItemButton_LinkClicked");
+                    Prompt(0).listElements.GetAt(0).ClickedEvent.PropertyScript = "a\nb\nc";
+                    GlobalCore.Program.sProgramFullPath = itbp;
+                    Assert.True(d.Main.SaveProgram(false));
+                    // A folder where a script file goes: the file can't be written.
+                    foreach (string f in Directory.GetFiles(Path.Combine(d.Dir, "s_Scripts")))
+                    {
+                        File.Delete(f);
+                        Directory.CreateDirectory(f);
+                    }
+                    d.Main.SetChangeFlag();
+                    bool shown = false;
+                    WhenDialog(f => { shown = true; PressButton(f, "OK"); });
+                    Assert.False(d.Main.SaveProgram(false));
+                    Assert.True(shown);
+                    Assert.True(d.Get<bool>("_bChangesMade"));
+                }
+            });
+        }
+
+        [Fact]
         public void RecentListOpensProgramsAndKeepsPinnedOnesFirst()
         {
             Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\ValsaRio\MRU", false);
