@@ -114,11 +114,16 @@ namespace JalvoVan
 
                     ErsFile.FileName = Path.GetFileName(FileName);
 
+                    //A file outside the program folder, or outside its token's folder in the temp upload path, is not sent
+                    string TokenFolder = Path.Combine(_TokenRootDirectory, Request.UploadToken ?? "");
+                    bool InFolder = string.IsNullOrWhiteSpace(Request.UploadToken) ? IsPathInsideFolder(Path.GetDirectoryName(_ServerConfig.GetProgramPathFromName(Request.ProgramName)), FileName)
+                        : IsPathInsideFolder(_TokenRootDirectory, TokenFolder) && IsPathInsideFolder(TokenFolder, FileName);
+
                     //*** If there is a StartPosition then do not open the file if it is 0 length.  SimpleReader presents any 0 length file in the tree view ***
                     // If we are asking for just the last part of the file, we know the file has to be longer than
                     // the batch size, and we don't want to reload the whole file again, so we keep the structure as is, but check to see if the file
                     // has already been loaded fully and then we don't try to reload it.
-                    if (File.Exists(FileName))
+                    if (InFolder && File.Exists(FileName))
                     {
                         using (var fs = File.OpenRead(FileName))
                         {
@@ -196,7 +201,7 @@ namespace JalvoVan
                     }
                     else
                     {
-                        //File doesn't exist, this is okay though we will return no fileblock
+                        //File doesn't exist (or is outside its folder), this is okay though we will return no fileblock
                         WholeBatchDoneThisPass = true;
                         ErsFile.FileComplete = true;
                         ErsFile.FileBlock = null;
@@ -215,6 +220,12 @@ namespace JalvoVan
             }
 
             return retVal;
+        }
+
+        private static bool IsPathInsideFolder(string folder, string path)
+        {
+            string fullFolder = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            return Path.GetFullPath(path).StartsWith(fullFolder, StringComparison.OrdinalIgnoreCase);
         }
     #endregion GetFileBulk
 }
