@@ -72,6 +72,16 @@ namespace JalvoVan
 
 					LogActivity.LogEvent(Authentication, _ServerConfig, LogActivity.LogEntryType.Information, LogEntryID.LogEntryIDs.PutFileBulkFileName, "Full File Name: " + strFileName);
 
+					//A file outside the program folder, or outside its token's folder in the temp upload path, is neither deleted nor written
+					String strTokenFolder = Path.Combine(_TokenRootDirectory, Entry.DownloadToken ?? "");
+					bool bInFolder = String.IsNullOrWhiteSpace(Entry.DownloadToken) ? IsPathInsideFolder(Path.GetDirectoryName(_ServerConfig.GetProgramPathFromName(Entry.ProgramName)), strFileName)
+						: IsPathInsideFolder(_TokenRootDirectory, strTokenFolder) && IsPathInsideFolder(strTokenFolder, strFileName);
+					if (!bInFolder)
+					{
+						ReturnCode = PutFileBulkReturnCodes.ErrorWritingFiles;
+						continue;
+					}
+
 					if (Entry.FileBegin == "Y")
 					{
 						try
@@ -117,6 +127,12 @@ namespace JalvoVan
 			}
 
 			return ReturnCode;
+		}
+
+		private static bool IsPathInsideFolder(string folder, string path)
+		{
+			string fullFolder = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+			return Path.GetFullPath(path).StartsWith(fullFolder, StringComparison.OrdinalIgnoreCase);
 		}
 
 		private byte[] DecompressBlock(byte[] baInput)
