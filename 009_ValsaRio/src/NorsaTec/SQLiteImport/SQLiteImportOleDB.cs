@@ -8,6 +8,7 @@ using System.Data.Common;
 using EvneNex;
 using EvneNex.ValidationFiles;
 using System.Runtime;
+using System.Text.RegularExpressions;
 using ZalnoLor;
 using ZalnoLor.DataCore;
 using NorsaTec.SqliteCore;
@@ -35,6 +36,7 @@ namespace NorsaTec.SQLiteImport
                 connSource.Open();
 
                 string strSql = ValFile.SQLQuery.DesignValue;
+                List<string> listMarkedValues = new List<string>();
                 if (MatchList != null)
                 {
                     // Longest parameter name first, so that :id does not replace the start of :idx.
@@ -50,15 +52,24 @@ namespace NorsaTec.SQLiteImport
                                 strMatchParam = "{" + MatchParam.Key + "}";
                             }
 
-                            strSql = GlobalHelpers.ReplaceStringCaseInsensitive(strSql, strMatchParam, MatchParam.Value);
+                            // The key, quoted as a text or not, is marked with the number of its value, which goes to the query as a parameter
+                            string strMark = "\u0001" + listMarkedValues.Count + "\u0001";
+                            strSql = GlobalHelpers.ReplaceStringCaseInsensitive(GlobalHelpers.ReplaceStringCaseInsensitive(strSql, "'" + strMatchParam + "'", strMark), strMatchParam, strMark);
+                            listMarkedValues.Add(MatchParam.Value);
                         }
 
                     }
                 }
 
+                // Each mark becomes a parameter marker, in the order of the text: ODBC and OLE DB take parameters by position
+                List<string> listValues = new List<string>();
+                strSql = Regex.Replace(strSql, "\u0001([0-9]+)\u0001", m => { listValues.Add(listMarkedValues[int.Parse(m.Groups[1].Value)]); return connSource.DatabaseType == ITConnection.DatabaseTypes.MSSQL ? "@MatchValue" + listValues.Count : "?"; });
+
                 using (ITCommand cmdSource = new ITCommand(strSql, connSource))
                 {
                     //add match parameters
+                    for (int i = 0; i < listValues.Count; i++)
+                        cmdSource.Parameters.AddWithValue("@MatchValue" + (i + 1), listValues[i]);
                     if (MatchList != null)
                     {
                         foreach (ValidationFiles.ITValidationMatchParam MatchParam in MatchList)
