@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 using EvneNex;
 using EvneNex.RemoteScripts;
@@ -29,6 +30,7 @@ namespace NorsaTec.SQLiteImport
             {
                 conn.Open();
                 string strSQL = ValFile.SQLQuery.DesignValue;
+                List<string> listMarkedValues = new List<string>();
                 if (MatchList != null)
                 {
                     // Longest parameter name first, so that :id does not replace the start of :idx.
@@ -43,14 +45,23 @@ namespace NorsaTec.SQLiteImport
                                 string strTemp = param.Key;
                                 if (param.Key[0] != '{' && param.Key[0] != ':')
                                     strTemp = "{" + param.Key + "}";
-                                strSQL = strSQL.ReplaceStringCaseInsensitive( strTemp, param.Value);
+                                // The key, quoted as a text or not, is marked with the number of its value, which goes to the query as a parameter
+                                string strMark = "\u0001" + listMarkedValues.Count + "\u0001";
+                                strSQL = strSQL.ReplaceStringCaseInsensitive( "'" + strTemp + "'", strMark).ReplaceStringCaseInsensitive( strTemp, strMark);
+                                listMarkedValues.Add(param.Value);
                             }
                         }
                     }
                 }
 
+                // Each mark becomes a parameter marker, in the order of the text: ODBC and OLE DB take parameters by position
+                List<string> listValues = new List<string>();
+                strSQL = Regex.Replace(strSQL, "\u0001([0-9]+)\u0001", m => { listValues.Add(listMarkedValues[int.Parse(m.Groups[1].Value)]); return conn.DatabaseType == ITConnection.DatabaseTypes.MSSQL ? "@MatchValue" + listValues.Count : "?"; });
+
                 using( ITCommand cmd = new ITCommand(strSQL, conn))
                 {
+                    for (int i = 0; i < listValues.Count; i++)
+                        cmd.Parameters.AddWithValue("@MatchValue" + (i + 1), listValues[i]);
                     if (MatchList != null)
                     {
                         foreach (ITValidationMatchParam param in MatchList)
