@@ -11,7 +11,7 @@ using static Tests.Server.OmniServerUnderTest;
 namespace Tests.Server
 {
     // A program, its files and its validation data go down to the device; files go both ways between the device and
-    // the program's folder on the server.
+    // the program's folder on the server, and no other folder.
     public class ProgramTransferTests
     {
         public static ITValidationFile CsvValidationFile(string name, params string[] fields)
@@ -85,6 +85,15 @@ namespace Tests.Server
                 File.WriteAllText(Path.Combine(server.ProgramFolder, "prices.txt"), "from the server");
                 Assert.True(device.RemoteGetFile(eng, "prices_here.txt", "prices.txt", null));
                 Assert.Equal("from the server", File.ReadAllText(Path.Combine(server.DeviceFolder, "prices_here.txt")));
+
+                // A PC file named by a full path outside the program's folder is neither written nor sent.
+                string outside = Path.Combine(server.Dir, "notes.txt");
+                File.WriteAllText(outside, "beside the program folder");
+                File.WriteAllText(Path.Combine(server.DeviceFolder, "notes.txt"), "from the device");
+                Assert.False(device.RemotePutFile(eng, "notes.txt", outside, null));
+                Assert.True(device.RemoteGetFile(eng, "notes_here.txt", outside, null));
+                Assert.Equal("beside the program folder", File.ReadAllText(outside));
+                Assert.False(File.Exists(Path.Combine(server.DeviceFolder, "notes_here.txt")));
             }
         }
 

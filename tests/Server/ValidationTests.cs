@@ -47,6 +47,24 @@ namespace Tests.Server
             }
         }
 
+        // Match values go to the query as parameters: a value holding a quote finds its row.
+        [Fact]
+        public void MatchValuesGoToTheQueryAsParameters()
+        {
+            using (var table = new Table("code varchar(10), qty int"))
+            {
+                Query("INSERT INTO " + table.Name + " VALUES ('A1', 5), ('O''B2', 7), ('C3', 9)");
+                ITProgramCore p = Program(table.Name);
+                p.listValFiles[1].SQLQuery.DesignValue = "SELECT code, qty FROM " + table.Name + " WHERE code = '{code}' OR qty > :min ORDER BY code";
+                using (var server = new OmniServerUnderTest(31534, p, beforeStart: WriteItems))
+                {
+                    var match = new ITValidationMatchList { new ITValidationMatchParam(":min", "8"), new ITValidationMatchParam("{CODE}", "O'B2") };
+                    Assert.Equal(2, server.Device().CreateValidationRemote(Engine(server.DeviceProgram()), "stock", match, null));
+                    Assert.Equal(new[] { "C3|9", "O'B2|7" }, Rows(Path.Combine(server.DeviceFolder, "stock.dbval")));
+                }
+            }
+        }
+
         [Fact]
         public void BulkValidationBuildsEachFileFilteredByItsMatchFields()
         {
