@@ -371,7 +371,7 @@ namespace JalvoVan
 			return !String.IsNullOrEmpty(token) && token != "." && token != ".." && token.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
 		}
 
-		private static bool IsPathInsideFolder(string folder, string path)
+		internal static bool IsPathInsideFolder(string folder, string path)
 		{
 			string fullFolder = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
 			string fullPath = Path.GetFullPath(path);
